@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SollaRix.Client.Mechanics.Buildings.BuildingsHoursAlgorithms;
+using SollaRix.Client.Network.Scenarios;
+using SollaRix.Services.Containers.Sequences;
+using SollaRix.Services.Containers.Traps;
+using SollaRix.Services.Enums.TowerBuildings;
+using UnityEngine;
+
+namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
+{
+    /// <summary>
+    /// Builds upgrade-tree entries from placed item containers. Roads are merged per catalog entry
+    /// and levels, Tesla entries are matched against the trap catalog, and every other container
+    /// maps to one technology.
+    /// </summary>
+    public static class TechTreeBridge
+    {
+        /// <summary>
+        /// A trap type with no case here logs an error and yields Undefined rather than throwing,
+        /// so callers still get an entry, with an Undefined type.
+        /// </summary>
+        public static TechnologyType ConvertTrapTypeToTechnologyType(TrapType trapType)
+        {
+            switch (trapType)
+            {
+                case TrapType.BarrelThrower: { return TechnologyType.BarrelThrower; }
+                case TrapType.Coal: { return TechnologyType.Coals; }
+                case TrapType.RocketLauncher: { return TechnologyType.RocketLauncher; }
+                case TrapType.Electroshocker: { return TechnologyType.Electroshockers; }
+                case TrapType.Flamethrower: { return TechnologyType.Flamethrower; }
+                case TrapType.Floormine: { return TechnologyType.Floormines; }
+                case TrapType.HiddenTesla: { return TechnologyType.HiddenTesla; }
+                case TrapType.Spike: { return TechnologyType.HiddenSpikes; }
+                case TrapType.Trampoline: { return TechnologyType.Threadmill; }
+                case TrapType.Wallmine: { return TechnologyType.Wallmines; }
+            }
+
+            Debug.LogError(string.Format("Unable to convert TrapType {0} to TechnologyType", trapType));
+            return TechnologyType.Undefined;
+        }
+
+        /// <summary>
+        /// Any TbType not listed, including Tesla and ElectroTrapFloor, logs an error and maps to
+        /// Undefined. GetSimpleTechnologies calls this for every type its filter lets through.
+        /// </summary>
+        public static TechnologyType ConvertTbTypeToTechnologyType(TbTypes tbType)
+        {
+            switch (tbType)
+            {
+                case TbTypes.RoadTurn: { return TechnologyType.RoadTurn; }
+                case TbTypes.RoadThreeWayCross: { return TechnologyType.RoadThreeWayCross; }
+                case TbTypes.MagicForge: { return TechnologyType.MagicForge; }
+                case TbTypes.GoldMine: { return TechnologyType.GoldMine; }
+                case TbTypes.GoldStorage: { return TechnologyType.GoldStorage; }
+                case TbTypes.ElixirBrewery: { return TechnologyType.ElixirBrewery; }
+                case TbTypes.ElixirStorage: { return TechnologyType.ElixirStorage; }
+                case TbTypes.HutOfABuilder: { return TechnologyType.HutOfABuilder; }
+                case TbTypes.Portal: { return TechnologyType.Portal; }
+                case TbTypes.RoadStraight: { return TechnologyType.RoadStraight; }
+                case TbTypes.Tavern: { return TechnologyType.Tavern; }
+                case TbTypes.MainHall: { return TechnologyType.MainHall; }
+            }
+
+            Debug.LogError(string.Format("Unable to convert TbType {0} to TechnologyType", tbType));
+            return TechnologyType.Undefined;
+        }
+
+        /// <summary>
+        /// Converts every item except roads, electro trap floors, builder huts and traps into technology
+        /// </summary>
+        public static IEnumerable<Technology> GetSimpleTechnologies(IEnumerable<SequenceItemContainer> containers)
+        {
+            // Tesla containers are left out here because GetTrapsTechnologies handles them, and
+            // roads are merged by their own methods. Builder huts and electro trap floors produce
+            // no technology. Entries are not grouped, so repeated containers for one building stay
+            // separate.
+            var technologies =
+                containers.Where(e =>
+                                 e.TbType != TbTypes.RoadTurn && e.TbType != TbTypes.RoadStraight && e.TbType != TbTypes.RoadThreeWayCross && e.TbType != TbTypes.ElectroTrapFloor && e.TbType != TbTypes.HutOfABuilder && e.TbType != TbTypes.Tesla)
+                .Select(
+                        e =>
+                        new Technology(e.TbType)
+                            {
+                                CatalogId = e.TowerBuildingId,
+                                MainHallLevel = e.TowerHouseLevel,
+                                Amount = e.Quantity,
+                                MaxUpgradeLevel = e.MaxUpgradeLevel
+                            }).ToList();
+
+            return technologies;
+        }
+
+        public static IEnumerable<Technology> GetRoadStraightTechnologies(IEnumerable<SequenceItemContainer> containers)
+        {
+            // Containers that share type, catalog id, max upgrade level and main hall level
+            // collapse into one entry. Example: two straight road containers with catalog id 5,
+            // equal levels and quantities 3 and 4 give one technology with Amount 7. A different
+            // MainHallLevel keeps them apart.
+            return
+                containers.Where(e => e.TbType == TbTypes.RoadStraight)
+                          .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
+                          .Select(
+                                  group =>
+                                  new Technology(group.Key.TbType)
+                                      {
+                                          CatalogId = group.Key.TowerBuildingId,
+                                          MainHallLevel = group.Key.TowerHouseLevel,
+                                          Amount = group.Sum(e => e.Quantity),
+                                          MaxUpgradeLevel = group.Key.MaxUpgradeLevel
+                                      })
+                          .ToList();
+        }
+
+        public static IEnumerable<Technology> GetRoadTurnTechnologies(IEnumerable<SequenceItemContainer> containers)
+        {
+            // Same grouping as for straight roads, applied to turns.
+            return
+                containers.Where(e => e.TbType == TbTypes.RoadTurn)
+                          .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
+                          .Select(
+                                  group =>
+                                  new Technology(group.Key.TbType)
+                                      {
+                                          CatalogId = group.Key.TowerBuildingId,
+                                          MainHallLevel = group.Key.TowerHouseLevel,
+                                          Amount = group.Sum(e => e.Quantity),
+                                          MaxUpgradeLevel = group.Key.MaxUpgradeLevel
+                                      })
+                          .ToList();
+        }
+
+        public static IEnumerable<Technology> GetRoadThreeWayCrossTechnologies(IEnumerable<SequenceItemContainer> containers)
+        {
+            // Same grouping as for straight roads, applied to three-way crossings.
+            return
+                containers.Where(e => e.TbType == TbTypes.RoadThreeWayCross)
+                          .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
+                          .Select(
+                                  group =>
+                                  new Technology(group.Key.TbType)
+                                      {
+                                          CatalogId = group.Key.TowerBuildingId,
+                                          MainHallLevel = group.Key.TowerHouseLevel,
+                                          Amount = group.Sum(e => e.Quantity),
+                                          MaxUpgradeLevel = group.Key.MaxUpgradeLevel
+                                      })
+                          .ToList();
+        }
+
+        /// <summary>
+        /// Matches buildings with catalog and returns technologies
+        /// </summary>
+        public static IEnumerable<Technology> GetTrapsTechnologies(IEnumerable<SequenceItemContainer> sequenceItemContainers, TrapsDataCatalogEntryContainer[] trapsContainers)
+        {
+            // Lookup list for the join. Each entry carries only the trap type and the catalog id
+            // used as the key.
+            var traps = trapsContainers.Select(t => new Technology(t.TrapContainer.TrapType) { CatalogId = t.TowerBuildingId }).ToList();
+            // Inner join on catalog id. A Tesla container whose TowerBuildingId has no trap
+            // catalog entry is dropped, and two catalog entries with the same id yield two
+            // technologies for one container. The type comes from the catalog trap; counts and
+            // levels come from the container.
+            return sequenceItemContainers.Where(e => e.TbType == TbTypes.Tesla)
+                .Join(traps, outer => outer.TowerBuildingId, tr => tr.CatalogId, (outer, tr) =>
+                new Technology(tr.Type)
+                {
+                    CatalogId = outer.TowerBuildingId,
+                    Amount = outer.Quantity,
+                    MainHallLevel = outer.TowerHouseLevel,
+                    MaxUpgradeLevel = outer.MaxUpgradeLevel
+                }).ToList();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using SollaRix;
+using SollaRix.Services;
+using SollaRix.Services.StateMachine;
+using SollaRix.Gameplay;
+using SollaRix.Client.Mechanics.TrapControllers;
+
+namespace Assets.Scripts.DebugTools
+{
+	/// <summary>
+	/// Empty component; it adds no behaviour to the GameObject it sits on.
+	/// </summary>
+	public class DebugInfoVisualizer : MonoBehaviour
+	{
+		
+	}
+}

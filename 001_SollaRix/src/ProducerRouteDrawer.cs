@@ -1,0 +1,10 @@
+using SollaRix.Client.Mechanics.Buildings.Resources.Production;
+using SollaRix.Services.Geometry;
+using UnityEngine;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public sealed class ProducerRouteDrawer : MonoBehaviour
+{
+}

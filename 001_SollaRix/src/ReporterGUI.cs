@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards each OnGUI pass to a Reporter on the same GameObject.
+/// </summary>
+public class ReporterGUI : MonoBehaviour
+{
+    private Reporter reporter;
+
+    // Use this for initialization
+    void Awake()
+    {
+        reporter = gameObject.GetComponent<Reporter>();
+    }
+
+    void OnGUI()
+    {
+        reporter.OnGUIDraw();
+
+    }
+}

@@ -1,0 +1,717 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using SollaRix.Services;
+using SollaRix.Services.Enums;
+using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Containers.Raid.Replay;
+using SollaRix.Services.Containers.Raid.Revenge;
+
+namespace SollaRix.Services.Serializer
+{
+    public sealed partial class NetworkContainersSerializer : TypeModel
+    {
+
+        /// <summary>
+        /// Reads a replay player profile. Field numbers are 1 clan id, 2 debug message, 3 id, 4
+        /// level, 5 login, 6 result and 7 rating.
+        /// </summary>
+        private static ReplayPlayerInfoContainer Read(ReplayPlayerInfoContainer a, ProtoReader b)
+        {
+            OperationResult opResult = default(OperationResult);
+            int fieldNumber;
+            // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item,
+            // which ends the loop.
+            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+                switch (fieldNumber)
+                {
+                    case 1:
+                        // The object is created on the first field and registered with NoteObject
+                        // so the reader can track the instance. The same guard repeats in every
+                        // case because any field may arrive first.
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int clanId = b.ReadInt32();
+                        a.ClanId = clanId;
+                        break;
+                    case 2:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string debugMessage = b.ReadString();
+                        if (debugMessage != null)
+                        {
+                            a.DebugMessage = debugMessage;
+                        }
+                        break;
+                    case 3:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int id = b.ReadInt32();
+                        a.Id = id;
+                        break;
+                    case 4:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int level = b.ReadInt32();
+                        a.Level = level;
+                        break;
+                    case 5:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string login = b.ReadString();
+                        if (login != null)
+                        {
+                            a.Login = login;
+                        }
+                        break;
+                    case 6:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int value = b.ReadInt32();
+                        // Wire values 0–3 map to OperationResult, and any other value throws
+                        // instead of producing an undefined enum value. These numbers must match
+                        // the ones the Write methods emit.
+                        switch (value)
+                        {
+                            case 0:
+                                opResult = OperationResult.OK;
+                                break;
+                            case 1:
+                                opResult = OperationResult.FAIL;
+                                break;
+                            case 2:
+                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                break;
+                            case 3:
+                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(OperationResult), value);
+                                break;
+                        }
+                        a.OpResult = opResult;
+                        break;
+                    case 7:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int rating = b.ReadInt32();
+                        a.Rating = rating;
+                        break;
+                    // Unknown field numbers are skipped, so a message carrying fields this side
+                    // does not know still decodes.
+                    default:
+                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        b.SkipField();
+                        break;
+                }
+            // An empty message still yields a new object, so Read never returns null. When a
+            // non-null target is passed in, fields missing from the stream keep their current
+            // values.
+            if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
+            return a;
+        }
+        /// <summary>
+        /// Layout of a placed resource: 1 debug message, 2 layout type, 3 result, 4 owner catalog
+        /// id, 5 owner client id, 6 position, 7 amount, 8 resource type, 9 rotation. Read must use
+        /// the same numbers and wire types.
+        /// </summary>
+        private static void Write(ReplayResourcesItemContainer a, ProtoWriter b)
+        {
+            string debugMessage = a.DebugMessage;
+            // A null debug message is left out entirely, and the reader then keeps the existing
+            // value.
+            if (debugMessage == null)
+            {
+            }
+            else
+            {
+                // The tag byte is (1 << 3) | 2 = 10. It is followed by the string's byte length
+                // and its UTF-8 bytes.
+                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteString(debugMessage, b);
+            }
+            string layoutType = a.LayoutType;
+            if (layoutType == null)
+            {
+            }
+            else
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+                ProtoWriter.WriteString(layoutType, b);
+            }
+            OperationResult opResult = a.OpResult;
+            // OK is not written. A reader that sees no field 3 keeps its default for a new object,
+            // or the previous value when merging into an existing one.
+            if (opResult != OperationResult.OK)
+            {
+                // The tag for field 3 as a varint is (3 << 3) | 0 = 24, one byte.
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                switch (opResult)
+                {
+                    case OperationResult.OK:
+                        ProtoWriter.WriteInt32(0, b);
+                        break;
+                    case OperationResult.FAIL:
+                        ProtoWriter.WriteInt32(1, b);
+                        break;
+                    case OperationResult.FAIL_BAD_REQUEST:
+                        ProtoWriter.WriteInt32(2, b);
+                        break;
+                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                        ProtoWriter.WriteInt32(3, b);
+                        break;
+                    default:
+                        // Values outside the four known results throw, so no undefined number
+                        // reaches the wire.
+                        ProtoWriter.ThrowEnumException(b, opResult);
+                        break;
+                }
+            }
+            else
+            {
+            }
+            int ownerCatalogId = a.OwnerCatalogId;
+            // Zero is left out, and the reader then keeps the property as it was. A sent 0 and a
+            // missing value therefore decode the same.
+            if (ownerCatalogId != 0)
+            {
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
+                // WriteInt32 writes a plain varint: 300 takes 2 bytes, but any negative value
+                // takes 10.
+                ProtoWriter.WriteInt32(ownerCatalogId, b);
+            }
+            else
+            {
+            }
+            int ownerClientId = a.OwnerClientId;
+            if (ownerClientId != 0)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
+                ProtoWriter.WriteInt32(ownerClientId, b);
+            }
+            else
+            {
+            }
+            // Position is always written as a length-prefixed sub-message under field 6, even when
+            // it holds its default.
+            IntVector2 position = a.Position;
+            ProtoWriter.WriteFieldHeader(6, WireType.String, b);
+            // No instance is passed, so the writer does no recursion check on this sub-item.
+            SubItemToken token = ProtoWriter.StartSubItem(null, b);
+            Write(position, b);
+            // Each StartSubItem must be closed by its matching EndSubItem before the next field is
+            // written. This completes the length-prefixed sub-message.
+            ProtoWriter.EndSubItem(token, b);
+            int resourceAmount = a.ResourceAmount;
+            if (resourceAmount != 0)
+            {
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
+                ProtoWriter.WriteInt32(resourceAmount, b);
+            }
+            else
+            {
+            }
+            ResourceTypes resourceType = a.ResourceType;
+            // NONE is expressed by leaving field 8 out. The wire values 1–4 below must match the
+            // reader.
+            if (resourceType != ResourceTypes.NONE)
+            {
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
+                switch (resourceType)
+                {
+                    case ResourceTypes.ORE:
+                        ProtoWriter.WriteInt32(1, b);
+                        break;
+                    case ResourceTypes.ENERGY:
+                        ProtoWriter.WriteInt32(2, b);
+                        break;
+                    case ResourceTypes.MONEY:
+                        ProtoWriter.WriteInt32(3, b);
+                        break;
+                    case ResourceTypes.MATTER:
+                        ProtoWriter.WriteInt32(4, b);
+                        break;
+                    default:
+                        ProtoWriter.ThrowEnumException(b, resourceType);
+                        break;
+                }
+            }
+            else
+            {
+            }
+            byte rotation = a.Rotation;
+            // Rotation goes out as a varint of the byte value. A value of 0 is left out and reads
+            // back unchanged.
+            if (rotation != 0)
+            {
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
+                ProtoWriter.WriteByte(rotation, b);
+            }
+            else
+            {
+            }
+        }
+
+        private static  ReplayResourcesItemContainer Read(ReplayResourcesItemContainer a, ProtoReader b)
+        {
+            int fieldNumber;
+            OperationResult opResult = default(OperationResult);
+            ResourceTypes resourceType = default(ResourceTypes);
+            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+                switch (fieldNumber)
+                {
+                    case 1:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string debugMessage = b.ReadString();
+                        if (debugMessage != null)
+                        {
+                            a.DebugMessage = debugMessage;
+                        }
+                        break;
+                    case 2:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string layoutType = b.ReadString();
+                        if (layoutType != null)
+                        {
+                            a.LayoutType = layoutType;
+                        }
+                        break;
+                    case 3:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int opValue = b.ReadInt32();
+                        switch (opValue)
+                        {
+                            case 0:
+                                opResult = OperationResult.OK;
+                                break;
+                            case 1:
+                                opResult = OperationResult.FAIL;
+                                break;
+                            case 2:
+                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                break;
+                            case 3:
+                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(OperationResult), opValue);
+                                break;
+                        }
+                        a.OpResult = opResult;
+                        break;
+                    case 4:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int ownerCatalogId = b.ReadInt32();
+                        a.OwnerCatalogId = ownerCatalogId;
+                        break;
+                    case 5:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int ownerClientId = b.ReadInt32();
+                        a.OwnerClientId = ownerClientId;
+                        break;
+                    case 6:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        // The current position is passed in so the sub-message merges onto it. The
+                        // returned value is then assigned back to the property.
+                        IntVector2 position = a.Position;
+                        SubItemToken token = ProtoReader.StartSubItem(b);
+                        IntVector2 readPosition = Read(position, b);
+                        // This returns the reader to the enclosing message's bounds, so the loop
+                        // continues after the position.
+                        ProtoReader.EndSubItem(token, b);
+                        IntVector2 newPosition = readPosition;
+                        a.Position = newPosition;
+                        break;
+                    case 7:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int resourceAmount = b.ReadInt32();
+                        a.ResourceAmount = resourceAmount;
+                        break;
+                    case 8:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int resourceValue = b.ReadInt32();
+                        // Only 1–4 are accepted. NONE is never written, so an explicit 0 here
+                        // throws.
+                        switch (resourceValue)
+                        {
+                            case 1:
+                                resourceType = ResourceTypes.ORE;
+                                break;
+                            case 2:
+                                resourceType = ResourceTypes.ENERGY;
+                                break;
+                            case 3:
+                                resourceType = ResourceTypes.MONEY;
+                                break;
+                            case 4:
+                                resourceType = ResourceTypes.MATTER;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(ResourceTypes), resourceValue);
+                                break;
+                        }
+                        a.ResourceType = resourceType;
+                        break;
+                    case 9:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        // ReadByte reads the varint that WriteByte produced, so both sides must
+                        // keep the byte type for field 9.
+                        byte rotation = b.ReadByte();
+                        a.Rotation = rotation;
+                        break;
+                    default:
+                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        b.SkipField();
+                        break;
+                }
+            if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+            return a;
+        }
+        /// <summary>
+        /// Items go out as repeated field 2 between the debug message and the result. The reader
+        /// accepts them at any position and in several runs.
+        /// </summary>
+        private static void Write(ReplayResourcesListContainer a, ProtoWriter b)
+        {
+            string debugMessage = a.DebugMessage;
+            if (debugMessage == null)
+            {
+            }
+            else
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteString(debugMessage, b);
+            }
+            ReplayResourcesItemContainer[] items = a.Items;
+            if (items == null)
+            {
+            }
+            else
+            {
+                ReplayResourcesItemContainer[] array = items;
+                int length = array.Length;
+                for (int i = 0; i < length; i++)
+                {
+                    ReplayResourcesItemContainer item = array[i];
+                    // Null elements are dropped, so a list read back can be shorter than the array
+                    // written. If the array is empty or all null, field 2 is absent and the reader
+                    // leaves Items as it was.
+                    if (item == null) continue;
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+                    // The item is passed so the writer can detect an object that ends up
+                    // containing itself.
+                    SubItemToken token = ProtoWriter.StartSubItem(item, b);
+                    Write(item, b);
+                    ProtoWriter.EndSubItem(token, b);
+                }
+            }
+            OperationResult opResult = a.OpResult;
+            if (opResult != OperationResult.OK)
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                switch (opResult)
+                {
+                    case OperationResult.OK:
+                        ProtoWriter.WriteInt32(0, b);
+                        break;
+                    case OperationResult.FAIL:
+                        ProtoWriter.WriteInt32(1, b);
+                        break;
+                    case OperationResult.FAIL_BAD_REQUEST:
+                        ProtoWriter.WriteInt32(2, b);
+                        break;
+                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                        ProtoWriter.WriteInt32(3, b);
+                        break;
+                    default:
+                        ProtoWriter.ThrowEnumException(b, opResult);
+                        break;
+                }
+            }
+            else
+            {
+            }
+        }
+
+        private static  ReplayResourcesListContainer Read(ReplayResourcesListContainer a, ProtoReader b)
+        {
+            int fieldNumber;
+            OperationResult opResult = default(OperationResult);
+            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+                switch (fieldNumber)
+                {
+                    case 1:
+                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string debugMessage = b.ReadString();
+                        if (debugMessage != null)
+                        {
+                            a.DebugMessage = debugMessage;
+                        }
+                        break;
+                    case 2:
+                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        ReplayResourcesItemContainer[] items = a.Items;
+                        // Elements from this run of field 2 are first collected here, then added
+                        // after whatever array the object already holds. A field 2 that shows up
+                        // again later in the stream, or a target that already has items, therefore
+                        // extends the items instead of replacing them.
+                        List<ReplayResourcesItemContainer> oldItems = new List<ReplayResourcesItemContainer>();
+                        int givenFieldNumber = b.FieldNumber;
+                        // Repeated field 2 is not packed, so each element is its own
+                        // length-prefixed entry. TryReadFieldHeader consumes the next header only
+                        // when it is field 2 again. The loop therefore reads one unbroken run and
+                        // leaves any other field to the outer loop.
+                        do
+                        {
+                            List<ReplayResourcesItemContainer> list = oldItems;
+                            SubItemToken token = ProtoReader.StartSubItem(b);
+                            // Null is passed so that every element is a new object instead of
+                            // being merged into an existing one.
+                            ReplayResourcesItemContainer item = SollaRix.Services.Serializer.NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, b);
+                            ProtoReader.EndSubItem(token, b);
+                            list.Add(item);
+                        } while (b.TryReadFieldHeader(givenFieldNumber));
+                        ReplayResourcesItemContainer[] old = items;
+                        int oldLen = old == null ? 0 : old.Length;
+                        // From here on this variable holds the old array length, not a field
+                        // number. It is the offset where the new elements are copied.
+                        givenFieldNumber = oldLen;
+                        // Example: an existing array of 3 plus 2 newly read items gives a
+                        // 5-element array, with the old items at 0–2 and the new ones at 3–4.
+                        ReplayResourcesItemContainer[] oldArr = new ReplayResourcesItemContainer[oldLen + oldItems.Count];
+                        if (givenFieldNumber != 0)
+                        {
+                            items.CopyTo(oldArr, 0);
+                        }
+                        oldItems.CopyTo(oldArr, givenFieldNumber);
+                        items = oldArr;
+                        if (items != null)
+                        {
+                            a.Items = items;
+                        }
+                        break;
+                    case 3:
+                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int  value = b.ReadInt32();
+                        switch (value)
+                        {
+                            case 0:
+                                opResult = OperationResult.OK;
+                                break;
+                            case 1:
+                                opResult = OperationResult.FAIL;
+                                break;
+                            case 2:
+                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                break;
+                            case 3:
+                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(OperationResult), value);
+                                break;
+                        }
+                        a.OpResult = opResult;
+                        break;
+                    default:
+                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        b.SkipField();
+                        break;
+                }
+            if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
+            return a;
+        }
+        /// <summary>
+        /// Revenge request fields are 1 debug message, 2 result and 3 raid id. Read must use the
+        /// same numbers.
+        /// </summary>
+        private static void Write(CommitRevengeRequestContainer a, ProtoWriter b)
+        {
+            string debugMessage = a.DebugMessage;
+            if (debugMessage == null)
+            {
+            }
+            else
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteString(debugMessage, b);
+            }
+            OperationResult opResult = a.OpResult;
+            if (opResult != OperationResult.OK)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+                switch (opResult)
+                {
+                    case OperationResult.OK:
+                        ProtoWriter.WriteInt32(0, b);
+                        break;
+                    case OperationResult.FAIL:
+                        ProtoWriter.WriteInt32(1, b);
+                        break;
+                    case OperationResult.FAIL_BAD_REQUEST:
+                        ProtoWriter.WriteInt32(2, b);
+                        break;
+                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                        ProtoWriter.WriteInt32(3, b);
+                        break;
+                    default:
+                        ProtoWriter.ThrowEnumException(b, opResult);
+                        break;
+                }
+            }
+            else
+            {
+            }
+            // A RaidId of 0 is not sent, so a request with no raid id and one with 0 decode the
+            // same.
+            int raidId = a.RaidId;
+            if (raidId != 0)
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                ProtoWriter.WriteInt32(raidId, b);
+            }
+            else
+            {
+            }
+        }
+
+        private static  CommitRevengeRequestContainer Read(CommitRevengeRequestContainer a, ProtoReader b)
+        {
+            int fieldNumber;
+            OperationResult opResult = default(OperationResult);
+            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+                switch (fieldNumber)
+                {
+                    case 1:
+                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string debugMessage = b.ReadString();
+                        if (debugMessage != null)
+                        {
+                            a.DebugMessage = debugMessage;
+                        }
+                        break;
+                    case 2:
+                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int  value = b.ReadInt32();
+                        switch (value)
+                        {
+                            case 0:
+                                opResult = OperationResult.OK;
+                                break;
+                            case 1:
+                                opResult = OperationResult.FAIL;
+                                break;
+                            case 2:
+                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                break;
+                            case 3:
+                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(OperationResult), value);
+                                break;
+                        }
+                        a.OpResult = opResult;
+                        break;
+                    case 3:
+                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int raidId = b.ReadInt32();
+                        a.RaidId = raidId;
+                        break;
+                    default:
+                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        b.SkipField();
+                        break;
+                }
+            if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
+            return a;
+        }
+        /// <summary>
+        /// The response carries only a debug message and a result. An OK response with no message
+        /// is written as zero bytes.
+        /// </summary>
+        private static void Write(CommitRevengeResponseContainer a, ProtoWriter b)
+        {
+            string debugMessage = a.DebugMessage;
+            if (debugMessage == null)
+            {
+            }
+            else
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteString(debugMessage, b);
+            }
+            OperationResult opResult = a.OpResult;
+            if (opResult != OperationResult.OK)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+                switch (opResult)
+                {
+                    case OperationResult.OK:
+                        ProtoWriter.WriteInt32(0, b);
+                        break;
+                    case OperationResult.FAIL:
+                        ProtoWriter.WriteInt32(1, b);
+                        break;
+                    case OperationResult.FAIL_BAD_REQUEST:
+                        ProtoWriter.WriteInt32(2, b);
+                        break;
+                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                        ProtoWriter.WriteInt32(3, b);
+                        break;
+                    default:
+                        ProtoWriter.ThrowEnumException(b, opResult);
+                        break;
+                }
+            }
+            else
+            {
+            }
+        }
+
+        /// <summary>
+        /// An empty payload, which is what an OK response with no message produces, still returns a
+        /// new object with OpResult at its default.
+        /// </summary>
+        private static  CommitRevengeResponseContainer Read(CommitRevengeResponseContainer a, ProtoReader b)
+        {
+            int fieldNumber;
+            OperationResult opResult = default(OperationResult);
+            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+                switch (fieldNumber)
+                {
+                    case 1:
+                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        string debugMessage = b.ReadString();
+                        if (debugMessage != null)
+                        {
+                            a.DebugMessage = debugMessage;
+                        }
+                        break;
+                    case 2:
+                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        int  value = b.ReadInt32();
+                        switch (value)
+                        {
+                            case 0:
+                                opResult = OperationResult.OK;
+                                break;
+                            case 1:
+                                opResult = OperationResult.FAIL;
+                                break;
+                            case 2:
+                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                break;
+                            case 3:
+                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                break;
+                            default:
+                                b.ThrowEnumException(typeof(OperationResult), value);
+                                break;
+                        }
+                        a.OpResult = opResult;
+                        break;
+                    default:
+                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        b.SkipField();
+                        break;
+                }
+            if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
+            return a;
+        }
+    }
+}
