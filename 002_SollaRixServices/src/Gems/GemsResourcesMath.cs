@@ -36,6 +36,7 @@ namespace SollaRix.Services.Gems
 			if(div > 0)
 			{
 				resources -= div*levels.Last().Resources;
+				lowerIndex = levels.GetLowerIndex(resources);
 			}
 			var upperIndex = levels.GetUpperIndex(resources);
 			if(upperIndex < 0)

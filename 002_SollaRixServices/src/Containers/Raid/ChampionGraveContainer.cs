@@ -1,6 +1,5 @@
 using System;
 using ProtoBuf;
-using SollaRix.Services.Common.Location;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Interfaces;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Interfaces;
-using SollaRix.Services.Wrappers;
 
 namespace SollaRix.Services.Containers.References.LevelsExperience
 {

@@ -2,7 +2,6 @@ using System;
 using ProtoBuf;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Interfaces;
-using SollaRix.Services.Wrappers;
 
 namespace SollaRix.Services.Containers.References.Raid
 {
