@@ -1,0 +1,68 @@
+// Stand-in for NGUI (UIInput): not the real library. Keeps its text; the host types by setting value and sends
+// the submit key with Submit, which runs onSubmit.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    /// <summary>
+    /// Kept for the client to read back; the stand-in checks no characters.
+    /// </summary>
+    public enum Validation
+    {
+        None,
+    }
+
+    public static UIInput current;
+
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+
+    public Validation validation = Validation.None;
+
+    /// <summary>
+    /// Longest value kept; 0 for no limit.
+    /// </summary>
+    public int characterLimit;
+
+    public bool isSelected;
+
+    private string _value = string.Empty;
+
+    public string value
+    {
+        get { return _value; }
+        set
+        {
+            string text = value ?? string.Empty;
+            if (characterLimit > 0 && text.Length > characterLimit)
+            {
+                text = text.Substring(0, characterLimit);
+            }
+
+            _value = text;
+        }
+    }
+
+    public string text
+    {
+        get { return value; }
+        set { this.value = value; }
+    }
+
+    /// <summary>
+    /// Host hook: the submit key.
+    /// </summary>
+    public void Submit()
+    {
+        UIInput previous = current;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(onSubmit);
+        }
+        finally
+        {
+            current = previous;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in for NGUI (UIToggle): not the real library. Keeps its state; a change runs onChange, and a click flips it.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIToggle : MonoBehaviour
+{
+    public static UIToggle current;
+
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    private bool _value;
+
+    public bool value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value)
+            {
+                return;
+            }
+
+            _value = value;
+            UIToggle previous = current;
+            current = this;
+            try
+            {
+                EventDelegate.Execute(onChange);
+            }
+            finally
+            {
+                current = previous;
+            }
+        }
+    }
+
+    private void OnClick()
+    {
+        if (enabled)
+        {
+            value = !value;
+        }
+    }
+}
