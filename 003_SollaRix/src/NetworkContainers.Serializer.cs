@@ -183,23 +183,23 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 7:
           {
-            // Codes 0 to 3 map to Ok, Error, AlreadyExists and NotFound. Any other number makes
+            // Codes 0 to 3 map to Nop, Ok, Error and Warning. Any other number makes
             // ThrowEnumException fail the whole read. This mapping must match the one in the Write
             // methods.
             int num5 = reader.ReadInt32();
             switch (num5)
             {
               case 0:
-                s = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+                s = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
                 break;
               case 1:
-                s = global::SollaRix.Services.Enums.Network.OperationResult.Error;
+                s = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
                 break;
               case 2:
-                s = global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists;
+                s = global::SollaRix.Services.Enums.Network.OperationResult.Error;
                 break;
               case 3:
-                s = global::SollaRix.Services.Enums.Network.OperationResult.NotFound;
+                s = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
                 break;
               default:
                 reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), num5);
@@ -312,16 +312,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       global::SollaRix.Services.Enums.Network.OperationResult val = opResult;
       switch (val)
       {
-        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.NotFound:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
@@ -426,16 +426,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             switch (num2)
             {
               case 0:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
                 break;
               case 1:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
                 break;
               case 2:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
                 break;
               case 3:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.NotFound;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
                 break;
               default:
                 reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), num2);
@@ -527,16 +527,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       global::SollaRix.Services.Enums.Network.OperationResult val = opResult;
       switch (val)
       {
-        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.NotFound:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
@@ -654,16 +654,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             switch (num2)
             {
               case 0:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
                 break;
               case 1:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
                 break;
               case 2:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
                 break;
               case 3:
-                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.NotFound;
+                operationResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
                 break;
               default:
                 reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), num2);
@@ -749,16 +749,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       global::SollaRix.Services.Enums.Network.OperationResult val2 = opResult;
       switch (val2)
       {
-        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.AlreadyExists:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Error:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::SollaRix.Services.Enums.Network.OperationResult.NotFound:
+        case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:

@@ -56,19 +56,19 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                         break;
                     }
                     case 1: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                         break;
                     }
                     case 2: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                         break;
                     }
                     case 3: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BANNED;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                         break;
                     }
                     default: {
@@ -80,7 +80,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                     }
                 }
                 // The property is assigned only when field 3 is present. Write omits the field for
-                // OK, so decoding such a message leaves OpResult at whatever the container already
+                // Nop, so decoding such a message leaves OpResult at whatever the container already
                 // held.
                 value.OpResult = opResult;
                 continue;
@@ -135,25 +135,25 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
             }
         }
         var opResult = value.OpResult;
-        if(opResult != SollaRix.Services.Enums.Network.OperationResult.OK) {
+        if(opResult != SollaRix.Services.Enums.Network.OperationResult.Nop) {
             var wireType = ProtoBuf.WireType.Variant;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, wireType, writer);
             // Wire numbers 0–3 must stay in step with the Read switch. Renumbering changes the
             // meaning of data already written.
             switch(opResult) {
-                case SollaRix.Services.Enums.Network.OperationResult.OK: {
+                case SollaRix.Services.Enums.Network.OperationResult.Nop: {
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST: {
+                case SollaRix.Services.Enums.Network.OperationResult.Ok: {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR: {
+                case SollaRix.Services.Enums.Network.OperationResult.Error: {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BANNED: {
+                case SollaRix.Services.Enums.Network.OperationResult.Warning: {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
@@ -210,19 +210,19 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                         break;
                     }
                     case 1: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                         break;
                     }
                     case 2: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                         break;
                     }
                     case 3: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BANNED;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                         break;
                     }
                     default: {
@@ -256,23 +256,23 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
             ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
         }
         var opResult = value.OpResult;
-        if(opResult != SollaRix.Services.Enums.Network.OperationResult.OK) {
+        if(opResult != SollaRix.Services.Enums.Network.OperationResult.Nop) {
             var wireType = ProtoBuf.WireType.Variant;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, wireType, writer);
             switch(opResult) {
-                case SollaRix.Services.Enums.Network.OperationResult.OK: {
+                case SollaRix.Services.Enums.Network.OperationResult.Nop: {
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST: {
+                case SollaRix.Services.Enums.Network.OperationResult.Ok: {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR: {
+                case SollaRix.Services.Enums.Network.OperationResult.Error: {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BANNED: {
+                case SollaRix.Services.Enums.Network.OperationResult.Warning: {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
@@ -312,19 +312,19 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                         break;
                     }
                     case 1: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                         break;
                     }
                     case 2: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                         break;
                     }
                     case 3: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BANNED;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                         break;
                     }
                     default: {
@@ -355,7 +355,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
     }
     /// <summary>
     /// Encodes field 1 DebugMessage, field 2 Map, field 3 OpResult, field 4 Result and field 5
-    /// ShieldRemains. A field left at its default (null, OK or zero) is not written.
+    /// ShieldRemains. A field left at its default (null, Nop or zero) is not written.
     /// </summary>
     private static void Write(SollaRix.Services.Containers.OpponentElection.GetRevengeOpponentResponseContainer value, ProtoBuf.ProtoWriter writer) {
         var debugMessage = value.DebugMessage;
@@ -375,23 +375,23 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         var opResult = value.OpResult;
-        if(opResult != SollaRix.Services.Enums.Network.OperationResult.OK) {
+        if(opResult != SollaRix.Services.Enums.Network.OperationResult.Nop) {
             var wireType = ProtoBuf.WireType.Variant;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, wireType, writer);
             switch(opResult) {
-                case SollaRix.Services.Enums.Network.OperationResult.OK: {
+                case SollaRix.Services.Enums.Network.OperationResult.Nop: {
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST: {
+                case SollaRix.Services.Enums.Network.OperationResult.Ok: {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR: {
+                case SollaRix.Services.Enums.Network.OperationResult.Error: {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BANNED: {
+                case SollaRix.Services.Enums.Network.OperationResult.Warning: {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
@@ -403,29 +403,29 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
         }
         var result = value.Result;
         // Result goes on its own field 4, separate from OpResult on field 3, and is omitted when
-        // OK. Both enums use 0 for OK on the wire.
-        if(result != SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.OK) {
+        // Unknown. Both enums put their zero member, Nop and Unknown, at 0 on the wire.
+        if(result != SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.Unknown) {
             var wireType = ProtoBuf.WireType.Variant;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, wireType, writer);
             // Wire numbers 0–4 must match the switch in the field-4 case of Read.
             switch(result) {
-                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.OK: {
+                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.Unknown: {
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.DENY_NO_OPPONENTS: {
+                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.Success: {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.DENY_RAID_NOT_FOUND: {
+                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerUnderShield: {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.INSUFFICIENT_RESOURCES: {
+                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerIsOnline: {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.SHIELDED: {
+                case SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerIsRaided: {
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 }
@@ -484,19 +484,19 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                         break;
                     }
                     case 1: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                         break;
                     }
                     case 2: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                         break;
                     }
                     case 3: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BANNED;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                         break;
                     }
                     default: {
@@ -512,23 +512,23 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.OK;
+                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.Unknown;
                         break;
                     }
                     case 1: {
-                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.DENY_NO_OPPONENTS;
+                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.Success;
                         break;
                     }
                     case 2: {
-                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.DENY_RAID_NOT_FOUND;
+                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerUnderShield;
                         break;
                     }
                     case 3: {
-                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.INSUFFICIENT_RESOURCES;
+                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerIsOnline;
                         break;
                     }
                     case 4: {
-                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.SHIELDED;
+                        result = SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult.PlayerIsRaided;
                         break;
                     }
                     default: {
@@ -573,23 +573,23 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
             ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
         }
         var opResult = value.OpResult;
-        if(opResult != SollaRix.Services.Enums.Network.OperationResult.OK) {
+        if(opResult != SollaRix.Services.Enums.Network.OperationResult.Nop) {
             var wireType = ProtoBuf.WireType.Variant;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, wireType, writer);
             switch(opResult) {
-                case SollaRix.Services.Enums.Network.OperationResult.OK: {
+                case SollaRix.Services.Enums.Network.OperationResult.Nop: {
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST: {
+                case SollaRix.Services.Enums.Network.OperationResult.Ok: {
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR: {
+                case SollaRix.Services.Enums.Network.OperationResult.Error: {
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 }
-                case SollaRix.Services.Enums.Network.OperationResult.BANNED: {
+                case SollaRix.Services.Enums.Network.OperationResult.Warning: {
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 }
@@ -628,19 +628,19 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var rawValue = reader.ReadInt32();
                 switch(rawValue) {
                     case 0: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                         break;
                     }
                     case 1: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BAD_REQUEST;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                         break;
                     }
                     case 2: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.INTERNAL_SERVER_ERROR;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                         break;
                     }
                     case 3: {
-                        opResult = SollaRix.Services.Enums.Network.OperationResult.BANNED;
+                        opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                         break;
                     }
                     default: {

@@ -67,17 +67,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                             // and in every Write switch.
                             reader.ThrowEnumException(typeof(OperationResult), opResultValue);
                             break;
-                        case (int)OperationResult.Success:
-                            opResult = OperationResult.Success;
+                        case (int)OperationResult.Ok:
+                            opResult = OperationResult.Ok;
                             break;
-                        case (int)OperationResult.NotEnoughResources:
-                            opResult = OperationResult.NotEnoughResources;
+                        case (int)OperationResult.Nop:
+                            opResult = OperationResult.Nop;
                             break;
-                        case (int)OperationResult.TooManyRequests:
-                            opResult = OperationResult.TooManyRequests;
+                        case (int)OperationResult.Warning:
+                            opResult = OperationResult.Warning;
                             break;
-                        case (int)OperationResult.UnknownError:
-                            opResult = OperationResult.UnknownError;
+                        case (int)OperationResult.Error:
+                            opResult = OperationResult.Error;
                             break;
                     }
                     obj.OpResult = opResult;
@@ -142,17 +142,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp4);
                     break;
-                case OperationResult.Success:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Success, writer);
+                case OperationResult.Ok:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Ok, writer);
                     break;
-                case OperationResult.NotEnoughResources:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.NotEnoughResources, writer);
+                case OperationResult.Nop:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Nop, writer);
                     break;
-                case OperationResult.TooManyRequests:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.TooManyRequests, writer);
+                case OperationResult.Warning:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Warning, writer);
                     break;
-                case OperationResult.UnknownError:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.UnknownError, writer);
+                case OperationResult.Error:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Error, writer);
                     break;
             }
         }
@@ -239,17 +239,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                             opResult = default(OperationResult);
                             reader.ThrowEnumException(typeof(OperationResult), opResultValue);
                             break;
-                        case (int)OperationResult.Success:
-                            opResult = OperationResult.Success;
+                        case (int)OperationResult.Ok:
+                            opResult = OperationResult.Ok;
                             break;
-                        case (int)OperationResult.NotEnoughResources:
-                            opResult = OperationResult.NotEnoughResources;
+                        case (int)OperationResult.Nop:
+                            opResult = OperationResult.Nop;
                             break;
-                        case (int)OperationResult.TooManyRequests:
-                            opResult = OperationResult.TooManyRequests;
+                        case (int)OperationResult.Warning:
+                            opResult = OperationResult.Warning;
                             break;
-                        case (int)OperationResult.UnknownError:
-                            opResult = OperationResult.UnknownError;
+                        case (int)OperationResult.Error:
+                            opResult = OperationResult.Error;
                             break;
                     }
                     obj.OpResult = opResult;
@@ -354,17 +354,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp19);
                     break;
-                case OperationResult.Success:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Success, writer);
+                case OperationResult.Ok:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Ok, writer);
                     break;
-                case OperationResult.NotEnoughResources:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.NotEnoughResources, writer);
+                case OperationResult.Nop:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Nop, writer);
                     break;
-                case OperationResult.TooManyRequests:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.TooManyRequests, writer);
+                case OperationResult.Warning:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Warning, writer);
                     break;
-                case OperationResult.UnknownError:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.UnknownError, writer);
+                case OperationResult.Error:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Error, writer);
                     break;
             }
         }
@@ -437,17 +437,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                             opResult = default(OperationResult);
                             reader.ThrowEnumException(typeof(OperationResult), opResultValue);
                             break;
-                        case (int)OperationResult.Success:
-                            opResult = OperationResult.Success;
+                        case (int)OperationResult.Ok:
+                            opResult = OperationResult.Ok;
                             break;
-                        case (int)OperationResult.NotEnoughResources:
-                            opResult = OperationResult.NotEnoughResources;
+                        case (int)OperationResult.Nop:
+                            opResult = OperationResult.Nop;
                             break;
-                        case (int)OperationResult.TooManyRequests:
-                            opResult = OperationResult.TooManyRequests;
+                        case (int)OperationResult.Warning:
+                            opResult = OperationResult.Warning;
                             break;
-                        case (int)OperationResult.UnknownError:
-                            opResult = OperationResult.UnknownError;
+                        case (int)OperationResult.Error:
+                            opResult = OperationResult.Error;
                             break;
                     }
                     obj.OpResult = opResult;
@@ -547,17 +547,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp20);
                     break;
-                case OperationResult.Success:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Success, writer);
+                case OperationResult.Ok:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Ok, writer);
                     break;
-                case OperationResult.NotEnoughResources:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.NotEnoughResources, writer);
+                case OperationResult.Nop:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Nop, writer);
                     break;
-                case OperationResult.TooManyRequests:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.TooManyRequests, writer);
+                case OperationResult.Warning:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Warning, writer);
                     break;
-                case OperationResult.UnknownError:
-                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.UnknownError, writer);
+                case OperationResult.Error:
+                    ProtoBuf.ProtoWriter.WriteInt32((int)OperationResult.Error, writer);
                     break;
             }
         }

@@ -11,23 +11,23 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 		}
 		SollaRix.Services.Enums.Network.OperationResult opResult = value.OpResult;
-		// Ok is never written, so a reader that sees no field 2 keeps the default, which is Ok at
-		// wire value 0. The Ok case inside the switch is therefore never reached.
-		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Ok)
+		// Nop is never written, so a reader that sees no field 2 keeps the default, which is Nop at
+		// wire value 0. The Nop case inside the switch is therefore never reached.
+		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			switch (opResult)
 			{
-			case SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case SollaRix.Services.Enums.Network.OperationResult.Nop:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Blocked:
+			case SollaRix.Services.Enums.Network.OperationResult.Ok:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case SollaRix.Services.Enums.Network.OperationResult.Error:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Expired:
+			case SollaRix.Services.Enums.Network.OperationResult.Warning:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
@@ -82,16 +82,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 				switch (rawOpResult)
 				{
 				case 0:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 					break;
 				case 1:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Blocked;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 					break;
 				case 2:
 					opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 					break;
 				case 3:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Expired;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 					break;
 				default:
 					// A wire value other than 0 to 3 throws, so a peer that sends a newer status
@@ -159,21 +159,21 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 		SollaRix.Services.Enums.Network.OperationResult opResult = value.OpResult;
 		// Ok is never written, so an absent field 3 reads back as the default Ok; the Ok case
 		// below is never reached.
-		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Ok)
+		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			switch (opResult)
 			{
-			case SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case SollaRix.Services.Enums.Network.OperationResult.Nop:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Blocked:
+			case SollaRix.Services.Enums.Network.OperationResult.Ok:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case SollaRix.Services.Enums.Network.OperationResult.Error:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Expired:
+			case SollaRix.Services.Enums.Network.OperationResult.Warning:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
@@ -200,13 +200,13 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			case SollaRix.Services.Enums.ResourceTypes.Gold:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case SollaRix.Services.Enums.ResourceTypes.Elixir:
+			case SollaRix.Services.Enums.ResourceTypes.Mana:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SollaRix.Services.Enums.ResourceTypes.DarkElixir:
+			case SollaRix.Services.Enums.ResourceTypes.Gems:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
-			case SollaRix.Services.Enums.ResourceTypes.GC:
+			case SollaRix.Services.Enums.ResourceTypes.Unknown:
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
 			default:
@@ -265,16 +265,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 				switch (rawOpResult)
 				{
 				case 0:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 					break;
 				case 1:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Blocked;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 					break;
 				case 2:
 					opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 					break;
 				case 3:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Expired;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
@@ -309,13 +309,13 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					resourceType = SollaRix.Services.Enums.ResourceTypes.Gold;
 					break;
 				case 2:
-					resourceType = SollaRix.Services.Enums.ResourceTypes.Elixir;
+					resourceType = SollaRix.Services.Enums.ResourceTypes.Mana;
 					break;
 				case 3:
-					resourceType = SollaRix.Services.Enums.ResourceTypes.DarkElixir;
+					resourceType = SollaRix.Services.Enums.ResourceTypes.Gems;
 					break;
 				case 4:
-					resourceType = SollaRix.Services.Enums.ResourceTypes.GC;
+					resourceType = SollaRix.Services.Enums.ResourceTypes.Unknown;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.ResourceTypes), rawResourceType);
@@ -379,21 +379,21 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			ProtoBuf.ProtoWriter.WriteSingle(energy, writer);
 		}
 		SollaRix.Services.Enums.Network.OperationResult opResult = value.OpResult;
-		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Ok)
+		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			switch (opResult)
 			{
-			case SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case SollaRix.Services.Enums.Network.OperationResult.Nop:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Blocked:
+			case SollaRix.Services.Enums.Network.OperationResult.Ok:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case SollaRix.Services.Enums.Network.OperationResult.Error:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Expired:
+			case SollaRix.Services.Enums.Network.OperationResult.Warning:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
@@ -442,16 +442,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 				switch (rawOpResult)
 				{
 				case 0:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 					break;
 				case 1:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Blocked;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 					break;
 				case 2:
 					opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 					break;
 				case 3:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Expired;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
@@ -504,21 +504,21 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			ProtoBuf.ProtoWriter.WriteBoolean(isDamaged, writer);
 		}
 		SollaRix.Services.Enums.Network.OperationResult opResult = value.OpResult;
-		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Ok)
+		if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			switch (opResult)
 			{
-			case SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case SollaRix.Services.Enums.Network.OperationResult.Nop:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Blocked:
+			case SollaRix.Services.Enums.Network.OperationResult.Ok:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case SollaRix.Services.Enums.Network.OperationResult.Error:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SollaRix.Services.Enums.Network.OperationResult.Expired:
+			case SollaRix.Services.Enums.Network.OperationResult.Warning:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
@@ -579,16 +579,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 				switch (rawOpResult)
 				{
 				case 0:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 					break;
 				case 1:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Blocked;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 					break;
 				case 2:
 					opResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 					break;
 				case 3:
-					opResult = SollaRix.Services.Enums.Network.OperationResult.Expired;
+					opResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);

@@ -8,8 +8,6 @@ using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Containers.Raid.Replay;
 using SollaRix.Services.Containers.Maps;
-using SollaRix.Services.Containers.Chats;
-using SollaRix.Services.Containers.Players;
 using SollaRix.Services.Containers.References.Chars;
 
 public sealed partial class NetworkContainersSerializer : TypeModel
@@ -201,16 +199,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (opResultValue)
                     {
                         case 0:
-                            opResult = OperationResult.Success;
+                            opResult = OperationResult.Nop;
                             break;
                         case 1:
-                            opResult = OperationResult.Fail;
+                            opResult = OperationResult.Ok;
                             break;
                         case 2:
-                            opResult = OperationResult.OperationInProgress;
+                            opResult = OperationResult.Error;
                             break;
                         case 3:
-                            opResult = OperationResult.LocalConflictDetected;
+                            opResult = OperationResult.Warning;
                             break;
                         default:
                             // Wire values outside 0..3 raise here. The default assignment after it
@@ -231,19 +229,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (raidClassValue)
                     {
                         case 0:
-                            raidClass = RaidClass.Air90;
+                            raidClass = RaidClass.Tutorial;
                             break;
                         case 1:
-                            raidClass = RaidClass.Gauntlet;
+                            raidClass = RaidClass.Pvp;
                             break;
                         case 2:
-                            raidClass = RaidClass.Gundam;
+                            raidClass = RaidClass.Pve;
                             break;
                         case 3:
-                            raidClass = RaidClass.Ground;
+                            raidClass = RaidClass.Own;
                             break;
                         case 4:
-                            raidClass = RaidClass.OutpostsRaid;
+                            raidClass = RaidClass.Replay;
                             break;
                         default:
                             // Wire values outside 0..4 raise here. A RaidClass member added
@@ -375,16 +373,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             // either side alone breaks round-trips.
             switch (opRes)
             {
-                case OperationResult.Success:
+                case OperationResult.Nop:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case OperationResult.Fail:
+                case OperationResult.Ok:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case OperationResult.OperationInProgress:
+                case OperationResult.Error:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case OperationResult.LocalConflictDetected:
+                case OperationResult.Warning:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -438,16 +436,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (opResValue)
                     {
                         case 0:
-                            opRes = OperationResult.Success;
+                            opRes = OperationResult.Nop;
                             break;
                         case 1:
-                            opRes = OperationResult.Fail;
+                            opRes = OperationResult.Ok;
                             break;
                         case 2:
-                            opRes = OperationResult.OperationInProgress;
+                            opRes = OperationResult.Error;
                             break;
                         case 3:
-                            opRes = OperationResult.LocalConflictDetected;
+                            opRes = OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(OperationResult), opResValue);

@@ -16,109 +16,109 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         // 0 = 0x08. The numbers written below are the wire contract shared with the matching Read.
         // Renumbering or reusing one changes what the other side decodes.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        if (a == OperationTypes.NONE)
+        if (a == OperationTypes.Ping)
         {
             ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == OperationTypes.AUTHORISATION)
+        if (a == OperationTypes.Identity)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == OperationTypes.REGISTRATION)
+        if (a == OperationTypes.Map)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == OperationTypes.REMOVE)
+        if (a == OperationTypes.OpponentElection)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == OperationTypes.LINK_ACCOUNT)
+        if (a == OperationTypes.Chat)
         {
             ProtoWriter.WriteInt32(4, b);
             return;
         }
-        if (a == OperationTypes.LOAD)
+        if (a == OperationTypes.Environment)
         {
             ProtoWriter.WriteInt32(5, b);
             return;
         }
-        if (a == OperationTypes.SET_PROFILE)
+        if (a == OperationTypes.GetMinesTable)
         {
             ProtoWriter.WriteInt32(6, b);
             return;
         }
-        if (a == OperationTypes.GET_RAIDS)
+        if (a == OperationTypes.BuildProcess)
         {
             ProtoWriter.WriteInt32(7, b);
             return;
         }
-        if (a == OperationTypes.GET_RESOURCES)
+        if (a == OperationTypes.Sequences)
         {
             ProtoWriter.WriteInt32(8, b);
             return;
         }
-        if (a == OperationTypes.UPDATE_RESOURCES)
+        if (a == OperationTypes.Champions)
         {
             ProtoWriter.WriteInt32(9, b);
             return;
         }
-        if (a == OperationTypes.GET_BUILDINGS)
+        if (a == OperationTypes.Raid)
         {
             ProtoWriter.WriteInt32(10, b);
             return;
         }
-        if (a == OperationTypes.GET_SERIES)
+        if (a == OperationTypes.BoostProcess)
         {
             ProtoWriter.WriteInt32(11, b);
             return;
         }
-        if (a == OperationTypes.UPDATE_SERIES)
+        if (a == OperationTypes.References)
         {
             ProtoWriter.WriteInt32(12, b);
             return;
         }
-        if (a == OperationTypes.GET_BOOSTS)
+        if (a == OperationTypes.Gems)
         {
             ProtoWriter.WriteInt32(13, b);
             return;
         }
-        if (a == OperationTypes.PLANT_TRAP)
+        if (a == OperationTypes.Shield)
         {
             ProtoWriter.WriteInt32(14, b);
             return;
         }
-        if (a == OperationTypes.TRAP_DONATE)
+        if (a == OperationTypes.LeaderBoards)
         {
             ProtoWriter.WriteInt32(15, b);
             return;
         }
-        if (a == OperationTypes.GET_RESOURCE_HELPS)
+        if (a == OperationTypes.Events)
         {
             ProtoWriter.WriteInt32(16, b);
             return;
         }
-        if (a == OperationTypes.DONATE_RESOURCE)
+        if (a == OperationTypes.Inapp)
         {
             ProtoWriter.WriteInt32(17, b);
             return;
         }
-        if (a == OperationTypes.DONATE_RESOURCE_ADV)
+        if (a == OperationTypes.GetEncryptionConfig)
         {
             ProtoWriter.WriteInt32(18, b);
             return;
         }
-        if (a == OperationTypes.SYNCHRONIZE)
+        if (a == OperationTypes.GetRepository)
         {
             ProtoWriter.WriteInt32(19, b);
             return;
         }
-        if (a == OperationTypes.GET_ERROR_INFO)
+        if (a == OperationTypes.Debug)
         {
-            // GET_ERROR_INFO sits apart at 255, leaving 20 to 254 unassigned. As a varint, 255
+            // Debug sits apart at 255, leaving 20 to 254 unassigned. As a varint, 255
             // needs two bytes (0xFF 0x01), so this message is 0x08 0xFF 0x01. Codes 0 to 19 take
             // two bytes in total.
             ProtoWriter.WriteInt32(255, b);
@@ -140,87 +140,87 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         int num = b.ReadInt32();
         if (num == 0)
         {
-            operationTypes = OperationTypes.NONE;
+            operationTypes = OperationTypes.Ping;
         }
         else if (num == 1)
         {
-            operationTypes = OperationTypes.AUTHORISATION;
+            operationTypes = OperationTypes.Identity;
         }
         else if (num == 2)
         {
-            operationTypes = OperationTypes.REGISTRATION;
+            operationTypes = OperationTypes.Map;
         }
         else if (num == 3)
         {
-            operationTypes = OperationTypes.REMOVE;
+            operationTypes = OperationTypes.OpponentElection;
         }
         else if (num == 4)
         {
-            operationTypes = OperationTypes.LINK_ACCOUNT;
+            operationTypes = OperationTypes.Chat;
         }
         else if (num == 5)
         {
-            operationTypes = OperationTypes.LOAD;
+            operationTypes = OperationTypes.Environment;
         }
         else if (num == 6)
         {
-            operationTypes = OperationTypes.SET_PROFILE;
+            operationTypes = OperationTypes.GetMinesTable;
         }
         else if (num == 7)
         {
-            operationTypes = OperationTypes.GET_RAIDS;
+            operationTypes = OperationTypes.BuildProcess;
         }
         else if (num == 8)
         {
-            operationTypes = OperationTypes.GET_RESOURCES;
+            operationTypes = OperationTypes.Sequences;
         }
         else if (num == 9)
         {
-            operationTypes = OperationTypes.UPDATE_RESOURCES;
+            operationTypes = OperationTypes.Champions;
         }
         else if (num == 10)
         {
-            operationTypes = OperationTypes.GET_BUILDINGS;
+            operationTypes = OperationTypes.Raid;
         }
         else if (num == 11)
         {
-            operationTypes = OperationTypes.GET_SERIES;
+            operationTypes = OperationTypes.BoostProcess;
         }
         else if (num == 12)
         {
-            operationTypes = OperationTypes.UPDATE_SERIES;
+            operationTypes = OperationTypes.References;
         }
         else if (num == 13)
         {
-            operationTypes = OperationTypes.GET_BOOSTS;
+            operationTypes = OperationTypes.Gems;
         }
         else if (num == 14)
         {
-            operationTypes = OperationTypes.PLANT_TRAP;
+            operationTypes = OperationTypes.Shield;
         }
         else if (num == 15)
         {
-            operationTypes = OperationTypes.TRAP_DONATE;
+            operationTypes = OperationTypes.LeaderBoards;
         }
         else if (num == 16)
         {
-            operationTypes = OperationTypes.GET_RESOURCE_HELPS;
+            operationTypes = OperationTypes.Events;
         }
         else if (num == 17)
         {
-            operationTypes = OperationTypes.DONATE_RESOURCE;
+            operationTypes = OperationTypes.Inapp;
         }
         else if (num == 18)
         {
-            operationTypes = OperationTypes.DONATE_RESOURCE_ADV;
+            operationTypes = OperationTypes.GetEncryptionConfig;
         }
         else if (num == 19)
         {
-            operationTypes = OperationTypes.SYNCHRONIZE;
+            operationTypes = OperationTypes.GetRepository;
         }
         else if (num == 255)
         {
-            operationTypes = OperationTypes.GET_ERROR_INFO;
+            operationTypes = OperationTypes.Debug;
         }
         else
         {
@@ -232,29 +232,29 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     private static void Write(RaidClass a, ProtoWriter b)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        // The header is written even for GOLD, so the zero value still costs two bytes (0x08 0x00)
+        // The header is written even for Tutorial, so the zero value still costs two bytes (0x08 0x00)
         // rather than being omitted.
-        if (a == RaidClass.GOLD)
+        if (a == RaidClass.Tutorial)
         {
             ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == RaidClass.GOLD_GEM)
+        if (a == RaidClass.Pvp)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == RaidClass.DEMON)
+        if (a == RaidClass.Pve)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == RaidClass.DEMON_GEM)
+        if (a == RaidClass.Own)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == RaidClass.GEM)
+        if (a == RaidClass.Replay)
         {
             ProtoWriter.WriteInt32(4, b);
             return;
@@ -268,23 +268,23 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         int num = b.ReadInt32();
         if (num == 0)
         {
-            raidClass = RaidClass.GOLD;
+            raidClass = RaidClass.Tutorial;
         }
         else if (num == 1)
         {
-            raidClass = RaidClass.GOLD_GEM;
+            raidClass = RaidClass.Pvp;
         }
         else if (num == 2)
         {
-            raidClass = RaidClass.DEMON;
+            raidClass = RaidClass.Pve;
         }
         else if (num == 3)
         {
-            raidClass = RaidClass.DEMON_GEM;
+            raidClass = RaidClass.Own;
         }
         else if (num == 4)
         {
-            raidClass = RaidClass.GEM;
+            raidClass = RaidClass.Replay;
         }
         else
         {
@@ -297,72 +297,72 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         // Tower building codes start at 1; no member is written as 0.
-        if (a == TbTypes.WALL)
+        if (a == TbTypes.GoldMine)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == TbTypes.TRAP_PLACE)
+        if (a == TbTypes.ManaMine)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == TbTypes.CANNON)
+        if (a == TbTypes.StraightTile)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == TbTypes.GUNNER)
+        if (a == TbTypes.GoldStorage)
         {
             ProtoWriter.WriteInt32(4, b);
             return;
         }
-        if (a == TbTypes.MAGE)
+        if (a == TbTypes.ManaStorage)
         {
             ProtoWriter.WriteInt32(5, b);
             return;
         }
-        if (a == TbTypes.MORTAR)
+        if (a == TbTypes.Trap)
         {
             ProtoWriter.WriteInt32(6, b);
             return;
         }
-        if (a == TbTypes.LASER)
+        if (a == TbTypes.Building)
         {
             ProtoWriter.WriteInt32(7, b);
             return;
         }
-        if (a == TbTypes.INFERNO)
+        if (a == TbTypes.TownHall)
         {
             ProtoWriter.WriteInt32(8, b);
             return;
         }
-        if (a == TbTypes.MEDPACK)
+        if (a == TbTypes.Forge)
         {
             ProtoWriter.WriteInt32(9, b);
             return;
         }
-        if (a == TbTypes.SHIELD)
+        if (a == TbTypes.Tavern)
         {
             ProtoWriter.WriteInt32(10, b);
             return;
         }
-        if (a == TbTypes.BOMB)
+        if (a == TbTypes.HutBuilder)
         {
             ProtoWriter.WriteInt32(11, b);
             return;
         }
-        if (a == TbTypes.FIRE_CAMP)
+        if (a == TbTypes.Portal)
         {
             ProtoWriter.WriteInt32(12, b);
             return;
         }
-        if (a == TbTypes.CANNON_V2)
+        if (a == TbTypes.LTurnTile)
         {
             ProtoWriter.WriteInt32(13, b);
             return;
         }
-        if (a == TbTypes.RADAR)
+        if (a == TbTypes.TTurnTile)
         {
             ProtoWriter.WriteInt32(14, b);
             return;
@@ -377,59 +377,59 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         // A 0 on the wire is rejected here, just like any number above 14.
         if (num == 1)
         {
-            tbTypes = TbTypes.WALL;
+            tbTypes = TbTypes.GoldMine;
         }
         else if (num == 2)
         {
-            tbTypes = TbTypes.TRAP_PLACE;
+            tbTypes = TbTypes.ManaMine;
         }
         else if (num == 3)
         {
-            tbTypes = TbTypes.CANNON;
+            tbTypes = TbTypes.StraightTile;
         }
         else if (num == 4)
         {
-            tbTypes = TbTypes.GUNNER;
+            tbTypes = TbTypes.GoldStorage;
         }
         else if (num == 5)
         {
-            tbTypes = TbTypes.MAGE;
+            tbTypes = TbTypes.ManaStorage;
         }
         else if (num == 6)
         {
-            tbTypes = TbTypes.MORTAR;
+            tbTypes = TbTypes.Trap;
         }
         else if (num == 7)
         {
-            tbTypes = TbTypes.LASER;
+            tbTypes = TbTypes.Building;
         }
         else if (num == 8)
         {
-            tbTypes = TbTypes.INFERNO;
+            tbTypes = TbTypes.TownHall;
         }
         else if (num == 9)
         {
-            tbTypes = TbTypes.MEDPACK;
+            tbTypes = TbTypes.Forge;
         }
         else if (num == 10)
         {
-            tbTypes = TbTypes.SHIELD;
+            tbTypes = TbTypes.Tavern;
         }
         else if (num == 11)
         {
-            tbTypes = TbTypes.BOMB;
+            tbTypes = TbTypes.HutBuilder;
         }
         else if (num == 12)
         {
-            tbTypes = TbTypes.FIRE_CAMP;
+            tbTypes = TbTypes.Portal;
         }
         else if (num == 13)
         {
-            tbTypes = TbTypes.CANNON_V2;
+            tbTypes = TbTypes.LTurnTile;
         }
         else if (num == 14)
         {
-            tbTypes = TbTypes.RADAR;
+            tbTypes = TbTypes.TTurnTile;
         }
         else
         {
@@ -442,17 +442,17 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         // Codes run 1 to 3, with 0 unmapped in both directions.
-        if (a == TbOperations.DEVELOP)
+        if (a == TbOperations.Construction)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == TbOperations.STEP_UP)
+        if (a == TbOperations.Upgrade)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == TbOperations.STEP_COMPLETE)
+        if (a == TbOperations.Nop)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
@@ -466,15 +466,15 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         int num = b.ReadInt32();
         if (num == 1)
         {
-            tbOperations = TbOperations.DEVELOP;
+            tbOperations = TbOperations.Construction;
         }
         else if (num == 2)
         {
-            tbOperations = TbOperations.STEP_UP;
+            tbOperations = TbOperations.Upgrade;
         }
         else if (num == 3)
         {
-            tbOperations = TbOperations.STEP_COMPLETE;
+            tbOperations = TbOperations.Nop;
         }
         else
         {
@@ -487,32 +487,32 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         // Result codes run 1 to 6; 0 is not a valid result on the wire.
-        if (a == TbDevelopResultTypes.SUCCESS)
+        if (a == TbDevelopResultTypes.Success)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == TbDevelopResultTypes.ERROR_NOT_ENOUGH_RESOURCES)
+        if (a == TbDevelopResultTypes.NotEnoughResources)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == TbDevelopResultTypes.ERROR_ALREADY_MAX_LEVEL)
+        if (a == TbDevelopResultTypes.IdError)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == TbDevelopResultTypes.ERROR_ALREADY_DEVELOPED)
+        if (a == TbDevelopResultTypes.NotEnoughHatBuilder)
         {
             ProtoWriter.WriteInt32(4, b);
             return;
         }
-        if (a == TbDevelopResultTypes.ERROR_TH_MAX_LEVEL)
+        if (a == TbDevelopResultTypes.ThereAreNoAvailableStructuresInSequences)
         {
             ProtoWriter.WriteInt32(5, b);
             return;
         }
-        if (a == TbDevelopResultTypes.ERROR_NO_WORKER)
+        if (a == TbDevelopResultTypes.Canceled)
         {
             ProtoWriter.WriteInt32(6, b);
             return;
@@ -526,27 +526,27 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         int num = b.ReadInt32();
         if (num == 1)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.SUCCESS;
+            tbDevelopResultTypes = TbDevelopResultTypes.Success;
         }
         else if (num == 2)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.ERROR_NOT_ENOUGH_RESOURCES;
+            tbDevelopResultTypes = TbDevelopResultTypes.NotEnoughResources;
         }
         else if (num == 3)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.ERROR_ALREADY_MAX_LEVEL;
+            tbDevelopResultTypes = TbDevelopResultTypes.IdError;
         }
         else if (num == 4)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.ERROR_ALREADY_DEVELOPED;
+            tbDevelopResultTypes = TbDevelopResultTypes.NotEnoughHatBuilder;
         }
         else if (num == 5)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.ERROR_TH_MAX_LEVEL;
+            tbDevelopResultTypes = TbDevelopResultTypes.ThereAreNoAvailableStructuresInSequences;
         }
         else if (num == 6)
         {
-            tbDevelopResultTypes = TbDevelopResultTypes.ERROR_NO_WORKER;
+            tbDevelopResultTypes = TbDevelopResultTypes.Canceled;
         }
         else
         {

@@ -91,15 +91,15 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 		}
 		{
 			OperationResult tmp = instance.OpResult;
-			// None is never written, which makes the None case below unreachable. A value outside
+			// Nop is never written, which makes the Nop case below unreachable. A value outside
 			// the four known members throws instead of being sent as a raw number.
-			if (tmp != OperationResult.None) {
+			if (tmp != OperationResult.Nop) {
 				ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 				switch (tmp) {
-				case OperationResult.None: ProtoWriter.WriteInt32(0, dest); break;
-				case OperationResult.Success: ProtoWriter.WriteInt32(1, dest); break;
-				case OperationResult.Fail: ProtoWriter.WriteInt32(2, dest); break;
-				case OperationResult.NotAllowed: ProtoWriter.WriteInt32(3, dest); break;
+				case OperationResult.Nop: ProtoWriter.WriteInt32(0, dest); break;
+				case OperationResult.Ok: ProtoWriter.WriteInt32(1, dest); break;
+				case OperationResult.Error: ProtoWriter.WriteInt32(2, dest); break;
+				case OperationResult.Warning: ProtoWriter.WriteInt32(3, dest); break;
 				default: ProtoWriter.ThrowEnumException(dest, tmp); break;
 				}
 			}
@@ -232,10 +232,10 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 				int tmp = source.ReadInt32();
 				OperationResult obj;
 				switch (tmp) {
-				case 0: obj = OperationResult.None; break;
-				case 1: obj = OperationResult.Success; break;
-				case 2: obj = OperationResult.Fail; break;
-				case 3: obj = OperationResult.NotAllowed; break;
+				case 0: obj = OperationResult.Nop; break;
+				case 1: obj = OperationResult.Ok; break;
+				case 2: obj = OperationResult.Error; break;
+				case 3: obj = OperationResult.Warning; break;
 				default: source.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), tmp); obj = default(OperationResult); break;
 				}
 				instance.OpResult = obj;
@@ -297,13 +297,13 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 		}
 		{
 			OperationResult tmp = instance.OpResult;
-			if (tmp != OperationResult.None) {
+			if (tmp != OperationResult.Nop) {
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				switch (tmp) {
-				case OperationResult.None: ProtoWriter.WriteInt32(0, dest); break;
-				case OperationResult.Success: ProtoWriter.WriteInt32(1, dest); break;
-				case OperationResult.Fail: ProtoWriter.WriteInt32(2, dest); break;
-				case OperationResult.NotAllowed: ProtoWriter.WriteInt32(3, dest); break;
+				case OperationResult.Nop: ProtoWriter.WriteInt32(0, dest); break;
+				case OperationResult.Ok: ProtoWriter.WriteInt32(1, dest); break;
+				case OperationResult.Error: ProtoWriter.WriteInt32(2, dest); break;
+				case OperationResult.Warning: ProtoWriter.WriteInt32(3, dest); break;
 				default: ProtoWriter.ThrowEnumException(dest, tmp); break;
 				}
 			}
@@ -370,10 +370,10 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 				int tmp = source.ReadInt32();
 				OperationResult obj;
 				switch (tmp) {
-				case 0: obj = OperationResult.None; break;
-				case 1: obj = OperationResult.Success; break;
-				case 2: obj = OperationResult.Fail; break;
-				case 3: obj = OperationResult.NotAllowed; break;
+				case 0: obj = OperationResult.Nop; break;
+				case 1: obj = OperationResult.Ok; break;
+				case 2: obj = OperationResult.Error; break;
+				case 3: obj = OperationResult.Warning; break;
 				default: source.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), tmp); obj = default(OperationResult); break;
 				}
 				instance.OpResult = obj;
@@ -442,13 +442,13 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 		}
 		{
 			OperationResult tmp = instance.OpResult;
-			if (tmp != OperationResult.None) {
+			if (tmp != OperationResult.Nop) {
 				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				switch (tmp) {
-				case OperationResult.None: ProtoWriter.WriteInt32(0, dest); break;
-				case OperationResult.Success: ProtoWriter.WriteInt32(1, dest); break;
-				case OperationResult.Fail: ProtoWriter.WriteInt32(2, dest); break;
-				case OperationResult.NotAllowed: ProtoWriter.WriteInt32(3, dest); break;
+				case OperationResult.Nop: ProtoWriter.WriteInt32(0, dest); break;
+				case OperationResult.Ok: ProtoWriter.WriteInt32(1, dest); break;
+				case OperationResult.Error: ProtoWriter.WriteInt32(2, dest); break;
+				case OperationResult.Warning: ProtoWriter.WriteInt32(3, dest); break;
 				default: ProtoWriter.ThrowEnumException(dest, tmp); break;
 				}
 			}
@@ -498,10 +498,10 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 				int tmp = source.ReadInt32();
 				OperationResult obj;
 				switch (tmp) {
-				case 0: obj = OperationResult.None; break;
-				case 1: obj = OperationResult.Success; break;
-				case 2: obj = OperationResult.Fail; break;
-				case 3: obj = OperationResult.NotAllowed; break;
+				case 0: obj = OperationResult.Nop; break;
+				case 1: obj = OperationResult.Ok; break;
+				case 2: obj = OperationResult.Error; break;
+				case 3: obj = OperationResult.Warning; break;
 				default: source.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), tmp); obj = default(OperationResult); break;
 				}
 				instance.OpResult = obj;
@@ -546,13 +546,13 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 		}
 		{
 			OperationResult tmp = instance.OpResult;
-			if (tmp != OperationResult.None) {
+			if (tmp != OperationResult.Nop) {
 				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				switch (tmp) {
-				case OperationResult.None: ProtoWriter.WriteInt32(0, dest); break;
-				case OperationResult.Success: ProtoWriter.WriteInt32(1, dest); break;
-				case OperationResult.Fail: ProtoWriter.WriteInt32(2, dest); break;
-				case OperationResult.NotAllowed: ProtoWriter.WriteInt32(3, dest); break;
+				case OperationResult.Nop: ProtoWriter.WriteInt32(0, dest); break;
+				case OperationResult.Ok: ProtoWriter.WriteInt32(1, dest); break;
+				case OperationResult.Error: ProtoWriter.WriteInt32(2, dest); break;
+				case OperationResult.Warning: ProtoWriter.WriteInt32(3, dest); break;
 				default: ProtoWriter.ThrowEnumException(dest, tmp); break;
 				}
 			}
@@ -614,10 +614,10 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 				int tmp = source.ReadInt32();
 				OperationResult obj;
 				switch (tmp) {
-				case 0: obj = OperationResult.None; break;
-				case 1: obj = OperationResult.Success; break;
-				case 2: obj = OperationResult.Fail; break;
-				case 3: obj = OperationResult.NotAllowed; break;
+				case 0: obj = OperationResult.Nop; break;
+				case 1: obj = OperationResult.Ok; break;
+				case 2: obj = OperationResult.Error; break;
+				case 3: obj = OperationResult.Warning; break;
 				default: source.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), tmp); obj = default(OperationResult); break;
 				}
 				instance.OpResult = obj;

@@ -45,7 +45,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     }
 
     var opResult = obj.OpResult;
-    // Zero is omitted, so None never reaches the wire and the reader leaves OpResult untouched.
+    // Zero is omitted, so Nop never reaches the wire and the reader leaves OpResult untouched.
     if (opResult != 0)
     {
       ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -53,16 +53,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       // enum's underlying values change. Any other value throws instead of being sent.
       switch (opResult)
       {
-        case OperationResult.None:
+        case OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case OperationResult.Successfull:
+        case OperationResult.Ok:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case OperationResult.PartiallySuccessfull:
+        case OperationResult.Error:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case OperationResult.Failed:
+        case OperationResult.Warning:
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
@@ -150,16 +150,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           switch (opResultValue)
           {
             case 0:
-              opResult = OperationResult.None;
+              opResult = OperationResult.Nop;
               break;
             case 1:
-              opResult = OperationResult.Successfull;
+              opResult = OperationResult.Ok;
               break;
             case 2:
-              opResult = OperationResult.PartiallySuccessfull;
+              opResult = OperationResult.Error;
               break;
             case 3:
-              opResult = OperationResult.Failed;
+              opResult = OperationResult.Warning;
               break;
             default:
               reader.ThrowEnumException(typeof (OperationResult), opResultValue);
@@ -340,16 +340,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
       switch (opResult)
       {
-        case OperationResult.None:
+        case OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
           break;
-        case OperationResult.Successfull:
+        case OperationResult.Ok:
           ProtoWriter.WriteInt32(1, writer);
           break;
-        case OperationResult.PartiallySuccessfull:
+        case OperationResult.Error:
           ProtoWriter.WriteInt32(2, writer);
           break;
-        case OperationResult.Failed:
+        case OperationResult.Warning:
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
@@ -563,16 +563,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           switch (opResultValue)
           {
             case 0:
-              opResult = OperationResult.None;
+              opResult = OperationResult.Nop;
               break;
             case 1:
-              opResult = OperationResult.Successfull;
+              opResult = OperationResult.Ok;
               break;
             case 2:
-              opResult = OperationResult.PartiallySuccessfull;
+              opResult = OperationResult.Error;
               break;
             case 3:
-              opResult = OperationResult.Failed;
+              opResult = OperationResult.Warning;
               break;
             default:
               reader.ThrowEnumException(typeof (OperationResult), opResultValue);

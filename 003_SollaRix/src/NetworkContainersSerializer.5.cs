@@ -30,25 +30,25 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 				global::ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 			}
 			global::SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			// Unknown is never sent. A missing field 2 still reads back as Unknown, because the
-			// reader's local starts at the enum default. Example: Success goes out as tag byte
+			// Nop is never sent. A missing field 2 still reads back as Nop, because the
+			// reader's local starts at the enum default. Example: Ok goes out as tag byte
 			// 0x10 ((2 << 3) | 0) followed by 0x01.
-			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Unknown) {
+			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-				// Each member maps to a fixed wire number, not to its underlying value. A member
+				// Each member maps to a fixed wire number, equal to its underlying value. A member
 				// added to OperationResult throws here until it gets a case. Its number must also
 				// go into every Read switch.
 				switch (opResult) {
-					case global::SollaRix.Services.Enums.Network.OperationResult.Unknown: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Nop: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Success: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Ok: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
 					case global::SollaRix.Services.Enums.Network.OperationResult.Error: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Maintenance: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Warning: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: 
@@ -107,16 +107,16 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 					int resultValue = reader.ReadInt32();
 					switch (resultValue) {
 						case 0:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Unknown;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Success;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
 							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Maintenance;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							// Values outside 0–3 throw instead of being stored as an undefined
@@ -199,21 +199,21 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 				global::ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 			}
 			global::SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			// Unknown is omitted, just as in the other containers. The reader defaults it back to
-			// Unknown.
-			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Unknown) {
+			// Nop is omitted, just as in the other containers. The reader defaults it back to
+			// Nop.
+			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 				switch (opResult) {
-					case global::SollaRix.Services.Enums.Network.OperationResult.Unknown: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Nop: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Success: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Ok: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
 					case global::SollaRix.Services.Enums.Network.OperationResult.Error: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Maintenance: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Warning: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: 
@@ -276,16 +276,16 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 					int resultValue = reader.ReadInt32();
 					switch (resultValue) {
 						case 0:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Unknown;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Success;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
 							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Maintenance;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), resultValue);
@@ -336,19 +336,19 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 			// the length-delimited String wire type.
 			global::ProtoBuf.BclHelpers.WriteDateTime(dropDateTime, writer);
 			global::SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Unknown) {
+			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 				switch (opResult) {
-					case global::SollaRix.Services.Enums.Network.OperationResult.Unknown: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Nop: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Success: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Ok: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
 					case global::SollaRix.Services.Enums.Network.OperationResult.Error: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Maintenance: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Warning: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: 
@@ -413,16 +413,16 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 					int resultValue = reader.ReadInt32();
 					switch (resultValue) {
 						case 0:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Unknown;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Success;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
 							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Maintenance;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), resultValue);
@@ -486,19 +486,19 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 				global::ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 			}
 			global::SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Unknown) {
+			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 				switch (opResult) {
-					case global::SollaRix.Services.Enums.Network.OperationResult.Unknown: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Nop: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Success: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Ok: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
 					case global::SollaRix.Services.Enums.Network.OperationResult.Error: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Maintenance: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Warning: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: 
@@ -561,16 +561,16 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 					int resultValue = reader.ReadInt32();
 					switch (resultValue) {
 						case 0:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Unknown;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Success;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
 							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Maintenance;
+							opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), resultValue);
@@ -681,19 +681,19 @@ public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.
 				global::ProtoBuf.ProtoWriter.WriteString(encryptSecretKey, writer);
 			}
 			global::SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Unknown) {
+			if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 				switch (opResult) {
-					case global::SollaRix.Services.Enums.Network.OperationResult.Unknown: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Nop: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Success: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Ok: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
 					case global::SollaRix.Services.Enums.Network.OperationResult.Error: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::SollaRix.Services.Enums.Network.OperationResult.Maintenance: 
+					case global::SollaRix.Services.Enums.Network.OperationResult.Warning: 
 						global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: 

@@ -53,22 +53,22 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 										global::ProtoBuf.ProtoReader.NoteObject(result3, source);
 										value = result3;
 									}
-									// SocialNetwork wire numbers are 0 Vkontakte, 1 Facebook and 2
-									// Odnoklassniki. They are part of the wire format, so
+									// SocialNetwork wire numbers are 0 Facebook, 1 GooglePlus and 2
+									// GameCenter. They are part of the wire format, so
 									// renumbering the enum must not change this table.
 									nonEnumResult = source.ReadInt32();
 									switch (nonEnumResult)
 									{
 									case 0:
-										socialNetwork = global::SollaRix.Services.Enums.Credentials.SocialNetworks.Vkontakte;
-										break;
-
-									case 1:
 										socialNetwork = global::SollaRix.Services.Enums.Credentials.SocialNetworks.Facebook;
 										break;
 
+									case 1:
+										socialNetwork = global::SollaRix.Services.Enums.Credentials.SocialNetworks.GooglePlus;
+										break;
+
 									case 2:
-										socialNetwork = global::SollaRix.Services.Enums.Credentials.SocialNetworks.Odnoklassniki;
+										socialNetwork = global::SollaRix.Services.Enums.Credentials.SocialNetworks.GameCenter;
 										break;
 
 									default:
@@ -92,29 +92,29 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 								}
 								nonEnumResult = source.ReadInt32();
 								// Wire numbers 0–4 are fixed per member by this switch, not by the
-								// enum's declared order. Wire 2 is SocialNetworkIdForUpdating and
-								// 3 is SetSocialNetworkIdForOK, so both ends must keep this exact
+								// enum's declared order. Wire 2 is UnknownError and
+								// 3 is AccountRebinded, so both ends must keep this exact
 								// table.
 								switch (nonEnumResult)
 								{
 								case 0:
-									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.SetSocialNetworkIdForVK;
+									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.Success;
 									break;
 
 								case 1:
-									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.SetSocialNetworkIdForFB;
+									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.AlreadyExist;
 									break;
 
 								case 2:
-									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.SocialNetworkIdForUpdating;
+									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.UnknownError;
 									break;
 
 								case 3:
-									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.SetSocialNetworkIdForOK;
+									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.AccountRebinded;
 									break;
 
 								case 4:
-									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.SetNewSocialNetworkId;
+									responseType = global::SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType.DeviceRebinded;
 									break;
 
 								default:
@@ -164,25 +164,25 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 						global::ProtoBuf.ProtoReader.NoteObject(result11, source);
 						value = result11;
 					}
-					// OpResult wire numbers here are 0 Ok, 1 Rejected, 2 AuthRejected, 3
-					// WrongFormat, the same table every writer in this file uses.
+					// OpResult wire numbers here are 0 Nop, 1 Ok, 2 Error, 3
+					// Warning, the same table every writer in this file uses.
 					nonEnumResult = source.ReadInt32();
 					switch (nonEnumResult)
 					{
 					case 0:
-						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 						break;
 
 					case 1:
-						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Rejected;
+						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 						break;
 
 					case 2:
-						opResult = global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected;
+						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 						break;
 
 					case 3:
-						opResult = global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat;
+						opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 						break;
 
 					default:
@@ -257,19 +257,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			switch (opResult)
 			{
-			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.Rejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Error:
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
 				global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
 
@@ -342,19 +342,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 							switch (nonEnumResult)
 							{
 							case 0:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
 
 							case 1:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Rejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
 
 							case 2:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
 
 							case 3:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 
 							default:
@@ -457,19 +457,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			switch (opResult)
 			{
-			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.Rejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Error:
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
 				global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
 
@@ -560,19 +560,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 							switch (nonEnumResult)
 							{
 							case 0:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
 
 							case 1:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Rejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
 
 							case 2:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
 
 							case 3:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 
 							default:
@@ -669,19 +669,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			switch (opResult)
 			{
-			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.Rejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Error:
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 
-			case global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat:
+			case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
 				global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
 
@@ -900,19 +900,19 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 							switch (nonEnumResult)
 							{
 							case 0:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
 
 							case 1:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Rejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
 
 							case 2:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.AuthRejected;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
 
 							case 3:
-								opResult = global::SollaRix.Services.Enums.Network.OperationResult.WrongFormat;
+								opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 
 							default:

@@ -156,27 +156,27 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoBuf.ProtoWriter.WriteInt32(minedMana, writer);
         }
         var opResult = obj.OpResult;
-        // Ok is never written. A message without field 22 leaves the target's current OpResult in
+        // Nop is never written. A message without field 22 leaves the target's current OpResult in
         // place.
-        if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Ok)
+        if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, writer);
-            // Wire numbers are fixed per member here rather than taken from the enum's numeric
-            // values. Both Read methods map 0 to 3 back the same way, so a new member needs a
+            // Wire numbers are fixed per member here, equal to the enum's numeric values. Both
+            // Read methods map 0 to 3 back the same way, so a new member needs a
             // matching case in every Write and Read. Any other value throws instead of being
             // written.
             switch (opResult)
             {
-                case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.Error:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.NotEnoughResources:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Error:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.NotFound:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -515,16 +515,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (number)
                     {
                         case 0:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
                             break;
                         case 1:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
                             break;
                         case 2:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.NotEnoughResources;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
                             break;
                         case 3:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.NotFound;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), number);
@@ -666,21 +666,21 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
         }
         var opResult = obj.OpResult;
-        if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Ok)
+        if (opResult != global::SollaRix.Services.Enums.Network.OperationResult.Nop)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             switch (opResult)
             {
-                case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.Error:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.NotEnoughResources:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Error:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::SollaRix.Services.Enums.Network.OperationResult.NotFound:
+                case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -734,16 +734,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (number)
                     {
                         case 0:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Nop;
                             break;
                         case 1:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Ok;
                             break;
                         case 2:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.NotEnoughResources;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Error;
                             break;
                         case 3:
-                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.NotFound;
+                            opResult = global::SollaRix.Services.Enums.Network.OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(global::SollaRix.Services.Enums.Network.OperationResult), number);

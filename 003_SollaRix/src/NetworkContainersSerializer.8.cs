@@ -5,9 +5,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
 {
     /// <summary>
     /// Writes a gems-for-resource purchase. Each field is skipped when it holds its default (null,
-    /// 0, 0f, OK or GEMS), and the reader then leaves that property as the new instance starts. A
-    /// container whose constructor sets other starting values would read back differently from what
-    /// was sent.
+    /// 0, 0f, Nop or a zero ResourceTypes), and the reader then leaves that property as the new
+    /// instance starts. A container whose constructor sets other starting values would read back
+    /// differently from what was sent.
     /// </summary>
     private static void Write(SollaRix.Services.Containers.Gems.GemsResourcePurchaseContainer container, global::ProtoBuf.ProtoWriter writer)
     {
@@ -26,22 +26,22 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteInt32(gemsAmount, writer);
         }
         SollaRix.Services.Enums.Network.OperationResult opResult = container.OpResult;
-        if (opResult != SollaRix.Services.Enums.Network.OperationResult.OK)
+        if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             // The wire numbers 0 to 3 must match the mapping in every reader of OpResult.
             switch (opResult)
             {
-                case SollaRix.Services.Enums.Network.OperationResult.OK:
+                case SollaRix.Services.Enums.Network.OperationResult.Nop:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case SollaRix.Services.Enums.Network.OperationResult.FAIL:
+                case SollaRix.Services.Enums.Network.OperationResult.Ok:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED:
+                case SollaRix.Services.Enums.Network.OperationResult.Error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case SollaRix.Services.Enums.Network.OperationResult.COMPLETED:
+                case SollaRix.Services.Enums.Network.OperationResult.Warning:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -58,27 +58,27 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteSingle(resourcePercent, writer);
         }
         SollaRix.Services.Enums.ResourceTypes resourceType = container.ResourceType;
-        // GEMS is never sent, and the reader maps only 1 to 4. When field 5 is absent, the
-        // property stays as the instance was constructed.
-        if (resourceType != SollaRix.Services.Enums.ResourceTypes.GEMS)
+        // Zero, which names no member, is never sent, and the reader maps only 1 to 4. When
+        // field 5 is absent, the property stays as the instance was constructed.
+        if (resourceType != default(SollaRix.Services.Enums.ResourceTypes))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-            // These wire numbers are fixed here and in Read, independent of the enum's own values,
-            // so both switches must change together.
+            // These wire numbers are fixed here and in Read, equal to the enum's own values, so
+            // both switches must change together.
             switch (resourceType)
             {
-                case SollaRix.Services.Enums.ResourceTypes.COINS:
+                case SollaRix.Services.Enums.ResourceTypes.Gold:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     // The returns end the method because this is the last field. A field added
                     // after it would need these turned into breaks.
                     return;
-                case SollaRix.Services.Enums.ResourceTypes.HEALTH:
+                case SollaRix.Services.Enums.ResourceTypes.Mana:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     return;
-                case SollaRix.Services.Enums.ResourceTypes.DIAMONDS:
+                case SollaRix.Services.Enums.ResourceTypes.Gems:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     return;
-                case SollaRix.Services.Enums.ResourceTypes.UPGRADE_POINTS:
+                case SollaRix.Services.Enums.ResourceTypes.Unknown:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     return;
                 default:
@@ -141,16 +141,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (rawValue)
                     {
                         case 0:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                             break;
                         case 1:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.FAIL;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                             break;
                         case 2:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                             break;
                         case 3:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.COMPLETED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawValue);
@@ -178,16 +178,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (rawValue)
                     {
                         case 1:
-                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.COINS;
+                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.Gold;
                             break;
                         case 2:
-                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.HEALTH;
+                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.Mana;
                             break;
                         case 3:
-                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.DIAMONDS;
+                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.Gems;
                             break;
                         case 4:
-                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.UPGRADE_POINTS;
+                            resourceTypes = SollaRix.Services.Enums.ResourceTypes.Unknown;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(SollaRix.Services.Enums.ResourceTypes), rawValue);
@@ -372,22 +372,22 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(item, writer);
         }
         SollaRix.Services.Enums.Network.OperationResult opResult = container.OpResult;
-        if (opResult != SollaRix.Services.Enums.Network.OperationResult.OK)
+        if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             switch (opResult)
             {
-                case SollaRix.Services.Enums.Network.OperationResult.OK:
+                case SollaRix.Services.Enums.Network.OperationResult.Nop:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     // Returning is correct only while OpResult is the last field written.
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.FAIL:
+                case SollaRix.Services.Enums.Network.OperationResult.Ok:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED:
+                case SollaRix.Services.Enums.Network.OperationResult.Error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.COMPLETED:
+                case SollaRix.Services.Enums.Network.OperationResult.Warning:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     return;
                 default:
@@ -448,16 +448,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (rawValue)
                     {
                         case 0:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                             break;
                         case 1:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.FAIL;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                             break;
                         case 2:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                             break;
                         case 3:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.COMPLETED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawValue);
@@ -664,24 +664,24 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             Write(inappData, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        // OpResult is left out when it is OK, so a reader that gets no field 3 keeps whatever the
+        // OpResult is left out when it is Nop, so a reader that gets no field 3 keeps whatever the
         // new instance starts with.
         SollaRix.Services.Enums.Network.OperationResult opResult = container.OpResult;
-        if (opResult != SollaRix.Services.Enums.Network.OperationResult.OK)
+        if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             switch (opResult)
             {
-                case SollaRix.Services.Enums.Network.OperationResult.OK:
+                case SollaRix.Services.Enums.Network.OperationResult.Nop:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.FAIL:
+                case SollaRix.Services.Enums.Network.OperationResult.Ok:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED:
+                case SollaRix.Services.Enums.Network.OperationResult.Error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     return;
-                case SollaRix.Services.Enums.Network.OperationResult.COMPLETED:
+                case SollaRix.Services.Enums.Network.OperationResult.Warning:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     return;
                 default:
@@ -744,16 +744,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     switch (rawValue)
                     {
                         case 0:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.OK;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
                             break;
                         case 1:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.FAIL;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
                             break;
                         case 2:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.ALREADY_STARTED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Error;
                             break;
                         case 3:
-                            operationResult = SollaRix.Services.Enums.Network.OperationResult.COMPLETED;
+                            operationResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawValue);

@@ -20,7 +20,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         if (((object)instance).GetType() != typeof(PlayerItemContainer))
             ThrowUnexpectedSubtype(typeof(PlayerItemContainer), ((object)instance).GetType());
 
-        // Null strings, zero numbers and SUCCESS are left off the wire, so the reader sees them as
+        // Null strings, zero numbers and Nop are left off the wire, so the reader sees them as
         // absent and keeps the new container's defaults; a real 0 can't be told apart from a
         // missing field.
         if (instance.ClanName != null)
@@ -50,25 +50,25 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
             ProtoWriter.WriteString(instance.Nickname, dest);
         }
-        // OpResult is sent only when it is not SUCCESS, so an absent field reads back as SUCCESS
+        // OpResult is sent only when it is not Nop, so an absent field reads back as Nop
         // only if that is the container's own default.
-        if (instance.OpResult != OperationResult.SUCCESS)
+        if (instance.OpResult != OperationResult.Nop)
         {
             ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-            // Wire numbers 0 to 3 are fixed here, independent of the enum's numeric values, so
+            // Wire numbers 0 to 3 are fixed here, equal to the enum's numeric values, so
             // reordering the enum doesn't change the format; any other value throws.
             switch (instance.OpResult)
             {
-                case OperationResult.SUCCESS:
+                case OperationResult.Nop:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case OperationResult.FAILURE_SERVER_DISCONNECTED:
+                case OperationResult.Ok:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case OperationResult.FAILURE_NOT_IMPLEMETED:
+                case OperationResult.Error:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case OperationResult.FAILURE_INPUT_DATA_INCORRECT:
+                case OperationResult.Warning:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:
@@ -157,16 +157,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         switch (opResult_)
                         {
                             case 0:
-                                opResult__ = OperationResult.SUCCESS;
+                                opResult__ = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult__ = OperationResult.FAILURE_SERVER_DISCONNECTED;
+                                opResult__ = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult__ = OperationResult.FAILURE_NOT_IMPLEMETED;
+                                opResult__ = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult__ = OperationResult.FAILURE_INPUT_DATA_INCORRECT;
+                                opResult__ = OperationResult.Warning;
                                 break;
                             default:
                                 // ThrowEnumException throws, so an unknown wire number never
@@ -223,21 +223,21 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
             ProtoWriter.WriteString(instance.DebugMessage, dest);
         }
-        if (instance.OpResult != OperationResult.SUCCESS)
+        if (instance.OpResult != OperationResult.Nop)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             switch (instance.OpResult)
             {
-                case OperationResult.SUCCESS:
+                case OperationResult.Nop:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case OperationResult.FAILURE_SERVER_DISCONNECTED:
+                case OperationResult.Ok:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case OperationResult.FAILURE_NOT_IMPLEMETED:
+                case OperationResult.Error:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case OperationResult.FAILURE_INPUT_DATA_INCORRECT:
+                case OperationResult.Warning:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:
@@ -286,16 +286,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         switch (opResult_)
                         {
                             case 0:
-                                opResult__ = OperationResult.SUCCESS;
+                                opResult__ = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult__ = OperationResult.FAILURE_SERVER_DISCONNECTED;
+                                opResult__ = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult__ = OperationResult.FAILURE_NOT_IMPLEMETED;
+                                opResult__ = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult__ = OperationResult.FAILURE_INPUT_DATA_INCORRECT;
+                                opResult__ = OperationResult.Warning;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(OperationResult), opResult_);
@@ -317,7 +317,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         do
                         {
                             var sub = ProtoReader.StartSubItem(source);
-                            var item = Read(null, source);
+                            var item = Read((PlayerItemContainer)null, source);
                             ProtoReader.EndSubItem(sub, source);
                             list.Add(item);
                         }
@@ -354,21 +354,21 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
             ProtoWriter.WriteString(instance.DebugMessage, dest);
         }
-        if (instance.OpResult != OperationResult.SUCCESS)
+        if (instance.OpResult != OperationResult.Nop)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             switch (instance.OpResult)
             {
-                case OperationResult.SUCCESS:
+                case OperationResult.Nop:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case OperationResult.FAILURE_SERVER_DISCONNECTED:
+                case OperationResult.Ok:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case OperationResult.FAILURE_NOT_IMPLEMETED:
+                case OperationResult.Error:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case OperationResult.FAILURE_INPUT_DATA_INCORRECT:
+                case OperationResult.Warning:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:
@@ -408,16 +408,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         switch (opResult_)
                         {
                             case 0:
-                                opResult__ = OperationResult.SUCCESS;
+                                opResult__ = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult__ = OperationResult.FAILURE_SERVER_DISCONNECTED;
+                                opResult__ = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult__ = OperationResult.FAILURE_NOT_IMPLEMETED;
+                                opResult__ = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult__ = OperationResult.FAILURE_INPUT_DATA_INCORRECT;
+                                opResult__ = OperationResult.Warning;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(OperationResult), opResult_);
@@ -508,21 +508,21 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
             ProtoWriter.WriteString(instance.MapName, dest);
         }
-        if (instance.OpResult != OperationResult.SUCCESS)
+        if (instance.OpResult != OperationResult.Nop)
         {
             ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             switch (instance.OpResult)
             {
-                case OperationResult.SUCCESS:
+                case OperationResult.Nop:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case OperationResult.FAILURE_SERVER_DISCONNECTED:
+                case OperationResult.Ok:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case OperationResult.FAILURE_NOT_IMPLEMETED:
+                case OperationResult.Error:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case OperationResult.FAILURE_INPUT_DATA_INCORRECT:
+                case OperationResult.Warning:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:

@@ -423,10 +423,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteString(__tmp_1, dest);
     }
     SollaRix.Services.Enums.Platform __tmp_2 = obj.Platform;
-    // Android is the default and is never written. A reader that sees no field 3 keeps whatever
-    // the property already holds. Android round-trips only while a freshly constructed container
-    // starts with Platform equal to Android.
-    if(__tmp_2 != SollaRix.Services.Enums.Platform.Android)
+    // None, the enum's zero, is the default and is never written. A reader that sees no field 3
+    // keeps whatever the property already holds, which is None for a new container.
+    if(__tmp_2 != SollaRix.Services.Enums.Platform.None)
     {
       // The header is written only inside the non-default branch, so a header without a value is
       // never emitted.
@@ -438,14 +437,14 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       case SollaRix.Services.Enums.Platform.Android:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.Android, dest);
         break;
-      case SollaRix.Services.Enums.Platform.IOs:
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.IOs, dest);
+      case SollaRix.Services.Enums.Platform.IOS:
+        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.IOS, dest);
         break;
-      case SollaRix.Services.Enums.Platform.BlackBerry:
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.BlackBerry, dest);
+      case SollaRix.Services.Enums.Platform.None:
+        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.None, dest);
         break;
-      case SollaRix.Services.Enums.Platform.WinPnone:
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.WinPnone, dest);
+      case SollaRix.Services.Enums.Platform.Dev:
+        global::ProtoBuf.ProtoWriter.WriteInt32((int)SollaRix.Services.Enums.Platform.Dev, dest);
         break;
       default:
         global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, __tmp_2);
@@ -505,14 +504,14 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         case (int)SollaRix.Services.Enums.Platform.Android:
           __objectValue = SollaRix.Services.Enums.Platform.Android;
           break;
-        case (int)SollaRix.Services.Enums.Platform.IOs:
-          __objectValue = SollaRix.Services.Enums.Platform.IOs;
+        case (int)SollaRix.Services.Enums.Platform.IOS:
+          __objectValue = SollaRix.Services.Enums.Platform.IOS;
           break;
-        case (int)SollaRix.Services.Enums.Platform.BlackBerry:
-          __objectValue = SollaRix.Services.Enums.Platform.BlackBerry;
+        case (int)SollaRix.Services.Enums.Platform.None:
+          __objectValue = SollaRix.Services.Enums.Platform.None;
           break;
-        case (int)SollaRix.Services.Enums.Platform.WinPnone:
-          __objectValue = SollaRix.Services.Enums.Platform.WinPnone;
+        case (int)SollaRix.Services.Enums.Platform.Dev:
+          __objectValue = SollaRix.Services.Enums.Platform.Dev;
           break;
         default:
           // An unrecognised wire value stops the read with an exception. The default assignment

@@ -2,7 +2,6 @@ using System;
 using SollaRix.Services.Enums.Events;
 using SollaRix.Services.Enums.Network;
 
-namespace SollaRix.Serializer {
     ///<summary>Protobuf serializer structure.</summary>
     public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeModel {
         private static void Write(SollaRix.Services.Containers.Environment.EnvironmentContainer a, ProtoBuf.ProtoWriter b) { if (((object)a).GetType() != typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer), ((object)a).GetType()); {
@@ -17,13 +16,13 @@ namespace SollaRix.Serializer {
                 var value = a.DebugMessage;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, b);
                 ProtoBuf.ProtoWriter.WriteString(value, b);
-            } if (a.OpResult != OperationResult.OK) {
+            } if (a.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
                 switch (a.OpResult) {
-                    case OperationResult.OK: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
-                    case OperationResult.NOK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                    case OperationResult.INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                    case OperationResult.ERROR: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.OpResult); break;
                 }
             } {
@@ -58,10 +57,10 @@ namespace SollaRix.Serializer {
                         {
                             var value = b.ReadInt32();
                             switch (value) {
-                                case 0: a.OpResult = OperationResult.OK; break;
-                                case 1: a.OpResult = OperationResult.NOK; break;
-                                case 2: a.OpResult = OperationResult.INVALID; break;
-                                case 3: a.OpResult = OperationResult.ERROR; break;
+                                case 0: a.OpResult = OperationResult.Nop; break;
+                                case 1: a.OpResult = OperationResult.Ok; break;
+                                case 2: a.OpResult = OperationResult.Error; break;
+                                case 3: a.OpResult = OperationResult.Warning; break;
                                 default: b.ThrowEnumException(typeof(OperationResult), value); break;
                             }
                         } break;
@@ -88,13 +87,13 @@ namespace SollaRix.Serializer {
                 foreach (var value in a.EventIds) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
                     ProtoBuf.ProtoWriter.WriteInt32(value, b);
-                } if (a.OpResult != OperationResult.OK) {
+                } if (a.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
                 switch (a.OpResult) {
-                    case OperationResult.OK: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
-                    case OperationResult.NOK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                    case OperationResult.INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                    case OperationResult.ERROR: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.OpResult); break;
                 }
             }
@@ -115,10 +114,10 @@ namespace SollaRix.Serializer {
                         {
                             var value = b.ReadInt32();
                             switch (value) {
-                                case 0: a.OpResult = OperationResult.OK; break;
-                                case 1: a.OpResult = OperationResult.NOK; break;
-                                case 2: a.OpResult = OperationResult.INVALID; break;
-                                case 3: a.OpResult = OperationResult.ERROR; break;
+                                case 0: a.OpResult = OperationResult.Nop; break;
+                                case 1: a.OpResult = OperationResult.Ok; break;
+                                case 2: a.OpResult = OperationResult.Error; break;
+                                case 3: a.OpResult = OperationResult.Warning; break;
                                 default: b.ThrowEnumException(typeof(OperationResult), value); break;
                             }
                         } break;
@@ -132,7 +131,7 @@ namespace SollaRix.Serializer {
         private static void Write(SollaRix.Services.Containers.Events.EventItemContainer a, ProtoBuf.ProtoWriter b) { if (((object)a).GetType() != typeof(SollaRix.Services.Containers.Events.EventItemContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.EventItemContainer), ((object)a).GetType()); { var value = a.Id; if (value != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b); ProtoBuf.ProtoWriter.WriteInt32(value, b); } } if (a.EventType != default(EventTypes)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
                 switch (a.EventType) {
-                    case EventTypes.General: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                    case EventTypes.Raid: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.EventType); break;
                 }
             } { var value = a.Viewed; if (value) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b); ProtoBuf.ProtoWriter.WriteBoolean(value, b); } } {
@@ -147,13 +146,13 @@ namespace SollaRix.Serializer {
                 var value = a.DebugMessage;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, b);
                 ProtoBuf.ProtoWriter.WriteString(value, b);
-            } if (a.OpResult != OperationResult.OK) {
+            } if (a.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, b);
                 switch (a.OpResult) {
-                    case OperationResult.OK: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
-                    case OperationResult.NOK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                    case OperationResult.INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                    case OperationResult.ERROR: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.OpResult); break;
                 }
             }
@@ -168,7 +167,7 @@ namespace SollaRix.Serializer {
                         {
                             var value = b.ReadInt32();
                             switch (value) {
-                                case 1: a.EventType = EventTypes.General; break;
+                                case 1: a.EventType = EventTypes.Raid; break;
                                 default: b.ThrowEnumException(typeof(EventTypes), value); break;
                             }
                         } break;
@@ -188,10 +187,10 @@ namespace SollaRix.Serializer {
                         {
                             var value = b.ReadInt32();
                             switch (value) {
-                                case 0: a.OpResult = OperationResult.OK; break;
-                                case 1: a.OpResult = OperationResult.NOK; break;
-                                case 2: a.OpResult = OperationResult.INVALID; break;
-                                case 3: a.OpResult = OperationResult.ERROR; break;
+                                case 0: a.OpResult = OperationResult.Nop; break;
+                                case 1: a.OpResult = OperationResult.Ok; break;
+                                case 2: a.OpResult = OperationResult.Error; break;
+                                case 3: a.OpResult = OperationResult.Warning; break;
                                 default: b.ThrowEnumException(typeof(OperationResult), value); break;
                             }
                         } break;
@@ -212,13 +211,13 @@ namespace SollaRix.Serializer {
                     var tok = ProtoBuf.ProtoWriter.StartSubItem(value, b);
                     Write(value, b);
                     ProtoBuf.ProtoWriter.EndSubItem(tok, b);
-                } if (a.OpResult != OperationResult.OK) {
+                } if (a.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
                 switch (a.OpResult) {
-                    case OperationResult.OK: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
-                    case OperationResult.NOK: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
-                    case OperationResult.INVALID: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
-                    case OperationResult.ERROR: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, b); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, b); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, b); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, b); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(b, a.OpResult); break;
                 }
             }
@@ -239,10 +238,10 @@ namespace SollaRix.Serializer {
                         {
                             var value = b.ReadInt32();
                             switch (value) {
-                                case 0: a.OpResult = OperationResult.OK; break;
-                                case 1: a.OpResult = OperationResult.NOK; break;
-                                case 2: a.OpResult = OperationResult.INVALID; break;
-                                case 3: a.OpResult = OperationResult.ERROR; break;
+                                case 0: a.OpResult = OperationResult.Nop; break;
+                                case 1: a.OpResult = OperationResult.Ok; break;
+                                case 2: a.OpResult = OperationResult.Error; break;
+                                case 3: a.OpResult = OperationResult.Warning; break;
                                 default: b.ThrowEnumException(typeof(OperationResult), value); break;
                             }
                         } break;
@@ -253,4 +252,3 @@ namespace SollaRix.Serializer {
             return a;
         }
     }
-}

@@ -1,10 +1,8 @@
-namespace SollaRix.Services
-{
-    using ProtoBuf;
-    using ProtoBuf.Meta;
-    using SollaRix.Services.Containers.Raid.Replay;
-    using System;
-    using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using SollaRix.Services.Containers.Raid.Replay;
+using System;
+using System.Collections.Generic;
 
     public sealed partial class NetworkContainersSerializer : TypeModel
     {
@@ -204,10 +202,10 @@ namespace SollaRix.Services
                 
             SollaRix.Services.Enums.Network.OperationResult value13;
             value13 = obj.OpResult;
-            // Undetermined is the default and is never written, so the Undetermined case in the
+            // Nop is the default and is never written, so the Nop case in the
             // switch below cannot run; the header is written before the switch, so an unknown
             // value throws after the header is already in the stream.
-            if(value13 != SollaRix.Services.Enums.Network.OperationResult.Undetermined) 
+            if(value13 != SollaRix.Services.Enums.Network.OperationResult.Nop) 
             {
                 ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
                 // Enum members are mapped to fixed wire numbers rather than cast, so reordering
@@ -215,16 +213,16 @@ namespace SollaRix.Services
                 // or writing it throws.
                 switch(value13)
                 {
-                    case SollaRix.Services.Enums.Network.OperationResult.Undetermined:
+                    case SollaRix.Services.Enums.Network.OperationResult.Nop:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case SollaRix.Services.Enums.Network.OperationResult.Success:
+                    case SollaRix.Services.Enums.Network.OperationResult.Ok:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case SollaRix.Services.Enums.Network.OperationResult.Failure:
+                    case SollaRix.Services.Enums.Network.OperationResult.Error:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case SollaRix.Services.Enums.Network.OperationResult.Timeout:
+                    case SollaRix.Services.Enums.Network.OperationResult.Warning:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
                     default:
@@ -243,26 +241,26 @@ namespace SollaRix.Services
                 
             SollaRix.Services.Enums.Raid.RaidClass value15;
             value15 = obj.RaidClass;
-            // Normal is the default and is skipped; the Normal case below therefore never runs.
+            // Tutorial is the default and is skipped; the Tutorial case below therefore never runs.
             // Unlisted RaidClass values throw via ThrowEnumException after field 20's header.
-            if(value15 != SollaRix.Services.Enums.Raid.RaidClass.Normal) 
+            if(value15 != SollaRix.Services.Enums.Raid.RaidClass.Tutorial) 
             {
                 ProtoWriter.WriteFieldHeader(20, WireType.Variant, dest);
                 switch(value15)
                 {
-                    case SollaRix.Services.Enums.Raid.RaidClass.Normal:
+                    case SollaRix.Services.Enums.Raid.RaidClass.Tutorial:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
                     case SollaRix.Services.Enums.Raid.RaidClass.Pvp:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case SollaRix.Services.Enums.Raid.RaidClass.DailyChallenge:
+                    case SollaRix.Services.Enums.Raid.RaidClass.Pve:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case SollaRix.Services.Enums.Raid.RaidClass.Test:
+                    case SollaRix.Services.Enums.Raid.RaidClass.Own:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case SollaRix.Services.Enums.Raid.RaidClass.Adventure:
+                    case SollaRix.Services.Enums.Raid.RaidClass.Replay:
                         ProtoWriter.WriteInt32(4, dest);
                         break;
                     default:
@@ -357,4 +355,3 @@ namespace SollaRix.Services
                 
         }
     }
-}

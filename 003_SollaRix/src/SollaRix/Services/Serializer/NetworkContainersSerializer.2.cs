@@ -8,8 +8,6 @@ using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Containers.Raid.Replay;
 using SollaRix.Services.Containers.Raid.Revenge;
 
-namespace SollaRix.Services.Serializer
-{
     public sealed partial class NetworkContainersSerializer : TypeModel
     {
 
@@ -69,16 +67,16 @@ namespace SollaRix.Services.Serializer
                         switch (value)
                         {
                             case 0:
-                                opResult = OperationResult.OK;
+                                opResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult = OperationResult.FAIL;
+                                opResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                opResult = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                opResult = OperationResult.Warning;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(OperationResult), value);
@@ -134,24 +132,24 @@ namespace SollaRix.Services.Serializer
                 ProtoWriter.WriteString(layoutType, b);
             }
             OperationResult opResult = a.OpResult;
-            // OK is not written. A reader that sees no field 3 keeps its default for a new object,
+            // Nop is not written. A reader that sees no field 3 keeps its default for a new object,
             // or the previous value when merging into an existing one.
-            if (opResult != OperationResult.OK)
+            if (opResult != OperationResult.Nop)
             {
                 // The tag for field 3 as a varint is (3 << 3) | 0 = 24, one byte.
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
                 switch (opResult)
                 {
-                    case OperationResult.OK:
+                    case OperationResult.Nop:
                         ProtoWriter.WriteInt32(0, b);
                         break;
-                    case OperationResult.FAIL:
+                    case OperationResult.Ok:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case OperationResult.FAIL_BAD_REQUEST:
+                    case OperationResult.Error:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                    case OperationResult.Warning:
                         ProtoWriter.WriteInt32(3, b);
                         break;
                     default:
@@ -206,23 +204,23 @@ namespace SollaRix.Services.Serializer
             {
             }
             ResourceTypes resourceType = a.ResourceType;
-            // NONE is expressed by leaving field 8 out. The wire values 1–4 below must match the
-            // reader.
-            if (resourceType != ResourceTypes.NONE)
+            // Zero, which names no member, is expressed by leaving field 8 out. The wire values
+            // 1–4 below must match the reader.
+            if (resourceType != default(ResourceTypes))
             {
                 ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
                 switch (resourceType)
                 {
-                    case ResourceTypes.ORE:
+                    case ResourceTypes.Gold:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case ResourceTypes.ENERGY:
+                    case ResourceTypes.Mana:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case ResourceTypes.MONEY:
+                    case ResourceTypes.Gems:
                         ProtoWriter.WriteInt32(3, b);
                         break;
-                    case ResourceTypes.MATTER:
+                    case ResourceTypes.Unknown:
                         ProtoWriter.WriteInt32(4, b);
                         break;
                     default:
@@ -276,16 +274,16 @@ namespace SollaRix.Services.Serializer
                         switch (opValue)
                         {
                             case 0:
-                                opResult = OperationResult.OK;
+                                opResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult = OperationResult.FAIL;
+                                opResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                opResult = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                opResult = OperationResult.Warning;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(OperationResult), opValue);
@@ -324,21 +322,21 @@ namespace SollaRix.Services.Serializer
                     case 8:
                         if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
                         int resourceValue = b.ReadInt32();
-                        // Only 1–4 are accepted. NONE is never written, so an explicit 0 here
+                        // Only 1–4 are accepted. Zero is never written, so an explicit 0 here
                         // throws.
                         switch (resourceValue)
                         {
                             case 1:
-                                resourceType = ResourceTypes.ORE;
+                                resourceType = ResourceTypes.Gold;
                                 break;
                             case 2:
-                                resourceType = ResourceTypes.ENERGY;
+                                resourceType = ResourceTypes.Mana;
                                 break;
                             case 3:
-                                resourceType = ResourceTypes.MONEY;
+                                resourceType = ResourceTypes.Gems;
                                 break;
                             case 4:
-                                resourceType = ResourceTypes.MATTER;
+                                resourceType = ResourceTypes.Unknown;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(ResourceTypes), resourceValue);
@@ -400,21 +398,21 @@ namespace SollaRix.Services.Serializer
                 }
             }
             OperationResult opResult = a.OpResult;
-            if (opResult != OperationResult.OK)
+            if (opResult != OperationResult.Nop)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
                 switch (opResult)
                 {
-                    case OperationResult.OK:
+                    case OperationResult.Nop:
                         ProtoWriter.WriteInt32(0, b);
                         break;
-                    case OperationResult.FAIL:
+                    case OperationResult.Ok:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case OperationResult.FAIL_BAD_REQUEST:
+                    case OperationResult.Error:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                    case OperationResult.Warning:
                         ProtoWriter.WriteInt32(3, b);
                         break;
                     default:
@@ -461,7 +459,7 @@ namespace SollaRix.Services.Serializer
                             SubItemToken token = ProtoReader.StartSubItem(b);
                             // Null is passed so that every element is a new object instead of
                             // being merged into an existing one.
-                            ReplayResourcesItemContainer item = SollaRix.Services.Serializer.NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, b);
+                            ReplayResourcesItemContainer item = NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, b);
                             ProtoReader.EndSubItem(token, b);
                             list.Add(item);
                         } while (b.TryReadFieldHeader(givenFieldNumber));
@@ -490,16 +488,16 @@ namespace SollaRix.Services.Serializer
                         switch (value)
                         {
                             case 0:
-                                opResult = OperationResult.OK;
+                                opResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult = OperationResult.FAIL;
+                                opResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                opResult = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                opResult = OperationResult.Warning;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(OperationResult), value);
@@ -531,21 +529,21 @@ namespace SollaRix.Services.Serializer
                 ProtoWriter.WriteString(debugMessage, b);
             }
             OperationResult opResult = a.OpResult;
-            if (opResult != OperationResult.OK)
+            if (opResult != OperationResult.Nop)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                 switch (opResult)
                 {
-                    case OperationResult.OK:
+                    case OperationResult.Nop:
                         ProtoWriter.WriteInt32(0, b);
                         break;
-                    case OperationResult.FAIL:
+                    case OperationResult.Ok:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case OperationResult.FAIL_BAD_REQUEST:
+                    case OperationResult.Error:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                    case OperationResult.Warning:
                         ProtoWriter.WriteInt32(3, b);
                         break;
                     default:
@@ -590,16 +588,16 @@ namespace SollaRix.Services.Serializer
                         switch (value)
                         {
                             case 0:
-                                opResult = OperationResult.OK;
+                                opResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult = OperationResult.FAIL;
+                                opResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                opResult = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                opResult = OperationResult.Warning;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(OperationResult), value);
@@ -621,7 +619,7 @@ namespace SollaRix.Services.Serializer
             return a;
         }
         /// <summary>
-        /// The response carries only a debug message and a result. An OK response with no message
+        /// The response carries only a debug message and a result. A Nop response with no message
         /// is written as zero bytes.
         /// </summary>
         private static void Write(CommitRevengeResponseContainer a, ProtoWriter b)
@@ -636,21 +634,21 @@ namespace SollaRix.Services.Serializer
                 ProtoWriter.WriteString(debugMessage, b);
             }
             OperationResult opResult = a.OpResult;
-            if (opResult != OperationResult.OK)
+            if (opResult != OperationResult.Nop)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                 switch (opResult)
                 {
-                    case OperationResult.OK:
+                    case OperationResult.Nop:
                         ProtoWriter.WriteInt32(0, b);
                         break;
-                    case OperationResult.FAIL:
+                    case OperationResult.Ok:
                         ProtoWriter.WriteInt32(1, b);
                         break;
-                    case OperationResult.FAIL_BAD_REQUEST:
+                    case OperationResult.Error:
                         ProtoWriter.WriteInt32(2, b);
                         break;
-                    case OperationResult.FAIL_NOT_AUTHORIZED:
+                    case OperationResult.Warning:
                         ProtoWriter.WriteInt32(3, b);
                         break;
                     default:
@@ -664,7 +662,7 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// An empty payload, which is what an OK response with no message produces, still returns a
+        /// An empty payload, which is what a Nop response with no message produces, still returns a
         /// new object with OpResult at its default.
         /// </summary>
         private static  CommitRevengeResponseContainer Read(CommitRevengeResponseContainer a, ProtoReader b)
@@ -688,16 +686,16 @@ namespace SollaRix.Services.Serializer
                         switch (value)
                         {
                             case 0:
-                                opResult = OperationResult.OK;
+                                opResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                opResult = OperationResult.FAIL;
+                                opResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                opResult = OperationResult.FAIL_BAD_REQUEST;
+                                opResult = OperationResult.Error;
                                 break;
                             case 3:
-                                opResult = OperationResult.FAIL_NOT_AUTHORIZED;
+                                opResult = OperationResult.Warning;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(OperationResult), value);
@@ -714,4 +712,3 @@ namespace SollaRix.Services.Serializer
             return a;
         }
     }
-}

@@ -2,58 +2,24 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using SollaRix.Services.Containers.Achievement;
-using SollaRix.Services.Containers.BattleResult;
-using SollaRix.Services.Containers.BuildingDonation;
 using SollaRix.Services.Containers.Credentials;
-using SollaRix.Services.Containers.Images;
-using SollaRix.Services.Containers.Leaderboards;
-using SollaRix.Services.Containers.Loot;
-using SollaRix.Services.Containers.News;
-using SollaRix.Services.Containers.OpponentsElection;
-using SollaRix.Services.Containers.Promotions;
-using SollaRix.Services.Containers.Quests;
-using SollaRix.Services.Containers.Sale;
-using SollaRix.Services.Containers.Shop;
-using SollaRix.Services.Containers.SocialNetworkFriends;
-using SollaRix.Services.Containers.SpecialOffers;
-using SollaRix.Services.Containers.Troops;
-using SollaRix.Services.Containers.Vip;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Achievement;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Events;
-using SollaRix.Services.Enums.Images;
-using SollaRix.Services.Enums.Leaderboards;
 using SollaRix.Services.Enums.Network;
-using SollaRix.Services.Enums.News;
 using SollaRix.Services.Enums.OpponentsElection;
 using SollaRix.Services.Enums.Player;
-using SollaRix.Services.Enums.Promotions;
-using SollaRix.Services.Enums.Quests;
-using SollaRix.Services.Enums.Sale;
-using SollaRix.Services.Enums.Shop;
-using SollaRix.Services.Enums.SocialNetworkFriends;
 using SollaRix.Services.Interfaces;
-using SollaRix.Services.Models.Battle;
-using SollaRix.Services.Models.BattleResult;
-using SollaRix.Services.Models.Buildings;
-using SollaRix.Services.Models.Charging;
-using SollaRix.Services.Models.OpponentsElection;
-using SollaRix.Services.Models.Player;
-using SollaRix.Services.Models.Quests;
-using SollaRix.Services.NetworkContainers.New;
-using SollaRix.Services.Robot;
 
 // ReSharper disable InconsistentNaming
 // ReSharper disable RedundantNameQualifier
 
-namespace SollaRix.Services.Serializer
-{
     public sealed partial class NetworkContainersSerializer : TypeModel
     {
         /// <summary>
         /// The wire value is the enum's own numeric value, cast directly. The other readers here
-        /// map each number to a member by name instead. Renumbering AchievementType members
+        /// map each number to the member with that value one by one. Renumbering AchievementType members
         /// therefore changes what is read. A member outside 0 to 14 is rejected until this range is
         /// widened.
         /// </summary>
@@ -77,21 +43,21 @@ namespace SollaRix.Services.Serializer
         /// <summary>
         /// Each enum writer here emits the value as field 1 with varint wire type. Each matching
         /// Read takes only the number, whose header the caller has already consumed. Wire numbers
-        /// are fixed by member name, not by the C# numeric value: NotDefined 0, Facebook 1, Vk 2.
+        /// are the C# numeric values: Facebook 0, GooglePlus 1, GameCenter 2.
         /// </summary>
         private static void Write(SocialNetworks obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            // NotDefined is written explicitly as 0 rather than omitted, so the field is always
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            // Facebook is written explicitly as 0 rather than omitted, so the field is always
             // present. This differs from the envelope's OpResult.
-            if (obj != SocialNetworks.NotDefined)
+            if (obj != SocialNetworks.Facebook)
             {
-                if (obj == SocialNetworks.Facebook)
+                if (obj == SocialNetworks.GooglePlus)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     return;
                 }
-                if (obj != SocialNetworks.Vk)
+                if (obj != SocialNetworks.GameCenter)
                 {
                     // A member without a wire number cannot be sent. Adding a social network needs
                     // a branch here and a case in Read, or the two sides disagree.
@@ -125,40 +91,41 @@ namespace SollaRix.Services.Serializer
                     }
                     else
                     {
-                        result = SocialNetworks.Vk;
+                        result = SocialNetworks.GameCenter;
                     }
                 }
                 else
                 {
-                    result = SocialNetworks.Facebook;
+                    result = SocialNetworks.GooglePlus;
                 }
             }
             else
             {
-                result = SocialNetworks.NotDefined;
+                result = SocialNetworks.Facebook;
             }
             return result;
         }
 
         /// <summary>
-        /// Wire codes are Success 0, ServerLogicError 1, ServerInternalError 2, BadRequest 3,
-        /// CustomError 4, ResourceLimitExceeded 5. Read below must use the same table. A new member
-        /// written without a code throws rather than sending a guessed number.
+        /// Wire codes are None 0, Success 1, ErrorAchievementNotFound 2,
+        /// ErrorAchievementNotCompleted 3, ErrorRewardAlreadyTaken 4, ErrorUnknown 5. Read below
+        /// must use the same table. A new member written without a code throws rather than sending
+        /// a guessed number.
         /// </summary>
         private static void Write(TakeAchievementRewardResult obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            if (obj != TakeAchievementRewardResult.Success)
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            if (obj != TakeAchievementRewardResult.None)
             {
-                if (obj != TakeAchievementRewardResult.ServerLogicError)
+                if (obj != TakeAchievementRewardResult.Success)
                 {
-                    if (obj != TakeAchievementRewardResult.ServerInternalError)
+                    if (obj != TakeAchievementRewardResult.ErrorAchievementNotFound)
                     {
-                        if (obj != TakeAchievementRewardResult.BadRequest)
+                        if (obj != TakeAchievementRewardResult.ErrorAchievementNotCompleted)
                         {
-                            if (obj != TakeAchievementRewardResult.CustomError)
+                            if (obj != TakeAchievementRewardResult.ErrorRewardAlreadyTaken)
                             {
-                                if (obj != TakeAchievementRewardResult.ResourceLimitExceeded)
+                                if (obj != TakeAchievementRewardResult.ErrorUnknown)
                                 {
                                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                                     return;
@@ -204,22 +171,22 @@ namespace SollaRix.Services.Serializer
             switch (num)
             {
                 case 0:
-                    result = TakeAchievementRewardResult.Success;
+                    result = TakeAchievementRewardResult.None;
                     break;
                 case 1:
-                    result = TakeAchievementRewardResult.ServerLogicError;
+                    result = TakeAchievementRewardResult.Success;
                     break;
                 case 2:
-                    result = TakeAchievementRewardResult.ServerInternalError;
+                    result = TakeAchievementRewardResult.ErrorAchievementNotFound;
                     break;
                 case 3:
-                    result = TakeAchievementRewardResult.BadRequest;
+                    result = TakeAchievementRewardResult.ErrorAchievementNotCompleted;
                     break;
                 case 4:
-                    result = TakeAchievementRewardResult.CustomError;
+                    result = TakeAchievementRewardResult.ErrorRewardAlreadyTaken;
                     break;
                 case 5:
-                    result = TakeAchievementRewardResult.ResourceLimitExceeded;
+                    result = TakeAchievementRewardResult.ErrorUnknown;
                     break;
                 default:
                     source.ThrowEnumException(typeof(TakeAchievementRewardResult), num);
@@ -229,30 +196,30 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// Login codes run from 0 to 8. VkAccessTokenInvalid takes 6, which pushes CustomError to 7
-        /// and ResourceLimitExceeded to 8. The same member names carry different numbers in the
-        /// other result enums, so codes must not be copied between them.
+        /// Login codes run from 0 to 8, Success to IncorrectClientPlatform, each member's own value.
+        /// The other result enums number their members differently, so codes must not be copied
+        /// between them.
         /// </summary>
         private static void Write(PlayerLoginResult obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             if (obj != PlayerLoginResult.Success)
             {
-                if (obj != PlayerLoginResult.BadRequest)
+                if (obj != PlayerLoginResult.Banned)
                 {
-                    if (obj != PlayerLoginResult.Failed)
+                    if (obj != PlayerLoginResult.AlreadyLogin)
                     {
-                        if (obj != PlayerLoginResult.SessionNotExists)
+                        if (obj != PlayerLoginResult.InvalidPassword)
                         {
-                            if (obj != PlayerLoginResult.ServerInternalError)
+                            if (obj != PlayerLoginResult.PlayerNotFound)
                             {
-                                if (obj != PlayerLoginResult.ServerLogicError)
+                                if (obj != PlayerLoginResult.PlayerUnderAttack)
                                 {
-                                    if (obj != PlayerLoginResult.VkAccessTokenInvalid)
+                                    if (obj != PlayerLoginResult.AttackEnded)
                                     {
-                                        if (obj != PlayerLoginResult.CustomError)
+                                        if (obj != PlayerLoginResult.IncorrectClientVersion)
                                         {
-                                            if (obj != PlayerLoginResult.ResourceLimitExceeded)
+                                            if (obj != PlayerLoginResult.IncorrectClientPlatform)
                                             {
                                                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                                                 return;
@@ -320,28 +287,28 @@ namespace SollaRix.Services.Serializer
                     result = PlayerLoginResult.Success;
                     break;
                 case 1:
-                    result = PlayerLoginResult.BadRequest;
+                    result = PlayerLoginResult.Banned;
                     break;
                 case 2:
-                    result = PlayerLoginResult.Failed;
+                    result = PlayerLoginResult.AlreadyLogin;
                     break;
                 case 3:
-                    result = PlayerLoginResult.SessionNotExists;
+                    result = PlayerLoginResult.InvalidPassword;
                     break;
                 case 4:
-                    result = PlayerLoginResult.ServerInternalError;
+                    result = PlayerLoginResult.PlayerNotFound;
                     break;
                 case 5:
-                    result = PlayerLoginResult.ServerLogicError;
+                    result = PlayerLoginResult.PlayerUnderAttack;
                     break;
                 case 6:
-                    result = PlayerLoginResult.VkAccessTokenInvalid;
+                    result = PlayerLoginResult.AttackEnded;
                     break;
                 case 7:
-                    result = PlayerLoginResult.CustomError;
+                    result = PlayerLoginResult.IncorrectClientVersion;
                     break;
                 case 8:
-                    result = PlayerLoginResult.ResourceLimitExceeded;
+                    result = PlayerLoginResult.IncorrectClientPlatform;
                     break;
                 default:
                     source.ThrowEnumException(typeof(PlayerLoginResult), num);
@@ -351,8 +318,8 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// Migration codes are Success 0, InvalidRequest 1, NotConnected 2, DBError 3. A code of 4
-        /// or more is rejected.
+        /// Migration codes are Success 0, ErrorPlayerNotFound 1, ErrorNotYourPlayer 2,
+        /// ErrorUnknown 3. A code of 4 or more is rejected.
         /// </summary>
         private static MigratePlayerResponseType Read(MigratePlayerResponseType obj, global::ProtoBuf.ProtoReader source)
         {
@@ -370,17 +337,17 @@ namespace SollaRix.Services.Serializer
                         }
                         else
                         {
-                            result = MigratePlayerResponseType.DBError;
+                            result = MigratePlayerResponseType.ErrorUnknown;
                         }
                     }
                     else
                     {
-                        result = MigratePlayerResponseType.NotConnected;
+                        result = MigratePlayerResponseType.ErrorNotYourPlayer;
                     }
                 }
                 else
                 {
-                    result = MigratePlayerResponseType.InvalidRequest;
+                    result = MigratePlayerResponseType.ErrorPlayerNotFound;
                 }
             }
             else
@@ -396,14 +363,14 @@ namespace SollaRix.Services.Serializer
         /// </summary>
         private static void Write(MigratePlayerResponseType obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             if (obj != MigratePlayerResponseType.Success)
             {
-                if (obj != MigratePlayerResponseType.InvalidRequest)
+                if (obj != MigratePlayerResponseType.ErrorPlayerNotFound)
                 {
-                    if (obj != MigratePlayerResponseType.NotConnected)
+                    if (obj != MigratePlayerResponseType.ErrorNotYourPlayer)
                     {
-                        if (obj != MigratePlayerResponseType.DBError)
+                        if (obj != MigratePlayerResponseType.ErrorUnknown)
                         {
                             global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                             return;
@@ -429,7 +396,7 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// PlayerTypes uses 1 for People and 2 for Robot. A 0 on the wire is not accepted and
+        /// PlayerTypes uses 1 for Human and 2 for Pc. A 0 on the wire is not accepted and
         /// raises an enum exception.
         /// </summary>
         private static PlayerTypes Read(PlayerTypes obj, global::ProtoBuf.ProtoReader source)
@@ -444,24 +411,24 @@ namespace SollaRix.Services.Serializer
                 }
                 else
                 {
-                    result = PlayerTypes.Robot;
+                    result = PlayerTypes.Pc;
                 }
             }
             else
             {
-                result = PlayerTypes.People;
+                result = PlayerTypes.Human;
             }
             return result;
         }
 
         private static void Write(PlayerTypes obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            // Robot is tested first but still maps to 2. The order of the tests does not change
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            // Pc is tested first but still maps to 2. The order of the tests does not change
             // the numbers written.
-            if (obj != PlayerTypes.Robot)
+            if (obj != PlayerTypes.Pc)
             {
-                if (obj != PlayerTypes.People)
+                if (obj != PlayerTypes.Human)
                 {
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                     return;
@@ -476,8 +443,8 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// Reconnect codes are Success 0, InternalError 1, BadRequest 2, Failed 3,
-        /// ResourceLimitExceeded 4. This enum has no CustomError.
+        /// Reconnect codes are Success 0, PlayerNotFoundInGame 1, PlayerNotFoundInDb 2,
+        /// InvalidToken 3, UnknownError 4.
         /// </summary>
         private static ReconnectResult Read(ReconnectResult obj, global::ProtoBuf.ProtoReader source)
         {
@@ -497,22 +464,22 @@ namespace SollaRix.Services.Serializer
                             }
                             else
                             {
-                                result = ReconnectResult.ResourceLimitExceeded;
+                                result = ReconnectResult.UnknownError;
                             }
                         }
                         else
                         {
-                            result = ReconnectResult.Failed;
+                            result = ReconnectResult.InvalidToken;
                         }
                     }
                     else
                     {
-                        result = ReconnectResult.BadRequest;
+                        result = ReconnectResult.PlayerNotFoundInDb;
                     }
                 }
                 else
                 {
-                    result = ReconnectResult.InternalError;
+                    result = ReconnectResult.PlayerNotFoundInGame;
                 }
             }
             else
@@ -528,16 +495,16 @@ namespace SollaRix.Services.Serializer
         /// </summary>
         private static void Write(ReconnectResult obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             if (obj != ReconnectResult.Success)
             {
-                if (obj != ReconnectResult.InternalError)
+                if (obj != ReconnectResult.PlayerNotFoundInGame)
                 {
-                    if (obj != ReconnectResult.BadRequest)
+                    if (obj != ReconnectResult.PlayerNotFoundInDb)
                     {
-                        if (obj != ReconnectResult.Failed)
+                        if (obj != ReconnectResult.InvalidToken)
                         {
-                            if (obj != ReconnectResult.ResourceLimitExceeded)
+                            if (obj != ReconnectResult.UnknownError)
                             {
                                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                                 return;
@@ -570,8 +537,8 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// Social network id codes are Success 0, Failed 1, BadRequest 2, InternalError 3,
-        /// CustomError 4. This enum has no ResourceLimitExceeded, so 5 is rejected.
+        /// Social network id codes are Success 0, AlreadyExist 1, UnknownError 2,
+        /// AccountRebinded 3, DeviceRebinded 4. A 5 is rejected.
         /// </summary>
         private static SocialNetworkIdResponseType Read(SocialNetworkIdResponseType obj, global::ProtoBuf.ProtoReader source)
         {
@@ -591,22 +558,22 @@ namespace SollaRix.Services.Serializer
                             }
                             else
                             {
-                                result = SocialNetworkIdResponseType.CustomError;
+                                result = SocialNetworkIdResponseType.DeviceRebinded;
                             }
                         }
                         else
                         {
-                            result = SocialNetworkIdResponseType.InternalError;
+                            result = SocialNetworkIdResponseType.AccountRebinded;
                         }
                     }
                     else
                     {
-                        result = SocialNetworkIdResponseType.BadRequest;
+                        result = SocialNetworkIdResponseType.UnknownError;
                     }
                 }
                 else
                 {
-                    result = SocialNetworkIdResponseType.Failed;
+                    result = SocialNetworkIdResponseType.AlreadyExist;
                 }
             }
             else
@@ -621,16 +588,16 @@ namespace SollaRix.Services.Serializer
         /// </summary>
         private static void Write(SocialNetworkIdResponseType obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             if (obj != SocialNetworkIdResponseType.Success)
             {
-                if (obj != SocialNetworkIdResponseType.Failed)
+                if (obj != SocialNetworkIdResponseType.AlreadyExist)
                 {
-                    if (obj != SocialNetworkIdResponseType.BadRequest)
+                    if (obj != SocialNetworkIdResponseType.UnknownError)
                     {
-                        if (obj != SocialNetworkIdResponseType.InternalError)
+                        if (obj != SocialNetworkIdResponseType.AccountRebinded)
                         {
-                            if (obj != SocialNetworkIdResponseType.CustomError)
+                            if (obj != SocialNetworkIdResponseType.DeviceRebinded)
                             {
                                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                                 return;
@@ -663,7 +630,7 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// EventTypes has a single wire value, 1 for CapitalHallUpgrade. 0 and every other number
+        /// EventTypes has a single wire value, 1 for Raid. 0 and every other number
         /// raise an enum exception.
         /// </summary>
         private static EventTypes Read(EventTypes obj, global::ProtoBuf.ProtoReader source)
@@ -676,19 +643,19 @@ namespace SollaRix.Services.Serializer
             }
             else
             {
-                result = EventTypes.CapitalHallUpgrade;
+                result = EventTypes.Raid;
             }
             return result;
         }
 
         /// <summary>
-        /// Any member other than CapitalHallUpgrade throws. A new event kind needs a branch here
+        /// Any member other than Raid throws. A new event kind needs a branch here
         /// and a case in Read.
         /// </summary>
         private static void Write(EventTypes obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            if (obj != EventTypes.CapitalHallUpgrade)
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            if (obj != EventTypes.Raid)
             {
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                 return;
@@ -728,23 +695,23 @@ namespace SollaRix.Services.Serializer
                             TypeModel.ThrowCannotCreateInstance(typeof(IContainer));
                             obj = null;
                         }
-                        // The envelope accepts only codes 0 to 3. A code such as 4, which the
-                        // richer per-operation result enums use for CustomError or
-                        // ResourceLimitExceeded, raises an enum exception here.
+                        // The envelope accepts only codes 0 to 3, Nop to Warning. A code such
+                        // as 4, which the richer per-operation result enums use, raises an enum
+                        // exception here.
                         int num2 = source.ReadInt32();
                         switch (num2)
                         {
                             case 0:
-                                operationResult = OperationResult.Success;
+                                operationResult = OperationResult.Nop;
                                 break;
                             case 1:
-                                operationResult = OperationResult.ServerLogicError;
+                                operationResult = OperationResult.Ok;
                                 break;
                             case 2:
-                                operationResult = OperationResult.ServerInternalError;
+                                operationResult = OperationResult.Error;
                                 break;
                             case 3:
-                                operationResult = OperationResult.BadRequest;
+                                operationResult = OperationResult.Warning;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(OperationResult), num2);
@@ -795,20 +762,20 @@ namespace SollaRix.Services.Serializer
                 global::ProtoBuf.ProtoWriter.WriteString(debugMessage, dest);
             }
             OperationResult opResult = obj.OpResult;
-            // Success is never put on the wire. When field 2 is absent, the reader leaves OpResult
-            // as it already was on the target instance, so a receiver that expects Success must
+            // Nop is never put on the wire. When field 2 is absent, the reader leaves OpResult
+            // as it already was on the target instance, so a receiver that expects Nop must
             // start from an instance that already holds it.
-            if (opResult != OperationResult.Success)
+            if (opResult != OperationResult.Nop)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 OperationResult operationResult = opResult;
-                if (operationResult != OperationResult.Success)
+                if (operationResult != OperationResult.Nop)
                 {
-                    if (operationResult != OperationResult.ServerLogicError)
+                    if (operationResult != OperationResult.Ok)
                     {
-                        if (operationResult != OperationResult.ServerInternalError)
+                        if (operationResult != OperationResult.Error)
                         {
-                            if (operationResult != OperationResult.BadRequest)
+                            if (operationResult != OperationResult.Warning)
                             {
                                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, operationResult);
                             }
@@ -835,8 +802,7 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// ResourceTypes starts at 1: GoldResource 1, ElixirResource 2, ConstructionResource 3,
-        /// SpecialResource 4. A 0 on the wire is rejected.
+        /// ResourceTypes starts at 1: Gold 1, Mana 2, Gems 3, Unknown 4. A 0 on the wire is rejected.
         /// </summary>
         private static ResourceTypes Read(ResourceTypes obj, global::ProtoBuf.ProtoReader source)
         {
@@ -854,22 +820,22 @@ namespace SollaRix.Services.Serializer
                         }
                         else
                         {
-                            result = ResourceTypes.SpecialResource;
+                            result = ResourceTypes.Unknown;
                         }
                     }
                     else
                     {
-                        result = ResourceTypes.ConstructionResource;
+                        result = ResourceTypes.Gems;
                     }
                 }
                 else
                 {
-                    result = ResourceTypes.ElixirResource;
+                    result = ResourceTypes.Mana;
                 }
             }
             else
             {
-                result = ResourceTypes.GoldResource;
+                result = ResourceTypes.Gold;
             }
             return result;
         }
@@ -879,14 +845,14 @@ namespace SollaRix.Services.Serializer
         /// </summary>
         private static void Write(ResourceTypes obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            if (obj != ResourceTypes.GoldResource)
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            if (obj != ResourceTypes.Gold)
             {
-                if (obj != ResourceTypes.ElixirResource)
+                if (obj != ResourceTypes.Mana)
                 {
-                    if (obj != ResourceTypes.ConstructionResource)
+                    if (obj != ResourceTypes.Gems)
                     {
-                        if (obj != ResourceTypes.SpecialResource)
+                        if (obj != ResourceTypes.Unknown)
                         {
                             global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                             return;
@@ -912,8 +878,8 @@ namespace SollaRix.Services.Serializer
         }
 
         /// <summary>
-        /// Revenge lookup numbering differs from ReconnectResult. Here ResourceLimitExceeded is 3
-        /// and CustomError is 4, and codes outside 0 to 4 raise an enum exception.
+        /// Revenge lookup codes are Unknown 0, Success 1, PlayerUnderShield 2, PlayerIsOnline 3,
+        /// PlayerIsRaided 4, and codes outside 0 to 4 raise an enum exception.
         /// </summary>
         private static GetRevengeOpponentResponseResult Read(GetRevengeOpponentResponseResult obj, global::ProtoBuf.ProtoReader source)
         {
@@ -933,47 +899,47 @@ namespace SollaRix.Services.Serializer
                             }
                             else
                             {
-                                result = GetRevengeOpponentResponseResult.CustomError;
+                                result = GetRevengeOpponentResponseResult.PlayerIsRaided;
                             }
                         }
                         else
                         {
-                            result = GetRevengeOpponentResponseResult.ResourceLimitExceeded;
+                            result = GetRevengeOpponentResponseResult.PlayerIsOnline;
                         }
                     }
                     else
                     {
-                        result = GetRevengeOpponentResponseResult.InternalError;
+                        result = GetRevengeOpponentResponseResult.PlayerUnderShield;
                     }
                 }
                 else
                 {
-                    result = GetRevengeOpponentResponseResult.BadRequest;
+                    result = GetRevengeOpponentResponseResult.Success;
                 }
             }
             else
             {
-                result = GetRevengeOpponentResponseResult.Success;
+                result = GetRevengeOpponentResponseResult.Unknown;
             }
             return result;
         }
 
         /// <summary>
-        /// Must keep the same table as Read: BadRequest 1, InternalError 2, ResourceLimitExceeded
-        /// 3, CustomError 4.
+        /// Must keep the same table as Read: Unknown 0, Success 1, PlayerUnderShield 2,
+        /// PlayerIsOnline 3, PlayerIsRaided 4.
         /// </summary>
         private static void Write(GetRevengeOpponentResponseResult obj, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            if (obj != GetRevengeOpponentResponseResult.Success)
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            if (obj != GetRevengeOpponentResponseResult.Unknown)
             {
-                if (obj != GetRevengeOpponentResponseResult.BadRequest)
+                if (obj != GetRevengeOpponentResponseResult.Success)
                 {
-                    if (obj != GetRevengeOpponentResponseResult.InternalError)
+                    if (obj != GetRevengeOpponentResponseResult.PlayerUnderShield)
                     {
-                        if (obj != GetRevengeOpponentResponseResult.ResourceLimitExceeded)
+                        if (obj != GetRevengeOpponentResponseResult.PlayerIsOnline)
                         {
-                            if (obj != GetRevengeOpponentResponseResult.CustomError)
+                            if (obj != GetRevengeOpponentResponseResult.PlayerIsRaided)
                             {
                                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                                 return;
@@ -1005,4 +971,3 @@ namespace SollaRix.Services.Serializer
             }
         }
     }
-}

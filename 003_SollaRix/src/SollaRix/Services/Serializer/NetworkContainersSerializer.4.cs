@@ -2,8 +2,6 @@ using ProtoBuf.Meta;
 
 // ReSharper disable All
 
-namespace SollaRix.Services.Serializer
-{
     public sealed partial class NetworkContainersSerializer : TypeModel
     {
 
@@ -13,7 +11,7 @@ namespace SollaRix.Services.Serializer
 	    /// case casts value directly, so a value whose type differs from the one listed for its key
 	    /// throws InvalidCastException before anything is written.
 	    /// </summary>
-	    protected internal void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+	    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
 	    {
 
 		    // The keys run from 0 to 196 with no gaps. A key outside that range matches no case
@@ -252,5 +250,215 @@ namespace SollaRix.Services.Serializer
 		    }
 	    }
 
+	    /// <summary>
+	    /// Reads one value from the protobuf-net stream, using the same keys as Serialize to pick
+	    /// the Read overload for the type. value is the instance to read into, or null for a new
+	    /// one; for a struct or enum key a null value starts from the type's default. A key
+	    /// outside 0 to 196 reads nothing and returns null.
+	    /// </summary>
+	    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+	    {
+		    switch(key)
+		    {
+			    case 0: return Read((SollaRix.Services.Containers.Inapps.AndroidInappDataContainer) value, source);
+			    case 1: return Read((SollaRix.Services.Containers.Inapps.DevInappDataContainer) value, source);
+			    case 2: return Read((SollaRix.Services.Containers.Inapps.IosInappDataContainer) value, source);
+			    case 3: return Read((SollaRix.Services.Containers.Raid.Replay.Commands.ReplayRaidChangeChampionCommandContainer) value, source);
+			    case 4: return Read((SollaRix.Services.Containers.Raid.Replay.Commands.ReplayRaidExitCommandContainer) value, source);
+			    case 5: return Read((SollaRix.Services.Containers.Raid.Replay.Commands.ReplayRaidInputCommandContainer) value, source);
+			    case 6: return Read((SollaRix.Services.Chat.Containers.ChatEmptyContainer) value, source);
+			    case 7: return Read((SollaRix.Services.Chat.Containers.ChatErrorContainer) value, source);
+			    case 8: return Read((SollaRix.Services.Chat.Containers.ChatLoginRequestContainer) value, source);
+			    case 9: return Read((SollaRix.Services.Chat.Containers.ChatLoginResponseContainer) value, source);
+			    case 10: return Read((SollaRix.Services.Chat.Containers.ChatLogoutRequestContainer) value, source);
+			    case 11: return Read((SollaRix.Services.Chat.Containers.ChatNewMessageContainer) value, source);
+			    case 12: return Read((SollaRix.Services.Chat.Containers.ChatSendMessageContainer) value, source);
+			    case 13: return Read((SollaRix.Services.Chat.Containers.ChatSendPrivateMessageContainer) value, source);
+			    case 14: return Read((SollaRix.Services.Chat.Containers.PlayerEnteredRoomContainer) value, source);
+			    case 15: return Read((SollaRix.Services.Chat.Containers.PlayerLeavedRoomContainer) value, source);
+			    case 16: return Read((SollaRix.Services.Containers.Achievement.AchievementCompletedContainer) value, source);
+			    case 17: return Read((SollaRix.Services.Containers.Achievement.AchievementEntryContainer) value, source);
+			    case 18: return Read((SollaRix.Services.Containers.Achievement.AchievementSocialContainer) value, source);
+			    case 19: return Read((SollaRix.Services.Containers.Achievement.PlayerAchievementEntryContainer) value, source);
+			    case 20: return Read((SollaRix.Services.Containers.Achievement.PlayerAchievementRewardEntryContainer) value, source);
+			    case 21: return Read((SollaRix.Services.Containers.Achievement.PlayerAchievementsContainer) value, source);
+			    case 22: return Read((SollaRix.Services.Containers.Achievement.TakeAchievementRewardContainer) value, source);
+			    case 23: return Read((SollaRix.Services.Containers.Achievement.TakeAchievementRewardResponseContainer) value, source);
+			    case 24: return Read((SollaRix.Services.Containers.BaseContainer) value, source);
+			    case 25: return Read((SollaRix.Services.Containers.Boost.TbBoostChangeContainer) value, source);
+			    case 26: return Read((SollaRix.Services.Containers.Boost.TbBoostInfoContainer) value, source);
+			    case 27: return Read((SollaRix.Services.Containers.Boost.TbBoostInfoItemContainer) value, source);
+			    case 28: return Read((SollaRix.Services.Containers.Champions.ChampionControllerSettingsContainer) value, source);
+			    case 29: return Read((SollaRix.Services.Containers.Champions.ChampionGraveLocationContainer) value, source);
+			    case 30: return Read((SollaRix.Services.Containers.Champions.ChampionGraveLocationsListContainer) value, source);
+			    case 31: return Read((SollaRix.Services.Containers.Champions.ChampionGravesHarvestContainer) value, source);
+			    case 32: return Read((SollaRix.Services.Containers.Champions.ChampionsCatalogContainer) value, source);
+			    case 33: return Read((SollaRix.Services.Containers.Champions.ChampionsCatalogEntryContainer) value, source);
+			    case 34: return Read((SollaRix.Services.Containers.Champions.ChampionTypeContainer) value, source);
+			    case 35: return Read((SollaRix.Services.Containers.Champions.ChampionTypesListContainer) value, source);
+			    case 36: return Read((SollaRix.Services.Containers.Champions.PlayerChampionBuildingContainer) value, source);
+			    case 37: return Read((SollaRix.Services.Containers.Champions.PlayerChampionContainer) value, source);
+			    case 38: return Read((SollaRix.Services.Containers.Champions.PlayerChampionsBuildingsContainer) value, source);
+			    case 39: return Read((SollaRix.Services.Containers.Champions.PlayerChampionsContainer) value, source);
+			    case 40: return Read((SollaRix.Services.Containers.Chat.ChatMessageContainer) value, source);
+			    case 41: return Read((SollaRix.Services.Containers.Chat.ChatMessagesListContainer) value, source);
+			    case 42: return Read((SollaRix.Services.Containers.Credentials.CoolDownItem) value, source);
+			    case 43: return Read((SollaRix.Services.Containers.Credentials.EncryptionConfigContainer) value, source);
+			    case 44: return Read((SollaRix.Services.Containers.Credentials.FriendInfoContainer) value, source);
+			    case 45: return Read((SollaRix.Services.Containers.Credentials.GetSocialNetworkFriendsInfoRequestContainer) value, source);
+			    case 46: return Read((SollaRix.Services.Containers.Credentials.GetSocialNetworkFriendsInfoResponseContainer) value, source);
+			    case 47: return Read((SollaRix.Services.Containers.Credentials.IdentityContainer) value, source);
+			    case 48: return Read((SollaRix.Services.Containers.Credentials.MigratePlayerBySocialNetworkIdRequestContainer) value, source);
+			    case 49: return Read((SollaRix.Services.Containers.Credentials.MigratePlayerBySocialNetworkIdResponseContainer) value, source);
+			    case 50: return Read((SollaRix.Services.Containers.Credentials.PlayerContainer) value, source);
+			    case 51: return Read((SollaRix.Services.Containers.Credentials.PlayerSocialNetworkContainer) value, source);
+			    case 52: return Read((SollaRix.Services.Containers.Credentials.ReconnectRequestContainer) value, source);
+			    case 53: return Read((SollaRix.Services.Containers.Credentials.ReconnectResponseContainer) value, source);
+			    case 54: return Read((SollaRix.Services.Containers.Credentials.SetPushTokenContainer) value, source);
+			    case 55: return Read((SollaRix.Services.Containers.Credentials.SetSocialNetworkIdRequestContainer) value, source);
+			    case 56: return Read((SollaRix.Services.Containers.Credentials.SetSocialNetworkIdResponseContainer) value, source);
+			    case 57: return Read((SollaRix.Services.Containers.Credentials.UpdateProfileContainer) value, source);
+			    case 58: return Read((SollaRix.Services.Containers.Debug.BoostInfoItemContainer) value, source);
+			    case 59: return Read((SollaRix.Services.Containers.Debug.OnlineInfoItemContainer) value, source);
+			    case 60: return Read((SollaRix.Services.Containers.Debug.ResProdactionInfoItemContainer) value, source);
+			    case 61: return Read((SollaRix.Services.Containers.Debug.ServiceInfoContainer) value, source);
+			    case 62: return Read((SollaRix.Services.Containers.Debug.TowerBuildingsInfoItemContainer) value, source);
+			    case 63: return Read((SollaRix.Services.Containers.EmptyContainer) value, source);
+			    case 64: return Read((SollaRix.Services.Containers.Environment.EnvironmentContainer) value, source);
+			    case 65: return Read((SollaRix.Services.Containers.Events.CheckViewedEventsContainer) value, source);
+			    case 66: return Read((SollaRix.Services.Containers.Events.EventItemContainer) value, source);
+			    case 67: return Read((SollaRix.Services.Containers.Events.EventListContainer) value, source);
+			    case 68: return Read((SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer) value, source);
+			    case 69: return Read((SollaRix.Services.Containers.Gems.GemsOperationContainer) value, source);
+			    case 70: return Read((SollaRix.Services.Containers.Gems.GemsResourcePurchaseContainer) value, source);
+			    case 71: return Read((SollaRix.Services.Containers.Inapps.InappDataContainerBase) value, source);
+			    case 72: return Read((SollaRix.Services.Containers.Inapps.VerifyInappContainer) value, source);
+			    case 73: return Read((SollaRix.Services.Containers.LeaderBoards.PlayerItemContainer) value, source);
+			    case 74: return Read((SollaRix.Services.Containers.LeaderBoards.PlayersListContainer) value, source);
+			    case 75: return Read((SollaRix.Services.Containers.LeaderBoards.PlayerToViewRequestContainer) value, source);
+			    case 76: return Read((SollaRix.Services.Containers.Maps.CommonMapContainer) value, source);
+			    case 77: return Read((SollaRix.Services.Containers.Maps.MapContainer) value, source);
+			    case 78: return Read((SollaRix.Services.Containers.Maps.MapGeneralInfoContainer) value, source);
+			    case 79: return Read((SollaRix.Services.Containers.Maps.MapListContainer) value, source);
+			    case 80: return Read((SollaRix.Services.Containers.Maps.MapNamesListContainer) value, source);
+			    case 81: return Read((SollaRix.Services.Containers.OpponentElection.GetRevengeOpponentRequestContainer) value, source);
+			    case 82: return Read((SollaRix.Services.Containers.OpponentElection.GetRevengeOpponentResponseContainer) value, source);
+			    case 83: return Read((SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer) value, source);
+			    case 84: return Read((SollaRix.Services.Containers.Packet) value, source);
+			    case 85: return Read((SollaRix.Services.Containers.PacketCmdItem) value, source);
+			    case 86: return Read((SollaRix.Services.Containers.Raid.ChampionGraveContainer) value, source);
+			    case 87: return Read((SollaRix.Services.Containers.Raid.InstantEnergyRestoreContainer) value, source);
+			    case 88: return Read((SollaRix.Services.Containers.Raid.Maps.PlayerRaidMapContainer) value, source);
+			    case 89: return Read((SollaRix.Services.Containers.Raid.Maps.PveRaidMapContainer) value, source);
+			    case 90: return Read((SollaRix.Services.Containers.Raid.Maps.ReplayRaidMapContainer) value, source);
+			    case 91: return Read((SollaRix.Services.Containers.Raid.RaidReplayRequestContainer) value, source);
+			    case 92: return Read((SollaRix.Services.Containers.Raid.RaidStartContainer) value, source);
+			    case 93: return Read((SollaRix.Services.Containers.Raid.Replay.Commands.ReplayRaidCommandContainerBase) value, source);
+			    case 94: return Read((SollaRix.Services.Containers.Raid.Replay.ReplayCommandFramesListContainer) value, source);
+			    case 95: return Read((SollaRix.Services.Containers.Raid.Replay.ReplayCommandsFrameContainer) value, source);
+			    case 96: return Read((SollaRix.Services.Containers.Raid.Replay.ReplayPlayerInfoContainer) value, source);
+			    case 97: return Read((SollaRix.Services.Containers.Raid.Replay.ReplayResourcesItemContainer) value, source);
+			    case 98: return Read((SollaRix.Services.Containers.Raid.Replay.ReplayResourcesListContainer) value, source);
+			    case 99: return Read((SollaRix.Services.Containers.Raid.Revenge.CommitRevengeRequestContainer) value, source);
+			    case 100: return Read((SollaRix.Services.Containers.Raid.Revenge.CommitRevengeResponseContainer) value, source);
+			    case 101: return Read((SollaRix.Services.Containers.Raid.Revenge.PlayerMapRequestContainer) value, source);
+			    case 102: return Read((SollaRix.Services.Containers.Raid.RobberryContainer) value, source);
+			    case 103: return Read((SollaRix.Services.Containers.Raid.SpentEnergyContainer) value, source);
+			    case 104: return Read((SollaRix.Services.Containers.Raid.StructureDamageContainer) value, source);
+			    case 105: return Read((SollaRix.Services.Containers.Raid.TotalRaidContainer) value, source);
+			    case 106: return Read((SollaRix.Services.Containers.References.Chars.TowerBuildingCharInfoContainer) value, source);
+			    case 107: return Read((SollaRix.Services.Containers.References.Chars.TowerBuildingCharItemContainer) value, source);
+			    case 108: return Read((SollaRix.Services.Containers.References.CommonProperties.CommonPropertEntryContainer) value, source);
+			    case 109: return Read((SollaRix.Services.Containers.References.CommonProperties.CommonPropertyListContainer) value, source);
+			    case 110: return Read((SollaRix.Services.Containers.References.DesignDataContainer) value, source);
+			    case 111: return Read((SollaRix.Services.Containers.References.Gems.GemResSigmentItemContainer) value, source);
+			    case 112: return Read((SollaRix.Services.Containers.References.Gems.GemResSigmentsInfoContainer) value, source);
+			    case 113: return Read((SollaRix.Services.Containers.References.Gems.GemTimeSigmentItemContainer) value, source);
+			    case 114: return Read((SollaRix.Services.Containers.References.Gems.GemTimeSigmentsInfoContainer) value, source);
+			    case 115: return Read((SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceEntryContainer) value, source);
+			    case 116: return Read((SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceListContainer) value, source);
+			    case 117: return Read((SollaRix.Services.Containers.References.Raid.StorageRobberyLimitEntryContainer) value, source);
+			    case 118: return Read((SollaRix.Services.Containers.References.Raid.StorageRobberyLimitListContainer) value, source);
+			    case 119: return Read((SollaRix.Services.Containers.References.Shield.ShieldEntryContainer) value, source);
+			    case 120: return Read((SollaRix.Services.Containers.References.Shield.ShieldListContainer) value, source);
+			    case 121: return Read((SollaRix.Services.Containers.Sequences.SequenceItemContainer) value, source);
+			    case 122: return Read((SollaRix.Services.Containers.Sequences.SequenceItemListContainer) value, source);
+			    case 123: return Read((SollaRix.Services.Containers.Shield.ShieldProcessContainer) value, source);
+			    case 124: return Read((SollaRix.Services.Containers.Startup.DesignDataRepositoryContainer) value, source);
+			    case 125: return Read((SollaRix.Services.Containers.Startup.InstanceDataRepositoryContainer) value, source);
+			    case 126: return Read((SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemContainer) value, source);
+			    case 127: return Read((SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemListContainer) value, source);
+			    case 128: return Read((SollaRix.Services.Containers.TowerBuildings.Completed.TbBuiltContainer) value, source);
+			    case 129: return Read((SollaRix.Services.Containers.TowerBuildings.Completed.TBBuiltListContainer) value, source);
+			    case 130: return Read((SollaRix.Services.Containers.TowerBuildings.Damage.StructuresDamageListContainer) value, source);
+			    case 131: return Read((SollaRix.Services.Containers.TowerBuildings.Develop.TBDevContainer) value, source);
+			    case 132: return Read((SollaRix.Services.Containers.TowerBuildings.Develop.TBDevListContainer) value, source);
+			    case 133: return Read((SollaRix.Services.Containers.TowerBuildings.Develop.TBDevProccesContainer) value, source);
+			    case 134: return Read((SollaRix.Services.Containers.TowerBuildings.Develop.TBMoveContainer) value, source);
+			    case 135: return Read((SollaRix.Services.Containers.TowerBuildings.Develop.TbMultiDevProcessContainer) value, source);
+			    case 136: return Read((SollaRix.Services.Containers.TowerBuildings.States.TbStateEntry) value, source);
+			    case 137: return Read((SollaRix.Services.Containers.TowerBuildings.States.TbStatesInfo) value, source);
+			    case 138: return Read((SollaRix.Services.Containers.Traps.BallistaMissileContainer) value, source);
+			    case 139: return Read((SollaRix.Services.Containers.Traps.BallistaTrapContainer) value, source);
+			    case 140: return Read((SollaRix.Services.Containers.Traps.CoalsTrapContainer) value, source);
+			    case 141: return Read((SollaRix.Services.Containers.Traps.DiscthrowerMissileContainer) value, source);
+			    case 142: return Read((SollaRix.Services.Containers.Traps.DiscthrowerTrapContainer) value, source);
+			    case 143: return Read((SollaRix.Services.Containers.Traps.ElectroshockersTrapContainer) value, source);
+			    case 144: return Read((SollaRix.Services.Containers.Traps.FlametowerTrapContainer) value, source);
+			    case 145: return Read((SollaRix.Services.Containers.Traps.FloorminesTrapContainer) value, source);
+			    case 146: return Read((SollaRix.Services.Containers.Traps.HiddenarrowsTrapContainer) value, source);
+			    case 147: return Read((SollaRix.Services.Containers.Traps.HiddenspikesTrapContainer) value, source);
+			    case 148: return Read((SollaRix.Services.Containers.Traps.ThreadmillTrapContainer) value, source);
+			    case 149: return Read((SollaRix.Services.Containers.Traps.TrapsDataCatalogContainer) value, source);
+			    case 150: return Read((SollaRix.Services.Containers.Traps.TrapsDataCatalogEntryContainer) value, source);
+			    case 151: return Read((SollaRix.Services.Containers.Traps.WallminesTrapContainer) value, source);
+			    case 152: return Read((SollaRix.Services.Containers.Ultimates.BombContainer) value, source);
+			    case 153: return Read((SollaRix.Services.Containers.Ultimates.DashContainer) value, source);
+			    case 154: return Read((SollaRix.Services.Containers.Ultimates.DestructiveLeapContainer) value, source);
+			    case 155: return Read((SollaRix.Services.Containers.Ultimates.DisruptingRoarContainer) value, source);
+			    case 156: return Read((SollaRix.Services.Containers.Ultimates.FlightContainer) value, source);
+			    case 157: return Read((SollaRix.Services.Containers.Ultimates.InvisibilityContainer) value, source);
+			    case 158: return Read((SollaRix.Services.Containers.Ultimates.RageContainer) value, source);
+			    case 159: return Read((SollaRix.Services.Containers.Ultimates.ShieldBlockContainer) value, source);
+			    case 160: return Read((SollaRix.Services.Containers.Ultimates.ShieldRushContainer) value, source);
+			    case 161: return Read((SollaRix.Services.Containers.Ultimates.SnawBallContainer) value, source);
+			    case 162: return Read((SollaRix.Services.Containers.Ultimates.TimeDilationContainer) value, source);
+			    case 163: return Read((SollaRix.Services.Containers.Ultimates.UltimatesDataCatalogEntryContainer) value, source);
+			    case 164: return Read(value == null ? default(SollaRix.Services.GameResources) : (SollaRix.Services.GameResources) value, source);
+			    case 165: return Read(value == null ? default(SollaRix.Services.IntVector2) : (SollaRix.Services.IntVector2) value, source);
+			    case 166: return Read((SollaRix.Services.MapFormats.v1.Map) value, source);
+			    case 167: return Read((SollaRix.Services.MapFormats.v2Migration.Map) value, source);
+			    case 168: return Read((SollaRix.Services.MapFormats.v3.Map) value, source);
+			    case 169: return Read((SollaRix.Services.MapFormats.v4.Map) value, source);
+			    case 170: return Read(value == null ? default(SollaRix.Services.Pointer) : (SollaRix.Services.Pointer) value, source);
+			    case 171: return Read(value == null ? default(SollaRix.Services.Structure) : (SollaRix.Services.Structure) value, source);
+			    case 172: return Read(value == null ? default(SollaRix.Services.Tile) : (SollaRix.Services.Tile) value, source);
+			    case 173: return Read(value == null ? default(SollaRix.Services.Enums.Platform) : (SollaRix.Services.Enums.Platform) value, source);
+			    case 174: return Read(value == null ? default(SollaRix.Services.Chat.Containers.ChatLoginResult) : (SollaRix.Services.Chat.Containers.ChatLoginResult) value, source);
+			    case 175: return Read(value == null ? default(SollaRix.Services.Chat.ChatMessageType) : (SollaRix.Services.Chat.ChatMessageType) value, source);
+			    case 176: return Read(value == null ? default(SollaRix.Services.Chat.ChatRoomTypes) : (SollaRix.Services.Chat.ChatRoomTypes) value, source);
+			    case 177: return Read(value == null ? default(SollaRix.Services.Enums.Network.OperationResult) : (SollaRix.Services.Enums.Network.OperationResult) value, source);
+			    case 178: return Read(value == null ? default(SollaRix.Services.Enums.Achievement.AchievementType) : (SollaRix.Services.Enums.Achievement.AchievementType) value, source);
+			    case 179: return Read(value == null ? default(SollaRix.Services.Enums.Credentials.SocialNetworks) : (SollaRix.Services.Enums.Credentials.SocialNetworks) value, source);
+			    case 180: return Read(value == null ? default(SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult) : (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult) value, source);
+			    case 181: return Read(value == null ? default(SollaRix.Services.Enums.Credentials.PlayerLoginResult) : (SollaRix.Services.Enums.Credentials.PlayerLoginResult) value, source);
+			    case 182: return Read(value == null ? default(SollaRix.Services.Containers.Credentials.MigratePlayerResponseType) : (SollaRix.Services.Containers.Credentials.MigratePlayerResponseType) value, source);
+			    case 183: return Read(value == null ? default(SollaRix.Services.Enums.Player.PlayerTypes) : (SollaRix.Services.Enums.Player.PlayerTypes) value, source);
+			    case 184: return Read(value == null ? default(SollaRix.Services.Enums.Credentials.ReconnectResult) : (SollaRix.Services.Enums.Credentials.ReconnectResult) value, source);
+			    case 185: return Read(value == null ? default(SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType) : (SollaRix.Services.Containers.Credentials.SocialNetworkIdResponseType) value, source);
+			    case 186: return Read(value == null ? default(SollaRix.Services.Enums.Events.EventTypes) : (SollaRix.Services.Enums.Events.EventTypes) value, source);
+			    case 187: return Read((SollaRix.Services.Interfaces.IContainer) value, source);
+			    case 188: return Read(value == null ? default(SollaRix.Services.Enums.ResourceTypes) : (SollaRix.Services.Enums.ResourceTypes) value, source);
+			    case 189: return Read(value == null ? default(SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult) : (SollaRix.Services.Enums.OpponentsElection.GetRevengeOpponentResponseResult) value, source);
+			    case 190: return Read(value == null ? default(SollaRix.Services.Enums.Network.OperationTypes) : (SollaRix.Services.Enums.Network.OperationTypes) value, source);
+			    case 191: return Read(value == null ? default(SollaRix.Services.Enums.Raid.RaidClass) : (SollaRix.Services.Enums.Raid.RaidClass) value, source);
+			    case 192: return Read(value == null ? default(SollaRix.Services.Enums.TowerBuildings.TbTypes) : (SollaRix.Services.Enums.TowerBuildings.TbTypes) value, source);
+			    case 193: return Read(value == null ? default(SollaRix.Services.Enums.TowerBuildings.TbOperations) : (SollaRix.Services.Enums.TowerBuildings.TbOperations) value, source);
+			    case 194: return Read(value == null ? default(SollaRix.Services.Enums.TowerBuildings.TbDevelopResultTypes) : (SollaRix.Services.Enums.TowerBuildings.TbDevelopResultTypes) value, source);
+			    case 195: return Read((SollaRix.Services.Containers.Traps.ITrapDataContainer) value, source);
+			    case 196: return Read((SollaRix.Services.Containers.Ultimates.IUltimateDataContainer) value, source);
+		    }
+		    return null;
+	    }
+
     }
-}

@@ -1,4 +1,3 @@
-namespace SollaRix.Services.Serializer {
     public sealed partial class NetworkContainersSerializer : global::ProtoBuf.Meta.TypeModel {
         /// <summary>
         /// Writes every catalogue of the design data repository as protobuf fields 1 to 16, in
@@ -190,11 +189,11 @@ namespace SollaRix.Services.Serializer {
                 }
             }
             global::SollaRix.Services.Enums.Network.OperationResult typedObj9 = obj.OpResult;
-            // OpSucceeded is treated as the default and is never written. A reader that finds no
-            // field 11 must map the missing field back to OpSucceeded. Changing which member
+            // Nop is treated as the default and is never written. A reader that finds no
+            // field 11 must map the missing field back to Nop. Changing which member
             // counts as the default would change what is on the wire for every successful
             // response.
-            if ((typedObj9 != global::SollaRix.Services.Enums.Network.OperationResult.OpSucceeded)) {
+            if ((typedObj9 != global::SollaRix.Services.Enums.Network.OperationResult.Nop)) {
                 // The enum is written as a varint under field 11. It therefore takes one byte for
                 // the values 0 to 3.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
@@ -204,17 +203,17 @@ namespace SollaRix.Services.Serializer {
                 // on the encoding unless this switch is changed to match.
                 switch (enumValue) {
                     // This case is never reached, because the guard above already excludes
-                    // OpSucceeded. It keeps the mapping complete all the same.
-                    case global::SollaRix.Services.Enums.Network.OperationResult.OpSucceeded:
+                    // Nop. It keeps the mapping complete all the same.
+                    case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
                         global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         break;
-                    case global::SollaRix.Services.Enums.Network.OperationResult.OpException:
+                    case global::SollaRix.Services.Enums.Network.OperationResult.Ok:
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case global::SollaRix.Services.Enums.Network.OperationResult.OpBadRequest:
+                    case global::SollaRix.Services.Enums.Network.OperationResult.Error:
                         global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case global::SollaRix.Services.Enums.Network.OperationResult.OpForbidden:
+                    case global::SollaRix.Services.Enums.Network.OperationResult.Warning:
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         break;
                     // Any OperationResult value without a case here, such as a newly added member
@@ -313,4 +312,3 @@ namespace SollaRix.Services.Serializer {
             }
         }
     }
-}

@@ -1,5 +1,3 @@
-namespace SollaRix.Services.Serializer
-{
 	public sealed partial class NetworkContainersSerializer :  ProtoBuf.Meta.TypeModel
 	{
 		private static void Write(SollaRix.Services.Containers.Packet obj, ProtoBuf.ProtoWriter writer)
@@ -559,4 +557,3 @@ namespace SollaRix.Services.Serializer
 			}
 		}
 	}
-}

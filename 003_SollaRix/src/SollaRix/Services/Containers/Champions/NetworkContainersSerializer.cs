@@ -1,4 +1,7 @@
-namespace SollaRix.Services.Containers.Champions {
+using SollaRix.Services.Containers.Champions;
+using Containers = SollaRix.Services.Containers;
+using Enums = SollaRix.Services.Enums;
+using Services = SollaRix.Services;
 
     public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeModel {
         /// <summary>
@@ -26,21 +29,21 @@ namespace SollaRix.Services.Containers.Champions {
 			// new instance holds it.
 			if (opResult != (Enums.Network.OperationResult)(default(Enums.Network.OperationResult))) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-				// Wire numbers 0 to 3 are fixed here, independent of the enum's own numeric
-				// values. A new enum member needs a case here and in Read, otherwise writing it
+				// Wire numbers 0 to 3 are the enum's own numeric values, as protobuf-net writes
+				// them. A new enum member needs a case here and in Read, otherwise writing it
 				// throws.
 				switch (opResult)
 				{
-					case Services.Enums.Network.OperationResult.Success:
+					case Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
 						break;
-					case Services.Enums.Network.OperationResult.Warning:
+					case Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
 						break;
-					case Services.Enums.Network.OperationResult.ModelerError:
+					case Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
 						break;
 					default:
@@ -96,16 +99,16 @@ namespace SollaRix.Services.Containers.Champions {
 							// members, throws rather than being kept or skipped.
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Success;
+									OpResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									OpResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
 									OpResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.ModelerError;
+									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
@@ -189,16 +192,16 @@ namespace SollaRix.Services.Containers.Champions {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
-					case Services.Enums.Network.OperationResult.Success:
+					case Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
 						break;
-					case Services.Enums.Network.OperationResult.Warning:
+					case Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
 						break;
-					case Services.Enums.Network.OperationResult.ModelerError:
+					case Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
 						break;
 					default:
@@ -287,16 +290,16 @@ namespace SollaRix.Services.Containers.Champions {
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Success;
+									OpResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									OpResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
 									OpResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.ModelerError;
+									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
@@ -347,16 +350,16 @@ namespace SollaRix.Services.Containers.Champions {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
-					case Services.Enums.Network.OperationResult.Success:
+					case Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
 						break;
-					case Services.Enums.Network.OperationResult.Warning:
+					case Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
 						break;
-					case Services.Enums.Network.OperationResult.ModelerError:
+					case Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
 						break;
 					default:
@@ -417,16 +420,16 @@ namespace SollaRix.Services.Containers.Champions {
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Success;
+									OpResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									OpResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
 									OpResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.ModelerError;
+									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
@@ -508,16 +511,16 @@ namespace SollaRix.Services.Containers.Champions {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
-					case Services.Enums.Network.OperationResult.Success:
+					case Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
 						break;
-					case Services.Enums.Network.OperationResult.Warning:
+					case Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
 						break;
-					case Services.Enums.Network.OperationResult.ModelerError:
+					case Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
 						break;
 					default:
@@ -636,16 +639,16 @@ namespace SollaRix.Services.Containers.Champions {
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Success;
+									OpResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									OpResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
 									OpResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.ModelerError;
+									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
@@ -754,4 +757,3 @@ namespace SollaRix.Services.Containers.Champions {
 			return (Containers.Champions.PlayerChampionContainer)instance;
 		}
     }
-}
