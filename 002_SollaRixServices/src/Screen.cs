@@ -12,6 +12,7 @@ namespace SollaRix.Services
 		/// Takes the value 6, one past Tutorial, so inserting a member before it changes its
 		/// number.
 		/// </summary>
-		None
+		None,
+		CityEditor = 7
 	}
 }

@@ -18,6 +18,7 @@ namespace SollaRix.Services.Chat.Containers
 
 		ErrorUnknown = 5,
 
-		ErrorBanned = 6
+		ErrorBanned = 6,
+		UnableToEnterRoom = 7
 	}
 }

@@ -96,7 +96,11 @@ namespace SollaRix.Services.Enums.Credentials
         /// <summary>
         /// Неверная платформа клиента.
         /// </summary>
-        IncorrectClientPlatform
+        IncorrectClientPlatform,
+        /// <summary>
+        /// Server is under maintenance; the client retries the login (value 9).
+        /// </summary>
+        ServerMaintenance
     }
 
      /// <summary>
