@@ -196,7 +196,7 @@ using SollaRix.Services.Interfaces;
         }
 
         /// <summary>
-        /// Login codes run from 0 to 8, Success to IncorrectClientPlatform, each member's own value.
+        /// Login codes run from 0 to 9, Success to ServerMaintenance, each member's own value.
         /// The other result enums number their members differently, so codes must not be copied
         /// between them.
         /// </summary>
@@ -221,7 +221,12 @@ using SollaRix.Services.Interfaces;
                                         {
                                             if (obj != PlayerLoginResult.IncorrectClientPlatform)
                                             {
-                                                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
+                                                if (obj != PlayerLoginResult.ServerMaintenance)
+                                                {
+                                                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
+                                                    return;
+                                                }
+                                                global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                                                 return;
                                             }
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
@@ -274,7 +279,7 @@ using SollaRix.Services.Interfaces;
         }
 
         /// <summary>
-        /// Must stay in step with the writer's 0 to 8 table. Any other number raises an enum
+        /// Must stay in step with the writer's 0 to 9 table. Any other number raises an enum
         /// exception.
         /// </summary>
         private static PlayerLoginResult Read(PlayerLoginResult obj, global::ProtoBuf.ProtoReader source)
@@ -309,6 +314,9 @@ using SollaRix.Services.Interfaces;
                     break;
                 case 8:
                     result = PlayerLoginResult.IncorrectClientPlatform;
+                    break;
+                case 9:
+                    result = PlayerLoginResult.ServerMaintenance;
                     break;
                 default:
                     source.ThrowEnumException(typeof(PlayerLoginResult), num);
