@@ -1,0 +1,194 @@
+// Stand-in for the game server (not the real server): the players it knows, kept in memory by device id.
+using System;
+using System.Collections.Generic;
+using SollaRix.Services.Containers.Achievement;
+using SollaRix.Services.Containers.Boost;
+using SollaRix.Services.Containers.Champions;
+using SollaRix.Services.Containers.Credentials;
+using SollaRix.Services.Containers.Events;
+using SollaRix.Services.Containers.Maps;
+using SollaRix.Services.Containers.Startup;
+using SollaRix.Services.Containers.TowerBuildings.Catalog;
+using SollaRix.Services.Containers.TowerBuildings.Completed;
+using SollaRix.Services.Containers.TowerBuildings.Damage;
+using SollaRix.Services.Containers.TowerBuildings.Develop;
+using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.TowerBuildings;
+
+namespace SollaRix.GameServer
+{
+	/// <summary>
+	/// One player: the profile and the city. Lost when the server stops.
+	/// </summary>
+	public sealed class PlayerState
+	{
+		public string DeviceId;
+
+		public PlayerContainer Player;
+
+		public readonly List<TbBuiltContainer> Finished = new List<TbBuiltContainer>();
+
+		public readonly List<TBDevContainer> Progress = new List<TBDevContainer>();
+
+		/// <summary>
+		/// When each mine (by its id on the map) was last emptied; it fills from then on.
+		/// </summary>
+		public readonly Dictionary<int, DateTime> CollectedAt = new Dictionary<int, DateTime>();
+
+		public int NextClientId = 1;
+	}
+
+	/// <summary>
+	/// A device id seen for the first time gets a new player with the starting city of the design
+	/// data; afterwards the same device id finds the same player.
+	/// </summary>
+	public sealed class Players
+	{
+		private readonly DesignData _design;
+		private readonly Dictionary<string, PlayerState> _byDevice = new Dictionary<string, PlayerState>();
+		private int _nextId = 1;
+
+		public Players(DesignData design)
+		{
+			_design = design;
+		}
+
+		public PlayerState Find(string deviceId)
+		{
+			PlayerState state;
+			return _byDevice.TryGetValue(deviceId ?? string.Empty, out state) ? state : null;
+		}
+
+		public PlayerState FindOrCreate(string deviceId, out bool created)
+		{
+			PlayerState state = Find(deviceId);
+			created = state == null;
+
+			if (created)
+			{
+				state = Create(deviceId ?? string.Empty);
+				_byDevice.Add(state.DeviceId, state);
+			}
+
+			return state;
+		}
+
+		/// <summary>
+		/// The player with the figures that follow from the city brought up to date.
+		/// </summary>
+		public PlayerContainer GetPlayer(PlayerState state)
+		{
+			PlayerContainer player = state.Player;
+
+			player.TowerHouseLevel = 0;
+			player.TowerHouseGoldCapacity = 0;
+			player.TowerHouseManaCapacity = 0;
+
+			foreach (TbBuiltContainer built in state.Finished)
+			{
+				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
+
+				if (item.TowerBuildingType == TbTypes.TownHall)
+					player.TowerHouseLevel = item.Level;
+
+				player.TowerHouseGoldCapacity += item.GoldCapacity;
+				player.TowerHouseManaCapacity += item.ManaCapacity;
+			}
+
+			player.OpResult = OperationResult.Ok;
+			return player;
+		}
+
+		/// <summary>
+		/// Everything the client keeps about its own player, as LoadRepositoriesScenario asks for it.
+		/// </summary>
+		public InstanceDataRepositoryContainer GetInstanceRepository(PlayerState state)
+		{
+			DateTime now = DateTime.UtcNow;
+
+			foreach (TbBuiltContainer built in state.Finished)
+			{
+				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
+				DateTime since;
+
+				if (item.ResourceProductionRate > 0 && state.CollectedAt.TryGetValue(built.TowerBuildingClientId, out since))
+				{
+					double produced = item.ResourceProductionRate * (now - since).TotalHours;
+					built.Amount = (int) Math.Min(item.ResourceCapacity, produced);
+				}
+			}
+
+			return new InstanceDataRepositoryContainer
+			{
+				Player = GetPlayer(state),
+				Champions = new PlayerChampionContainer[0],
+				ChampionsForBuildings = new PlayerChampionBuildingContainer[0],
+				ChampionGraves = new ChampionGraveLocationContainer[0],
+				ProgressBuildings = state.Progress.ToArray(),
+				FinishedBuildings = state.Finished.ToArray(),
+				BuildingBoosts = new TbBoostInfoItemContainer[0],
+				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
+				Events = new EventItemContainer[0],
+				PveMaps = _design.PveMaps ?? new MapGeneralInfoContainer[0],
+				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
+				PlayerAchievements = new PlayerAchievementEntryContainer[0],
+				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
+				OpResult = OperationResult.Ok
+			};
+		}
+
+		private PlayerState Create(string deviceId)
+		{
+			DateTime now = DateTime.UtcNow;
+			StartingPlayer start = _design.StartingPlayer ?? new StartingPlayer();
+
+			var state = new PlayerState { DeviceId = deviceId };
+			int id = _nextId++;
+
+			float energy = 0;
+
+			foreach (TbBuiltContainer template in _design.StartingCity)
+			{
+				TbCatalogItemContainer item = _design.GetCatalogItem(template.TowerBuildingServerId);
+
+				var built = new TbBuiltContainer
+				{
+					TowerBuildingServerId = item.TowerBuildingId,
+					TowerBuildingClientId = state.NextClientId++,
+					TbType = item.TowerBuildingType,
+					ResourceType = item.ResourceType,
+					Position = template.Position,
+					Rotation = template.Rotation,
+					OpResult = OperationResult.Ok
+				};
+
+				state.Finished.Add(built);
+
+				if (item.ResourceProductionRate > 0)
+					state.CollectedAt[built.TowerBuildingClientId] = now;
+
+				energy += item.MaxEnergy;
+			}
+
+			state.Player = new PlayerContainer
+			{
+				Id = id,
+				// A name made by the server; the player picks another one when registering.
+				Login = "Player" + id,
+				RegistrationDate = now,
+				LastEntryDate = now,
+				CurrentLevel = 1,
+				Gold = start.Gold,
+				Mana = start.Mana,
+				Crystals = start.Crystals,
+				Rating = start.Rating,
+				ProfileState = 0,
+				Energy = energy,
+				LastEnergyUpdateTime = now,
+				ShieldCooldownRemainsList = new List<CoolDownItem>()
+			};
+
+			return state;
+		}
+	}
+}
