@@ -23,7 +23,7 @@ public class BuildersRoomShopItemController : ShopItemController
         bool available = false;
         TbCatalogItemContainer finalItem = null;
 
-        var buildersRooms = ReferenceDataScenario.Instance.GetCatalogItems(TbTypes.BuildersRoom).ToArray();
+        var buildersRooms = ReferenceDataScenario.Instance.GetCatalogItems(TbTypes.HutBuilder).ToArray();
         foreach (TbCatalogItemContainer item in buildersRooms)
         {
             int count = buildingsBin.FreeCountOf(item.Title);

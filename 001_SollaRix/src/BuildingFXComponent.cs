@@ -108,7 +108,7 @@ public class BuildingFXComponent : MonoBehaviour
             case ResourceTypes.Gold:
                 MusicManager.PlayGoldFillSound();
                 break;
-            case ResourceTypes.Elixir:
+            case ResourceTypes.Mana:
                 MusicManager.PlayElixirFillSound();
                 break;
         }

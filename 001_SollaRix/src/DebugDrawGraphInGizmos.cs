@@ -4,7 +4,6 @@ using SollaRix.Client;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Services;
-using SollaRix.Services.Geometry;
 using SollaRix.Services.MapFormats.v4;
 using UnityEngine;
 using Map = SollaRix.Services.MapFormats.v4.Map;

@@ -64,7 +64,7 @@ public sealed class GetSocialNetworkFriendsScenario
         request.SocialNetworkIds.Add(network.Local.Id);
         NetworkLogic.SendToServer(Lidgren.Network.NetDeliveryMethod.ReliableOrdered,
                                   (byte)Requests.PlayerIdentity,
-                                  (byte)IdentityMessage.GetSocialNetworkFriendsInfo, request, Channels.Identity);
+                                  (byte)IdentityOpType.GetSocialNetworkFriendsInfo, request, Channels.Identity);
         // Unlike the other scenarios, subscription happens after the send; a response delivered
         // before this line would not reach this handler.
         NetworkLogic.Instance.Identity.GetSocialNetworkFriendsInfoResponse += OnGetSocialNetworkFriendsInfoResponse;

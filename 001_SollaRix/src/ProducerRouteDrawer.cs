@@ -1,5 +1,4 @@
 using SollaRix.Client.Mechanics.Buildings.Resources.Production;
-using SollaRix.Services.Geometry;
 using UnityEngine;
 
 /// <summary>

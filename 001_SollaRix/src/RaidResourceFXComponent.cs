@@ -89,7 +89,7 @@ public class RaidResourceFXComponent : MonoBehaviour
             return;
         }
 
-        if (_raidResourceComponent.Resources.ContainsKey(ResourceTypes.Elixir))
+        if (_raidResourceComponent.Resources.ContainsKey(ResourceTypes.Mana))
         {
             if (_playStorageSounds)
             {

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using Assets.Scripts.UIControllers.Scenarios;
 using SollaRix.Client;
-using SollaRix.Client.Mechanics.Resources;
-using SollaRix.Client.Mechanics.Resources.Services;
 using SollaRix.Client.Network;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services;
 using SollaRix.Services.Enums;
 using UnityEngine;
@@ -36,7 +34,7 @@ public sealed class ResourceBundleShopItemController : ShopItemController
         var current = resources.Get(resourceType);
         // The cast truncates toward zero, so a fractional unit is dropped rather than rounded.
         var amount = (int) (capacity*proportion);
-        var price = resources.Convert(amount, ResourceTypes.Crystals);
+        var price = resources.Convert(amount, ResourceTypes.Gems);
         PriceLabel.text = price.ToString(CultureInfo.InvariantCulture);
         // Only offered when the whole bundle fits in the free space; 7000 of 8000 stored leaves
         // 1000, too little for a 2000 bundle.
@@ -50,7 +48,7 @@ public sealed class ResourceBundleShopItemController : ShopItemController
         var proportion = ItemAmount/100f;
         var capacity = resources.GetCapacity(resourceType);
         var amount = (int) (capacity*proportion);
-        var crystalResourceType = ResourceTypes.Crystals;
+        var crystalResourceType = ResourceTypes.Gems;
         var price = resources.Convert(amount, crystalResourceType);
 
         if (payWithCrystalsScenario)
@@ -86,7 +84,7 @@ public sealed class ResourceBundleShopItemController : ShopItemController
         var capacity = resources.GetCapacity(resType);
         var amount = (int) (capacity*proportion);
 
-        var crystalResourceType = ResourceTypes.Crystals;
+        var crystalResourceType = ResourceTypes.Gems;
         var crystalsPrice = resources.Convert(amount, crystalResourceType);
         resources.Add(resType, amount);
         PlayerCastle.ShowPlayerData();

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using Assets.Scripts.UIControllers.Scenarios;
 using SollaRix.Client.Analytics;
-using SollaRix.Client.Mechanics.Resources;
-using SollaRix.Client.Mechanics.Resources.Services;
 using SollaRix.Client.Network;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services;
 using SollaRix.Services.Enums;
 using UnityEngine;
@@ -34,7 +32,7 @@ public sealed class ResourceFillShopItemController : ShopItemController
         // already full.
         var amount = capacity - current;
 
-        var crystalsResourceType = ResourceTypes.Crystals;
+        var crystalsResourceType = ResourceTypes.Gems;
         var price = resources.Convert(amount, crystalsResourceType);
 
         // A full storage gives amount zero, so the item is shown inactive and cannot be clicked.
@@ -48,7 +46,7 @@ public sealed class ResourceFillShopItemController : ShopItemController
         var capacity = resources.GetCapacity(resourceType);
         var current = resources.Get(resourceType);
         var amount = capacity - current;
-        var crystalsResourceType = ResourceTypes.Crystals;
+        var crystalsResourceType = ResourceTypes.Gems;
         var price = resources.Convert(amount, crystalsResourceType);
 
 		if (payWithCrystalsScenario)
@@ -82,7 +80,7 @@ public sealed class ResourceFillShopItemController : ShopItemController
         // actually added.
         var amount = (int) (capacity -  resources.Get(resType));
 
-        var crystalsResourceType = ResourceTypes.Crystals;
+        var crystalsResourceType = ResourceTypes.Gems;
         var crystalsPrice = resources.Convert(amount, crystalsResourceType);
         resources.Add(resType, amount);
         PlayerCastle.ShowPlayerData();

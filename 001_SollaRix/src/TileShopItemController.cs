@@ -10,8 +10,7 @@ using SollaRix.Client.Mechanics.Bins.Tiles;
 using SollaRix.Client.Mechanics.Buildings.Builders;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UI.GameUI;
-using SollaRix.Services.IO;
+using static SollaRix.Client.UI.GameUI;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,7 @@ using SollaRix.Client;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.Collections.Syncronized;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using UnityEngine;
 
 /// <summary>

@@ -133,6 +133,24 @@ namespace UnityEngine
             get { return (Color[])m_Colors.Clone(); }
             set { m_Colors = (Color[])(value ?? new Color[0]).Clone(); }
         }
+
+        public int[] indices = new int[0];
+        public MeshTopology topology;
+
+        public void SetIndices(int[] indices, MeshTopology topology, int submesh)
+        {
+            this.indices = (int[])indices.Clone();
+            this.topology = topology;
+        }
+    }
+
+    public enum MeshTopology
+    {
+        Triangles,
+        Quads,
+        Lines,
+        LineStrip,
+        Points
     }
 
     public sealed class Shader : Object

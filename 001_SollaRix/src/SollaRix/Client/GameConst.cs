@@ -367,7 +367,7 @@ namespace SollaRix.Client
             = new Dictionary<CommonPropertyId, Action<CommonPropertEntryContainer>>()
             {
                 {
-                    CommonPropertyId.PlayerMapSizeX,
+                    CommonPropertyId.PLAYER_DEFAULT_MAP_SIZE_X,
                     entry =>
                         {
                             int sizeX;
@@ -378,7 +378,7 @@ namespace SollaRix.Client
                         }
                 },
                 {
-                    CommonPropertyId.PlayerMapSizeZ,
+                    CommonPropertyId.PLAYER_DEFAULT_MAP_SIZE_Z,
                     entry =>
                         {
                             int sizeZ;
@@ -387,11 +387,11 @@ namespace SollaRix.Client
                         }
                 },
                 {
-                    CommonPropertyId.PlayerDefaultSkybox,
+                    CommonPropertyId.PLAYER_DEFAULT_MAP_SKYBOX_TYPE,
                     entry => Instance.playerDefaultMapSkybox = entry.PropValue
                 },
                 {
-                    CommonPropertyId.ClientRatingFactorK1,
+                    CommonPropertyId.RATING_KOEF_K1,
                     entry =>
                         {
                             // RatingFactorsProxy is a class, so the local refers to the same
@@ -402,7 +402,7 @@ namespace SollaRix.Client
                         }
                 },
                 {
-                    CommonPropertyId.ClientRatingFactorK2,
+                    CommonPropertyId.RATING_KOEF_K2,
                     entry =>
                     {
                         var ratingFactors = Instance.ratingFactors;
@@ -410,7 +410,7 @@ namespace SollaRix.Client
                     }
                 },
                 {
-                    CommonPropertyId.ClientRatingFactorM1,
+                    CommonPropertyId.RATING_KOEF_M1,
                     entry =>
                     {
                         var ratingFactors = Instance.ratingFactors;

@@ -9,7 +9,7 @@ namespace SollaRix.Client
     /// Grid, rotation and curve helpers. A grid rotation is a byte from 0 to 3 counting quarter
     /// turns about Y.
     /// </summary>
-    public sealed class GameMath
+    public static class GameMath
     {
         public const byte MinRotation = 0;
         public const byte MaxRotation = 3;
@@ -32,7 +32,7 @@ namespace SollaRix.Client
         /// <summary>
         /// Cell to world: cell (3, 2) with tile size (2, 2) gives (6, 0, 4). Height is always 0.
         /// </summary>
-        public static Vector3 RealPosition(IntVector2 position)
+        public static Vector3 RealPosition(this IntVector2 position)
         {
             var sizeTile = SingletonResourcesAsset<GameConst>.Instance.SizeTile;
             return new Vector3
@@ -72,7 +72,7 @@ namespace SollaRix.Client
         /// <summary>
         /// Each step is a further 90° about Y. Values outside 0 to 3 give no rotation.
         /// </summary>
-        public static Quaternion RealRotation(byte rot)
+        public static Quaternion RealRotation(this byte rot)
         {
             switch (rot)
             {

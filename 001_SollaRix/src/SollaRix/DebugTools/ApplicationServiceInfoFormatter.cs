@@ -2,7 +2,6 @@ using System.Text;
 using Assets.Scripts.DebugTools;
 using SollaRix.Client.ApplicationInfo;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.MR.Attacks.Base.Impl;
 using SollaRix.Scripts;
 using SollaRix.Services.Containers.Credentials;
 using UnityEngine;

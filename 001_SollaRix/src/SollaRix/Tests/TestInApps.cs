@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Helpshift;
-using SollaRix.Facebook;
-using SollaRix.Client.Statistics;
-using SollaRix.Gameplay;
 using SollaRix.Purchases;
 
 namespace SollaRix.Tests

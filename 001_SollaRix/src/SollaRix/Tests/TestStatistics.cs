@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Helpshift;
-using SollaRix.Facebook;
 using SollaRix.Client.Analytics;
-using SollaRix.Gameplay;
 using FB = Facebook.Unity.FB;
 namespace SollaRix.Tests
 {

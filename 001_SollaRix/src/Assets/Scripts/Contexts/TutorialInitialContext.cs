@@ -2,7 +2,6 @@ using Assets.Scripts.Contexts.CityBuilder.ContextControllers;
 using Assets.Scripts.Contexts.ContextControllers.CityBuilder;
 using Assets.Scripts.Contexts.Transitions;
 using Assets.Scripts.Contexts.Transitions.FromPlayerMap;
-using Assets.Scripts.NewAttackController.Brain;
 using SollaRix.Client;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.UI;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using SollaRix;
 using SollaRix.Services;
-using SollaRix.Services.StateMachine;
-using SollaRix.Gameplay;
 using SollaRix.Client.Mechanics.TrapControllers;
 
 namespace Assets.Scripts.DebugTools

@@ -1,6 +1,5 @@
 namespace Assets.Scripts.UIControllers
 {
-    using SollaRix.Client.UI.Controls;
     using UnityEngine;
     using SollaRix.Client.UI;
 

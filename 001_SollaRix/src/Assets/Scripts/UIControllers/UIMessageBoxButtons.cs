@@ -1,5 +1,4 @@
 using System;
-using UnityEngine.UI;
 
 namespace Assets.Scripts.UIControllers
 {

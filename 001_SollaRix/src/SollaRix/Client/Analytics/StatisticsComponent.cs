@@ -138,7 +138,7 @@ namespace SollaRix.Client.Analytics
             {
                 case SollaRix.Services.Enums.ResourceTypes.Gold :
                     return string.Format("Fill_{0}", "Gold");
-                case SollaRix.Services.Enums.ResourceTypes.Elixir :
+                case SollaRix.Services.Enums.ResourceTypes.Mana :
                     return string.Format("Fill_{0}", "Elixir");
                 default:
                     return string.Format("Fill_{0}", resourceType);

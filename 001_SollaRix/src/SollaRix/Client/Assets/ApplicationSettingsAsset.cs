@@ -2,12 +2,8 @@ using System;
 using System.Linq;
 using Assets.Scripts.Client.Tutorial.Triggers;
 using SollaRix.Client.Analytics;
-using SollaRix.Client.Configs.Implementations;
-using SollaRix.Loading.ContentLoaders;
-using SollaRix.Loading.ContentLoaders.Configs;
 using SollaRix.Services;
 using SollaRix.Services.Enums;
-using SollaRix.Services.LogServices.Platforms;
 using UnityEngine;
 using Platform = SollaRix.Services.Enums.Platform;
 

@@ -11,7 +11,7 @@ namespace SollaRix.Client.Camera
     /// in the target's frame.
     /// </summary>
     [Serializable]
-    public sealed class ThirdPerson : Assets.Scripts.Client.Camera.ICameraMode,
+    public sealed class ThirdPerson : global::Assets.Scripts.Client.Camera.ICameraMode,
                                       IStateBase
     {
         public ThirdPersonCameraSettings Camera;

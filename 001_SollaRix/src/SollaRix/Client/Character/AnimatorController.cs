@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SollaRix.Client.CityBuilder.Traps;
 using SollaRix.Client.UI;
 
 namespace SollaRix.Client.Character

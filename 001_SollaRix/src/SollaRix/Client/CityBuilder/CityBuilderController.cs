@@ -9,7 +9,6 @@ using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Mechanics.Buildings;
 using SollaRix.Client.Mechanics.Buildings.Boost;
 using SollaRix.Client.Mechanics.Buildings.Builders;
-using SollaRix.Client.Mechanics.Buildings.Champions;
 using SollaRix.Client.Mechanics.Buildings.MagicForges;
 using SollaRix.Client.Mechanics.Buildings.Resources.Production;
 using SollaRix.Client.Mechanics.Buildings.Resources.Storage;

@@ -15,6 +15,7 @@ using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.MapFormats.v4;
 using UnityEngine;
+using EqualityComparers = SollaRix.Client.Extensions.EqualityComparers;
 
 namespace SollaRix.Client.CityBuilder
 {

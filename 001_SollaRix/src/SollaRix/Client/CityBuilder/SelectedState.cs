@@ -1,6 +1,5 @@
 using UnityEngine;
 using SollaRix.Client.CityBuilder.Controllers;
-using SollaRix.Services.Serializer;
 
 namespace SollaRix.Client.CityBuilder
 {

@@ -80,7 +80,7 @@ namespace SollaRix.Client.CityBuilder
 
 						switch (catalog.TowerBuildingType)
 						{
-							case TbTypes.CastleRoad:
+							case TbTypes.StraightTile:
 								Rotation = (byte)(Rotation % 2);
 								break;
 						}
@@ -124,7 +124,7 @@ namespace SollaRix.Client.CityBuilder
 
 						switch (catalog.TowerBuildingType)
 						{
-							case TbTypes.CastleRoad:
+							case TbTypes.StraightTile:
 								Rotation = (byte)(Rotation % 2);
 								break;
 						}
@@ -193,11 +193,11 @@ namespace SollaRix.Client.CityBuilder
 					
 					switch (trapType)
 					{
-						case TrapType.XBow:
-						case TrapType.MagicCatapult:
-						case TrapType.SpikesTrap:
-						case TrapType.RegularCatapult:
-						case TrapType.Cannon:
+						case TrapType.Ballista:
+						case TrapType.Discthrower:
+						case TrapType.Wallmines:
+						case TrapType.Floormines:
+						case TrapType.Threadmill:
 							Rotation = GameMath.RotateClockwise(Rotation);
 							break;
 						default:
@@ -230,7 +230,7 @@ namespace SollaRix.Client.CityBuilder
 
 					switch (catalog.TowerBuildingType)
 					{
-						case TbTypes.CastleRoad:
+						case TbTypes.StraightTile:
 							Rotation = (byte)(Rotation % 2);
 							break;
 					}

@@ -1,4 +1,3 @@
-using SollaRix.Services.Serializer;
 using UnityEngine;
 using SollaRix.Client.CityBuilder.Controllers;
 

@@ -10,7 +10,7 @@ namespace SollaRix.Client.Extensions
         /// Uses Unity rich-text colour tags. Channels are scaled to 0–255 and truncated, so r = 0.5
         /// gives 127 (hex 7f), and the hex is written in RGBA order.
         /// </summary>
-        public static void LogColored(object debugMessage, Color color, Object context = null)
+        public static void LogColored(this object debugMessage, Color color, Object context = null)
         {
             string R = string.Format("{0:x2}", (int)(255f * color.r));
             string G = string.Format("{0:x2}", (int)(255f * color.g));

@@ -25,9 +25,9 @@ namespace SollaRix.Client.Extensions
             return i.ToString("N", NumberFormat);
         }
 
-        public static string ToUIString(this float s, int decimalDigitsAmount = 0)
+        public static string ToUIString(this float s, int decimalPlaces = 0)
         {
-            if (decimalDigitsAmount == 0)
+            if (decimalPlaces == 0)
             {
                 return s.ToString("N", NumberFormat);
             }
@@ -35,7 +35,7 @@ namespace SollaRix.Client.Extensions
             // A separate clone is used so the shared format keeps zero decimals. For example,
             // 1234.5f with 2 digits gives "1 234.50".
             NumberFormatInfo copyFormatInfo = (NumberFormatInfo)CultureInfo.NumberFormat.Clone();
-            copyFormatInfo.NumberDecimalDigits = decimalDigitsAmount;
+            copyFormatInfo.NumberDecimalDigits = decimalPlaces;
 
             return s.ToString("N", copyFormatInfo);
         }

@@ -58,19 +58,19 @@ namespace SollaRix.Client.Extensions
 
         public static bool IsStorage(this TbCatalogItemContainer item)
         {
-            return item.TowerBuildingType == TbTypes.RESOURCE_GOLD_STORAGE ||
-                   item.TowerBuildingType == TbTypes.RESOURCE_ELIXIR_STORAGE;
+            return item.TowerBuildingType == TbTypes.GoldStorage ||
+                   item.TowerBuildingType == TbTypes.ManaStorage;
         }
 
         public static bool IsStorageOrMainHall(this TbCatalogItemContainer item)
         {
-            return item.IsStorage() || item.TowerBuildingType == TbTypes.MAIN_HALL;
+            return item.IsStorage() || item.TowerBuildingType == TbTypes.TownHall;
         }
 
         public static bool IsMine(this TbCatalogItemContainer item)
         {
-            return item.TowerBuildingType == TbTypes.RESOURCE_GOLD_MINE ||
-                   item.TowerBuildingType == TbTypes.RESOURCE_ELIXIR_COLLECTOR;
+            return item.TowerBuildingType == TbTypes.GoldMine ||
+                   item.TowerBuildingType == TbTypes.ManaMine;
         }
 
         /// <summary>
@@ -101,10 +101,10 @@ namespace SollaRix.Client.Extensions
         /// </summary>
         public static bool IsInstantConstruction(this TbCatalogItemContainer catalogItem)
         {
-            return catalogItem.TowerBuildingType == TbTypes.UNIT_FACTORY ||
-                   catalogItem.TowerBuildingType == TbTypes.UNIT_FACTORY_POISON ||
-                   catalogItem.TowerBuildingType == TbTypes.UNIT_FACTORY_FIRE ||
-                   catalogItem.TowerBuildingType == TbTypes.DROID_FACTORY;
+            return catalogItem.TowerBuildingType == TbTypes.StraightTile ||
+                   catalogItem.TowerBuildingType == TbTypes.LTurnTile ||
+                   catalogItem.TowerBuildingType == TbTypes.TTurnTile ||
+                   catalogItem.TowerBuildingType == TbTypes.Trap;
         }
     }
 }

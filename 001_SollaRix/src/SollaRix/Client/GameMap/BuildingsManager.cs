@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Contexts;
-using Assets.Scripts.FBCore.Events.PlayerStorageModel;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.Mechanics.Buildings.RuinedStructures;
 using SollaRix.Client.Network.Scenarios;
@@ -50,7 +49,7 @@ namespace SollaRix.Client.GameMap
                 {
                     var process = Progress[i];
                     var catalog = ReferenceDataScenario.Instance.GetCatalogItem(process.TowerBuildingId);
-                    if (catalog != null && catalog.TowerBuildingType == TbTypes.CommandCenter)
+                    if (catalog != null && catalog.TowerBuildingType == TbTypes.TownHall)
                     {
                         return catalog.Level;
                     }
@@ -60,7 +59,7 @@ namespace SollaRix.Client.GameMap
                 {
                     var finished = Finished[i];
                     var catalog = ReferenceDataScenario.Instance.GetCatalogItem(finished.TowerBuildingServerId);
-                    if (catalog != null && catalog.TowerBuildingType == TbTypes.CommandCenter)
+                    if (catalog != null && catalog.TowerBuildingType == TbTypes.TownHall)
                     {
                         return catalog.Level;
                     }

@@ -12,12 +12,10 @@ using SollaRix.Client.GameMap.MapLoaders.Raid;
 using SollaRix.Client.Mechanics.Buildings.Resources.Production;
 using SollaRix.Client.Mechanics.Buildings.RuinedStructures;
 using SollaRix.Client.Mechanics.ChampionGraves;
-using SollaRix.Services.Containers.Resources;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Random = SollaRix.Services.Random;
 using SollaRix.Services.Containers.Raid.Maps;
 using SollaRix.Services.Containers.Maps;
 using SollaRix.Services.MapFormats.v4;
@@ -33,6 +31,7 @@ namespace SollaRix.Client.GameMap
         /// Single shared instance; the constructor is private, so this is the only one.
         /// </summary>
         public static readonly MapManager Instance = new MapManager();
+        public static float MapCellSize { get { return SingletonResourcesAsset<GameConst>.Instance.SizeTile.X; } }
         public GameObject MapGameObject { get; private set; }
         public Transform MapTransform { get; private set; }
 
@@ -51,7 +50,7 @@ namespace SollaRix.Client.GameMap
         /// <summary>
         /// The loading activity in progress. A new load stops it before starting its own.
         /// </summary>
-        private Assets.Scripts.Client.GameMap.MapLoadingActivity _currentMapLoadingActivity;
+        private global::Assets.Scripts.Client.GameMap.MapLoadingActivity _currentMapLoadingActivity;
 
         private MapManager()
         {
@@ -298,7 +297,7 @@ namespace SollaRix.Client.GameMap
 
             // The activity receives the previous loader before _mapLoader is overwritten below.
             // Swapping these two lines would pass the new loader twice.
-            _currentMapLoadingActivity = new Assets.Scripts.Client.GameMap.MapLoadingActivity(map, GameLogic.Instance, _mapLoader, mapLoader, finished, oldMapGameObject, MapGameObject);
+            _currentMapLoadingActivity = new global::Assets.Scripts.Client.GameMap.MapLoadingActivity(map, GameLogic.Instance, _mapLoader, mapLoader, finished, oldMapGameObject, MapGameObject);
 
             _mapLoader = mapLoader;
 

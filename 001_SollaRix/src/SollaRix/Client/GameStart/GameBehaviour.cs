@@ -16,7 +16,7 @@ namespace SollaRix.Client.GameStart
             // Normal mode initializes the city builder for play and runs chat, network, city
             // builder and tutorial monitoring as activities.
             CityBuilderController.Instance.Initialize(false);
-            gameLogic.GameScreen = SollaRix.Services.Screen.MainScreen;
+            gameLogic.GameScreen = SollaRix.Services.Screen.PlayerСastle;
 
             gameLogic.StartActivity(chatLogic);
             gameLogic.StartActivity(networkLogic);

@@ -13,7 +13,7 @@ namespace SollaRix.Client.Model
 		private readonly ReferenceDataScenario dataScenario = ReferenceDataScenario.Instance;
 		private readonly PlayerIdentityScenario playerScenario = PlayerIdentityScenario.Instance;
 
-		ResourceTypes IPlayerResource.Type { get { return ResourceTypes.Crystal; } }
+		ResourceTypes IPlayerResource.Type { get { return ResourceTypes.Gems; } }
 
 		bool IPlayerResource.Full { get { return false; } }
 

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Core;
 
 using SollaRix.Client.Analytics;
-using SollaRix.Client.GUI;
 using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Network;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Services.Configuration;
 using SollaRix.Services.Containers.TowerBuildings;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Gems;

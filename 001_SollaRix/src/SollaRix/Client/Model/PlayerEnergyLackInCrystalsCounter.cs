@@ -1,4 +1,3 @@
-using SollaRix.Client.Model.Interfaces;
 using SollaRix.Services.Enums;
 
 namespace SollaRix.Client.Model {
@@ -13,7 +12,7 @@ namespace SollaRix.Client.Model {
 			this.energy = energy;
 		}
 
-		ResourceTypes IPlayerResourceCounter.Type => ResourceTypes.CRYSTALS;
+		ResourceTypes IPlayerResourceCounter.Type => ResourceTypes.Gems;
 
 		int ICounter.Count => energy.ConvertToCrystals(energy.GetLack());
 	}

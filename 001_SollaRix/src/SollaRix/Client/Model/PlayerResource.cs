@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SollaRix.Client.Model.Interfaces;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Algorithms.Resources;
 using SollaRix.Services.Enums;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SollaRix.Client.Extensions;
-using SollaRix.Client.Model.Interfaces;
 using SollaRix.Services.Enums;
 
 namespace SollaRix.Client.Model {

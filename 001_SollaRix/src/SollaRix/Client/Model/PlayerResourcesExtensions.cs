@@ -1,4 +1,3 @@
-using SollaRix.Client.Model.Interfaces;
 using SollaRix.Services.Enums;
 
 namespace SollaRix.Client.Model {

@@ -1,4 +1,3 @@
-using SollaRix.Client.Model.Interfaces;
 using SollaRix.Services.Enums;
 
 namespace SollaRix.Client.Model {
@@ -7,7 +6,7 @@ namespace SollaRix.Client.Model {
 			// Crystals get their own resource class; every other type uses the scenario-backed
 			// one.
 			switch (type) {
-				case ResourceTypes.CRYSTALS:
+				case ResourceTypes.Gems:
 					return new CrystalsPlayerResource();
 			}
 			return new PlayerResource(type);

@@ -53,19 +53,19 @@ namespace SollaRix.Client.Network
 
             switch (container.OpResult)
             {
-                case Services.Enums.Network.OperationResult.Error:
+                case Services.Enums.Network.OperationResult.Warning:
                     Debug.LogWarning(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     break;
 
-                case Services.Enums.Network.OperationResult.Failure:
+                case Services.Enums.Network.OperationResult.Error:
                     Debug.LogError(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     break;
 
-                case Services.Enums.Network.OperationResult.Success:
+                case Services.Enums.Network.OperationResult.Ok:
                     Debug.Log(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     break;
 
-                case Services.Enums.Network.OperationResult.Undefined:
+                case Services.Enums.Network.OperationResult.Nop:
                     Debug.LogWarning(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     break;
             }
@@ -86,7 +86,7 @@ namespace SollaRix.Client.Network
 
             // Success returns here before any formatting, so successful replies are never logged
             // by this method.
-            if (container.OpResult == Services.Enums.Network.OperationResult.Success) return true;
+            if (container.OpResult == Services.Enums.Network.OperationResult.Ok) return true;
 
             if (obj == null)
             {
@@ -95,15 +95,15 @@ namespace SollaRix.Client.Network
 
             switch (container.OpResult)
             {
-                case Services.Enums.Network.OperationResult.Error:
+                case Services.Enums.Network.OperationResult.Warning:
                     Debug.LogWarning(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     break;
 
-                case Services.Enums.Network.OperationResult.Failure:
+                case Services.Enums.Network.OperationResult.Error:
                     Debug.LogError(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));
                     return false;
 
-                case Services.Enums.Network.OperationResult.Undefined:
+                case Services.Enums.Network.OperationResult.Nop:
                     // Here Undefined is logged at info level, while LogOpResult logs it as a
                     // warning.
                     Debug.Log(string.Format("{0} OpResult.{1}: {2}", obj, container.OpResult, container.DebugMessage));

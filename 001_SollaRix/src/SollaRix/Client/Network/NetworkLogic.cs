@@ -10,12 +10,7 @@ using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Sequences;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Interfaces;
-using SollaRix.Services.Interfaces.Buildings;
-using SollaRix.Services.Interfaces.Champions;
-using SollaRix.Services.Interfaces.Chat;
-using SollaRix.Services.Interfaces.Maps;
 using SollaRix.Services.Interfaces.References;
-using SollaRix.Services.Interfaces.Sequences;
 using UnityEngine;
 
 namespace SollaRix.Client.Network
@@ -133,6 +128,20 @@ namespace SollaRix.Client.Network
 		internal static void SendToServer(OperationTypes operationType, NetDeliveryMethod method, Channels channel)
 		{
 			_networkTransport.SendToServer(operationType, method, channel);
+		}
+
+		/// <summary>
+		/// Without a channel argument the message goes out on channel 0, as the transport's own
+		/// forms without a channel do.
+		/// </summary>
+		internal static void SendToServer(NetDeliveryMethod method, byte operation, byte control, IContainer container)
+		{
+			_networkTransport.SendToServer(method, operation, control, container, default(Channels));
+		}
+
+		internal static void SendToServer(OperationTypes operationType, NetDeliveryMethod method)
+		{
+			_networkTransport.SendToServer(operationType, method, default(Channels));
 		}
 
 		internal static T GetObject<T>(NetIncomingMessage inc) where T : new()

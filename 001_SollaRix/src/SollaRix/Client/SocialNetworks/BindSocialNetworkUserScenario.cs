@@ -75,7 +75,7 @@ namespace SollaRix.Client.SocialNetworks
             // missed; it unsubscribes itself on the first response.
             NetworkLogic.Instance.Identity.SetSocialNetworkIdResponse += OnSetSocialNetworkIdResponse;
             NetworkLogic.SendToServer(Lidgren.Network.NetDeliveryMethod.ReliableOrdered,
-                                      (byte)Requests.PlayerIdentity, (byte)IdentityMessage.SetSocialNetworkId,
+                                      (byte)Requests.PlayerIdentity, (byte)IdentityOpType.SetSocialNetworkId,
                                       request, Channels.Identity);
 
             // Assigned after the send; the response is handled by network callbacks, so it must
@@ -95,7 +95,7 @@ namespace SollaRix.Client.SocialNetworks
                     Debug.Log(string.Format("User {0} successfully binded his {1}.", container.PlayerName,
                                             container.SocialNetwork));
                     break;
-                case OperationResult.Fail:
+                case OperationResult.Error:
                     Debug.Log(string.Format("User {0} failed to bind his {1} account with id: {2}", container.PlayerName,
                                             container.SocialNetwork, container.PlayerId));
                     Debug.Log(container.DebugMessage);

@@ -70,7 +70,7 @@ namespace SollaRix.Client.SocialNetworks
                 OnMigratePlayerBySocialNetworkIdResponse;
             NetworkLogic.SendToServer(Lidgren.Network.NetDeliveryMethod.ReliableOrdered,
                                       (byte)Requests.PlayerIdentity,
-                                      (byte)IdentityMessage.MigratePlayerBySocialNetworkId, request, Channels.Identity);
+                                      (byte)IdentityOpType.MigratePlayerBySocialNetworkId, request, Channels.Identity);
 
             // Must be set before the response is processed; it is, provided responses are
             // dispatched on a later frame.
@@ -89,7 +89,7 @@ namespace SollaRix.Client.SocialNetworks
                 case OperationResult.Ok:
                     Debug.Log(string.Format("User was successfully migrated with {0}", container.SocialNetwork));
                     break;
-                case OperationResult.Fail:
+                case OperationResult.Error:
                     Debug.Log(string.Format("User failed to migrate with {0}", container.SocialNetwork));
                     Debug.Log(container.DebugMessage);
                     break;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Client.Tutorial.UI;
-using Assets.Scripts.Client.UI.Loading;
 using Assets.Scripts.Contexts;
 using Assets.Scripts.UIControllers.Achievements;
 using SollaRix.Client.Analytics;

@@ -2,17 +2,12 @@ using Assets.Scripts.Client.Tutorial;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.Tutorial._Ref;
 using SollaRix.UIScreens.Builder.Buildings;
-using SollaRix.Client.CameraLogic;
-using SollaRix.Services.Mono;
 using SollaRix.Client.Character;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using UnityEngine;
 using SollaRix.Client.Tutorial.UI;
-using SollaRix.Design.Tutorial;
-using SollaRix.UI.Screens.Traps;
-using SollaRix.UIScreens.Scripts.UIControllers;
 using Assets.Scripts;
 
 namespace SollaRix.Client.Tutorial

@@ -111,7 +111,7 @@ namespace SollaRix.Client.Tutorial
             get { return BuildingProcessScenario.Instance; }
         }
 
-        Assets.Scripts.UIControllers.CloudsController ITutorialCommandLinks.CloudsController
+        global::Assets.Scripts.UIControllers.CloudsController ITutorialCommandLinks.CloudsController
         {
             get { return GameUI.CloudsController; }
         }
@@ -199,14 +199,14 @@ namespace SollaRix.Client.Tutorial
             get { return MarkerStaticLibrary.Instance; }
         }
 
-        Assets.Scripts.UIControllers.Achievements.AchievementsManager ITutorialCommandLinks.AchievementsManager
+        global::Assets.Scripts.UIControllers.Achievements.AchievementsManager ITutorialCommandLinks.AchievementsManager
         {
             get { return AchievementsManager; }
         }
 
-        Assets.Scripts.Contexts.IContextManager ITutorialCommandLinks.ContextManager
+        global::Assets.Scripts.Contexts.IContextManager ITutorialCommandLinks.ContextManager
         {
-            get { return Assets.Scripts.Contexts.ContextManager.Instance; }
+            get { return global::Assets.Scripts.Contexts.ContextManager.Instance; }
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.UIScreens.Builder.Buildings.StatusIcons;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using EqualityComparers = SollaRix.Client.Extensions.EqualityComparers;
  
 namespace SollaRix.Client.UI
 {
@@ -63,10 +64,10 @@ namespace SollaRix.Client.UI
                 TbCatalogItemContainer item2 = ReferenceDataScenario.Instance.GetCatalogItem(item.TowerBuildingId);
                 // Plugs and the three road types never show a construction bar, and neither does
                 // an entry whose catalog item is missing.
-                if (item2 == null || item2.TowerBuildingType == TbTypes.Plugs
-                    || item2.TowerBuildingType == TbTypes.MagicForgeRoad
-                    || item2.TowerBuildingType == TbTypes.TavernRoad
-                    || item2.TowerBuildingType == TbTypes.GuildHouseRoad)
+                if (item2 == null || item2.TowerBuildingType == TbTypes.Trap
+                    || item2.TowerBuildingType == TbTypes.StraightTile
+                    || item2.TowerBuildingType == TbTypes.LTurnTile
+                    || item2.TowerBuildingType == TbTypes.TTurnTile)
                 {
                     continue;
                 }

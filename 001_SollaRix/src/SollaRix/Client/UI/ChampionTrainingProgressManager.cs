@@ -10,6 +10,7 @@ using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.UIScreens.Builder.Buildings.StatusIcons;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using EqualityComparers = SollaRix.Client.Extensions.EqualityComparers;
  
 namespace SollaRix.Client.UI
 {

@@ -13,18 +13,11 @@ using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Builders;
 using SollaRix.Client.Mechanics.Buildings.Resources;
-using SollaRix.Client.Mechanics.Buildings.Scenarios;
-using SollaRix.Client.Mechanics.Buildings.Scenarios.Abstract;
 using SollaRix.Client.Model;
-using SollaRix.Client.MonoBehaviours.WrappersMono;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UIScreens.Battle;
-using SollaRix.Client.UIScreens.Battle.Builder;
 using SollaRix.Client.UIScreens.Builder;
-using SollaRix.Client.UIScreens.ScreenControllers;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Maps;
-using SollaRix.Services.Containers.Players;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Messages;
 using UnityEngine;
@@ -133,9 +126,9 @@ namespace SollaRix.Client.UI
 			
 			// Dictionary.Add throws on a duplicate key. This relies on Awake running only once per
 			// instance.
-			resourceLabels.Add(ResourceTypes.Crystals, Controls.CrystalsLabel.Label);
+			resourceLabels.Add(ResourceTypes.Gems, Controls.CrystalsLabel.Label);
 			resourceLabels.Add(ResourceTypes.Gold, Controls.GoldLabel.Label);
-			resourceLabels.Add(ResourceTypes.Elixir, Controls.ElixirLabel.Label);
+			resourceLabels.Add(ResourceTypes.Mana, Controls.ElixirLabel.Label);
 
 			_buildingProgressManagerPanel = GameUI.BuildingProgressManager;
 			_championTrainingProgressManagerPanel = GameUI.ChampionTrainingProgressManager;
@@ -461,7 +454,7 @@ namespace SollaRix.Client.UI
 		void ApplyChangesButtonOnClick(UIButtonController uiButtonController)
 		{
 			var requiredResources = resourceCalculator.CalculateRequiredResources();
-			var resourceType = ResourceTypes.Crystals;
+			var resourceType = ResourceTypes.Gems;
 
 			foreach (var requiredResource in requiredResources)
 			{
@@ -555,7 +548,7 @@ namespace SollaRix.Client.UI
 
 		void AcceptEditResults()
 		{
-			var resourceType = ResourceTypes.Crystals;
+			var resourceType = ResourceTypes.Gems;
 			// Work out the cost again instead of reusing the click-time result, because the
 			// payment step runs between the two calls.
 			var requiredResources = resourceCalculator.CalculateRequiredResources();
@@ -612,7 +605,7 @@ namespace SollaRix.Client.UI
 				}
 			}
 			
-			var crystalsKey = ResourceTypes.Crystals;
+			var crystalsKey = ResourceTypes.Gems;
 
 			if (requiredResources.ContainsKey(crystalsKey))
 			{
@@ -639,10 +632,10 @@ namespace SollaRix.Client.UI
 				BuildersManager.Instance.FreeBuildersCount,
 				BuildersManager.Instance.TotalBuildersCount);
 
-			ShowResource(ResourceTypes.Crystals, Controls.CrystalsLabel);
+			ShowResource(ResourceTypes.Gems, Controls.CrystalsLabel);
 			ShowResource(ResourceTypes.Gold, Controls.GoldLabel, Controls.MaxGoldLabel, 
 				Controls.GoldSlider, Controls.MaxGoldFormat);
-			ShowResource(ResourceTypes.Elixir, Controls.ElixirLabel, Controls.MaxElixirLabel, 
+			ShowResource(ResourceTypes.Mana, Controls.ElixirLabel, Controls.MaxElixirLabel, 
 				Controls.ElixirSlider, Controls.MaxElixirFormat);
 		}
 

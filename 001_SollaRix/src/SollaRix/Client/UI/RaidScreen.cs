@@ -2,7 +2,6 @@ using System;
 using Assets.Scripts.UIControllers;
 using SollaRix.Client;
 using SollaRix.Client.Character;
-using SollaRix.Client.Configuration;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Raid;

@@ -161,10 +161,10 @@ namespace SollaRix.UIControllers.Scenarios
     {
       switch (result.ResponseType)
       {
-        case SocialNetworkIdResponseType.BindSuccess:
+        case SocialNetworkIdResponseType.Success:
           OnBindSuccess(result);
           break;
-        case SocialNetworkIdResponseType.BindAlreadyExist:
+        case SocialNetworkIdResponseType.AlreadyExist:
           OnBindAlreadyExist(result);
           break;
         case SocialNetworkIdResponseType.DeviceRebinded:

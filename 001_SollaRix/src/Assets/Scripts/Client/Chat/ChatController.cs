@@ -7,9 +7,9 @@ using Lidgren.Network;
 using SollaRix;
 using SollaRix.Client;
 using SollaRix.Client.Network;
-using SollaRix.Network;
 using SollaRix.Services.Chat;
 using SollaRix.Services.Chat.Containers;
+using SollaRix.Services.Messages;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Enums.Credentials;
 using UnityEngine;
@@ -272,7 +272,7 @@ namespace Assets.Scripts.Client.Chat
         {
             NetworkLogic.Instance.Identity.LoginResponse -= OnNetworkLoginResponse;
 
-            if (identityContainer.LoginResult == PlayerLoginResult.Successful)
+            if (identityContainer.LoginResult == PlayerLoginResult.Success)
             {
                 ChatLogic.Instance.Login.Send(new ChatLoginRequestContainer
                 {
@@ -299,11 +299,11 @@ namespace Assets.Scripts.Client.Chat
             ChatLogic.Instance.Login.ResponseReceived -= LoginOnResponseReceived;
             switch (chatLoginResponseContainer.Result)
             {
-                case ChatLoginResult.PlayerJoined:
+                case ChatLoginResult.Success:
                     _playerId = chatLoginResponseContainer.PlayerId;
                     Debug.Log("Player successfully logged into chat");
                     break;
-                case ChatLoginResult.PlayerIsAlreadyLogged:
+                case ChatLoginResult.ErrorAlreadyExist:
                     Debug.LogWarning("Player already exists. Trying to reconnect again.");
                     ChatLogic.Instance.Login.Send(new ChatLoginRequestContainer
                     {
@@ -312,11 +312,11 @@ namespace Assets.Scripts.Client.Chat
                         ClientVersion = ClientApplication.Version
                     });
                     break;
-                case ChatLoginResult.Failed:
-                case ChatLoginResult.UnableToCreatePlayerIdentity:
+                case ChatLoginResult.ErrorUnknown:
+                case ChatLoginResult.ErrorDeviceNotFound:
                 case ChatLoginResult.UnableToEnterRoom:
-                case ChatLoginResult.UnsupportedClientVersion:
-                case ChatLoginResult.Banned:
+                case ChatLoginResult.ErrorIncorrectVersion:
+                case ChatLoginResult.ErrorBanned:
                     Debug.LogError("Player failed to log into chat. " +
                                    "Following result received: " + chatLoginResponseContainer.Result);
                     break;

@@ -143,7 +143,7 @@ namespace Assets.Scripts.Client.Network
 					// The EncryptionToken channel is read as it arrived, and every other data
 					// message is decrypted first. While no token is set, Decrypt leaves the
 					// message as it is.
-					if (inc.SequenceChannel != (int) Channels.EncryptionToken)
+					if (inc.SequenceChannel != (int) Channels.NoEncrypt)
 						Decrypt(inc);
 
 					// The first byte of the plain payload is the operation; handlers read from the

@@ -13,7 +13,7 @@ namespace Assets.Scripts.Client.SocialNetworks
         /// The dictionary is stored by reference, not copied, so changes made by the caller after
         /// construction are visible here.
         /// </summary>
-        public SocialNetworkAchievement(string name, Dictionary<SocialNetworks, string> socialId, double progress)
+        public SocialNetworkAchievement(string name, Dictionary<SollaRix.Services.Enums.Credentials.SocialNetworks, string> socialId, double progress)
         {
             Name = name;
             SocialId = socialId;
@@ -21,7 +21,7 @@ namespace Assets.Scripts.Client.SocialNetworks
         }
 
         public string Name { get; private set; }
-        public Dictionary<SocialNetworks, string> SocialId { get; private set; }
+        public Dictionary<SollaRix.Services.Enums.Credentials.SocialNetworks, string> SocialId { get; private set; }
         public double Progress { get; private set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SollaRix.Client;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.Camera;
-using SollaRix.Client.CityBuilder.InputActions;
 using SollaRix.Client.UI;
 using UnityEngine;
 

@@ -25,7 +25,7 @@ namespace Assets.Scripts.Contexts.Raid
             base(contextManager, gameLogic)
         {
             // The controller only needs to know whether the class is Paladin.
-            ContextController = new TutorialRaidContextController(this, GameUI.RaidScreen, raidClass == RaidClass.Paladin);
+            ContextController = new TutorialRaidContextController(this, GameUI.RaidScreen, raidClass == RaidClass.Replay);
             // The PvE map index chooses which computer map the tutorial uses.
             raidController.StartRaidTutorial(champions, raidClass, mapPvEindex);
         }

@@ -4,7 +4,7 @@ namespace Assets.Scripts.Contexts.Transitions
 	using SollaRix.Client.CityBuilder;
 	using SollaRix.Client.Extensions;
 	using SollaRix.Client.GameMap;
-	using SollaRix.Client.UI.GameUI;
+	using static SollaRix.Client.UI.GameUI;
 
 	/// <summary>
 	/// Leaves a campaign map preview and goes back to the player's base.

@@ -5,7 +5,7 @@ namespace Assets.Scripts.Contexts.Transitions
 	using SollaRix.Client.Extensions;
 	using SollaRix.Client.GameMap;
 	using SollaRix.Client.Network;
-	using SollaRix.Client.UI.GameUI;
+	using static SollaRix.Client.UI.GameUI;
 
 	/// <summary>
 	/// Leaves an opponent preview and goes back to the player's base.

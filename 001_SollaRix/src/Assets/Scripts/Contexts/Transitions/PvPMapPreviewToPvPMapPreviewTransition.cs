@@ -6,7 +6,7 @@ namespace Assets.Scripts.Contexts.Transitions
 	using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 	using SollaRix.Client.Network.Scenarios;
 	using Client.Network.Scenarios.MapLoadingScenarios;
-	using SollaRix.Client.UI.GameUI;
+	using static SollaRix.Client.UI.GameUI;
 	using Contexts.CityBuilder;
 	using SollaRix.Services.Containers.Raid.Maps;
 	using UIControllers;

@@ -11,7 +11,6 @@ using SollaRix.Client.Network;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Scripts;
-using SollaRix.Scripts.ClientStorage;
 using SollaRix.Services.Containers.Startup;
 using UnityEngine;
 

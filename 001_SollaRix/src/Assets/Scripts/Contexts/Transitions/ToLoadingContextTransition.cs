@@ -6,23 +6,12 @@ using SollaRix.Client.CityBuilder;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders;
-using SollaRix.Client.Mechanics.Customization;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
-using SollaRix.Client.Utils;
-using SollaRix.GameDesign;
-using SollaRix.MR.Attacks.Base.Impl;
 using SollaRix.Scripts;
-using SollaRix.Scripts.ClientStorage;
-using SollaRix.Services.Containers.Buildings;
-using SollaRix.Services.Containers.Players;
 using SollaRix.Services.Containers.Raid.Maps;
 using SollaRix.Services.Containers.Startup;
-using SollaRix.Services.Containers.Units;
-using SollaRix.Services.ContainerUtils;
-using SollaRix.Services.Enums.Errors;
 using SollaRix.Services.Enums.Raid;
-using AttackCameraController = SollaRix.Scripts.Camera.AttackCameraController;
 
 namespace Assets.Scripts.Contexts.Transitions
 {

@@ -4,7 +4,6 @@ using SollaRix;
 using SollaRix.Client;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
-using SollaRix.GameDesign;
 using SollaRix.Scripts;
 
 namespace Assets.Scripts.Contexts.Transitions

@@ -1,12 +1,10 @@
 using System;
 using Assets.Scripts.Contexts.Raid;
-using Assets.Scripts.NewAttackController.Brain;
 using SollaRix;
 using SollaRix.Client;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Mechanics.Raid.Champions;
-using SollaRix.GameDesign;
 using SollaRix.Services.Enums.Raid;
 
 namespace Assets.Scripts.Contexts.Transitions

@@ -6,7 +6,6 @@ using SollaRix.Client.Camera;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
-using SollaRix.GameDesign;
 
 namespace Assets.Scripts.Contexts.Transitions
 {

@@ -102,7 +102,7 @@ namespace Assets.Scripts.UIControllers.Achievements
         public void RequestAchievements()
         {
             NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) NetworkOutboundMessages.Achievements,
-                (byte) MessageTypes.AllAchievementsRequest, Channels.Game);
+                (byte) MessageTypes.AllAchievementsRequest, Channels.Main);
 
             // Subscribed after sending, and OnAchievementsReceived unsubscribes itself, so each
             // request handles one response.
@@ -116,7 +116,7 @@ namespace Assets.Scripts.UIControllers.Achievements
 
             NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) NetworkOutboundMessages.Achievements,
                 (byte) MessageTypes.RewardTakeRequest, new TakeAchievementRewardContainer {Ids = ids},
-                Channels.Game);
+                Channels.Main);
 
             // Each call adds a subscription that is never removed until destroy, so one response
             // can run the handler several times.
@@ -127,7 +127,7 @@ namespace Assets.Scripts.UIControllers.Achievements
         private void OnAchievementRewardTakenResponse(
             TakeAchievementRewardResponseContainer takeAchievementRewardResponseContainer)
         {
-            if (takeAchievementRewardResponseContainer.Result != TakeAchievementRewardResult.Ok)
+            if (takeAchievementRewardResponseContainer.Result != TakeAchievementRewardResult.Success)
             {
                 Debug.LogErrorFormat("Achievement take failed with following reason: {0}",
                     takeAchievementRewardResponseContainer.Result.ToString());

@@ -177,7 +177,7 @@ namespace Assets.Scripts.UIControllers.Achievments
             // Gems are added locally right after the request is sent, without waiting for the
             // server; a failed response restarts the application.
             AchievementsManager.Instance.TakeReward(reward.Id);
-            PlayerModel.Instance.Resources.Add(ResourceTypes.Gem, Data.RewardAmount);
+            PlayerModel.Instance.Resources.Add(ResourceTypes.Gems, Data.RewardAmount);
             PlayerIdentityScenario.Instance.UpdatePlayerBill();
             Data.IsRewardTaken = true;
             RewardTaken.SafeInvoke(this);

@@ -48,7 +48,7 @@ namespace Assets.Scripts.UIControllers.Scenarios
     /// <summary>
     /// Always crystals; derived classes only change the texts, not the currency spent.
     /// </summary>
-    private readonly ResourceTypes discardResourceType = ResourceTypes.Crystals;
+    private readonly ResourceTypes discardResourceType = ResourceTypes.Gems;
     private ICounter counter;
 
 

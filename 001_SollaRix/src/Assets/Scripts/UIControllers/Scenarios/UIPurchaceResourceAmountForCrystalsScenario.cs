@@ -15,8 +15,8 @@ namespace Assets.Scripts.UIControllers.Scenarios
     private ResourceTitleSetting[] _resourceTitleSettings = new[]
       {
         new ResourceTitleSetting{Type = ResourceTypes.Gold, Title = "gold"},
-        new ResourceTitleSetting{Type = ResourceTypes.Elixir, Title = "elixir"},
-        new ResourceTitleSetting{Type = ResourceTypes.Crystals, Title = "crystals"}
+        new ResourceTitleSetting{Type = ResourceTypes.Mana, Title = "elixir"},
+        new ResourceTitleSetting{Type = ResourceTypes.Gems, Title = "crystals"}
       };
 
     /// <summary>

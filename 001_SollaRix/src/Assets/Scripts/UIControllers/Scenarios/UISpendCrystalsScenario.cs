@@ -38,7 +38,7 @@ namespace Assets.Scripts.UIControllers.Scenarios
     /// <summary>
     /// Fixed to crystals; the balance checked and debited is always the crystals resource.
     /// </summary>
-    private readonly ResourceTypes discardResourceType = ResourceTypes.Crystals;
+    private readonly ResourceTypes discardResourceType = ResourceTypes.Gems;
 
     public event Action<UISpendCrystalsScenario> Succeed;
 

@@ -179,7 +179,7 @@ namespace Assets.Scripts.UIScreens.Info
                 case ResourceTypes.Gold:
                     AtlasHolder.ShowIcon(_controls.UpgradeControls.ResourceIcon, _resourceIcons.GoldPath, shouldResizeWidget: false);
                     break;
-                case ResourceTypes.Elixir:
+                case ResourceTypes.Mana:
                     AtlasHolder.ShowIcon(_controls.UpgradeControls.ResourceIcon, _resourceIcons.ElixirPath, shouldResizeWidget: false);
                     break;
             }
@@ -255,28 +255,28 @@ namespace Assets.Scripts.UIScreens.Info
                 case TbTypes.Tavern:
                     _infoWindow = _tavernInfoWindow;
                     break;
-                case TbTypes.Depot:
+                case TbTypes.ManaStorage:
                     _infoWindow = _elixirStorageInfoWindow;
                     break;
-                case TbTypes.MoneyDepot:
+                case TbTypes.GoldStorage:
                     _infoWindow = _goldStorageInfoWindow;
                     break;
-                case TbTypes.ElexirCollector:
+                case TbTypes.ManaMine:
                     _infoWindow = _elixirMineInfoWindow;
                     break;
-                case TbTypes.MoneyCollector:
+                case TbTypes.GoldMine:
                     _infoWindow = _goldMineInfoWindow;
                     break;
-                case TbTypes.Headquarters:
+                case TbTypes.TownHall:
                     _infoWindow = _mainHallInfoWindow;
                     break;
-                case TbTypes.MagicForge:
+                case TbTypes.Forge:
                     _infoWindow = _magicForgeInfoWindow;
                     break;
-                case TbTypes.Decoration:
-                case TbTypes.Wall:
-                case TbTypes.Obstacles:
-                case TbTypes.Tile:
+                case TbTypes.Building:
+                case TbTypes.LTurnTile:
+                case TbTypes.TTurnTile:
+                case TbTypes.StraightTile:
                     _infoWindow = _tileInfoWindow;
                     break;
                 case TbTypes.Trap:

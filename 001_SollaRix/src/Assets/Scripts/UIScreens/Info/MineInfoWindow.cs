@@ -7,8 +7,6 @@ using SollaRix.Services.Enums;
 using Assets.Scripts.Client.Mechanics.DefenceRating;
 using System;
 using UnityEngine;
-using SollaRix.Services.Enums.Popups;
-using Assets.Scripts.GameLogic.DTO;
 
 namespace Assets.Scripts.UIScreens.Info
 {
@@ -33,10 +31,10 @@ namespace Assets.Scripts.UIScreens.Info
             string iconPath = string.Empty;
             switch (resourceType)
             {
-                case ResourceTypes.R_ELIXIR:
+                case ResourceTypes.Mana:
                     iconPath = ResourceIcons.ElixirPath;
                     break;
-                case ResourceTypes.R_GOLD:
+                case ResourceTypes.Gold:
                     iconPath = ResourceIcons.GoldPath;
                     break;
             }

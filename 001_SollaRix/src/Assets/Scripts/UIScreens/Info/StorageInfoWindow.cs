@@ -7,8 +7,6 @@ using SollaRix.Services.Enums;
 using Assets.Scripts.Client.Mechanics.DefenceRating;
 using System;
 using UnityEngine;
-using SollaRix.Services.Enums.Popups;
-using Assets.Scripts.GameLogic.DTO;
 
 namespace Assets.Scripts.UIScreens.Info
 {
@@ -31,10 +29,10 @@ namespace Assets.Scripts.UIScreens.Info
             // Show.
             switch (resourceType)
             {
-                case ResourceTypes.R_ELIXIR:
+                case ResourceTypes.Mana:
                     AtlasHolder.ShowIcon(Controls.ResourceIcon, ResourceIcons.ElixirPath);
                     break;
-                case ResourceTypes.R_GOLD:
+                case ResourceTypes.Gold:
                     AtlasHolder.ShowIcon(Controls.ResourceIcon, ResourceIcons.GoldPath);
                     break;
             }

@@ -9,9 +9,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SollaRix.Services.Enums.Popups;
 using SollaRix.Services.Containers.References.Chars;
-using Assets.Scripts.GameLogic.DTO;
 
 namespace Assets.Scripts.UIScreens.Info
 {

@@ -7,8 +7,6 @@ using SollaRix.Services.Enums;
 using Assets.Scripts.Client.Mechanics.DefenceRating;
 using System;
 using UnityEngine;
-using SollaRix.Services.Enums.Popups;
-using Assets.Scripts.GameLogic.DTO;
 
 namespace Assets.Scripts.UIScreens.Info
 {

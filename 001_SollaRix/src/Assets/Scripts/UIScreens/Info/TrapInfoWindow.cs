@@ -37,42 +37,42 @@ namespace Assets.Scripts.UIScreens.Info
             // whatever the last trap left in them.
             switch (trapContainer.TrapType)
             {
-                case TrapType.BALLISTA_TRAP:
+                case TrapType.Ballista:
                     Show(trapContainer as BallistaTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.BALLISTA_MISSILE:
+                case TrapType.BallistaMissle:
                     Show(trapContainer as BallistaMissileContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.COALS_TRAP:
+                case TrapType.Coals:
                     Show(trapContainer as CoalsTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.DISCTHROWER_TRAP:
+                case TrapType.Discthrower:
                     Show(trapContainer as DiscthrowerTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.DISCTHROWER_MISSILE:
+                case TrapType.DiscthrowerMissle:
                     Show(trapContainer as DiscthrowerMissileContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.ELECTROSHOCKERS_TRAP:
+                case TrapType.Electroshockers:
                     Show(trapContainer as ElectroshockersTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.FLAMETOWER_TRAP:
+                case TrapType.Flametower:
                     Show(trapContainer as FlametowerTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.FLOORMINES_TRAP:
+                case TrapType.Floormines:
                     // Only the two mine types take a recharge price, because only they switch on
                     // the recharge block.
                     Show(trapContainer as FloorminesTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId, mapItemReference.RechargePrice);
                     break;
-                case TrapType.HIDDENARROWS_TRAP:
+                case TrapType.Hiddenarrows:
                     Show(trapContainer as HiddenarrowsTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.HIDDENSPIKES_TRAP:
+                case TrapType.Hiddenspikes:
                     Show(trapContainer as HiddenspikesTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.THREADMILL_TRAP:
+                case TrapType.Threadmill:
                     Show(trapContainer as ThreadmillTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId);
                     break;
-                case TrapType.WALLMINES_TRAP:
+                case TrapType.Wallmines:
                     Show(trapContainer as WallminesTrapContainer, showUpgradeInfo, mapItemReference.NextLevelId, mapItemReference.RechargePrice);
                     break;
                 default:

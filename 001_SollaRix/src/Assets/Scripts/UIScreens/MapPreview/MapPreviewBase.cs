@@ -1,4 +1,3 @@
-using Assets.Scripts.UIScreens.MainMenu;
 using SollaRix.Client.Extensions;
 using UnityEngine;
 

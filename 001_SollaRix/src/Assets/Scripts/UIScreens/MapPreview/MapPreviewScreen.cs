@@ -1,4 +1,3 @@
-using Assets.Scripts.UIScreens.MainMenu;
 using SollaRix;
 using SollaRix.Client.Camera;
 using SollaRix.Client.CityBuilder;
@@ -35,7 +34,7 @@ namespace Assets.Scripts.UIScreens.MapPreview
         /// </summary>
         public static bool CanStartRaid()
         {
-            if (GameLogic.Instance.GameScreen == SollaRix.Services.Screen.MAIN)
+            if (GameLogic.Instance.GameScreen == SollaRix.Services.Screen.PlayerСastle)
             {
                 var preparedChampions = TavernsManager.Instance.GetPreparedChampionTypes();
                 return preparedChampions != null && preparedChampions.Length > 0;

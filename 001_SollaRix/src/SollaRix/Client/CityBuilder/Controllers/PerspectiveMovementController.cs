@@ -9,7 +9,7 @@ namespace SollaRix.Client.CityBuilder.Controllers
     /// </summary>
     public class PerspectiveMovementController : Client.Camera.MovementControllerBase
     {
-        private readonly Assets.Scripts.Client.Camera.SuperCamera.SuperCamera _camera;
+        private readonly global::Assets.Scripts.Client.Camera.SuperCamera.SuperCamera _camera;
         private readonly Transform _cameraTransform;
         private Vector3 _touchPosition;
         private float _touchDistance;
@@ -102,6 +102,7 @@ namespace SollaRix.Client.CityBuilder.Controllers
         }
 
         public sealed override void OnMultiTouchUp(Vector2[] touchPositions) { }
+        public sealed override void OnTouchUp2Fingers() { }
     }
     
     

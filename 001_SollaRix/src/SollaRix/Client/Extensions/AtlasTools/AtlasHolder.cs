@@ -26,7 +26,7 @@ namespace SollaRix.Client.Extensions.AtlasTools
         /// and falls back to the dummy icon, except when the AtlasHolder asset is missing, where it
         /// returns without a fallback.
         /// </summary>
-        public static void ShowIcon(UISprite icon, string iconInfo, bool makePixelPerfect = true)
+        public static void ShowIcon(UISprite icon, string iconInfo, bool shouldResizeWidget = true)
         {
             if (icon == null)
             {
@@ -37,7 +37,7 @@ namespace SollaRix.Client.Extensions.AtlasTools
             if (string.IsNullOrEmpty(iconInfo))
             {
                 Debug.LogError("Icon Information missing");
-                ShowDefaultIcon(icon, iconInfo, makePixelPerfect);
+                ShowDefaultIcon(icon, iconInfo, shouldResizeWidget);
                 return;
             }
 
@@ -60,7 +60,7 @@ namespace SollaRix.Client.Extensions.AtlasTools
             if (data.Length != 2)
             {
                 Debug.LogError("Icon Information is in unknown format");
-                ShowDefaultIcon(icon, iconInfo, makePixelPerfect);
+                ShowDefaultIcon(icon, iconInfo, shouldResizeWidget);
                 return;
             }
             string atlasName = data[0];
@@ -83,7 +83,7 @@ namespace SollaRix.Client.Extensions.AtlasTools
             if (_lastUsedAtlas == null)
             {
                 Debug.LogError("Atlas not found");
-                ShowDefaultIcon(icon, iconInfo, makePixelPerfect);
+                ShowDefaultIcon(icon, iconInfo, shouldResizeWidget);
                 return;
             }
 
@@ -93,12 +93,12 @@ namespace SollaRix.Client.Extensions.AtlasTools
             if (_lastUsedAtlas == null || _lastUsedAtlas.GetSprite(spriteName) == null)
             {
                 Debug.LogError("Sprite not found : " + spriteName);
-                ShowDefaultIcon(icon, iconInfo, makePixelPerfect);
+                ShowDefaultIcon(icon, iconInfo, shouldResizeWidget);
                 return;
             }
 
             icon.spriteName = spriteName;
-            if (makePixelPerfect)
+            if (shouldResizeWidget)
             {
                 icon.type = UIBasicSprite.Type.Simple;
                 icon.MakePixelPerfect();

@@ -252,7 +252,7 @@ namespace SollaRix.Client.Mechanics.Buildings
         private static bool IsMagicForge(int catalogId)
         {
             var container = ReferenceDataScenario.Instance.GetCatalogItem(catalogId);
-            return container != null && container.TowerBuildingType == TbTypes.MagicForge;
+            return container != null && container.TowerBuildingType == TbTypes.Forge;
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace SollaRix.Client.Mechanics.Buildings
             {
                 var catalog = ReferenceDataScenario.Instance.ChampionsCatalog;
 
-                for (var i = 0; i < catalog.Count; i++)
+                for (var i = 0; i < catalog.Length; i++)
                 {
                     var item = catalog[i];
 
@@ -338,43 +338,43 @@ namespace SollaRix.Client.Mechanics.Buildings
 
         private void OnStartChampionUpgradeResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnStartChampionPreparationResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnReleaseChampionResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnFinishChampionUpgradeResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnFinishChampionPreparationResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnCancelChampionUpgradeResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 
         private void OnCancelChampionPreparationResponse(PlayerChampionContainer container)
         {
-            if (container.OpResult == OperationResult.OK)
+            if (container.OpResult == OperationResult.Ok)
                 PlayerIdentityScenario.Instance.Restart();
         }
 

@@ -60,7 +60,7 @@ namespace SollaRix.Client.Mechanics.Buildings
                 TBDevContainer item = BuildingsManager.Instance.Progress[i];
                 TileComponent tileComponent = playerMap.TileComponent(item.ClientId);
 
-                if (item.TbOperation == Services.Enums.TowerBuildings.TbOperations.NewBuild)
+                if (item.TbOperation == Services.Enums.TowerBuildings.TbOperations.Construction)
                 {
                     tileComponent.View.DisplayConstruction();
                 }

@@ -68,7 +68,7 @@ namespace SollaRix.Client.Mechanics.ChampionGraves
             {
                 var toAdd = new Dictionary<ResourceTypes, int>
                     {
-                        { ResourceTypes.Gem, graveLoot.Gems },
+                        { ResourceTypes.Gems, graveLoot.Gems },
                         { ResourceTypes.Gold, graveLoot.Gold },
                         { ResourceTypes.Mana, graveLoot.Mana }
                     };

@@ -8,14 +8,13 @@ using System.Linq;
 using SollaRix.Client.Analytics;
 using SollaRix.Client.Assets;
 using SollaRix.Client.Character;
-using SollaRix.Client.Character.AnimatorController;
+using static SollaRix.Client.Character.AnimatorController;
 using SollaRix.Client.Character.Controllers;
 using SollaRix.Client.Character.InputHandling;
 using SollaRix.Client.Collections.Syncronized;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.Raid;
-using SollaRix.Client.Helpers.GenerationApi.Taverns;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Chat;
 using SollaRix.Client.Mechanics.Energy;
@@ -42,6 +41,7 @@ using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.TowerBuildings;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using Random = UnityEngine.Random;
 
 #endregion
@@ -402,7 +402,7 @@ namespace SollaRix.Client.Mechanics.Raid
                     CalculateAvailableLoot(ResourceTypes.Gold,
                         SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false),
                 AvailableMana =
-                    CalculateAvailableLoot(ResourceTypes.Elixir,
+                    CalculateAvailableLoot(ResourceTypes.Mana,
                         SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false),
                 RaidClass = _raidClass
             };
@@ -439,7 +439,7 @@ namespace SollaRix.Client.Mechanics.Raid
                     CalculateAvailableLoot(ResourceTypes.Gold,
                         SingletonResourcesAsset<GameConst>.Instance.MinesPvPLootMultiplier, true),
                 AvailableMana =
-                    CalculateAvailableLoot(ResourceTypes.Elixir,
+                    CalculateAvailableLoot(ResourceTypes.Mana,
                         SingletonResourcesAsset<GameConst>.Instance.MinesPvPLootMultiplier, true),
                 TownHallGold = BuildingsManager.Instance.TownHallGold,
                 TownHallMana = BuildingsManager.Instance.TownHallMana,
@@ -472,7 +472,7 @@ namespace SollaRix.Client.Mechanics.Raid
         /// unknown index logs and returns before energy is set or the raid starts. Energy is fixed
         /// at 100 of 100 with no minimum burn.
         /// </summary>
-        public void StartRaidTutorial(RaidChampionsCollection collection, RaidClass raidClass = RaidClass.Editor, int mapPvEindex = -1)
+        public void StartRaidTutorial(RaidChampionsCollection collection, RaidClass raidClass = RaidClass.Own, int mapPvEindex = -1)
         {
             _raidClass = raidClass;
             _totalRaidContainer = new TotalRaidContainer {RaidClass = _raidClass};
@@ -505,7 +505,7 @@ namespace SollaRix.Client.Mechanics.Raid
                         CalculateAvailableLoot(ResourceTypes.Gold,
                             SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false);
                     _totalRaidContainer.AvailableMana =
-                        CalculateAvailableLoot(ResourceTypes.Elixir,
+                        CalculateAvailableLoot(ResourceTypes.Mana,
                             SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false);
                 }
                 else
@@ -517,7 +517,7 @@ namespace SollaRix.Client.Mechanics.Raid
                         CalculateAvailableLoot(ResourceTypes.Gold,
                             SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false),
                         AvailableMana =
-                        CalculateAvailableLoot(ResourceTypes.Elixir,
+                        CalculateAvailableLoot(ResourceTypes.Mana,
                             SingletonResourcesAsset<GameConst>.Instance.MinesPvELootMultiplier, false)
                     };
                 }
@@ -604,7 +604,7 @@ namespace SollaRix.Client.Mechanics.Raid
         [Conditional("UNITY_EDITOR")]
         public void StartEditorRaid()
         {
-            _raidClass = RaidClass.Editor;
+            _raidClass = RaidClass.Own;
 
             _totalRaidContainer = new TotalRaidContainer
             {
@@ -1096,7 +1096,7 @@ namespace SollaRix.Client.Mechanics.Raid
                 {
                     { "Stars", _totalRaidContainer.StarsAmount.ToString() },
                     { "Gold_gained", GetResourceCollected(ResourceTypes.Gold).ToString() },
-                    { "Elixir_gained", GetResourceCollected(ResourceTypes.Elixir).ToString() },
+                    { "Elixir_gained", GetResourceCollected(ResourceTypes.Mana).ToString() },
                     { "TH_level", PlayerIdentityScenario.Instance.Player.TowerHouseLevel.ToString() },
                     { "Player_Level", PlayerIdentityScenario.Instance.Player.CurrentLevel.ToString() },
 					{ "EnergySpend", (PlayerEnergyRestoreActivity.Instance.Player.Energy - _energyBurnActivity.Energy).ToString("F0") },
@@ -1190,7 +1190,7 @@ namespace SollaRix.Client.Mechanics.Raid
                     // The PvE map loses what was looted and keeps the best star count ever reached
                     // on it.
                     pvpTotalStorageContainer.Gold -= GetResourceCollected(ResourceTypes.Gold);
-                    pvpTotalStorageContainer.Mana -= GetResourceCollected(ResourceTypes.Elixir);
+                    pvpTotalStorageContainer.Mana -= GetResourceCollected(ResourceTypes.Mana);
                     pvpTotalStorageContainer.StarsAmount = Math.Max(pvpTotalStorageContainer.StarsAmount, StarsAmount);
 
                     PveMapsScenario.Instance.UpdateMapsData();
@@ -1443,7 +1443,7 @@ namespace SollaRix.Client.Mechanics.Raid
                 case ResourceTypes.Gold:
                     resourceFromStorages += BuildingsManager.Instance.TownHallGold;
                     break;
-                case ResourceTypes.Elixir:
+                case ResourceTypes.Mana:
                     resourceFromStorages += BuildingsManager.Instance.TownHallMana;
                     break;
             }

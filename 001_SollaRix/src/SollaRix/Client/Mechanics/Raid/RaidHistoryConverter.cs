@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Client.Mechanics.Raid.Replay.History;
 using Assets.Scripts.Client.Mechanics.Raid.Replay.History.Commands;
 using SollaRix.Client.Collections.Syncronized;
-using SollaRix.Client.Collections.Syncronized.Enums;
-using SollaRix.Client.Collections.Syncronized.Factories;
 using SollaRix.Client.Mechanics.Buildings.Resources.Production;
 using SollaRix.Client.Mechanics.Raid.CommandsHandling;
 using SollaRix.Client.Mechanics.Raid.Champions;

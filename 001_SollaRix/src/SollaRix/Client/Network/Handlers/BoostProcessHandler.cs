@@ -35,9 +35,9 @@ namespace SollaRix.Client.Network.Handlers
 
             // The request is sent only when the proxy accepts it; the comparison treats requests
             // with equal catalog and client ids as the same pending request.
-            if (NetworkLogic.Proxy.Push<TbBoostChangeContainer>(OperationTypes.BoostProcess, (byte)BoostOpTypes.Start, req, TbBoostComparison))
+            if (NetworkLogic.Proxy.Push<TbBoostChangeContainer>(OperationTypes.BoostProcess, (byte)BoostOpTypes.TbBoost, req, TbBoostComparison))
             {
-                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.Start, req);
+                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.TbBoost, req);
             }
         }
 
@@ -47,9 +47,9 @@ namespace SollaRix.Client.Network.Handlers
         public void GetBoostInfo()
         {
             // Accepted by the proxy before sending, keyed only by operation and sub-operation.
-            if (NetworkLogic.Proxy.Push(OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostsList))
+            if (NetworkLogic.Proxy.Push(OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostInfo))
             {
-                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostsList);
+                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostInfo);
             }
         }
 
@@ -62,7 +62,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             // Sent directly without going through the proxy, so repeated checks are never held
             // back.
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.CheckCurrent, new TbBoostChangeContainer
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.BoostProcess, (byte)BoostOpTypes.TbCheckBoost, new TbBoostChangeContainer
             {
                 TbCatalogId = catalogId,
                 TbClientId = clientId
@@ -115,7 +115,7 @@ namespace SollaRix.Client.Network.Handlers
                 switch (type)
                 {
                     // Start boost response is here
-                    case BoostOpTypes.Start:
+                    case BoostOpTypes.TbBoost:
                         {
                             var response = NetworkLogic.GetObject<TbBoostChangeContainer>(inc);
                             // The response is validated before the pending Start entry is pulled
@@ -125,13 +125,13 @@ namespace SollaRix.Client.Network.Handlers
                             // Releases the matching pending Start request using the same
                             // comparison used when it was pushed, so later Start calls with those
                             // ids can be sent again.
-                            NetworkLogic.Proxy.Pull(OperationTypes.BoostProcess, (byte)BoostOpTypes.Start, response, TbBoostComparison);
+                            NetworkLogic.Proxy.Pull(OperationTypes.BoostProcess, (byte)BoostOpTypes.TbBoost, response, TbBoostComparison);
                             BoostStartResponse.SafeInvoke(response);
                             break;
                         }
 
                     // Boost finished response is here
-                    case BoostOpTypes.Finished:
+                    case BoostOpTypes.TbBoostFinished:
                         {
                             // Finished is pushed by the server with no matching request, so
                             // nothing is pulled from the proxy.
@@ -142,7 +142,7 @@ namespace SollaRix.Client.Network.Handlers
                         }
 
                     // Check boost response is here
-                    case BoostOpTypes.CheckCurrent:
+                    case BoostOpTypes.TbCheckBoost:
                         {
                             var response = NetworkLogic.GetObject<TbBoostChangeContainer>(inc);
                             NetworkLog.ValidateOpResult(response, type);
@@ -151,19 +151,19 @@ namespace SollaRix.Client.Network.Handlers
                         }
 
                     // Get boost list response is here
-                    case BoostOpTypes.GetBoostsList:
+                    case BoostOpTypes.GetBoostInfo:
                         {
                             var response = NetworkLogic.GetObject<TbBoostInfoContainer>(inc);
                             NetworkLog.ValidateOpResult(response, type);
 
                             // Releases the pending list request so GetBoostInfo can send again.
-                            NetworkLogic.Proxy.Pull(OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostsList);
+                            NetworkLogic.Proxy.Pull(OperationTypes.BoostProcess, (byte)BoostOpTypes.GetBoostInfo);
                             GetBoostInfoResponse.SafeInvoke(response);
                             break;
                         }
 
                     // Cancel boost response is here
-                    case BoostOpTypes.CancelBoost:
+                    case BoostOpTypes.BoostHasBeenCanceled:
                         {
                             // Cancel responses have no pending entry to pull here.
                             var response = NetworkLogic.GetObject<TbBoostChangeContainer>(inc);

@@ -32,7 +32,7 @@ namespace SollaRix.Client.Network.Handlers
 
         OperationTypes INetworkHandler.OperationType
         {
-            get { return OperationTypes.ChampionsHandler; }
+            get { return OperationTypes.Champions; }
         }
 
         void INetworkHandler.OperationResponse(NetIncomingMessage inc)
@@ -44,13 +44,13 @@ namespace SollaRix.Client.Network.Handlers
             {
                 switch (opType)
                 {
-                    case CharOpTypes.GetPlayerChampionsResponse:
+                    case CharOpTypes.GetChampions:
                         var resGetStats = NetworkLogic.GetObject<PlayerChampionsContainer>(inc);
                         NetworkLog.ValidateOpResult(resGetStats, opType);
                         // Pull runs before subscribers are invoked, so handlers see the proxy
                         // entry for this request already released. This request was pushed with no
                         // container, so no comparer is passed.
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte) CharOpTypes.GetPlayerChampionsResponse);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.GetChampions);
                         GetPlayerChampionsResponse.SafeInvoke(resGetStats);
                         break;
                     // The default case sits in the middle of the switch, but that placement has no
@@ -58,39 +58,39 @@ namespace SollaRix.Client.Network.Handlers
                     default:
                         Debug.LogError("Unhandled CharOpTypes." + opType);
                         break;
-                    case CharOpTypes.GetChampionsCatalogResponse:
+                    case CharOpTypes.GetChampionsCatalog:
                         var getChampionsCatalogResponse = NetworkLogic.GetObject<ChampionsCatalogContainer>(inc);
                         NetworkLog.ValidateOpResult(getChampionsCatalogResponse, opType);
                         GetChampionsCatalogResponse.SafeInvoke(getChampionsCatalogResponse);
                         break;
-                    case CharOpTypes.CancelChampionPreparationResponse:
+                    case CharOpTypes.PreparationCancel:
                         var cancelChampionPreparationReponse = NetworkLogic.GetObject<PlayerChampionContainer>(inc);
                         NetworkLog.ValidateOpResult(cancelChampionPreparationReponse, opType);
                         // The comparer here must be the same one used by the Push in
                         // CancelChampionPreparation and CancelChampionUpgrade. Both use this op
                         // byte, so only TransactionId tells their entries apart.
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte) CharOpTypes.CancelChampionPreparationResponse, cancelChampionPreparationReponse, ComparingPreparationCancel);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.PreparationCancel, cancelChampionPreparationReponse, ComparingPreparationCancel);
                         CancelChampionPreparationResponse.SafeInvoke(cancelChampionPreparationReponse);
                         break;
-                    case CharOpTypes.FinishChampionPreparationResponse:
+                    case CharOpTypes.PreparationFinish:
                         var finishChampionPreparationResponse = NetworkLogic.GetObject<PlayerChampionContainer>(inc);
                         NetworkLog.ValidateOpResult(finishChampionPreparationResponse, opType);
                         // ComparingInstantFinish matches on CatalogId, PreparationTavern and
                         // TransactionId. A response that differs in any of them will not match the
                         // pushed entry.
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte) CharOpTypes.FinishChampionPreparationResponse, finishChampionPreparationResponse, ComparingInstantFinish);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, finishChampionPreparationResponse, ComparingInstantFinish);
                         FinishChampionPreparationResponse.SafeInvoke(finishChampionPreparationResponse);
                         break;
-                    case CharOpTypes.StartChampionPreparationResponse:
+                    case CharOpTypes.PreparationStart:
                         var startChampionPreparationRes = NetworkLogic.GetObject<PlayerChampionContainer>(inc);
                         NetworkLog.ValidateOpResult(startChampionPreparationRes, opType);
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte) CharOpTypes.StartChampionPreparationResponse, startChampionPreparationRes, ComparingPreparationStart);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.PreparationStart, startChampionPreparationRes, ComparingPreparationStart);
                             StartChampionPreparationResponse.SafeInvoke(startChampionPreparationRes);
                         break;
-                    case CharOpTypes.GetChampionsForBuildingsResponse:
+                    case CharOpTypes.GetChampionsForBuildings:
                         var getChampionsBuildingsResponse = NetworkLogic.GetObject<PlayerChampionsBuildingsContainer>(inc);
                         NetworkLog.ValidateOpResult(getChampionsBuildingsResponse, opType);
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetChampionsForBuildingsResponse);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte)CharOpTypes.GetChampionsForBuildings);
                         GetChampionsForBuildingsResponse.SafeInvoke(getChampionsBuildingsResponse);
                         break;
                     // This case uses the request op value rather than a "Response" name, because
@@ -100,20 +100,20 @@ namespace SollaRix.Client.Network.Handlers
                         NetworkLog.ValidateOpResult(getChampionTypes, opType);
                         GetChampionTypesResponse.SafeInvoke(getChampionTypes);
                         break;
-                    case CharOpTypes.ReleaseChampionResponse:
+                    case CharOpTypes.ReleaseChampion:
                         var releaseChampionRes = NetworkLogic.GetObject<PlayerChampionContainer>(inc);
                         NetworkLog.ValidateOpResult(releaseChampionRes, opType);
                         // ComparingRelease ignores TransactionId, since ReleaseChampion never sets
                         // it.
-                        NetworkLogic.Proxy.Pull(OperationTypes.ChampionsHandler, (byte) CharOpTypes.ReleaseChampionResponse, releaseChampionRes, ComparingRelease);
+                        NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.ReleaseChampion, releaseChampionRes, ComparingRelease);
                         ReleaseChampionResponse.SafeInvoke(releaseChampionRes);
                         break;
-                    case CharOpTypes.HarvestChampionGravesResponse:
+                    case CharOpTypes.HarvestChampionGraves:
                         var harvestChampionGravesResponse = NetworkLogic.GetObject<ChampionGravesHarvestContainer>(inc);
                         NetworkLog.ValidateOpResult(harvestChampionGravesResponse, opType);
                         HarvestChampionGravesResponse.SafeInvoke(harvestChampionGravesResponse);
                         break;
-                    case CharOpTypes.GetChampionGraveLocationsResponse:
+                    case CharOpTypes.GetChampionGravesLocations:
                         var getChampionGraveLocationsResponse = NetworkLogic.GetObject<ChampionGraveLocationsListContainer>(inc);
                         NetworkLog.ValidateOpResult(getChampionGraveLocationsResponse, opType);
                         GetChampionGraveLocationsResponse.SafeInvoke(getChampionGraveLocationsResponse);
@@ -132,55 +132,55 @@ namespace SollaRix.Client.Network.Handlers
         {
             // This request is not registered with the proxy, so repeated calls each send a
             // message.
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChampionsHandler, (byte) CharOpTypes.GetChampionTypes, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Champions, (byte) CharOpTypes.GetChampionTypes, Channels.Main);
         }
 
         public void GetChampionsCatalog()
         {
             // The request reuses the response op code, and the server answers with the same value
             // that the switch above matches.
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChampionsHandler, (byte) CharOpTypes.GetChampionsCatalogResponse, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Champions, (byte) CharOpTypes.GetChampionsCatalog, Channels.Main);
         }
 
         public void GetPlayerChampions()
         {
             // Push returning false means an identical request is already outstanding, and nothing
             // is sent.
-            if (NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetPlayerChampionsResponse))
-				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetPlayerChampionsResponse, Channels.Default);
+            if (NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte)CharOpTypes.GetChampions))
+				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.GetChampions, Channels.Main);
         }
 
         public void GetChampionsForBuildings()
         {
-            if (NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetChampionsForBuildingsResponse))
-                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetChampionsForBuildingsResponse, Channels.Default);
+            if (NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte)CharOpTypes.GetChampionsForBuildings))
+                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.GetChampionsForBuildings, Channels.Main);
         }
 
         public void StartChampionPreparation(PlayerChampionContainer container)
         {
-            if(NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte)CharOpTypes.StartChampionPreparationResponse, container, ComparingPreparationStart))
-				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.StartChampionPreparationResponse, container,Channels.Default);
+            if(NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte)CharOpTypes.PreparationStart, container, ComparingPreparationStart))
+				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.PreparationStart, container,Channels.Main);
         }
 
         public void CancelChampionPreparation(Guid transactionId)
         {
             var container = new PlayerChampionContainer { TransactionId = transactionId };
-            if(NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte) CharOpTypes.CancelChampionPreparationResponse, container, ComparingPreparationCancel))
-				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.CancelChampionPreparationResponse, container,Channels.Default);
+            if(NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationCancel, container, ComparingPreparationCancel))
+				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.PreparationCancel, container,Channels.Main);
         }
 
         public void InstantFinishChampionPreparation(PlayerChampionContainer container)
         {
-            if (NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte) CharOpTypes.FinishChampionPreparationResponse, container, ComparingInstantFinish))
-                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChampionsHandler, (byte) CharOpTypes.FinishChampionPreparationResponse, container, Channels.Default);
+            if (NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, ComparingInstantFinish))
+                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, Channels.Main);
         }
 
         public void InstantFinishChampionUpgrade(PlayerChampionContainer container)
         {
             // Uses the preparation finish op byte and comparer, so the response arrives as
             // FinishChampionPreparationResponse rather than as an upgrade event.
-            if (NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte) CharOpTypes.FinishChampionPreparationResponse, container, ComparingInstantFinish))
-                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChampionsHandler, (byte) CharOpTypes.FinishChampionPreparationResponse, container, Channels.Default);
+            if (NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, ComparingInstantFinish))
+                NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, Channels.Main);
         }
 
         public void ReleaseChampion(int clientTavernId, int championCatalogId)
@@ -188,8 +188,8 @@ namespace SollaRix.Client.Network.Handlers
 			// The tavern id goes into PreparationTavern, which is one of the two fields
 			// ComparingRelease matches on.
 			var container = new PlayerChampionContainer { CatalogId = championCatalogId, PreparationTavern = clientTavernId };
-			if(NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte) CharOpTypes.ReleaseChampionResponse, container, ComparingRelease))
-				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.ReleaseChampionResponse, container,Channels.Default);
+			if(NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.ReleaseChampion, container, ComparingRelease))
+				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.ReleaseChampion, container,Channels.Main);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace SollaRix.Client.Network.Handlers
         public void StartChampionUpgrade(PlayerChampionContainer container)
         {
             // Sent directly without a Proxy.Push, so duplicate calls are not filtered out.
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.StartChampionUpgradeRequest, container, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.UpgradeStart, container, Channels.Main);
         }
 
         public void CancelChampionUpgrade(Guid transactionId)
@@ -221,15 +221,15 @@ namespace SollaRix.Client.Network.Handlers
             var container = new PlayerChampionContainer { TransactionId = transactionId };
             // Pushes under the preparation cancel op byte and comparer, so its response raises
             // CancelChampionPreparationResponse.
-            if(NetworkLogic.Proxy.Push(OperationTypes.ChampionsHandler, (byte) CharOpTypes.CancelChampionPreparationResponse, container, ComparingPreparationCancel))
-				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.CancelChampionPreparationResponse, container,Channels.Default);
+            if(NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationCancel, container, ComparingPreparationCancel))
+				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.PreparationCancel, container,Channels.Main);
         }
 
         public void HarvestChampionGraves(int[] graveIds)
         {
             // The array is sent as given. A null or empty array is not checked here.
             var container = new ChampionGravesHarvestContainer { CollectGravesIds = graveIds };
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.HarvestChampionGravesResponse, container, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.HarvestChampionGraves, container, Channels.Main);
         }
 
         public void HarvestChampionGrave(int graveId)
@@ -239,7 +239,7 @@ namespace SollaRix.Client.Network.Handlers
 
         public void GetChampionGraveLocations()
         {
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.ChampionsHandler, (byte)CharOpTypes.GetChampionGraveLocationsResponse, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.GetChampionGravesLocations, Channels.Main);
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace SollaRix.Client.Network.Handlers
 
         OperationTypes INetworkHandler.OperationType
         {
-            get { return OperationTypes.ChatHandler; }
+            get { return OperationTypes.Chat; }
         }
 
         void INetworkHandler.OperationResponse(NetIncomingMessage inc)
@@ -29,17 +29,17 @@ namespace SollaRix.Client.Network.Handlers
                 {
                     // The server's reply to a message sent here carries nothing to process, so it
                     // is ignored.
-                    case ChatOpTypes.Message:
+                    case ChatOpTypes.SendMessage:
                         break;
                     case ChatOpTypes.NewMessage:
                         var message = NetworkLogic.GetObject<ChatMessageContainer>(inc);
                         MessageReceived.SafeInvoke(message);
                         break;
-                    case ChatOpTypes.GetHistory:
+                    case ChatOpTypes.GetAllChat:
                         var history = NetworkLogic.GetObject<ChatMessagesListContainer>(inc);
                         // A failed history reply triggers a new history request at once. If the
                         // server keeps failing, this repeats with no limit.
-                        if (history.OpResult != OperationResult.Success)
+                        if (history.OpResult != OperationResult.Ok)
                         {
                             GetChatHistory();
                             return;
@@ -69,13 +69,13 @@ namespace SollaRix.Client.Network.Handlers
             };
 			// Sent ReliableOrdered, even though the channel name suggests the data can be
 			// discarded.
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChatHandler, (byte) ChatOpTypes.Message, container, Channels.SmallDataDiscardable);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Chat, (byte) ChatOpTypes.SendMessage, container, Channels.Chat);
         }
 
         public void GetChatHistory()
         {
             var container = new ChatMessageContainer();
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.ChatHandler, (byte) ChatOpTypes.GetHistory, container, Channels.SmallDataDiscardable);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Chat, (byte) ChatOpTypes.GetAllChat, container, Channels.Chat);
         }
     }
 }

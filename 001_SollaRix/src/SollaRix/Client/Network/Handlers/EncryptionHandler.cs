@@ -18,7 +18,7 @@ namespace SollaRix.Client.Network.Handlers
 
         OperationTypes INetworkHandler.OperationType
         {
-            get { return OperationTypes.EncryptionHandler; }
+            get { return OperationTypes.GetEncryptionConfig; }
         }
 
         void INetworkHandler.OperationResponse(NetIncomingMessage inc)
@@ -26,7 +26,7 @@ namespace SollaRix.Client.Network.Handlers
             try
             {
                 var response = NetworkLogic.GetObject<EncryptionConfigContainer>(inc);
-                NetworkLog.ValidateOpResult(response, OperationTypes.EncryptionHandler);
+                NetworkLog.ValidateOpResult(response, OperationTypes.GetEncryptionConfig);
                 GetEncryptionConfigResponse.SafeInvoke(response);
             }
             catch (Exception ex)
@@ -41,7 +41,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             // Uses the SendToServer overload that takes no op byte, which matches the response
             // side where none is read.
-            NetworkLogic.SendToServer(OperationTypes.EncryptionHandler, NetDeliveryMethod.ReliableOrdered, Channels.Encryption);
+            NetworkLogic.SendToServer(OperationTypes.GetEncryptionConfig, NetDeliveryMethod.ReliableOrdered, Channels.NoEncrypt);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SollaRix.Client.Network.Handlers
 
         OperationTypes INetworkHandler.OperationType
         {
-            get { return OperationTypes.EventsHadler; }
+            get { return OperationTypes.Events; }
         }
 
         void INetworkHandler.OperationResponse(NetIncomingMessage inc)
@@ -35,17 +35,17 @@ namespace SollaRix.Client.Network.Handlers
                 var opType = (EventOpTypes)inc.ReadByte();
                 switch (opType)
                 {
-                    case EventOpTypes.GetEventsResponse:
+                    case EventOpTypes.GetEvents:
                         var resGetEvent = NetworkLogic.GetObject<EventListContainer>(inc);
                         NetworkLog.ValidateOpResult(resGetEvent, opType);
                         GetEventsResponse.SafeInvoke(resGetEvent);
                         break;
-                    case EventOpTypes.NewEventResponse:
+                    case EventOpTypes.NewEvent:
                         var resNewEvent = NetworkLogic.GetObject<EventItemContainer>(inc);
                         NetworkLog.ValidateOpResult(resNewEvent, opType);
                         NewEventResponse.SafeInvoke(resNewEvent);
                         break;
-                    case EventOpTypes.CheckAsViewedResponse:
+                    case EventOpTypes.CheckAsViewed:
                         var resCheckAsViewed = NetworkLogic.GetObject<EventItemContainer>(inc);
                         NetworkLog.ValidateOpResult(resCheckAsViewed, opType);
                         CheckAsViewedResponse.SafeInvoke(resCheckAsViewed);
@@ -55,12 +55,12 @@ namespace SollaRix.Client.Network.Handlers
                         NetworkLog.ValidateOpResult(resAchievementCompleted, opType);
                         AchievementCompleted.SafeInvoke(resAchievementCompleted);
                         break;
-                    case EventOpTypes.GetAchievementResponse:
+                    case EventOpTypes.GetAchievements:
                         var resAchievements = NetworkLogic.GetObject<PlayerAchievementsContainer>(inc);
                         NetworkLog.ValidateOpResult(resAchievements, opType);
                         AchievementsReceived.SafeInvoke(resAchievements);
                         break;
-                    case EventOpTypes.TakeAchievementRewardResponse:
+                    case EventOpTypes.TakeAchievementReward:
                         var achievementRewardTakenResponse = NetworkLogic.GetObject<TakeAchievementRewardResponseContainer>(inc);
                         NetworkLog.ValidateOpResult(achievementRewardTakenResponse, opType);
                         AchievementRewardTakenResponse.SafeInvoke(achievementRewardTakenResponse);
@@ -81,12 +81,12 @@ namespace SollaRix.Client.Network.Handlers
 
         public void GetEvents()
         {
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.EventsHadler, (byte)EventOpTypes.GetEventsResponse, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Events, (byte)EventOpTypes.GetEvents, Channels.Main);
         }
 
         public void CheckAsViewed(CheckViewedEventsContainer container)
         {
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.EventsHadler, (byte) EventOpTypes.CheckAsViewedResponse, container, Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Events, (byte) EventOpTypes.CheckAsViewed, container, Channels.Main);
         }
     }
 }

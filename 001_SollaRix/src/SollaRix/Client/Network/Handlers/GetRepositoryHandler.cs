@@ -19,7 +19,7 @@ namespace SollaRix.Client.Network.Handlers
 
         OperationTypes INetworkHandler.OperationType
         {
-            get { return OperationTypes.GetRepositoryHadler; }
+            get { return OperationTypes.GetRepository; }
         }
 
         void INetworkHandler.OperationResponse(NetIncomingMessage inc)
@@ -31,7 +31,7 @@ namespace SollaRix.Client.Network.Handlers
                 {
                     switch (opType)
                     {
-                        case GetRepositoryOpTypes.DesignRepositoryResponse:
+                        case GetRepositoryOpTypes.GetDesignRepository:
                             // The design repository arrives compressed and must be read with
                             // GetObjectZipped. The instance repository is read as a plain object.
                             var designRepositoryContainer = NetworkLogic.GetObjectZipped<DesignDataRepositoryContainer>(inc);
@@ -40,7 +40,7 @@ namespace SollaRix.Client.Network.Handlers
                             // false.
                             GetDesignRepositoryResponse.SafeInvoke(designRepositoryContainer,NetworkLog.ValidateOpResult(designRepositoryContainer, opType));
                             break;
-                        case GetRepositoryOpTypes.InstanceRepositoryResponse:
+                        case GetRepositoryOpTypes.GetInstanceRepository:
                             var instanceRepositoryContainer = NetworkLogic.GetObject<InstanceDataRepositoryContainer>(inc);
                             GetInstanceRepositoryResponse.SafeInvoke(instanceRepositoryContainer, NetworkLog.ValidateOpResult(instanceRepositoryContainer, opType));
                             break;
@@ -54,10 +54,10 @@ namespace SollaRix.Client.Network.Handlers
                     NetworkLog.HandlerException(opType, ex);
                     switch (opType)
                     {
-                        case GetRepositoryOpTypes.DesignRepositoryResponse:
+                        case GetRepositoryOpTypes.GetDesignRepository:
                             GetDesignRepository();
                             break;
-                        case GetRepositoryOpTypes.InstanceRepositoryResponse:
+                        case GetRepositoryOpTypes.GetInstanceRepository:
                             GetInstanceRepository();
                             break;
                     }
@@ -73,12 +73,12 @@ namespace SollaRix.Client.Network.Handlers
 
         public void GetDesignRepository()
         {
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.GetRepositoryHadler, (byte)GetRepositoryOpTypes.DesignRepositoryResponse, new EmptyContainer(), Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.GetRepository, (byte)GetRepositoryOpTypes.GetDesignRepository, new EmptyContainer(), Channels.Main);
         }
 
         public void GetInstanceRepository()
         {
-            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.GetRepositoryHadler, (byte)GetRepositoryOpTypes.InstanceRepositoryResponse, new EmptyContainer(), Channels.Default);
+            NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.GetRepository, (byte)GetRepositoryOpTypes.GetInstanceRepository, new EmptyContainer(), Channels.Main);
         }
     }
 }

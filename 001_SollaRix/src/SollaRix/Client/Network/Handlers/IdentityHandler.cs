@@ -62,7 +62,7 @@ namespace SollaRix.Client.Network.Handlers
 			{
 				// The result is validated but the event is still raised, so subscribers have to
 				// check OpResult themselves.
-				case IdentityOpType.GetPlayerData:
+				case IdentityOpType.Profile:
 					var playerCont = NetworkLogic.GetObject<PlayerContainer>(inc);
 					NetworkLog.ValidateOpResult(playerCont, opType);
 					GetPlayerDataResponse.SafeInvoke(playerCont);
@@ -82,7 +82,7 @@ namespace SollaRix.Client.Network.Handlers
 					NetworkLog.ValidateOpResult(retCont, opType);
 					UpdateProfileResponse.SafeInvoke(retCont);
 					break;
-				case IdentityOpType.SetPushNotificationDeviceToken:
+				case IdentityOpType.SetPushToken:
 					var response = NetworkLogic.GetObject<SetPushTokenContainer>(inc);
 					NetworkLog.ValidateOpResult(response, opType);
 					SetPushNotificationsDeviceTokenResponse.SafeInvoke(response);
@@ -119,13 +119,13 @@ namespace SollaRix.Client.Network.Handlers
 				Platform = Platform,
 				ClientVersion = Version
 			};
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.Login, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.Login, container, Channels.Main);
 		}
 
 		public void SetPushNotificationsDeviceToken(string token, string deviceId)
 		{
 			var container = new SetPushTokenContainer { DeviceId = deviceId, PushToken = token };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.SetPushNotificationDeviceToken, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.SetPushToken, container, Channels.Main);
 		}
 
 		public void GetPlayerData()
@@ -133,13 +133,13 @@ namespace SollaRix.Client.Network.Handlers
 			// The request body is empty; the server has to work out the player from the
 			// connection.
 			var container = new IdentityContainer();
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.GetPlayerData, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.Profile, container, Channels.Main);
 		}
 
 		public void UpdateProfile(int playerId, string login, int profileState)
 		{
 			var container = new UpdateProfileContainer { Id = playerId, Login = login, ProfileState = profileState };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.UpdateProfile, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.UpdateProfile, container, Channels.Main);
 		}
 
 		/// <summary>
@@ -149,13 +149,13 @@ namespace SollaRix.Client.Network.Handlers
 		public void DeletePlayer()
 		{
 			var container = new IdentityContainer();
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.DeletePlayer, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.DeletePlayer, container, Channels.Main);
 		}
 
 		public void Logout(int id)
 		{
 			var container = new IdentityContainer { Id = id };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.Logout, container, Channels.Game);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Identity, (byte)IdentityOpType.Logout, container, Channels.Main);
 		}
 	}
 }

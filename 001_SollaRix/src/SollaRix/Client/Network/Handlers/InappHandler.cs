@@ -15,7 +15,7 @@ namespace SollaRix.Client.Network.Handlers
 
 		OperationTypes INetworkHandler.OperationType { 
 			get { 
-				return OperationTypes.InAppOperation; 
+				return OperationTypes.Inapp; 
 			} 
 		}
 		
@@ -26,11 +26,11 @@ namespace SollaRix.Client.Network.Handlers
 			{
 				switch(inappOpType)
 				{
-					case InappOpType.Verify:
+					case InappOpType.VerifyInapp:
 					{
 						VerifyInappContainer container = NetworkLogic.GetObject<VerifyInappContainer>(inc);
 						NetworkLog.ValidateOpResult(container, inappOpType);
-						if( container.OpResult == OperationResult.OK )
+						if( container.OpResult == OperationResult.Ok )
 							onVerifySuccess.SafeInvoke(container.InappData.Item);
 						else
 							onVerifyFail.SafeInvoke(container.InappData.Item);
@@ -49,10 +49,10 @@ namespace SollaRix.Client.Network.Handlers
 		public void Verify(string productId, string receipt, string signature, string data)
 		{
 			NetworkLogic.SendToServer(	NetDeliveryMethod.ReliableOrdered, 
-										(byte)OperationTypes.InAppOperation, 
-										(byte)InappOpType.Verify,
+										(byte)OperationTypes.Inapp, 
+										(byte)InappOpType.VerifyInapp,
 										new VerifyInappContainer{ InappData = CreateDataContainer(productId, receipt, signature, data) },
-										Channels.Game);
+										Channels.Main);
 		}
 
 		private static InappDataContainerBase CreateDataContainer(string item, string receipt, string signature, string data)

@@ -18,7 +18,7 @@ namespace SollaRix.Client.Network.Handlers
 		[PublicAPI]
 		public event Action<PlayersListContainer> GetPlayersTopResponse;
 
-		OperationTypes INetworkHandler.OperationType { get { return OperationTypes.Leaderboard; } }
+		OperationTypes INetworkHandler.OperationType { get { return OperationTypes.LeaderBoards; } }
 
 		/// <summary>
 		/// The whole read sits inside the try, so a bad sub-operation byte or body is logged and
@@ -57,14 +57,14 @@ namespace SollaRix.Client.Network.Handlers
 		public void GetPlayerView(int playerId)
 		{
 			// Leaderboard requests go on the Login channel, not Game.
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Leaderboard, (byte)LeaderBoardOpTypes.GetPlayerView,
-				new PlayerToViewRequestContainer { PlayerId = playerId }, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.LeaderBoards, (byte)LeaderBoardOpTypes.GetPlayerView,
+				new PlayerToViewRequestContainer { PlayerId = playerId }, Channels.Identity);
 		}
 
 		public void GetPlayersTop()
 		{
 			// The request carries no body; only the operation bytes are sent.
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Leaderboard, (byte)LeaderBoardOpTypes.GetPlayersTop, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.LeaderBoards, (byte)LeaderBoardOpTypes.GetPlayersTop, Channels.Identity);
 		}
 
 		/// <summary>

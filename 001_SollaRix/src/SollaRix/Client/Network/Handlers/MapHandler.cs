@@ -39,7 +39,7 @@ namespace SollaRix.Client.Network.Handlers
 				{
 					switch (opType)
 					{
-						case MapOpTypes.GetPlayerMap:
+						case MapOpTypes.Get:
 							MapContainer mapCont;
 							// A GetPlayerMap body that cannot be read is logged and dropped, so
 							// GetPlayerMapResponse never fires with a null container.
@@ -55,33 +55,33 @@ namespace SollaRix.Client.Network.Handlers
 
 							// A non-OK result is only logged; the event is raised anyway with the
 							// failed container.
-							if (mapCont.OpResult != OperationResult.OK)
+							if (mapCont.OpResult != OperationResult.Ok)
 							{
 								NetworkLog.Log("MapOperationType.{0}: {1}", opType, mapCont.DebugMessage);
 							}
 							GetPlayerMapResponse.SafeInvoke(mapCont);
 							break;
-						case MapOpTypes.SavePlayerMap:
+						case MapOpTypes.Update:
 							// Unlike GetPlayerMap, a read failure here falls through to the inner
 							// catch.
 							mapCont = NetworkLogic.GetObject<MapContainer>(inc);
-							if (mapCont.OpResult != OperationResult.OK)
+							if (mapCont.OpResult != OperationResult.Ok)
 							{
 								NetworkLog.Log("MapOperationType.{0}: {1}", opType, mapCont.DebugMessage);
 							}
 							SavePlayereMapResponse.SafeInvoke(mapCont);
 							break;
-						case MapOpTypes.GetPveMapsNames:
+						case MapOpTypes.GetPveMapsNamesNew:
 							MapNamesListContainer mapNamesCont = NetworkLogic.GetObject<MapNamesListContainer>(inc);
-							if (mapNamesCont.OpResult != OperationResult.OK)
+							if (mapNamesCont.OpResult != OperationResult.Ok)
 							{
 								NetworkLog.Log("MapOperationType.{0}: {1}", opType, mapNamesCont.DebugMessage);
 							}
 							GetPveMapsNamesResponse.SafeInvoke(mapNamesCont);
 							break;
-						case MapOpTypes.GetPveMapByName:
+						case MapOpTypes.GetPveMapByNameNew:
 							var mapContPve = NetworkLogic.GetObject<PveRaidMapContainer>(inc);
-							if (mapContPve.OpResult != OperationResult.OK)
+							if (mapContPve.OpResult != OperationResult.Ok)
 							{
 								NetworkLog.Log("MapOperationType.{0}: {1}", opType, mapContPve.DebugMessage);
 							}
@@ -105,18 +105,18 @@ namespace SollaRix.Client.Network.Handlers
 
 		public void GetPlayerMap()
 		{
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.GetPlayerMap, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.Get, Channels.Identity);
 		}
 
 		public void GetPveMapsNames()
 		{
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.GetPveMapsNames, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.GetPveMapsNamesNew, Channels.Identity);
 		}
 
 		public void GetPveMapByName(string name)
 		{
 			// MapContainer carries only the name; the reply comes back as PveRaidMapContainer.
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.GetPveMapByName, new MapContainer { MapName = name }, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Map, (byte)MapOpTypes.GetPveMapByNameNew, new MapContainer { MapName = name }, Channels.Identity);
 		}
 	}
 }

@@ -34,13 +34,13 @@ namespace SollaRix.Client.Network.Handlers
 			{
 				switch (opType)
 				{
-					case OpElectTypes.GetRandomOpponent:
+					case OpElectTypes.GetRandomOpp:
 						var cont = NetworkLogic.GetObject<PlayerRaidMapContainer>(inc);
 						// Validated but passed on anyway; subscribers see failed results too.
 						NetworkLog.ValidateOpResult(cont, opType);
 						GetRandomOpponentResponse.SafeInvoke(cont);
 						break;
-					case OpElectTypes.GetRandomOpponentFromRatingRange:
+					case OpElectTypes.GetRandomOppFromRange:
 						cont = NetworkLogic.GetObject<PlayerRaidMapContainer>(inc);
 						NetworkLog.ValidateOpResult(cont, opType);
 						GetRandomOpponentFromRatingRangeResponse.SafeInvoke(cont);
@@ -74,26 +74,26 @@ namespace SollaRix.Client.Network.Handlers
 		public void GetRandomOpponent(bool replenishMissingResources = false)
 		{
 			var container = new OpponentQueryContainer { ReplenishResources = replenishMissingResources };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRandomOpponent, container, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRandomOpp, container, Channels.Identity);
 		}
 
 		public void GetRandomOpponentFromRatingRange(bool replenishMissingResources = false)
 		{
 			var container = new OpponentQueryContainer { ReplenishResources = replenishMissingResources };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRandomOpponentFromRatingRange, container, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRandomOppFromRange, container, Channels.Identity);
 		}
 
 		public void UnlockOpponent()
 		{
 			// Sent without a body; the server has to know which opponent is locked.
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.UnlockOpponent, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.UnlockOpponent, Channels.Identity);
 		}
 
 		public void GetRevengeOpponent(int raidId)
 		{
 			// The raid id picks the player to take revenge on.
 			var container = new GetRevengeOpponentRequestContainer { RaidId = raidId };
-			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRevengeOpponent, container, Channels.Login);
+			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.OpponentElection, (byte)OpElectTypes.GetRevengeOpponent, container, Channels.Identity);
 		}
 	}
 }

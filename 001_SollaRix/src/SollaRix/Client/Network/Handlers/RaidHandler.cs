@@ -49,7 +49,7 @@ namespace SollaRix.Client.Network.Handlers
             {
                 switch (raidOpType)
                 {
-                    case RaidOpTypes.RaidComplete:
+                    case RaidOpTypes.Complete:
 					{
                         TotalRaidContainer raidCompleteInfo = NetworkLogic.GetObject<TotalRaidContainer>(inc);
                         // ValidateOpResult only logs in these cases. The events fire on every
@@ -60,7 +60,7 @@ namespace SollaRix.Client.Network.Handlers
 					}
                         break;
 
-					case RaidOpTypes.RaidStart:
+					case RaidOpTypes.Start:
 					{
 						RaidStartContainer raidStartInfo = NetworkLogic.GetObject<RaidStartContainer>(inc);
                         raidStartInfo.ValidateOpResult(raidOpType);
@@ -69,7 +69,7 @@ namespace SollaRix.Client.Network.Handlers
 					}
 						break;
 
-					case RaidOpTypes.GetReplayRaidData:
+					case RaidOpTypes.GetReplayData:
 					{
 						ReplayRaidMapContainer raidReplayInfo = NetworkLogic.GetObject<ReplayRaidMapContainer>(inc);
                         raidReplayInfo.ValidateOpResult(raidOpType);
@@ -78,7 +78,7 @@ namespace SollaRix.Client.Network.Handlers
 					}
 						break;
 
-                    case RaidOpTypes.SpentEnergy:
+                    case RaidOpTypes.EnergySpent:
                     {
                         var spentEnergy = NetworkLogic.GetObject<SpentEnergyContainer>(inc);
                         spentEnergy.ValidateOpResult(raidOpType);
@@ -87,7 +87,7 @@ namespace SollaRix.Client.Network.Handlers
                     }
                         break;
 
-                    case RaidOpTypes.InstantRestoreEnergy:
+                    case RaidOpTypes.InstantEnergyRestore:
                     {
                         var restoreEnergyInfo = NetworkLogic.GetObject<InstantEnergyRestoreContainer>(inc);
                         restoreEnergyInfo.ValidateOpResult(raidOpType);
@@ -124,7 +124,7 @@ namespace SollaRix.Client.Network.Handlers
             NetworkLogic.SendToServer(
                 NetDeliveryMethod.ReliableOrdered, 
                 (byte)OperationTypes.Raid,
-                (byte)RaidOpTypes.RaidComplete,
+                (byte)RaidOpTypes.Complete,
 				raidContainer);
         }
 
@@ -133,7 +133,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered,//NetDeliveryMethod
 				(byte)OperationTypes.Raid,//OperationTypes
-				(byte)RaidOpTypes.RaidStart,
+				(byte)RaidOpTypes.Start,
 				new RaidStartContainer
 				{
 					OpponentId = opponentId
@@ -149,7 +149,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered, //NetDeliveryMethod
 				(byte)OperationTypes.Raid, //OperationTypes
-				(byte)RaidOpTypes.GetReplayRaidData,
+				(byte)RaidOpTypes.GetReplayData,
 				new RaidReplayRequestContainer
 				{
 					RaidId = raidId
@@ -161,7 +161,7 @@ namespace SollaRix.Client.Network.Handlers
             NetworkLogic.SendToServer(
                 NetDeliveryMethod.ReliableOrdered,
                 (byte)OperationTypes.Raid,
-                (byte)RaidOpTypes.SpentEnergy,
+                (byte)RaidOpTypes.EnergySpent,
                 new SpentEnergyContainer
                 {
                     Energy = energy
@@ -177,7 +177,7 @@ namespace SollaRix.Client.Network.Handlers
             NetworkLogic.SendToServer(
                 NetDeliveryMethod.ReliableOrdered,
                 (byte)OperationTypes.Raid,
-                (byte)RaidOpTypes.InstantRestoreEnergy,
+                (byte)RaidOpTypes.InstantEnergyRestore,
                 new InstantEnergyRestoreContainer
                 {
                     Energy = energy,

@@ -17,7 +17,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             get
             {
-                return OperationTypes.ReferenceCatalog;
+                return OperationTypes.GetMinesTable;
             }
         }
 
@@ -31,7 +31,7 @@ namespace SollaRix.Client.Network.Handlers
                 
                 // A failed result only logs DebugMessage, and MinesTable is still passed on
                 // afterwards.
-                if (referencesContainer.OpResult != OperationResult.Success)
+                if (referencesContainer.OpResult != OperationResult.Ok)
                 {
                     NetworkLog.Log(referencesContainer.DebugMessage);
                 }
@@ -49,7 +49,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             // This uses a different SendToServer overload, with the op type first and no sub-op
             // byte, which matches the reply format above.
-            NetworkLogic.SendToServer(OperationTypes.ReferenceCatalog, NetDeliveryMethod.ReliableOrdered);
+            NetworkLogic.SendToServer(OperationTypes.GetMinesTable, NetDeliveryMethod.ReliableOrdered);
         }
 
         private void OnGetBuildingsTableComplete(TbCatalogItemContainer[] mineReferences)

@@ -57,9 +57,9 @@ namespace SollaRix.Client.Network.Handlers
                 // subscribers must check OpResult themselves.
                 switch ((ReferencesOpTypes)refsOpType)
                 {
-				case ReferencesOpTypes.GetResForGem:
+				case ReferencesOpTypes.GetGemResourceSigments:
 					var gemResSigmentsInfo = NetworkLogic.GetObject<GemResSigmentsInfoContainer>(inc);
-					if (gemResSigmentsInfo.OpResult != OperationResult.Success) 
+					if (gemResSigmentsInfo.OpResult != OperationResult.Ok) 
 					{
 						//problem found
 						Debug.LogError(string.Format("{0}.{1}: {2} {3}", "ReferencesOpTypes", refsOpType, "OperationResult." + gemResSigmentsInfo.OpResult, gemResSigmentsInfo.DebugMessage));
@@ -68,18 +68,18 @@ namespace SollaRix.Client.Network.Handlers
                         // may still be null.
                         GetReferenceResourcesForGemsResponse.SafeInvoke(gemResSigmentsInfo);
 						break;
-				case ReferencesOpTypes.GetTimeForGem:
+				case ReferencesOpTypes.GetGemTimeSigments:
 					var gemTimeSigmentsInfo = NetworkLogic.GetObject<GemTimeSigmentsInfoContainer>(inc);
-					if (gemTimeSigmentsInfo.OpResult != OperationResult.Success) 
+					if (gemTimeSigmentsInfo.OpResult != OperationResult.Ok) 
 					{
 						//problem found
 						Debug.LogError(string.Format("{0}.{1}: {2} {3}", "ReferencesOpTypes", refsOpType, "OperationResult." + gemTimeSigmentsInfo.OpResult, gemTimeSigmentsInfo.DebugMessage));
 					}
                         GetReferenceTimesForGemsResponse.SafeInvoke(gemTimeSigmentsInfo);
 						break;
-				case ReferencesOpTypes.GetStorageRobberyLimits:
+				case ReferencesOpTypes.GetStoragesLimits:
 					var storageRobberyLimits = NetworkLogic.GetObject<StorageRobberyLimitListContainer>(inc);
-					if (storageRobberyLimits.OpResult != OperationResult.Success) 
+					if (storageRobberyLimits.OpResult != OperationResult.Ok) 
 					{
 						//problem found
 						Debug.LogError(string.Format("{0}.{1}: {2} {3}", "ReferencesOpTypes", refsOpType, "OperationResult." + storageRobberyLimits.OpResult, storageRobberyLimits.DebugMessage));
@@ -103,9 +103,9 @@ namespace SollaRix.Client.Network.Handlers
                         props.ValidateOpResult(refsOpType);
                         GetCommonPropertiesResponse.SafeInvoke(props);
                         break;
-                    case ReferencesOpTypes.GetTrapsData:
+                    case ReferencesOpTypes.GetTrapsCatalog:
                         TrapsDataCatalogContainer trapsCatalog = NetworkLogic.GetObject<TrapsDataCatalogContainer>(inc);
-                        trapsCatalog.ValidateOpResult(ReferencesOpTypes.GetTrapsData);
+                        trapsCatalog.ValidateOpResult(ReferencesOpTypes.GetTrapsCatalog);
 
                         // This is the only event here with a default no-op handler. The null check
                         // still covers the case where every subscriber is removed.
@@ -140,7 +140,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered, //NetDeliveryMethod
 				(byte)OperationTypes.References, //OperationTypes
-				(byte)ReferencesOpTypes.GetResForGem);
+				(byte)ReferencesOpTypes.GetGemResourceSigments);
 		}
 
 		public void GetReferenceTimesForGems()
@@ -148,7 +148,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered, 
 				(byte)OperationTypes.References, 
-				(byte)ReferencesOpTypes.GetTimeForGem);
+				(byte)ReferencesOpTypes.GetGemTimeSigments);
 		}
 		
 		public void GetStoragesLimits()
@@ -156,7 +156,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered, 
 				(byte)OperationTypes.References, 
-				(byte)ReferencesOpTypes.GetStorageRobberyLimits);
+				(byte)ReferencesOpTypes.GetStoragesLimits);
 		}
 		
         public void GetCharsInTowerBuildings()
@@ -190,7 +190,7 @@ namespace SollaRix.Client.Network.Handlers
             NetworkLogic.SendToServer(
                 NetDeliveryMethod.ReliableOrdered,
                 (byte)OperationTypes.References,
-                (byte)ReferencesOpTypes.GetTrapsData);
+                (byte)ReferencesOpTypes.GetTrapsCatalog);
         }
     }
 }

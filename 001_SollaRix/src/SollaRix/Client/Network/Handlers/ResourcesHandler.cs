@@ -23,7 +23,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             get
             {
-                return OperationTypes.Resources;
+                return OperationTypes.Gems;
             }
         }
 
@@ -73,7 +73,7 @@ namespace SollaRix.Client.Network.Handlers
 
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered,
-				(byte)OperationTypes.Resources,
+				(byte)OperationTypes.Gems,
 				(byte)GemsOpTypes.PurchaseResources,
 				resPurchaseInfo);
         }

@@ -38,7 +38,7 @@ namespace SollaRix.Client.Network.Handlers
             {
                 switch (seqOpType)
                 {
-				case SequenceOpTypes.GetList:
+				case SequenceOpTypes.GetSequencesMainTable:
 					OnGetSequencesMainTableResponse(inc);
 					break;
 				default:
@@ -57,7 +57,7 @@ namespace SollaRix.Client.Network.Handlers
 			NetworkLogic.SendToServer(
 				NetDeliveryMethod.ReliableOrdered, //NetDeliveryMethod
 				(byte)OperationTypes.Sequences, //OperationTypes
-				(byte)SequenceOpTypes.GetList);
+				(byte)SequenceOpTypes.GetSequencesMainTable);
 		}
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace SollaRix.Client.Network.Handlers
         private void OnGetSequencesMainTableResponse(NetIncomingMessage inc)
         {
             SequenceItemListContainer container = NetworkLogic.GetObject<SequenceItemListContainer>(inc);
-			if (container.OpResult != OperationResult.Success) 
+			if (container.OpResult != OperationResult.Ok) 
 			{
 				//problem found
 				Debug.LogError(string.Format("{0}: {1}", "OperationResult." + container.OpResult, container.DebugMessage));

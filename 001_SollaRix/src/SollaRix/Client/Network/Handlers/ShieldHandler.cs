@@ -1,5 +1,4 @@
 using System;
-using Client.Network;
 using Lidgren.Network;
 using SollaRix.Client.Extensions;
 using SollaRix.Services.Containers.Shield;
@@ -58,7 +57,7 @@ namespace SollaRix.Client.Network.Handlers
                     break;
                 // Ended uses the same ShieldProcessContainer as Purchase, but it arrives from the
                 // server without a matching request from this class.
-                case ShieldOpTypes.Ended:
+                case ShieldOpTypes.IsEnded:
                     {
                         var endedResponse = NetworkLogic.GetObject<ShieldProcessContainer>(inc);
                         endedResponse.ValidateOpResult(raidOpType);

@@ -174,7 +174,7 @@ namespace SollaRix.Client.Network.Scenarios
 		private void OnGetBoostInfoResponse(TbBoostInfoContainer container)
 		{
 			// Any failed reply restarts the player session instead of changing the list.
-			if (container.OpResult == OperationResult.Failed)
+			if (container.OpResult == OperationResult.Error)
 			{
 				PlayerIdentityScenario.Instance.Restart();
 				return;
@@ -193,7 +193,7 @@ namespace SollaRix.Client.Network.Scenarios
 
 		private void OnBoostStartResponse(TbBoostChangeContainer container)
 		{
-			if (container.OpResult == OperationResult.Failed)
+			if (container.OpResult == OperationResult.Error)
 			{
 				PlayerIdentityScenario.Instance.Restart();
 				return;
@@ -237,7 +237,7 @@ namespace SollaRix.Client.Network.Scenarios
 
 		private void OnBoostFinishedResponse(TbBoostChangeContainer container)
 		{
-			if (container.OpResult == OperationResult.Failed)
+			if (container.OpResult == OperationResult.Error)
 			{
 				PlayerIdentityScenario.Instance.Restart();
 				return;

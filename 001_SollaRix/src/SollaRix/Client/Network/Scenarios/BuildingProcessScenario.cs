@@ -5,21 +5,16 @@ using Assets.Scripts.Contexts;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.CityBuilder.Controllers.Edit.Tracing;
-using SollaRix.Client.Data;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Model;
 using SollaRix.Client.Mechanics.Buildings;
-using SollaRix.Client.Mechanics.Buildings.Dialogs;
 using SollaRix.Client.Mechanics.Buildings.RuinedStructures;
-using SollaRix.Client.Scripts;
 using SollaRix.Services.Algorithms.Resources;
-using SollaRix.Services.Containers.Public;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
-using SollaRix.Services.Containers.Public.Map;
 using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Containers.Credentials;
@@ -175,10 +170,10 @@ namespace SollaRix.Client.Network.Scenarios
 
             // These four types upgrade instantly. The finished container only has its catalog id
             // swapped, with no Progress entry, so GetFinished must find the building.
-            if (lastBuilding.TowerBuildingType == TbTypes.Storage ||
-                     lastBuilding.TowerBuildingType == TbTypes.Gather ||
-                     lastBuilding.TowerBuildingType == TbTypes.Riggers ||
-                     lastBuilding.TowerBuildingType == TbTypes.BattleArmy)
+            if (lastBuilding.TowerBuildingType == TbTypes.StraightTile ||
+                     lastBuilding.TowerBuildingType == TbTypes.LTurnTile ||
+                     lastBuilding.TowerBuildingType == TbTypes.TTurnTile ||
+                     lastBuilding.TowerBuildingType == TbTypes.Trap)
             {
                 
                 var finished = GetFinished(clientId);
@@ -204,7 +199,7 @@ namespace SollaRix.Client.Network.Scenarios
                         TowerBuildingId = nextItem.TowerBuildingId,
                         BuildTimeElapsed = TimeSpan.Zero,
                         BuildTimeRemains = nextItem.BuildTime,
-                        TbOperation = TbOperations.BuildComplete
+                        TbOperation = TbOperations.Upgrade
                     };
 
                     Finished.Remove(finished);
@@ -284,7 +279,7 @@ namespace SollaRix.Client.Network.Scenarios
                 TowerBuildingServerId = dev.TowerBuildingId,
                 ResourceType = catalog.ResourceType,
                 TbType = catalog.TowerBuildingType,
-                OpResult = OperationResult.Complete
+                OpResult = OperationResult.Ok
             };
 
             Progress.Remove(dev);
@@ -351,7 +346,7 @@ namespace SollaRix.Client.Network.Scenarios
 						{ "Player_Level", PlayerIdentityScenario.Instance.Player.CurrentLevel.ToString()}
 					});
 
-            if (tb.TbOperation == TbOperations.BuildStart)
+            if (tb.TbOperation == TbOperations.Construction)
             {
                 if (Resources != null)
                 {
@@ -541,7 +536,7 @@ namespace SollaRix.Client.Network.Scenarios
                 {
                     // Buildings in their first construction hold no resources yet, so they are
                     // skipped.
-                    if (process.TbOperation == TbOperations.BuildStart)
+                    if (process.TbOperation == TbOperations.Construction)
                     {
                         continue;
                     }
@@ -707,7 +702,7 @@ namespace SollaRix.Client.Network.Scenarios
                         { "Player_Level", PlayerIdentityScenario.Instance.Player.CurrentLevel.ToString()}
 					});
 
-                if (item.TowerBuildingType == TbTypes.ChampionHall)
+                if (item.TowerBuildingType == TbTypes.Tavern)
                 {
                     Statistics.Instance.SendEvent(StatisticsEvents.Buy_ChampionHallLevel1, new Dictionary<string, string>
                         {
@@ -722,10 +717,10 @@ namespace SollaRix.Client.Network.Scenarios
 
                 // The instant types from StartUpgrade are added straight to Finished. All others
                 // start as BuildStart in Progress with zero resources.
-                if (item.TowerBuildingType != TbTypes.Storage
-                    && item.TowerBuildingType != TbTypes.Gather
-                    && item.TowerBuildingType != TbTypes.Riggers
-                    && item.TowerBuildingType != TbTypes.BattleArmy)
+                if (item.TowerBuildingType != TbTypes.StraightTile
+                    && item.TowerBuildingType != TbTypes.LTurnTile
+                    && item.TowerBuildingType != TbTypes.TTurnTile
+                    && item.TowerBuildingType != TbTypes.Trap)
                 {
                     Progress.Add(new TBDevContainer
                     {
@@ -736,7 +731,7 @@ namespace SollaRix.Client.Network.Scenarios
                         ClientId = (int)component.Id,
                         BuildTimeElapsed = TimeSpan.Zero,
                         BuildTimeRemains = item.BuildTime,
-                        TbOperation = TbOperations.BuildStart
+                        TbOperation = TbOperations.Construction
                     });
                 }
                 else
@@ -959,7 +954,7 @@ namespace SollaRix.Client.Network.Scenarios
         /// </summary>
         private void OnBuildStartResponse(TBDevProccesContainer container)
         {
-            if (container.OpResult == OperationResult.Failure)
+            if (container.OpResult == OperationResult.Error)
             {
                 PlayerIdentityScenario.Instance.Restart();
             }
@@ -967,7 +962,7 @@ namespace SollaRix.Client.Network.Scenarios
 
         private void OnMultiBuildStartResponse(TbMultiDevProcessContainer container)
         {
-            if (container.OpResult == OperationResult.Failure)
+            if (container.OpResult == OperationResult.Error)
             {
                 PlayerIdentityScenario.Instance.Restart();
             }
@@ -975,7 +970,7 @@ namespace SollaRix.Client.Network.Scenarios
 
         private void OnCancelUpgradeResponse(TBDevProccesContainer container)
         {
-            if (container.OpResult == OperationResult.Failure)
+            if (container.OpResult == OperationResult.Error)
             {
                 PlayerIdentityScenario.Instance.Restart();
             }
@@ -986,7 +981,7 @@ namespace SollaRix.Client.Network.Scenarios
         /// </summary>
         private void OnFinishBuildComplete(TBDevProccesContainer container)
         {
-            if (container.OpResult != OperationResult.Complete)
+            if (container.OpResult != OperationResult.Ok)
             {
                 Debug.LogError("OnFinishBuildComplete: " + container.DebugMessage);
                 global::SollaRix.Scripts.ApplicationController.Instance.Restart();
@@ -1038,7 +1033,7 @@ namespace SollaRix.Client.Network.Scenarios
 
         private void OnHarvestComplete(TBDevContainer container)
         {
-            if (container.OpResult == OperationResult.Failure)
+            if (container.OpResult == OperationResult.Error)
             {
                 PlayerIdentityScenario.Instance.Restart();
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Client.Network;
 using Facebook.MiniJSON;
 using SollaRix.Client.Extensions;
-using SollaRix.Client.GameSocialInformation;
-using SollaRix.Client.Network.Segmentation;
 using UnityEngine;
 using Assets.Scripts.Client.Network.Chat;
 

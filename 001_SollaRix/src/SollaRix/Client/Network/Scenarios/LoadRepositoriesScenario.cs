@@ -1,11 +1,7 @@
 using System;
 using Assets.Scripts.Client.Activities;
 using SollaRix.Client.Extensions;
-using SollaRix.Client.GameMap.DesignData;
-using SollaRix.Client.GameMap.MapObjects;
-using SollaRix.Client.GameSocialInformation;
 using SollaRix.Services.Containers.Startup;
-using SollaRix.Services.MapStaticData;
 
 namespace SollaRix.Client.Network.Scenarios
 {

@@ -217,7 +217,7 @@ namespace SollaRix.Client.Network.Scenarios
 
 			switch (container.LoginResult)
 			{
-				case PlayerLoginResult.SuccessLogin:
+				case PlayerLoginResult.Success:
 					var clientUserId = container.Id.ToString();
 					Statistics.Instance.SetUserId(clientUserId);
 					StatisticsArgValue.SendEvent(Statistics.Instance, StatisticsEvents.Player_Logged_In);
@@ -235,7 +235,7 @@ namespace SollaRix.Client.Network.Scenarios
 					// server answers with another result.
 					GameLogic.Instance.AfterSeconds(RepeatLoginInterval, TryLoginUser);
 					break;
-				case PlayerLoginResult.PlayerBanned:
+				case PlayerLoginResult.Banned:
 					Debug.LogWarning("Player banned");
 					break;
 				case PlayerLoginResult.PlayerUnderAttack:
@@ -244,12 +244,12 @@ namespace SollaRix.Client.Network.Scenarios
 					GameLogic.Instance.AfterSeconds(Mathf.Ceil((float) container.RaidTimeRemains.TotalSeconds), TryLoginUser);
 					PlayerCastleUnderAttack.SafeInvoke(container.RaidTimeRemains);
 					break;
-				case PlayerLoginResult.RepeatLogin:
+				case PlayerLoginResult.AlreadyLogin:
 					// Retries immediately with no delay, so repeated RepeatLogin answers keep
 					// sending requests back to back.
 					TryLoginUser();
 					break;
-				case PlayerLoginResult.IncorrectVersion:
+				case PlayerLoginResult.IncorrectClientVersion:
 					IncorrectClientVersion.SafeInvoke(container.ClientUrl);
 					break;
 				default:

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Client.Mechanics.Buildings;
-using SollaRix.Client.Mechanics.Bins.Quantity;
 using SollaRix.Client.Mechanics.Bins.Tiles;
 using SollaRix.Client.Extensions;
 using UnityEngine;
@@ -20,6 +19,7 @@ using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Containers.Ultimates;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Gems;
+using EqualityComparers = SollaRix.Client.Extensions.EqualityComparers;
 
 namespace SollaRix.Client.Network.Scenarios
 {
@@ -472,46 +472,46 @@ namespace SollaRix.Client.Network.Scenarios
 				{
 					// Tile, TileRock and TileEarth all count as tiles, so TilesLevelingList covers
 					// every tile kind.
-					case TbTypes.Tile:
+					case TbTypes.StraightTile:
 						tilesProductionBuildings.Add(item);
 						break;
-					case TbTypes.TileRock:
+					case TbTypes.LTurnTile:
 						tilesProductionBuildings.Add(item);
 						break;
-					case TbTypes.TileEarth:
+					case TbTypes.TTurnTile:
 						tilesProductionBuildings.Add(item);
 						break;
 
-					case TbTypes.TrapProduction:
+					case TbTypes.Trap:
 						trapsProductionBuildings.Add(item);
 						break;
 
-					case TbTypes.CoinsProduction:
+					case TbTypes.GoldMine:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.CrystalsProduction:
+					case TbTypes.ManaMine:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.BuildController:
+					case TbTypes.HutBuilder:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.DiamondsProduction:
+					case TbTypes.Tavern:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.Storage:
+					case TbTypes.GoldStorage:
 						upgradeBuildings.Add(item);
 						break;
 					case TbTypes.Portal:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.GunsProduction:
+					case TbTypes.Forge:
 						upgradeBuildings.Add(item);
 						break;
 
 					case TbTypes.TownHall:
 						upgradeBuildings.Add(item);
 						break;
-					case TbTypes.Resource:
+					case TbTypes.ManaStorage:
 						upgradeBuildings.Add(item);
 						break;
 					default:

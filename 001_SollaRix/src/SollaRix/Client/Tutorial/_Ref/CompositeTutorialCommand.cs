@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Client.Tutorial.UI;
 using UnityEngine;
-using UnityEngine.UI;
 
 
 

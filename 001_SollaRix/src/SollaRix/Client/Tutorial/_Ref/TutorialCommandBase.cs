@@ -12,7 +12,7 @@ namespace SollaRix.Client.Tutorial._Ref
     {
         private bool _bypass;
 
-        void ITutorialCommand.Initialize(ITutorialCommandLinks links)
+        public void Initialize(ITutorialCommandLinks links)
         {
             // A bypassed command is never initialized, so its links stay unset.
             if (_bypass)
@@ -23,7 +23,7 @@ namespace SollaRix.Client.Tutorial._Ref
             OnInitialize(links);
         }
 
-        void ITutorialCommand.Start()
+        public void Start()
         {
             if (_bypass)
             {
@@ -46,7 +46,7 @@ namespace SollaRix.Client.Tutorial._Ref
             }
         }
 
-        void ITutorialCommand.Update()
+        public void Update()
         {
             try
             {
@@ -99,7 +99,7 @@ namespace SollaRix.Client.Tutorial._Ref
         /// <summary>
         /// Exceptions in cleanup mark the step failed and are logged instead of propagating.
         /// </summary>
-        private void Stop()
+        public void Stop()
         {
             if (_bypass)
             {

@@ -52,7 +52,7 @@ namespace SollaRix.Client.Tutorial._Ref
         {
             _currentCommandIndex = -1;
             _currentCommand = GetNextCommand();
-            _status = _currentCommand != null ? TutorialCommandStatus.InProgress : TutorialCommandStatus.Done;
+            _status = _currentCommand != null ? TutorialCommandStatus.Active : TutorialCommandStatus.Done;
             if (_currentCommand != null)
                 _currentCommand.Start();
         }

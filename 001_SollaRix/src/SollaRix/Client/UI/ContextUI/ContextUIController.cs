@@ -14,7 +14,7 @@ using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.UI.ContextUI.Handlers;
 using SollaRix.Client.UI.ContextUI.SubControllers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Client;
@@ -150,7 +150,7 @@ namespace SollaRix.Client.UI.ContextUI
             Shop = GameUI.ShopController;
             var screen = GameLogic.Instance.GameScreen;
             // On any other screen _logics stays unassigned and no context UI is built.
-            if (screen != SollaRix.Services.Screen.Battle && screen != SollaRix.Services.Screen.CityBuilder)
+            if (screen != SollaRix.Services.Screen.Raid && screen != SollaRix.Services.Screen.PlayerСastle)
                 return;
             if (Tavern == null)
             {

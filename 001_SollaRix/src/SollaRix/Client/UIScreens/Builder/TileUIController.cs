@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.Collections.Syncronized;
-using SollaRix.Client.Mechanics.Bins.Quantity;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
@@ -61,7 +60,7 @@ namespace SollaRix.Client.UIScreens.Builder
             {
                 // The PvP screen has no remove button, so its absence is only reported on other
                 // screens.
-                if (GameLogic.Instance.GameScreen != Services.Screen.PvP)
+                if (GameLogic.Instance.GameScreen != Services.Screen.PreviewPvpCastle)
                 {
                     Debug.LogException(new MissingReferenceException("RemoveButtonController"), gameObject);
                 }
@@ -228,7 +227,7 @@ namespace SollaRix.Client.UIScreens.Builder
                 {
                     RemoveButtonController.gameObject.SetActive(true);
                 }
-                else if (GameLogic.Instance.GameScreen != Services.Screen.PvP)
+                else if (GameLogic.Instance.GameScreen != Services.Screen.PreviewPvpCastle)
                 {
                     Debug.LogError("RemoveButtonController is null", gameObject);
                 }

@@ -4,7 +4,6 @@ using SollaRix.Client.Extensions;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Mechanics.Raid.Champions;
-using SollaRix.Services.Instances;
 using UnityEngine;
 
 namespace SollaRix.Client.UIScreens.Raid

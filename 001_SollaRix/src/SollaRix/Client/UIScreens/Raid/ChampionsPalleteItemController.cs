@@ -1,7 +1,6 @@
 using SollaRix.Client.Character;
 using SollaRix.Client.Extensions.AtlasTools;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UIScreens.Buildings;
 using SollaRix.Services.Containers.Champions;
 using UnityEngine;
 

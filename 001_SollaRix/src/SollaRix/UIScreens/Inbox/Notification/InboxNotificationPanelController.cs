@@ -164,7 +164,7 @@ namespace SollaRix.UIScreens.Inbox.Notification
 			// event per RaidDefence entry.
 			foreach (var i in cachedItems)
 			{
-				if(i.EventType == EventTypes.RaidDefence)
+				if(i.EventType == EventTypes.Raid)
 				{
 							Statistics.Instance.SendEvent(StatisticsEvents.Replay_new,
 																	   new Dictionary<string, string>()

@@ -43,7 +43,7 @@ namespace Assets.Scripts.Client.Network.Chat
 
 			Login = new ChatNetworkHandler<ChatLoginRequestContainer, ChatLoginResponseContainer>(_networkTransport, new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.LoginRequest,
+				ChatOperation = NetworkChatOperations.Login,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 
@@ -55,19 +55,19 @@ namespace Assets.Scripts.Client.Network.Chat
 
 			PlayerEnteredRoom = new ChatNetworkResponseHandler<PlayerEnteredRoomContainer>(new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.WhoEntered,
+				ChatOperation = NetworkChatOperations.PlayerEnteredRoom,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 
 			PlayerLeavedRoom = new ChatNetworkResponseHandler<PlayerLeavedRoomContainer>(new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.WhoLeaved,
+				ChatOperation = NetworkChatOperations.PlayerLeavedRoom,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 
 			SendMessage = new ChatNetworkRequestHandler<ChatSendMessageContainer>(_networkTransport, new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.PlayerMessage,
+				ChatOperation = NetworkChatOperations.SendMessage,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 
@@ -79,13 +79,13 @@ namespace Assets.Scripts.Client.Network.Chat
 
 			UpdateProfile = new ChatNetworkRequestHandler<ChatEmptyContainer>(_networkTransport, new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.UpdateProfile,
+				ChatOperation = NetworkChatOperations.NameChanged,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 
 			Error = new ChatNetworkResponseHandler<ChatErrorContainer>(new ChatNetworkHandlerSettings
 			{
-				ChatOperation = NetworkChatOperations.ChatError,
+				ChatOperation = NetworkChatOperations.Error,
 				NetDeliveryMethod = NetDeliveryMethod.ReliableOrdered
 			});
 

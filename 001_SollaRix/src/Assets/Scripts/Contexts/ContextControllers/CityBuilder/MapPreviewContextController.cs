@@ -6,7 +6,6 @@ using SollaRix.Client.Mechanics.Buildings.Resources.Production;
 using SollaRix.Client.UI;
 using SollaRix.Services.Algorithms.Rating;
 using SollaRix.Services.Enums;
-using SollaRix.Services.Extensions;
 
 namespace Assets.Scripts.Contexts.ContextControllers.CityBuilder
 {

@@ -1,5 +1,6 @@
 using Assets.Scripts.Contexts.CityBuilder;
 using Assets.Scripts.Contexts.CityBuilder.ContextControllers;
+using Assets.Scripts.Contexts.Models;
 using Assets.Scripts.UIScreens.MapPreview;
 using SollaRix.Client;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
@@ -8,7 +9,6 @@ using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services.Algorithms.Rating;
 using SollaRix.Services.Enums;
-using SollaRix.Services.Extensions;
 
 namespace Assets.Scripts.Contexts.ContextControllers.CityBuilder
 {

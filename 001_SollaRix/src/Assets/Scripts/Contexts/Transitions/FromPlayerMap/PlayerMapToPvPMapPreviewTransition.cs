@@ -3,7 +3,6 @@ using Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios;
 using Assets.Scripts.Contexts.CityBuilder;
 using Assets.Scripts.Contexts.Models;
 using Assets.Scripts.UIControllers;
-using Assets.Scripts.Utilities;
 using SollaRix;
 using SollaRix.Client.Camera;
 using SollaRix.Client.CityBuilder;

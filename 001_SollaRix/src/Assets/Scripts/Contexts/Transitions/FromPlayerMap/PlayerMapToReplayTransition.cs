@@ -2,7 +2,6 @@ using System;
 using Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios;
 using Assets.Scripts.Contexts.Raid;
 using Assets.Scripts.UIControllers;
-using Assets.Scripts.Utilities;
 using SollaRix;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;

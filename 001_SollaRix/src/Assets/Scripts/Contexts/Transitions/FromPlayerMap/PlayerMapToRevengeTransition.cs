@@ -3,7 +3,6 @@ using Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios;
 using Assets.Scripts.Contexts.CityBuilder;
 using Assets.Scripts.Contexts.Models;
 using Assets.Scripts.UIControllers;
-using Assets.Scripts.Utilities;
 using SollaRix;
 using SollaRix.Client.Camera;
 using SollaRix.Client.CityBuilder;
@@ -72,13 +71,13 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
                 // give a container even then.
                 switch (container.Result)
                 {
-                    case GetRevengeOpponentResponseResult.PlayerIsShielded:
+                    case GetRevengeOpponentResponseResult.PlayerUnderShield:
                         GameUI.NotificationLabelComponent.Display(NotificationLabelComponent.ErrorType.RevengeErrorPlayerUnderShield);
                         break;
                     case GetRevengeOpponentResponseResult.PlayerIsOnline:
                         GameUI.NotificationLabelComponent.Display(NotificationLabelComponent.ErrorType.RevengeErrorPlayerIsOnline);
                         break;
-                    case GetRevengeOpponentResponseResult.PlayerIsBeingRaided:
+                    case GetRevengeOpponentResponseResult.PlayerIsRaided:
                         GameUI.NotificationLabelComponent.Display(NotificationLabelComponent.ErrorType.RevengeErrorPlayerIsBeingRaided);
                         break;
                     // Any other result is only logged, with no notice to the player.

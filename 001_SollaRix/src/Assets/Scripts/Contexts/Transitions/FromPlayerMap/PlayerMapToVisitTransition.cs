@@ -6,7 +6,7 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
 	using Models;
 	using SollaRix.Services.Containers.Raid.Maps;
 	using SollaRix.Client.Extensions;
-	using SollaRix.Client.UI.GameUI;
+	using static SollaRix.Client.UI.GameUI;
 	using UIControllers;
 
 	/// <summary>

@@ -2,8 +2,6 @@ using System;
 using Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios;
 using Assets.Scripts.Contexts.CityBuilder;
 using Assets.Scripts.Contexts.Models;
-using Assets.Scripts.Contexts.StateMachines.Arguments;
-using Assets.Scripts.NewAttackController.Brain;
 using Assets.Scripts.UIControllers;
 using SollaRix;
 using SollaRix.Client;
@@ -11,16 +9,13 @@ using SollaRix.Client.CityBuilder;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
-using SollaRix.Client.GameMath;
+using static SollaRix.Client.GameMath;
 using SollaRix.Client.UI;
-using SollaRix.GameDesign;
 using SollaRix.Services;
-using SollaRix.Services.Containers.Buildings;
 using SollaRix.Services.Containers.Raid.Maps;
 using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.MapFormats.v4;
 using UnityEngine;
-using AttackCameraController = SollaRix.Scripts.Camera.AttackCameraController;
 
 namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
 {

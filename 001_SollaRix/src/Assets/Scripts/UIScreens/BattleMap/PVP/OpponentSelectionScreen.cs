@@ -21,7 +21,7 @@ namespace Assets.Scripts.UIScreens.BattleMap.PVP
 
         [SerializeField] private UISpendResourceScenario spendResourceScenario;
 
-        private readonly ResourceTypes priceResourceType = ResourceTypes.Treasures;
+        private readonly ResourceTypes priceResourceType = ResourceTypes.Gold;
 
         public event Action<bool> FindOpponentRequest;
 

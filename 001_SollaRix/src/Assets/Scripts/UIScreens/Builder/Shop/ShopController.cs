@@ -9,7 +9,7 @@ using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Builders;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Client.UIScreens.Builder;
 using UnityEngine;
 

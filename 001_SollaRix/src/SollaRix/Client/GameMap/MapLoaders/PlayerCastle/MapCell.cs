@@ -54,7 +54,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.PlayerCastle
             {
                 var tile = _containers[i];
                 var tileType = tile.TileType;
-                if (tileType == TileType.Ground)
+                if (tileType == TileType.Tile)
                 {
                     return tile;
                 }
@@ -80,7 +80,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.PlayerCastle
             {
                 var tile = _containers[i];
                 var tileType = tile.TileType;
-                if (tileType == TileType.Ground)
+                if (tileType == TileType.Tile)
                 {
                     return tile;
                 }
@@ -93,7 +93,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.PlayerCastle
         {
             foreach (TileComponent component in _containers)
             {
-                if (component.TileType == TileType.Ground)
+                if (component.TileType == TileType.Tile)
                 {
                     return component;
                 }
@@ -187,7 +187,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.PlayerCastle
             {
                 var component = _containers[i];
                 var type = component.TileType;
-                if (type == TileType.Ground)
+                if (type == TileType.Tile)
                 {
                     yield return component;
                 }
@@ -204,7 +204,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.PlayerCastle
             {
                 var component = _containers[i];
                 var type = component.TileType;
-                if (type == TileType.Ground)
+                if (type == TileType.Tile)
                 {
                     yield return component;
                 }

@@ -58,7 +58,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.Raid {
             } catch (Exception e) {
                 Debug.LogException(e);
             }
-            if (GameLogic.Instance.GameScreen != global::SollaRix.Services.Screen.RaidDefenceHelp) {
+            if (GameLogic.Instance.GameScreen != global::SollaRix.Services.Screen.Tutorial) {
                 DefenceRatingManager.CalculateDefenceRating(map);
             }
 
@@ -114,7 +114,7 @@ namespace SollaRix.Client.GameMap.MapLoaders.Raid {
                             Debug.LogError(string.Format("{0} not found in Roadblocks collection!", block.Type));
             				continue;
             			}
-            			var created = this.Create(block, item.RunnerPrefab, transform);
+            			var created = Create(block, item.RunnerPrefab, transform);
             			// Create already parents the object to transform, so this assignment sets
             			// the same parent again.
             			created.transform.parent = transform;
@@ -220,11 +220,11 @@ namespace SollaRix.Client.GameMap.MapLoaders.Raid {
             					storeGold = BuildingsManager.Instance.TownHallGold;
             					storeMana = BuildingsManager.Instance.TownHallMana;
             					break;
-                                    case TbTypes.Mine:
+                                    case TbTypes.ManaMine:
             					storageResourceType = StorageResourceType.Mana;
             					storeMana = BuildingsManager.Instance.GetState(building.Id).Amount;
             					break;
-            				case TbTypes.Gold:
+            				case TbTypes.GoldMine:
             					storageResourceType = StorageResourceType.Gold;
             					storeGold = BuildingsManager.Instance.GetState(building.Id).Amount;
             					break;

@@ -70,7 +70,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Builders
         /// Cached on first read as the number of catalog entries of builder type. It is not
         /// refreshed afterwards.
         /// </summary>
-        public int MaxBuildersCount => _maxBuildersCount ?? (_maxBuildersCount = ReferenceDataScenario.Instance.Catalog.Count(e => e.TowerBuildingType == TbTypes.Builder)).Value;
+        public int MaxBuildersCount => _maxBuildersCount ?? (_maxBuildersCount = ReferenceDataScenario.Instance.Catalog.Count(e => e.TowerBuildingType == TbTypes.HutBuilder)).Value;
         public bool AnyBuilderFree => FreeBuildersCount > 0;
 
         #endregion Properties
@@ -89,7 +89,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Builders
                 var item = finished[i];
                 var type = ReferenceDataScenario.Instance.GetBuildingType(item.TowerBuildingServerId);
 
-                if (type == TbTypes.Builder)
+                if (type == TbTypes.HutBuilder)
                     _buildersCountTotal++;
             }
 

@@ -355,7 +355,7 @@ namespace SollaRix.Client.Mechanics.Buildings.MagicForges
 
         private static bool IsMagicForge(TbTypes types)
         {
-            return types == TbTypes.MagicForge;
+            return types == TbTypes.Forge;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
         /// </summary>
         private static void Manage(ResourceBuildingComponent building)
         {
-            if (GameLogic.Instance.GameScreen == SollaRix.Services.Screen.PlayingGame)
+            if (GameLogic.Instance.GameScreen == SollaRix.Services.Screen.PlayerСastle)
             {
                 building.LoadReferenceData();
             }

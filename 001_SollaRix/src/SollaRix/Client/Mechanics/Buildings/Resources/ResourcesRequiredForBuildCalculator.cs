@@ -13,7 +13,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
     /// </summary>
     public sealed class ResourcesRequiredForBuildCalculator
     {
-        private readonly ResourceTypes targetResourceType = ResourceTypes.Ore;
+        private readonly ResourceTypes targetResourceType = ResourceTypes.Gems;
 
         /// <summary>
         /// Static fields are initialized before any instance exists, so resourceTypes is ready
@@ -35,7 +35,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
 
         private static readonly IEnumerable<ResourceTypes> excepted = new[]
                                                                           {
-                                                                              ResourceTypes.None
+                                                                              ResourceTypes.Unknown
                                                                           };
 
         /// <summary>

@@ -340,7 +340,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Taverns
         /// </summary>
         public List<string> GetOrderedChampionTypes()
         {
-            var taverns = ReferenceDataScenario.Instance.GetCatalogItems(TbTypes.RecruitTent).OrderBy(tavern => tavern.Level)
+            var taverns = ReferenceDataScenario.Instance.GetCatalogItems(TbTypes.Tavern).OrderBy(tavern => tavern.Level)
                 .ToArray();
 
             var list = new List<string>(taverns.Length);
@@ -505,7 +505,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Taverns
                 var towerBuildingId = develop.TowerBuildingId;
                 var catalogItem = reference.GetCatalogItem(develop.TowerBuildingId);
 
-                if (catalogItem == null || catalogItem.TowerBuildingType != TbTypes.RecruitTent)
+                if (catalogItem == null || catalogItem.TowerBuildingType != TbTypes.Tavern)
                     continue;
 
                 var avatar = GetAvatar(develop.ClientId);

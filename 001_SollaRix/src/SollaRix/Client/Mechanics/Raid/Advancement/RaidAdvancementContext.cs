@@ -28,7 +28,7 @@ namespace SollaRix.Client.Mechanics.Raid.Advancement
         {
             get
             {
-                return BuildingType == TbTypes.GoldStorage || BuildingType == TbTypes.CookStorage;
+                return BuildingType == TbTypes.GoldStorage || BuildingType == TbTypes.ManaStorage;
             }
         }
     }

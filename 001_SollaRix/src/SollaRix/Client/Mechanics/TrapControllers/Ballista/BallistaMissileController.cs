@@ -56,7 +56,7 @@ namespace SollaRix.Client.Mechanics.TrapControllers.Ballista
                     Debug.LogWarning(string.Format("BallistaMissileController: Cant extract settings container with object of type: {0}", TrapSettings.GetType()));
                     _settings = TrapSettingsTunable;
                 }
-                _ratingDamage = _settings.DefenceRatingFactor * Assets.Scripts.Client.Mechanics.DefenceRating.DefenceRatingManager.CastleDerfenceRating;
+                _ratingDamage = _settings.DefenceRatingFactor * global::Assets.Scripts.Client.Mechanics.DefenceRating.DefenceRatingManager.CastleDerfenceRating;
             }
         }
 

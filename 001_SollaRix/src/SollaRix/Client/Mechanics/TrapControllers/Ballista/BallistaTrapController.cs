@@ -6,6 +6,7 @@ using SollaRix.Client.Extensions;
 using Assets.Scripts.Client.Mechanics.DefenceRating;
 using Assets.Scripts.Client.Mechanics.TrapControllers;
 using SollaRix.Services.Containers.Traps;
+using SollaRix.Client.UI;
 
 namespace SollaRix.Client.Mechanics.TrapControllers.Ballista
 {

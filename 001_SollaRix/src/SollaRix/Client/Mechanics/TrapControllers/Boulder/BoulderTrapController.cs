@@ -1,5 +1,4 @@
 using UnityEngine;
-using SollaRix.Client.Character.Spawners;
 
 namespace SollaRix.Client.Mechanics.TrapControllers.Boulder
 {

@@ -14,7 +14,7 @@ namespace SollaRix.Client.SocialNetworks.Impl.GameCenter
 {
     using SocialNetworks = global::SollaRix.Services.Enums.Credentials.SocialNetworks;
 
-    public sealed class GameCenterSocialNetwork : IAchievementNetwork
+    public sealed class GameCenterSocialNetwork : IAchievementNetwork, ISocialNetwork
     {
         private GameCenterPlatform _platform;
         private Action<ISocialNetwork, bool> _loginCallback;

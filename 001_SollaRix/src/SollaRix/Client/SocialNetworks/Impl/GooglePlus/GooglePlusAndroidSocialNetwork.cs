@@ -18,7 +18,7 @@ namespace SollaRix.Client.SocialNetworks.Impl.GooglePlus
 {
     using SocialNetworks = global::SollaRix.Services.Enums.Credentials.SocialNetworks;
 
-    public sealed class GooglePlusAndroidSocialNetwork : IAchievementNetwork
+    public sealed class GooglePlusAndroidSocialNetwork : IAchievementNetwork, ISocialNetwork
     {
         /// <summary>
         /// Stores 1 after a complete login and 0 after logout or a failed authentication;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Client.Tutorial.UI;
-using SollaRix.Client.Tutorial._Ref.Data;
 using SollaRix.Client.Tutorial.UI;
 using UnityEngine;
 

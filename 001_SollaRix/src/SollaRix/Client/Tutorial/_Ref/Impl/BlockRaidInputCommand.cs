@@ -1,7 +1,6 @@
 using Assets.Scripts.Client.Tutorial.UI;
 using SollaRix.Client.Character;
 using SollaRix.Client.Character.InputHandling;
-using SollaRix.Design.Character;
 using UnityEngine;
 
 namespace SollaRix.Client.Tutorial._Ref.Impl

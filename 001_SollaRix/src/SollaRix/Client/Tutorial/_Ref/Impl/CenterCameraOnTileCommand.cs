@@ -45,7 +45,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
             // Setting central point for camera
 
-            _cameraController.ShiftCameraToTile(_playerMapLoader.MapContainer.TileComponent(_buildingClientId));
+            _cameraController.ShiftCameraToTile(_playerMapLoader.MapContainer.TileComponent(_buildingClientId), false);
             Status = TutorialCommandStatus.Done;
 
         }

@@ -53,7 +53,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 			// common handler back.
 			_raidController.EnergyHandler = new TutorialRaidEnergyHandler();
 			// _receiveResources picks the raid class: Advanced when true, Imba when false.
-			_contextManager.StartTransition( new ToTutorialRaidTrainsition( _contextManager, RaidController.Instance, raidChampions, _receiveResources ? RaidClass.Advanced : RaidClass.Imba, _mapIndex ) );
+			_contextManager.StartTransition( new ToTutorialRaidTrainsition( _contextManager, RaidController.Instance, raidChampions, _receiveResources ? RaidClass.Pve : RaidClass.Tutorial, _mapIndex ) );
 			_gameLogic.StartCoroutine( WaitForChampionsLoad( _health ) );
 		}
 

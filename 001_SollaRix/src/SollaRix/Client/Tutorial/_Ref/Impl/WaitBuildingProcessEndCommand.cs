@@ -31,7 +31,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 			{
 				// Done needs both: no running operation of this type and an entry in the finished
 				// list.
-				Status = !IsBuildingInProgress() && IsBuildingAlreadyFinished() ? TutorialCommandStatus.Done : TutorialCommandStatus.Working;
+				Status = !IsBuildingInProgress() && IsBuildingAlreadyFinished() ? TutorialCommandStatus.Done : TutorialCommandStatus.Active;
 			}
 			else
 			{

@@ -3,10 +3,8 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
     using System;
     using System.Linq;
 
-    using SollaRix.Client.Entities.TowerBuildings.Constructs.DefenceControllers;
     using SollaRix.Client.Mechanics.Buildings.Taverns;
     using SollaRix.Client.Network.Scenarios;
-    using SollaRix.Services.Enums.Taverns;
 
     using UnityEngine;
 

@@ -1,6 +1,6 @@
 namespace SollaRix.Client.Tutorial._Ref.Impl
 {
-    using Assets.Scripts.Client.Tutorial.UI;
+    using global::Assets.Scripts.Client.Tutorial.UI;
 
     using SollaRix.Client.Extensions;
     using SollaRix.Client.Tutorial.Data.Tools;

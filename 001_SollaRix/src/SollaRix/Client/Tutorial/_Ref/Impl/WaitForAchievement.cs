@@ -2,11 +2,10 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 {
     using System.Linq;
 
-    using Assets.Scripts.UIControllers.Achievements;
+    using global::Assets.Scripts.UIControllers.Achievements;
 
     using SollaRix.Client.Extensions;
-    using SollaRix.Client.Network.Scenarios.Achievement;
-    using SollaRix.Client.UI.GameUI;
+    using static SollaRix.Client.UI.GameUI;
     using SollaRix.Services.Containers.Achievement;
 
     using UnityEngine;

@@ -2,7 +2,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 {
     using SollaRix.Client.Character;
     using SollaRix.Client.Mechanics.Raid;
-    using SollaRix.Client.UI.GameUI;
+    using static SollaRix.Client.UI.GameUI;
     using SollaRix.Services.Containers.Raid;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace SollaRix.Client.Tutorial._Ref.Impl
 {
-    using Assets.Scripts.Contexts;
+    using global::Assets.Scripts.Contexts;
 
     /// <summary>
     /// Done on the next ContextChanged event, whatever the previous and new context types are.

@@ -1,6 +1,6 @@
 namespace SollaRix.Client.Tutorial._Ref.Impl
 {
-    using Assets.Scripts.UIControllers.Achievments;
+    using global::Assets.Scripts.UIControllers.Achievments;
     using SollaRix.Client.Tutorial._Ref;
 
     using UnityEngine;

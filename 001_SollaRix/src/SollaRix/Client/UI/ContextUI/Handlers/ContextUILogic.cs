@@ -7,9 +7,8 @@ using SollaRix.Client.Mechanics.Bins.Quantity;
 using SollaRix.Client.Mechanics.Bins.Tiles;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.Trackable;
 using SollaRix.Client.UI.ContextUI.SubControllers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 
 namespace SollaRix.Client.UI.ContextUI.Handlers

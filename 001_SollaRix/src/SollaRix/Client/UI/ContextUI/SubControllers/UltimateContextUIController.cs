@@ -1,7 +1,7 @@
 namespace SollaRix.Client.UI.ContextUI.SubControllers
 {
 	using System;
-	using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers;
+	using global::Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers;
 	using UnityEngine;
 
 	/// <summary>

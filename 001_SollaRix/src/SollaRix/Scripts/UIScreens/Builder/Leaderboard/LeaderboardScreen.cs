@@ -4,7 +4,6 @@ using System.Linq;
 using Assets.Scripts.Client.SocialNetworks;
 using Assets.Scripts.UIControllers;
 using SollaRix.Client.Extensions;
-using SollaRix.Client.Messaging;
 using SollaRix.Client.Network;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.SocialNetworks;

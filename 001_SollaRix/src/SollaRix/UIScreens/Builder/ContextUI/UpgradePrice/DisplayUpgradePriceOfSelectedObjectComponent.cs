@@ -39,7 +39,7 @@ namespace SollaRix.UIScreens.Builder.ContextUI.UpgradePrice
 			new ResourceIconSetting()
 			{
 				ResourceIconPath = "TRAPS_UI.ico_bottle",
-				ResourceType = ResourceTypes.Elixir,
+				ResourceType = ResourceTypes.Mana,
 				PixelPerfect = false
 			},
 		};
@@ -135,7 +135,7 @@ namespace SollaRix.UIScreens.Builder.ContextUI.UpgradePrice
 				{
 					string resourceIconPath = this._currentResourceSettings.ResourceIconPath;
 					bool pixelPerfect = this._currentResourceSettings.PixelPerfect;
-					this._sprite.ShowIcon(resourceIconPath, pixelPerfect);
+					global::SollaRix.Client.Extensions.AtlasTools.AtlasHolder.ShowIcon(this._sprite, resourceIconPath, pixelPerfect);
 					this._sprite.gameObject.SetActive(true);
 				}
 				else

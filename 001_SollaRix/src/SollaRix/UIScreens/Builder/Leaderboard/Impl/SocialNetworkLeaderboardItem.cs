@@ -1,7 +1,6 @@
 using System.Linq;
 using SollaRix.Client.SocialNetworks;
 using SollaRix.Scripts.UIScreens.Builder.Leaderboard;
-using SollaRix.Services.Scenarios.Leaderboard;
 using UnityEngine;
 
 namespace SollaRix.UIScreens.Builder.Leaderboard.Impl

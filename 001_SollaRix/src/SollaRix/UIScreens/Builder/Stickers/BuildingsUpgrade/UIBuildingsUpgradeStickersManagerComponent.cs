@@ -4,7 +4,6 @@ using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.Utils;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums;

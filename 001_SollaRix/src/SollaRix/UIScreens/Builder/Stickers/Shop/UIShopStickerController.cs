@@ -1,7 +1,7 @@
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.Network.Scenarios;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using Assets.Scripts.Contexts;
 using Assets.Scripts.UIControllers;
 using SollaRix.Services.Enums.TowerBuildings;
@@ -105,7 +105,7 @@ namespace SollaRix.UIScreens.Builder.Stickers.Shop
                 {
                     var design = ReferenceDataScenario.Instance.GetCatalogItem(type);
                     // Types with no catalog entry add nothing to the count.
-                    if (design == null || (_ignoreBuilders && design.TowerBuildingType == TbTypes.Builder)) 
+                    if (design == null || (_ignoreBuilders && design.TowerBuildingType == TbTypes.HutBuilder)) 
                         continue;
                     count += bin.FreeCountOf(type);
                 }

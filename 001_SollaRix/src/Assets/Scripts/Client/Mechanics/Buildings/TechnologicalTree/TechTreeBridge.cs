@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SollaRix.Client.Mechanics.Buildings.BuildingsHoursAlgorithms;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Containers.Sequences;
 using SollaRix.Services.Containers.Traps;
@@ -25,16 +24,16 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         {
             switch (trapType)
             {
-                case TrapType.BarrelThrower: { return TechnologyType.BarrelThrower; }
-                case TrapType.Coal: { return TechnologyType.Coals; }
-                case TrapType.RocketLauncher: { return TechnologyType.RocketLauncher; }
-                case TrapType.Electroshocker: { return TechnologyType.Electroshockers; }
-                case TrapType.Flamethrower: { return TechnologyType.Flamethrower; }
-                case TrapType.Floormine: { return TechnologyType.Floormines; }
-                case TrapType.HiddenTesla: { return TechnologyType.HiddenTesla; }
-                case TrapType.Spike: { return TechnologyType.HiddenSpikes; }
-                case TrapType.Trampoline: { return TechnologyType.Threadmill; }
-                case TrapType.Wallmine: { return TechnologyType.Wallmines; }
+                case TrapType.Discthrower: { return TechnologyType.BarrelThrower; }
+                case TrapType.Coals: { return TechnologyType.Coals; }
+                case TrapType.Ballista: { return TechnologyType.RocketLauncher; }
+                case TrapType.Electroshockers: { return TechnologyType.Electroshockers; }
+                case TrapType.Flametower: { return TechnologyType.Flamethrower; }
+                case TrapType.Floormines: { return TechnologyType.Floormines; }
+                case TrapType.Hiddenarrows: { return TechnologyType.HiddenTesla; }
+                case TrapType.Hiddenspikes: { return TechnologyType.HiddenSpikes; }
+                case TrapType.Threadmill: { return TechnologyType.Threadmill; }
+                case TrapType.Wallmines: { return TechnologyType.Wallmines; }
             }
 
             Debug.LogError(string.Format("Unable to convert TrapType {0} to TechnologyType", trapType));
@@ -49,18 +48,18 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         {
             switch (tbType)
             {
-                case TbTypes.RoadTurn: { return TechnologyType.RoadTurn; }
-                case TbTypes.RoadThreeWayCross: { return TechnologyType.RoadThreeWayCross; }
-                case TbTypes.MagicForge: { return TechnologyType.MagicForge; }
+                case TbTypes.LTurnTile: { return TechnologyType.RoadTurn; }
+                case TbTypes.TTurnTile: { return TechnologyType.RoadThreeWayCross; }
+                case TbTypes.Forge: { return TechnologyType.MagicForge; }
                 case TbTypes.GoldMine: { return TechnologyType.GoldMine; }
                 case TbTypes.GoldStorage: { return TechnologyType.GoldStorage; }
-                case TbTypes.ElixirBrewery: { return TechnologyType.ElixirBrewery; }
-                case TbTypes.ElixirStorage: { return TechnologyType.ElixirStorage; }
-                case TbTypes.HutOfABuilder: { return TechnologyType.HutOfABuilder; }
+                case TbTypes.ManaMine: { return TechnologyType.ElixirBrewery; }
+                case TbTypes.ManaStorage: { return TechnologyType.ElixirStorage; }
+                case TbTypes.HutBuilder: { return TechnologyType.HutOfABuilder; }
                 case TbTypes.Portal: { return TechnologyType.Portal; }
-                case TbTypes.RoadStraight: { return TechnologyType.RoadStraight; }
+                case TbTypes.StraightTile: { return TechnologyType.RoadStraight; }
                 case TbTypes.Tavern: { return TechnologyType.Tavern; }
-                case TbTypes.MainHall: { return TechnologyType.MainHall; }
+                case TbTypes.TownHall: { return TechnologyType.MainHall; }
             }
 
             Debug.LogError(string.Format("Unable to convert TbType {0} to TechnologyType", tbType));
@@ -78,7 +77,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
             // separate.
             var technologies =
                 containers.Where(e =>
-                                 e.TbType != TbTypes.RoadTurn && e.TbType != TbTypes.RoadStraight && e.TbType != TbTypes.RoadThreeWayCross && e.TbType != TbTypes.ElectroTrapFloor && e.TbType != TbTypes.HutOfABuilder && e.TbType != TbTypes.Tesla)
+                                 e.TbType != TbTypes.LTurnTile && e.TbType != TbTypes.StraightTile && e.TbType != TbTypes.TTurnTile && e.TbType != TbTypes.Building && e.TbType != TbTypes.HutBuilder && e.TbType != TbTypes.Trap)
                 .Select(
                         e =>
                         new Technology(e.TbType)
@@ -99,7 +98,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
             // equal levels and quantities 3 and 4 give one technology with Amount 7. A different
             // MainHallLevel keeps them apart.
             return
-                containers.Where(e => e.TbType == TbTypes.RoadStraight)
+                containers.Where(e => e.TbType == TbTypes.StraightTile)
                           .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
                           .Select(
                                   group =>
@@ -117,7 +116,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         {
             // Same grouping as for straight roads, applied to turns.
             return
-                containers.Where(e => e.TbType == TbTypes.RoadTurn)
+                containers.Where(e => e.TbType == TbTypes.LTurnTile)
                           .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
                           .Select(
                                   group =>
@@ -135,7 +134,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         {
             // Same grouping as for straight roads, applied to three-way crossings.
             return
-                containers.Where(e => e.TbType == TbTypes.RoadThreeWayCross)
+                containers.Where(e => e.TbType == TbTypes.TTurnTile)
                           .GroupBy(x => new { x.TbType, x.TowerBuildingId, x.MaxUpgradeLevel, x.TowerHouseLevel })
                           .Select(
                                   group =>
@@ -161,7 +160,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
             // catalog entry is dropped, and two catalog entries with the same id yield two
             // technologies for one container. The type comes from the catalog trap; counts and
             // levels come from the container.
-            return sequenceItemContainers.Where(e => e.TbType == TbTypes.Tesla)
+            return sequenceItemContainers.Where(e => e.TbType == TbTypes.Trap)
                 .Join(traps, outer => outer.TowerBuildingId, tr => tr.CatalogId, (outer, tr) =>
                 new Technology(tr.Type)
                 {

@@ -38,7 +38,7 @@ namespace Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios
         {
             // Success also needs a player login and a result other than IsFailed; the container is
             // passed on even when the load fails.
-            OnFinished(container != null && container.PlayerLogin != null && container.OpResult != OperationResult.IsFailed, container);
+            OnFinished(container != null && container.PlayerLogin != null && container.OpResult != OperationResult.Error, container);
         }
 
         protected override void UnsubscribeFromEvents()

@@ -45,7 +45,7 @@ namespace Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios
         {
             // Any result other than Succeeded is a failure, but the container still goes to
             // listeners so they can read the reason.
-            OnFinished(getRevengeOpponentResponseContainer != null && getRevengeOpponentResponseContainer.Result == GetRevengeOpponentResponseResult.Succeeded, getRevengeOpponentResponseContainer);
+            OnFinished(getRevengeOpponentResponseContainer != null && getRevengeOpponentResponseContainer.Result == GetRevengeOpponentResponseResult.Success, getRevengeOpponentResponseContainer);
         }
 
         protected override void UnsubscribeFromEvents()

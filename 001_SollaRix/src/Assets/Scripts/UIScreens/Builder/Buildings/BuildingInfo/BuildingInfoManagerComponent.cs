@@ -102,7 +102,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.BuildingInfo
             if (catalogItem != null)
             {
                 // Water parts show only their name, without level info.
-                if (catalogItem.TowerBuildingType == TbTypes.WaterPart)
+                if (catalogItem.TowerBuildingType == TbTypes.Building)
                 {
                     InfoView.Show(catalogItem.Name);
                 }

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionInfo;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.Extensions.AtlasTools;
 using SollaRix.Client.Model;
@@ -150,7 +149,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.MagicForge
             // ChampionType is only set on success, and the window matches available champions
             // against it.
             this.ChampionType = championType;
-            this._portrait.ShowIcon(entry.MagicForgePortrait);
+            AtlasHolder.ShowIcon(this._portrait, entry.MagicForgePortrait);
             this.gameObject.SetActive(true);
             return true;
         }
@@ -198,14 +197,14 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.MagicForge
             }
             else
             {
-                this._portrait.ShowIcon(entry.MagicForgePortrait);
+                AtlasHolder.ShowIcon(this._portrait, entry.MagicForgePortrait);
             }
 
             this._upgradeContainer.SetActive(true);
             this._priceLabel.text = entry.UpgradePrice.ToString();
             // The price is always compared against elixir, whatever resource the window spends;
             // e.g. 800 elixir against a price of 1000 shows the unavailable color.
-            this._priceLabel.color = PlayerModel.Instance.Resources.Get(ResourceTypes.ELIXIR) < entry.UpgradePrice ?
+            this._priceLabel.color = PlayerModel.Instance.Resources.Get(ResourceTypes.Mana) < entry.UpgradePrice ?
                 this._unavailablePriceColor : this._availablePriceColor;
             this._timeLabel.text = entry.UpgradeTime.ToUIString();
         }

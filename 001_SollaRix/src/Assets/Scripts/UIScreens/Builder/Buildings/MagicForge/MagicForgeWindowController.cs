@@ -78,7 +78,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.MagicForge
         /// <see cref="ResourceTypes"/> ELIXIR only.
         /// </summary>
         [SerializeField]
-        private ResourceTypes _resourceType = ResourceTypes.ELIXIR;
+        private ResourceTypes _resourceType = ResourceTypes.Mana;
 
         /// <summary>
         /// Set at the end of ShowStall; it is null until the window has been shown once, and the

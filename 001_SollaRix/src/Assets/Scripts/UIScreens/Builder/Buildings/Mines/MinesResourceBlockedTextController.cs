@@ -38,7 +38,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
         public void Show(ResourceTypes resource)
         {
             // Any resource other than GOLD is reported as "elixir".
-            this.Label.text = string.Format(this._format, resource == ResourceTypes.GOLD ? "gold" : "elixir");
+            this.Label.text = string.Format(this._format, resource == ResourceTypes.Gold ? "gold" : "elixir");
             this.Label.gameObject.SetActive(true);
             // Calling again while shown restarts the full countdown.
             this._remains = this.SecondsOnScreen;

@@ -37,7 +37,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
     /// One flag per resource type, indexed by the integer value of ResourceTypes, sized so that
     /// Elexir is the last valid index.
     /// </summary>
-    private readonly bool[] _resourceBlocked = new bool[(int) ResourceTypes.Elexir + 1];
+    private readonly bool[] _resourceBlocked = new bool[(int) ResourceTypes.Mana + 1];
     /// <summary>
     /// Producers whose tap was refused or left sacks behind because storage was full; entries stay
     /// until that resource has free capacity again.
@@ -299,7 +299,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
       GoldItemTemplate.gameObject.SetActive(true);
       ManaItemTemplate.gameObject.SetActive(true);
 
-      var manaFreeCapacity = resources.GetFreeCapacity(ResourceTypes.Elexir);
+      var manaFreeCapacity = resources.GetFreeCapacity(ResourceTypes.Mana);
       var goldFreeCapacity = resources.GetFreeCapacity(ResourceTypes.Gold);
 
       for (int i = 0, n = pros.Count; i < n; i++)
@@ -318,7 +318,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
             template = GoldItemTemplate;
             freeCapacity = goldFreeCapacity;
             break;
-          case ResourceTypes.Elexir:
+          case ResourceTypes.Mana:
             template = ManaItemTemplate;
             freeCapacity = manaFreeCapacity;
             break;
@@ -386,7 +386,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
           popup.AnchorTo(producer.TileComponent);
           _resourcePopups.Add(popup.gameObject);
         }
-        else if (resourceType == ResourceTypes.Elexir && ManaPopupTemplate != null)
+        else if (resourceType == ResourceTypes.Mana && ManaPopupTemplate != null)
         {
           var popup = Instantiate(ManaPopupTemplate);
           popup.gameObject.SetActive(true);
@@ -488,7 +488,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
         case ResourceTypes.Gold:
           MusicManager.PlayGoldCollectingSound();
           break;
-        case ResourceTypes.Elexir:
+        case ResourceTypes.Mana:
           MusicManager.PlayElexirCollectingSound();
           break;
       }

@@ -60,13 +60,13 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers
             ShowRotationForTrap(trapType);
           }
           break;
-        case TbTypes.CannonTower:
-        case TbTypes.ArcherTower:
-        case TbTypes.MageTower:
-        case TbTypes.Mine:
-        case TbTypes.LaboratoryTower:
-        case TbTypes.TropicalTree:
-        case TbTypes.TambakAlasTree:
+        case TbTypes.StraightTile:
+        case TbTypes.LTurnTile:
+        case TbTypes.TTurnTile:
+        case TbTypes.ManaMine:
+        case TbTypes.Forge:
+        case TbTypes.Tavern:
+        case TbTypes.Portal:
           ShowRotateButton();
           break;
 
@@ -80,11 +80,11 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers
     {
       switch (trapType)
       {
-        case TrapType.Direct:
-        case TrapType.Area:
-        case TrapType.Android:
-        case TrapType.Amplifier:
-        case TrapType.Unknown:
+        case TrapType.Ballista:
+        case TrapType.Discthrower:
+        case TrapType.Wallmines:
+        case TrapType.Floormines:
+        case TrapType.Threadmill:
           ShowSwapButton();
           break;
                 

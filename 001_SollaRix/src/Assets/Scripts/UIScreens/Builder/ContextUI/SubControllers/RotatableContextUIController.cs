@@ -97,13 +97,12 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers
 					TrapType trapType = ReferenceDataScenario.Instance.GetTrapsCatalogItem(tileComponent.CatalogId).TrapContainer.TrapType;
 					ShowRotationForTrap(trapType);
 					break;
-				case TbTypes.WallStraight:
-				case TbTypes.WallCorner:
-				case TbTypes.WallTJunction:
-				case TbTypes.Armory:
-				case TbTypes.Spawner:
-				case TbTypes.SpawnPoint:
-				case TbTypes.EntranceToDungeon:
+				case TbTypes.StraightTile:
+				case TbTypes.LTurnTile:
+				case TbTypes.TTurnTile:
+				case TbTypes.Forge:
+				case TbTypes.Tavern:
+				case TbTypes.Portal:
 					ShowRotateButton();
 					break;
 				// Building types not listed get neither button.
@@ -128,11 +127,11 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers
 		{
 			switch (trapType)
 			{
-				case TrapType.Swap:
-				case TrapType.Speedup:
-				case TrapType.Slowdown:
-				case TrapType.AlwaysForward:
-				case TrapType.Ambush:
+				case TrapType.Ballista:
+				case TrapType.Threadmill:
+				case TrapType.Floormines:
+				case TrapType.Discthrower:
+				case TrapType.Wallmines:
 					ShowSwapButton();
 					break;
 				default:

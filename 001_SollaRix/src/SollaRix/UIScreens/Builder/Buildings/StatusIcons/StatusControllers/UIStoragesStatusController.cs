@@ -31,7 +31,7 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
         [SerializeField] private ResourceTypes[] resourceTypes = new[]
                                                                  {
                                                                      ResourceTypes.Gold
-                                                                 ,   ResourceTypes.MinigameToken
+                                                                 ,   ResourceTypes.Mana
                                                                  };
 
         private readonly IPlayerResources resources = PlayerModel.Instance.Resources;

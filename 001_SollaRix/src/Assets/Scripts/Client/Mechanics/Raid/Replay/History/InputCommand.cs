@@ -1,4 +1,5 @@
 using SollaRix.Client.Character;
+using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Mechanics.Raid.CommandsHandling;
 using SollaRix.Client.Mechanics.Raid.Replay;
 

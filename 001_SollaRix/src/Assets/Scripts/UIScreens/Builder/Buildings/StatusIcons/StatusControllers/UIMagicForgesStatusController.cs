@@ -2,7 +2,6 @@ using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Mechanics.Buildings.MagicForges;
-using SollaRix.Client.Mechanics.Buildings.Upgrade;
 using SollaRix.Client.UI;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Containers.TowerBuildings.Develop;

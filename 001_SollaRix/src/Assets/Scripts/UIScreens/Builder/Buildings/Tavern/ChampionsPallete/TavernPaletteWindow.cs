@@ -212,7 +212,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete
                 // next one starts.
                 _spendResourceScenario.Succeed += OnSpendResourceScenarioSucceed;
                 _spendResourceScenario.Failed += OnSpendResourceScenarioFailed;
-                _spendResourceScenario.StartScenario(ResourceTypes.Crystal, preparationPrice);
+                _spendResourceScenario.StartScenario(ResourceTypes.Gems, preparationPrice);
             }
             else
             {

@@ -17,7 +17,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 UnityEngine.Debug.LogError("CatalogItem not found for " + tileComponent.Type, tileComponent);
                 return false;
             }
-            return catalogItem.TowerBuildingType == SollaRix.Services.Enums.TowerBuildings.TbTypes.BuilderHut;
+            return catalogItem.TowerBuildingType == SollaRix.Services.Enums.TowerBuildings.TbTypes.HutBuilder;
         }
 
         /// <summary>

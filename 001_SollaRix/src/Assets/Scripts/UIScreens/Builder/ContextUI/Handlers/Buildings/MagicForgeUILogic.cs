@@ -10,7 +10,7 @@ using SollaRix.Client.Mechanics.Buildings.MagicForges;
 using SollaRix.Client.Network;
 using SollaRix.Client.UI.ContextUI.Handlers;
 using SollaRix.Client.UI.ContextUI.SubControllers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Gems;
 using System;
@@ -186,7 +186,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
             // so time spent in the dialog is accounted for.
             int charFinishInstantlyUpgradeTimePrice = GemsMath.ConvertToGems(avatar.UpgradeTimeRemains, ReferenceDataScenario.Instance.GemsTimePriceLevels);
 
-            const ResourceTypes resource = ResourceTypes.Crystals;
+            const ResourceTypes resource = ResourceTypes.Gems;
             if (resources.CanDiscard(resource, charFinishInstantlyUpgradeTimePrice))
             {
                 avatar.FinishChampionUpgradeInstantly();

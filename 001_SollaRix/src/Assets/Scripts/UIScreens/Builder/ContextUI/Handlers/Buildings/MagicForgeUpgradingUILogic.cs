@@ -7,7 +7,7 @@ using SollaRix.Client.Mechanics.Buildings.MagicForges;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI.Handlers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.Champions;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Gems;
@@ -82,7 +82,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 ReferenceDataScenario.Instance.GemsTimePriceLevels);
 
 
-            const ResourceTypes crystals = ResourceTypes.Crystals;
+            const ResourceTypes crystals = ResourceTypes.Gems;
 
             // The cost is computed again at click time rather than read from the label, so the
             // check uses the current remaining time.

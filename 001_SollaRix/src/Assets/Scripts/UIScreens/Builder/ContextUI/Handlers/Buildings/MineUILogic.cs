@@ -12,7 +12,7 @@ using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI;
 using SollaRix.Client.UI.ContextUI.Handlers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using System;
@@ -58,9 +58,9 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings {
                 return false;
             }
 
-            bool isMine = item.TowerBuildingType == TbTypes.Mine;
+            bool isMine = item.TowerBuildingType == TbTypes.ManaMine;
 
-            bool isResourceCollector = item.TowerBuildingType == TbTypes.ResourceCollector;
+            bool isResourceCollector = item.TowerBuildingType == TbTypes.GoldMine;
 
             return isMine || isResourceCollector;
         }
@@ -247,7 +247,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings {
                 return;
             }
 
-            const ResourceTypes crystals = ResourceTypes.Crystals;
+            const ResourceTypes crystals = ResourceTypes.Gems;
 
             // Crystals pay for the boost. If the player has enough, a confirm box is shown; if
             // not, the shortfall is shown with a link to the shop.

@@ -1,6 +1,6 @@
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.UI.ContextUI;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Client.UI.ContextUI.Handlers;

@@ -10,11 +10,10 @@ using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Boost;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
-using SollaRix.Client.Mechanics.Boosts;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI.Handlers;
 using SollaRix.Client.UI.ContextUI.SubControllers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.Champions;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Enums;
@@ -45,7 +44,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 Debug.LogError("CatalogItem not found for " + tileComponent.CatalogId, tileComponent);
                 return false;
             }
-            return catalogItem.TowerBuildingType == TbTypes.TmiReturntowerCohReturnTower;
+            return catalogItem.TowerBuildingType == TbTypes.Tavern;
         }
 
         public override void Handle()
@@ -167,7 +166,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 Debug.LogError("CatalogItem not found for " + TileComponent.Type, TileComponent);
                 return;
             }
-            var resourceType = global::SollaRix.Services.Enums.ResourceTypes.ShmoneyGem;
+            var resourceType = global::SollaRix.Services.Enums.ResourceTypes.Gems;
             // Gems are checked before the confirm box is shown. If they fall short, the player is
             // offered the shop instead.
             if (resources.CanDiscard(resourceType, catalogItem.BoostPrice))

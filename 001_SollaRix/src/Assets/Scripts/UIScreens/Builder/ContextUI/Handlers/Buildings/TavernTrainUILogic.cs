@@ -11,12 +11,11 @@ using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Boost;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
-using SollaRix.Client.Mechanics.Boosts;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI.Handlers;
 using SollaRix.Client.UI.ContextUI.SubControllers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.Champions;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Enums;
@@ -48,7 +47,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 Debug.LogError("CatalogItem not found for " + tileComponent.Type, tileComponent);
                 return false;
             }
-            if (catalogItem.TowerBuildingType != TbTypes.TmiReturntowerCohReturnTower)
+            if (catalogItem.TowerBuildingType != TbTypes.Tavern)
                 return false;
 
             var tavernAvatar = TavernsManager.Instance.GetAvatar(tileComponent.Id);
@@ -182,7 +181,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 var championsCatalogEntryContainer = tavernAvatar.GetChampionsCatalogEntryContainer();
                 if (championsCatalogEntryContainer != null && resources != null)
                 {
-                    var resourceTypes = ResourceTypes.ShmoneyTreasureChest;
+                    var resourceTypes = ResourceTypes.Gems;
                     // Refunds half the preparation price, rounded to the nearest whole unit. A
                     // price of 75 yields 37.5, and RoundToInt gives 38 (Unity rounds halves to
                     // even).

@@ -11,7 +11,7 @@ using SollaRix.Client.Mechanics.Bins.Tiles;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI.Handlers;
-using SollaRix.Client.UI.GameUI;
+using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services;
 using SollaRix.Services.Gems;
 using System;

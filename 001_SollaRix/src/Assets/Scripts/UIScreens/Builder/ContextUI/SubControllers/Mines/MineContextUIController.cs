@@ -71,7 +71,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers.Mines
 		        case ResourceTypes.Gold:
 		            targetButton = this.CollectAllButtonControllerGold;
 		            break;
-                case ResourceTypes.Elixir:
+                case ResourceTypes.Mana:
                     targetButton = this.CollectAllButtonControllerElixir;
 		            break;
 		    }

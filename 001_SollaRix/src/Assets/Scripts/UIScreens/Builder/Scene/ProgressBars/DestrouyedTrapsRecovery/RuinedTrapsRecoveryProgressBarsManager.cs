@@ -5,11 +5,10 @@ using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Mechanics.Buildings.RuinedBuildings;
 using SollaRix.Client.Network;
-using SollaRix.Client.Network.BuildingsManagement.Damaged;
-using SollaRix.Client.Setup;
-using SollaRix.Scripts.Client.Scenes.Castle;
 using SollaRix.UIScreens.Builder.Scene.ProgressBars;
 using UnityEngine;
+using EqualityComparers = SollaRix.Client.Extensions.EqualityComparers;
+using GameMap = SollaRix.Client.GameMap;
 
 namespace Assets.Scripts.UIScreens.Builder.Scene.ProgressBars.DestrouyedTrapsRecovery
 {

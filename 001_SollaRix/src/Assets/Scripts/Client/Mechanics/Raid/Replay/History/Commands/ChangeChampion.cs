@@ -1,5 +1,6 @@
 using System;
 using SollaRix.Client.Character;
+using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Mechanics.Raid.CommandsHandling;
 using SollaRix.Client.Mechanics.Raid.Replay;
 

@@ -1,3 +1,4 @@
+using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Mechanics.Raid.CommandsHandling;
 using SollaRix.Client.Mechanics.Raid.Replay;
 
