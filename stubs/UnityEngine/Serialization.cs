@@ -242,7 +242,8 @@ namespace UnityEngine
             if (typeof(Component).IsAssignableFrom(type) && live && type.Assembly != typeof(Object).Assembly)
             {
                 Object[] held = EngineHost.FindObjects(type, true).ToArray();
-                if (held.Length == 1) return held[0];
+                // Only what the scene itself holds: a placeholder made for another field is not it.
+                if (held.Length == 1 && ((Component)held[0]).gameObject.m_PlaceholderDepth == 0) return held[0];
             }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {

@@ -1,4 +1,5 @@
 using System;
+using Lidgren.Network;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.Network;
 using SollaRix.Client.Network.Handlers;
@@ -18,13 +19,13 @@ namespace SollaRix.Purchases
         public event Action<string> VerificationFailed;
 
         /// <summary>
-        /// With no network there is no one to confirm, so the purchase fails at once.
+        /// With no network or no connection there is no one to confirm, so the purchase fails at once.
         /// </summary>
         public void Verify(string productId, string receipt, string signature, string data)
         {
             Unsubscribe();
             var network = NetworkLogic.Instance;
-            if (network == null || network.Inapp == null)
+            if (network == null || network.Inapp == null || network.ConnectionStatus != NetConnectionStatus.Connected)
             {
                 VerificationFailed.SafeInvoke(productId);
                 return;

@@ -1,0 +1,121 @@
+// The host (not the engine): plays the engine's role for the client. It registers the two scenes, loads scene 0,
+// runs frames of 1/30 s paced to the clock and hands on the input read from standard input, one command a line.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+namespace SollaRix.Start
+{
+    /// <summary>
+    /// Commands (one a frame, in order):
+    /// tap X Y | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT |
+    /// wait SECONDS | quit. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
+    /// --unpaced runs frames as fast as it can instead of at the clock's pace.
+    /// </summary>
+    public static class Program
+    {
+        private const float FrameTime = 1f / 30f;
+        private static readonly char[] Separators = { ' ', '\t' };
+
+        private static readonly BlockingCollection<string> s_Commands = new BlockingCollection<string>();
+        private static volatile bool s_Stop;
+        private static int s_WaitFrames;
+
+        public static int Main(string[] args)
+        {
+            bool paced = !args.Contains("--unpaced");
+
+            Console.CancelKeyPress += (sender, e) =>
+            {
+                e.Cancel = true;
+                s_Stop = true;
+            };
+
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null) s_Commands.Add(line);
+            }) { IsBackground = true, Name = "Stdin" }.Start();
+
+            Scenes.Register();
+            EngineHost.LoadScene(0);
+
+            Stopwatch clock = Stopwatch.StartNew();
+            long frames = 0;
+            while (!s_Stop && !EngineHost.QuitRequested)
+            {
+                string command;
+                if (s_WaitFrames > 0) s_WaitFrames--;
+                else if (s_Commands.TryTake(out command)) Execute(command.Trim());
+
+                if (s_Stop) break;
+                EngineHost.RunFrame(FrameTime);
+                frames++;
+
+                if (!paced) continue;
+                int ahead = (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds);
+                if (ahead > 0) Thread.Sleep(ahead);
+            }
+
+            EngineHost.Quit();
+            return 0;
+        }
+
+        /// <summary>One command from standard input, handed on as the engine would deliver it.</summary>
+        private static void Execute(string command)
+        {
+            string[] words = command.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#", StringComparison.Ordinal)) return;
+
+            try
+            {
+                switch (words[0])
+                {
+                    case "tap":
+                        EasyTouch.RaiseTap(new Vector2(Number(words[1]), Number(words[2])));
+                        break;
+                    case "swipe":
+                        EasyTouch.RaiseSwipe(new Vector2(Number(words[1]), Number(words[2])), new Vector2(Number(words[3]), Number(words[4])));
+                        break;
+                    case "key":
+                        EngineHost.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true), words[2] == "down");
+                        break;
+                    case "click":
+                        UICamera.Click(Scenes.Find(Rest(command, 1)));
+                        break;
+                    case "submit":
+                        Scenes.Submit(Scenes.Find(words[1]), words.Length > 2 ? Rest(command, 2) : string.Empty);
+                        break;
+                    case "wait":
+                        s_WaitFrames = (int)Math.Ceiling(Number(words[1]) / FrameTime);
+                        break;
+                    case "quit":
+                        s_Stop = true;
+                        break;
+                    default:
+                        Console.Error.WriteLine("[host] unknown command: " + command);
+                        break;
+                }
+            }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+            {
+                Console.Error.WriteLine("[host] cannot do '" + command + "': " + e.Message);
+            }
+        }
+
+        /// <summary>The command's text after its first count words (a name or a text may hold spaces).</summary>
+        private static string Rest(string command, int count)
+        {
+            return command.Split(Separators, count + 1, StringSplitOptions.RemoveEmptyEntries)[count];
+        }
+
+        private static float Number(string text)
+        {
+            return float.Parse(text, CultureInfo.InvariantCulture);
+        }
+    }
+}

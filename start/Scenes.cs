@@ -1,0 +1,148 @@
+// The host (not the engine): the two scenes the client loads, built as the scene files would hold them - the root
+// objects the code finds there; the engine stand-in fills the rest of their serialized references with placeholders.
+using System;
+using System.Linq;
+using System.Reflection;
+using Assets.Scripts.Client.Camera.SuperCamera;
+using Assets.Scripts.Client.Chat;
+using Assets.Scripts.UIControllers;
+using Assets.Scripts.UIControllers.Achievements;
+using Assets.Scripts.UIScreens;
+using Assets.Scripts.UIScreens.ApplicationLoad;
+using Assets.Scripts.UIScreens.BattleMap;
+using Assets.Scripts.UIScreens.BattleMap.PVE;
+using Assets.Scripts.UIScreens.BattleMap.PVP;
+using SollaRix.Client;
+using SollaRix.Client.Camera;
+using SollaRix.Client.CityBuilder;
+using SollaRix.Client.Tutorial;
+using SollaRix.Client.Tutorial.UI;
+using SollaRix.Client.UI;
+using SollaRix.Client.UIScreens.Builder;
+using UnityEngine;
+
+namespace SollaRix.Start
+{
+    public static class Scenes
+    {
+        /// <summary>Scene 0's name is nowhere in the code (it is loaded by index); the main level's comes from GameConst.</summary>
+        public const string LoadingSceneName = "ApplicationLoading";
+
+        public static void Register()
+        {
+            EngineHost.RegisterScene(LoadingSceneName, 0, BuildLoadingScene);
+            EngineHost.RegisterScene(SingletonResourcesAsset<GameConst>.Instance.MainLevelName, 1, BuildMainLevel);
+        }
+
+        #region Scenes
+
+        /// <summary>The loading scene: its objects start the program (ApplicationLoadingInitializer.Start).</summary>
+        private static void BuildLoadingScene()
+        {
+            var uiRoot = new GameObject("UI Root (Loading)");
+            Child(uiRoot, "ApplicationLoadScreen").AddComponent<ApplicationLoadScreenController>();
+            new GameObject("ApplicationLoadingInitializer").AddComponent<ApplicationLoadingInitializer>();
+        }
+
+        /// <summary>
+        /// The main level, loaded additively: game logic, camera, grid and the game UI on the UI root (the tutorial
+        /// library looks its markers up under GameUI's object by their path from "UI Root").
+        /// </summary>
+        private static void BuildMainLevel()
+        {
+            new GameObject("GameLogic").AddComponent<GameLogic>();
+            // The controller finds its SuperCamera on its own object.
+            var camera = new GameObject("CameraController");
+            camera.AddComponent<SuperCamera>();
+            var cameraController = camera.AddComponent<CameraController>();
+            cameraController.ZoomAnimationCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
+            cameraController.DampAnimationCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
+            cameraController.ShiftAnimationCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
+            new GameObject("GridLines").AddComponent<GridLinesMeshGenerator>();
+
+            var uiRoot = new GameObject("UI Root");
+            uiRoot.AddComponent<GameUI>();
+            GameObject uiCamera = Child(uiRoot, "Camera");
+            uiCamera.AddComponent<UnityEngine.Camera>().enabled = false;
+            uiCamera.AddComponent<UICamera>();
+            Child(uiRoot, "Chat").AddComponent<ChatController>();
+            Child(uiRoot, "Achievements").AddComponent<AchievementsManager>();
+            Child(uiRoot, "TileUI").AddComponent<TileUIController>();
+
+            // The marker hash is what the editor stored: the object's path, the marker type and its index.
+            GameObject tutorialScreen = Child(uiRoot, "TutorialScreen");
+            tutorialScreen.AddComponent<TutorialScreenController>();
+            typeof(TutorialMarkerComponentGeneric<TutorialMarkerComponent>).GetField("_hash", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(tutorialScreen.AddComponent<TutorialMarkerComponent>(), Path(tutorialScreen) + typeof(TutorialMarkerComponent) + "1");
+
+            // Screens that show themselves by activating their own object start inactive.
+            GameObject battleMap = Child(uiRoot, "BattleMap");
+            battleMap.SetActive(false);
+            battleMap.AddComponent<BattleMapController>();
+            Child(battleMap, "PveMap").AddComponent<MapController>();
+            Child(battleMap, "OpponentSelection").AddComponent<OpponentSelectionScreen>();
+            GameObject inboxJournal = Child(uiRoot, "InboxJournal");
+            inboxJournal.SetActive(false);
+            inboxJournal.AddComponent<InboxJournalPanelController>();
+            // The dialogs' shared background is a widget.
+            GameObject windowBackground = Child(uiRoot, "WindowBackground");
+            windowBackground.SetActive(false);
+            windowBackground.AddComponent<UIWidget>();
+            windowBackground.AddComponent<UIWindowBackgroundController>();
+
+            // The info panel looks its labels and its Background child up in Awake.
+            GameObject infoPanel = Child(uiRoot, "InfoPanel");
+            Child(infoPanel, "Background");
+            var info = infoPanel.AddComponent<InfoPanelController>();
+            info.TitleObject = Child(infoPanel, "Title");
+            info.LevelObject = Child(infoPanel, "Level");
+            info.DescriptionObject = Child(infoPanel, "Description");
+            foreach (GameObject label in new[] { info.TitleObject, info.LevelObject, info.DescriptionObject }) label.AddComponent<UILabel>();
+        }
+
+        private static GameObject Child(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        #endregion
+
+        #region Input
+
+        /// <summary>
+        /// The live object with that name, or whose path ("UI Root/GameUI/...") is or ends with that text;
+        /// an active one first.
+        /// </summary>
+        public static GameObject Find(string nameOrPath)
+        {
+            GameObject found = EngineHost.AllGameObjects
+                .Where(go => go.name == nameOrPath || Path(go) == nameOrPath || Path(go).EndsWith("/" + nameOrPath, StringComparison.Ordinal))
+                .OrderBy(go => go.activeInHierarchy ? 0 : 1)
+                .FirstOrDefault();
+            if (found == null) throw new ArgumentException("no object named " + nameOrPath);
+            return found;
+        }
+
+        /// <summary>Types the text into the object's input and presses the submit key (or sets its label's text).</summary>
+        public static void Submit(GameObject go, string text)
+        {
+            var input = go.GetComponent<UIInput>();
+            var label = go.GetComponent<UILabel>();
+            if (input == null && label == null) throw new ArgumentException(go.name + " has no UIInput or UILabel");
+            if (label != null) label.text = text;
+            if (input == null) return;
+            input.value = text;
+            input.Submit();
+        }
+
+        private static string Path(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            return parent == null ? go.name : Path(parent.gameObject) + "/" + go.name;
+        }
+
+        #endregion
+    }
+}
