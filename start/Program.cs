@@ -4,7 +4,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
-using System.Linq;
 using System.Threading;
 using UnityEngine;
 
@@ -14,7 +13,6 @@ namespace SollaRix.Start
     /// Commands (one a frame, in order):
     /// tap X Y | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT |
     /// wait SECONDS | quit. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
-    /// --unpaced runs frames as fast as it can instead of at the clock's pace.
     /// </summary>
     public static class Program
     {
@@ -27,8 +25,6 @@ namespace SollaRix.Start
 
         public static int Main(string[] args)
         {
-            bool paced = !args.Contains("--unpaced");
-
             Console.CancelKeyPress += (sender, e) =>
             {
                 e.Cancel = true;
@@ -56,7 +52,6 @@ namespace SollaRix.Start
                 EngineHost.RunFrame(FrameTime);
                 frames++;
 
-                if (!paced) continue;
                 int ahead = (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds);
                 if (ahead > 0) Thread.Sleep(ahead);
             }
@@ -69,7 +64,7 @@ namespace SollaRix.Start
         private static void Execute(string command)
         {
             string[] words = command.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0 || words[0].StartsWith("#", StringComparison.Ordinal)) return;
+            if (words.Length == 0) return;
 
             try
             {

@@ -9,7 +9,6 @@ using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.Traps;
 using SollaRix.Services.Containers.Ultimates;
-using SollaRix.Services.Enums.TowerBuildings;
 
 namespace SollaRix.GameServer
 {
@@ -49,20 +48,7 @@ namespace SollaRix.GameServer
 			options.Converters.Add(new KindConverter<ITrapDataContainer>());
 			options.Converters.Add(new KindConverter<IUltimateDataContainer>());
 
-			var data = JsonSerializer.Deserialize<DesignData>(File.ReadAllText(file), options);
-
-			foreach (TbBuiltContainer built in data.StartingCity)
-			{
-				TbCatalogItemContainer item = data.GetCatalogItem(built.TowerBuildingServerId);
-
-				if (item == null)
-					throw new InvalidDataException("StartingCity names catalog id " + built.TowerBuildingServerId + ", which Design.Buildings lacks");
-			}
-
-			if (Array.Find(data.StartingCity, b => data.GetCatalogItem(b.TowerBuildingServerId).TowerBuildingType == TbTypes.TownHall) == null)
-				throw new InvalidDataException("StartingCity has no town hall");
-
-			return data;
+			return JsonSerializer.Deserialize<DesignData>(File.ReadAllText(file), options);
 		}
 
 		/// <summary>

@@ -14,8 +14,8 @@ namespace SollaRix.GameServer
 	/// <summary>
 	/// A request is [op][sub-op][container], the encryption request [op] alone; a reply is the same
 	/// with the reply's container ([op][container] for the encryption config). The encryption config
-	/// makes a key for the connection and goes out plain on Channels.NoEncrypt; from then on requests
-	/// come encrypted with that key and every reply goes out encrypted with it.
+	/// (a key for the connection, unless UseEncryption is off) goes out plain on Channels.NoEncrypt;
+	/// from then on requests come encrypted with that key and every reply goes out encrypted with it.
 	/// </summary>
 	public sealed class GamePeer
 	{
@@ -74,7 +74,7 @@ namespace SollaRix.GameServer
 				}
 				catch (Exception e)
 				{
-					Log("failed on a message from {0}: {1}", msg.SenderConnection == null ? "?" : msg.SenderConnection.RemoteEndPoint.ToString(), e);
+					Log("failed on a message from {0}: {1}", msg.SenderConnection.RemoteEndPoint, e);
 				}
 			}
 
@@ -97,10 +97,8 @@ namespace SollaRix.GameServer
 					break;
 
 				case NetIncomingMessageType.Data:
-					var session = connection.Tag as Session;
-
-					if (session == null)
-						connection.Tag = session = new Session();
+					// Set when it became Connected, which comes first.
+					var session = (Session) connection.Tag;
 
 					// The client encrypts everything it sends once it has the key, whatever the channel.
 					if (session.Key != null && !msg.Decrypt(new NetXtea(_server, session.Key)))

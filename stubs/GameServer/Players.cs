@@ -6,7 +6,6 @@ using SollaRix.Services.Containers.Boost;
 using SollaRix.Services.Containers.Champions;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Events;
-using SollaRix.Services.Containers.Maps;
 using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
@@ -27,15 +26,6 @@ namespace SollaRix.GameServer
 		public PlayerContainer Player;
 
 		public readonly List<TbBuiltContainer> Finished = new List<TbBuiltContainer>();
-
-		public readonly List<TBDevContainer> Progress = new List<TBDevContainer>();
-
-		/// <summary>
-		/// When each mine (by its id on the map) was last emptied; it fills from then on.
-		/// </summary>
-		public readonly Dictionary<int, DateTime> CollectedAt = new Dictionary<int, DateTime>();
-
-		public int NextClientId = 1;
 	}
 
 	/// <summary>
@@ -101,21 +91,18 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// Everything the client keeps about its own player, as LoadRepositoriesScenario asks for it.
+		/// Mines hold what they made since the player was created (this server takes no collecting).
 		/// </summary>
 		public InstanceDataRepositoryContainer GetInstanceRepository(PlayerState state)
 		{
-			DateTime now = DateTime.UtcNow;
+			TimeSpan since = DateTime.UtcNow - state.Player.RegistrationDate;
 
 			foreach (TbBuiltContainer built in state.Finished)
 			{
 				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
-				DateTime since;
 
-				if (item.ResourceProductionRate > 0 && state.CollectedAt.TryGetValue(built.TowerBuildingClientId, out since))
-				{
-					double produced = item.ResourceProductionRate * (now - since).TotalHours;
-					built.Amount = (int) Math.Min(item.ResourceCapacity, produced);
-				}
+				if (item.ResourceProductionRate > 0)
+					built.Amount = (int) Math.Min(item.ResourceCapacity, item.ResourceProductionRate * since.TotalHours);
 			}
 
 			return new InstanceDataRepositoryContainer
@@ -124,12 +111,12 @@ namespace SollaRix.GameServer
 				Champions = new PlayerChampionContainer[0],
 				ChampionsForBuildings = new PlayerChampionBuildingContainer[0],
 				ChampionGraves = new ChampionGraveLocationContainer[0],
-				ProgressBuildings = state.Progress.ToArray(),
+				ProgressBuildings = new TBDevContainer[0],
 				FinishedBuildings = state.Finished.ToArray(),
 				BuildingBoosts = new TbBoostInfoItemContainer[0],
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
 				Events = new EventItemContainer[0],
-				PveMaps = _design.PveMaps ?? new MapGeneralInfoContainer[0],
+				PveMaps = _design.PveMaps,
 				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
 				PlayerAchievements = new PlayerAchievementEntryContainer[0],
 				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
@@ -140,7 +127,7 @@ namespace SollaRix.GameServer
 		private PlayerState Create(string deviceId)
 		{
 			DateTime now = DateTime.UtcNow;
-			StartingPlayer start = _design.StartingPlayer ?? new StartingPlayer();
+			StartingPlayer start = _design.StartingPlayer;
 
 			var state = new PlayerState { DeviceId = deviceId };
 			int id = _nextId++;
@@ -154,7 +141,7 @@ namespace SollaRix.GameServer
 				var built = new TbBuiltContainer
 				{
 					TowerBuildingServerId = item.TowerBuildingId,
-					TowerBuildingClientId = state.NextClientId++,
+					TowerBuildingClientId = state.Finished.Count + 1,
 					TbType = item.TowerBuildingType,
 					ResourceType = item.ResourceType,
 					Position = template.Position,
@@ -163,10 +150,6 @@ namespace SollaRix.GameServer
 				};
 
 				state.Finished.Add(built);
-
-				if (item.ResourceProductionRate > 0)
-					state.CollectedAt[built.TowerBuildingClientId] = now;
-
 				energy += item.MaxEnergy;
 			}
 

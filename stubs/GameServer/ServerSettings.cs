@@ -6,10 +6,9 @@ using System.Text.Json;
 namespace SollaRix.GameServer
 {
 	/// <summary>
-	/// Ports, the client versions let in and the rest. settings.json beside the program (or the file
-	/// given with --settings) fills them; the command line overrides single values:
-	/// --http-port N, --game-port N, --chat-port N, --accept-version V (repeat for more), --design FILE,
-	/// --maintenance TEXT, --no-encryption.
+	/// Ports, the client versions let in and the rest. settings.json beside the program fills them;
+	/// the command line overrides single values: --http-port N, --game-port N, --chat-port N,
+	/// --accept-version V (repeat for more).
 	/// </summary>
 	public sealed class ServerSettings
 	{
@@ -44,11 +43,6 @@ namespace SollaRix.GameServer
 		public static ServerSettings Load(string[] args)
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, "settings.json");
-			int index = Array.IndexOf(args, "--settings");
-
-			if (index >= 0 && index + 1 < args.Length)
-				file = args[index + 1];
-
 			var settings = File.Exists(file)
 				? JsonSerializer.Deserialize<ServerSettings>(File.ReadAllText(file), new JsonSerializerOptions { ReadCommentHandling = JsonCommentHandling.Skip })
 				: new ServerSettings();
@@ -79,27 +73,13 @@ namespace SollaRix.GameServer
 						versionsGiven = true;
 						i++;
 						break;
-					case "--design":
-						settings.DesignFile = value;
-						i++;
-						break;
-					case "--maintenance":
-						settings.MaintenanceText = value;
-						i++;
-						break;
-					case "--no-encryption":
-						settings.UseEncryption = false;
-						break;
-					case "--settings":
-						i++;
-						break;
 					default:
 						throw new ArgumentException("Unknown argument: " + args[i]);
 				}
 			}
 
-			if (!Path.IsPathRooted(settings.DesignFile) && !File.Exists(settings.DesignFile))
-				settings.DesignFile = Path.Combine(AppContext.BaseDirectory, settings.DesignFile);
+			// Beside the program unless the settings give a full path.
+			settings.DesignFile = Path.Combine(AppContext.BaseDirectory, settings.DesignFile);
 
 			return settings;
 		}

@@ -57,11 +57,6 @@ namespace Lidgren.Network
 			RemoteEndPoint = (IPEndPoint) socket.RemoteEndPoint;
 		}
 
-		public NetPeer Peer
-		{
-			get { return _peer; }
-		}
-
 		public NetConnectionStatus Status
 		{
 			get { return _status; }
@@ -90,30 +85,6 @@ namespace Lidgren.Network
 			Buffer.BlockCopy(msg.Data, 0, body, 2, msg.LengthBytes);
 
 			Send(FrameData, body);
-		}
-
-		/// <summary>
-		/// Answers a ConnectionApproval message.
-		/// </summary>
-		public void Approve()
-		{
-			lock (_sync)
-			{
-				if (_status == NetConnectionStatus.RespondedAwaitingApproval)
-					Accept();
-			}
-		}
-
-		/// <summary>
-		/// Answers a ConnectionApproval message; the other end gets Disconnected with the reason.
-		/// </summary>
-		public void Deny(string reason)
-		{
-			lock (_sync)
-			{
-				if (_status == NetConnectionStatus.RespondedAwaitingApproval)
-					Refuse(reason);
-			}
 		}
 
 		/// <summary>
@@ -216,29 +187,12 @@ namespace Lidgren.Network
 
 		private void OnConnectRequest(string appIdentifier)
 		{
-			NetPeerConfiguration config = _peer.Configuration;
-
-			if (appIdentifier != config.AppIdentifier)
+			if (appIdentifier != _peer.Configuration.AppIdentifier)
 			{
 				Refuse("Wrong application identifier!");
+				return;
 			}
-			else if (_peer.ConnectionsCount >= config.MaximumConnections)
-			{
-				Refuse("Server full");
-			}
-			else if (config.IsMessageTypeEnabled(NetIncomingMessageType.ConnectionApproval))
-			{
-				SetStatus(NetConnectionStatus.RespondedAwaitingApproval, "Awaiting approval");
-				_peer.Release(new NetIncomingMessage(NetIncomingMessageType.ConnectionApproval, this, null, 0));
-			}
-			else
-			{
-				Accept();
-			}
-		}
 
-		private void Accept()
-		{
 			// Connected first, so data the other end sends at once is not dropped.
 			SetStatus(NetConnectionStatus.Connected, "Connected");
 			Send(FrameConnectResponse, Empty);

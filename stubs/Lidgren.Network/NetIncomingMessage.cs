@@ -28,7 +28,7 @@ namespace Lidgren.Network
 		/// <summary>
 		/// False, with the message left as it was, when it is not something the key encrypted.
 		/// </summary>
-		public bool Decrypt(NetEncryption encryption)
+		public bool Decrypt(NetXtea encryption)
 		{
 			return encryption.Decrypt(this);
 		}

@@ -14,7 +14,7 @@ namespace Lidgren.Network
 		/// <summary>
 		/// Encrypts everything written so far; write nothing after it.
 		/// </summary>
-		public bool Encrypt(NetEncryption encryption)
+		public bool Encrypt(NetXtea encryption)
 		{
 			return encryption.Encrypt(this);
 		}

@@ -42,23 +42,6 @@ namespace Lidgren.Network
 		/// </summary>
 		public int Port { get; private set; }
 
-		/// <summary>
-		/// A copy of the connections that are Connected.
-		/// </summary>
-		public List<NetConnection> Connections
-		{
-			get
-			{
-				lock (_links)
-					return _links.FindAll(c => c.Status == NetConnectionStatus.Connected);
-			}
-		}
-
-		public int ConnectionsCount
-		{
-			get { return Connections.Count; }
-		}
-
 		public void Start()
 		{
 			if (_running)
@@ -68,8 +51,8 @@ namespace Lidgren.Network
 
 			if (_configuration.AcceptIncomingConnections)
 			{
-				_listener = new Socket(_configuration.LocalAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-				_listener.Bind(new IPEndPoint(_configuration.LocalAddress, _configuration.Port));
+				_listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				_listener.Bind(new IPEndPoint(IPAddress.Loopback, _configuration.Port));
 				_listener.Listen(_configuration.MaximumConnections);
 				Port = ((IPEndPoint) _listener.LocalEndPoint).Port;
 
@@ -106,13 +89,6 @@ namespace Lidgren.Network
 			return _received.TryDequeue(out msg) ? msg : null;
 		}
 
-		/// <summary>
-		/// Messages are not pooled, so there is nothing to give back.
-		/// </summary>
-		public void Recycle(NetIncomingMessage msg)
-		{
-		}
-
 		public NetOutgoingMessage CreateMessage()
 		{
 			return new NetOutgoingMessage();
@@ -144,15 +120,9 @@ namespace Lidgren.Network
 			return connection;
 		}
 
-		public void SendMessage(NetOutgoingMessage msg, NetConnection recipient, NetDeliveryMethod method, int sequenceChannel)
-		{
-			recipient.SendMessage(msg, method, sequenceChannel);
-		}
-
 		internal void Release(NetIncomingMessage msg)
 		{
-			if (_configuration.IsMessageTypeEnabled(msg.MessageType))
-				_received.Enqueue(msg);
+			_received.Enqueue(msg);
 		}
 
 		internal void Remove(NetConnection connection)

@@ -1,6 +1,4 @@
 // Replacement for Lidgren.Network (not the library): the settings a peer is built with.
-using System.Net;
-
 namespace Lidgren.Network
 {
 	/// <summary>
@@ -8,15 +6,11 @@ namespace Lidgren.Network
 	/// </summary>
 	public class NetPeerConfiguration
 	{
-		private NetIncomingMessageType _disabledTypes = NetIncomingMessageType.ConnectionApproval;
-
 		public NetPeerConfiguration(string appIdentifier)
 		{
 			AppIdentifier = appIdentifier;
-			LocalAddress = IPAddress.Loopback;
 			PingInterval = 4.0f;
 			ConnectionTimeout = 25.0f;
-			AutoFlushSendQueue = true;
 			ReceiveBufferSize = 131071;
 			SendBufferSize = 131071;
 			MaximumConnections = 32;
@@ -33,8 +27,6 @@ namespace Lidgren.Network
 		/// Port to listen on when AcceptIncomingConnections is set; 0 picks a free one (see NetPeer.Port).
 		/// </summary>
 		public int Port { get; set; }
-
-		public IPAddress LocalAddress { get; set; }
 
 		public float PingInterval { get; set; }
 
@@ -61,23 +53,5 @@ namespace Lidgren.Network
 		public float ResendHandshakeInterval { get; set; }
 
 		public int MaximumHandshakeAttempts { get; set; }
-
-		/// <summary>
-		/// ConnectionApproval is off by default: connections are then approved at once.
-		/// </summary>
-		public void EnableMessageType(NetIncomingMessageType type)
-		{
-			_disabledTypes &= ~type;
-		}
-
-		public void DisableMessageType(NetIncomingMessageType type)
-		{
-			_disabledTypes |= type;
-		}
-
-		public bool IsMessageTypeEnabled(NetIncomingMessageType type)
-		{
-			return (_disabledTypes & type) == 0;
-		}
 	}
 }

@@ -2,9 +2,8 @@
 namespace Lidgren.Network
 {
 	/// <summary>
-	/// Listens on Configuration.LocalAddress (127.0.0.1 unless set) and Configuration.Port. A connection
-	/// whose app identifier differs is refused; with ConnectionApproval enabled each new one arrives as
-	/// a ConnectionApproval message to Approve or Deny, otherwise it is approved at once.
+	/// Listens on 127.0.0.1 at Configuration.Port. A connection whose app identifier differs is
+	/// refused; any other is approved at once.
 	/// </summary>
 	public class NetServer : NetPeer
 	{
@@ -12,11 +11,6 @@ namespace Lidgren.Network
 			: base(config)
 		{
 			config.AcceptIncomingConnections = true;
-		}
-
-		public void SendMessage(NetOutgoingMessage msg, NetConnection recipient, NetDeliveryMethod method)
-		{
-			SendMessage(msg, recipient, method, 0);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Lidgren.Network
 	/// An encrypted message is the plain bytes, zero padding and the plain length (4 bytes, little
 	/// endian) at the end, filling whole blocks, all encrypted.
 	/// </summary>
-	public class NetXtea : NetEncryption
+	public class NetXtea
 	{
 		private const int BlockSize = 8;
 		private const int Cycles = 32;
@@ -20,8 +20,10 @@ namespace Lidgren.Network
 
 		private readonly uint[] _key = new uint[4];
 
+		/// <summary>
+		/// The peer is unused; the client passes it.
+		/// </summary>
 		public NetXtea(NetPeer peer, string key)
-			: base(peer)
 		{
 			byte[] hash = SHA256.HashData(Encoding.UTF8.GetBytes(key ?? string.Empty));
 
@@ -29,7 +31,7 @@ namespace Lidgren.Network
 				_key[i] = BinaryPrimitives.ReadUInt32LittleEndian(hash.AsSpan(i * 4));
 		}
 
-		public override bool Encrypt(NetOutgoingMessage msg)
+		internal bool Encrypt(NetOutgoingMessage msg)
 		{
 			int plain = msg.LengthBytes;
 			int total = (plain + 4 + BlockSize - 1) / BlockSize * BlockSize;
@@ -45,7 +47,7 @@ namespace Lidgren.Network
 			return true;
 		}
 
-		public override bool Decrypt(NetIncomingMessage msg)
+		internal bool Decrypt(NetIncomingMessage msg)
 		{
 			int total = msg.LengthBytes;
 

@@ -1,6 +1,6 @@
 // Stand-in for NGUI (UICamera): not the real library. It casts no rays: the host says which object was touched
-// (Click, Hover, Submit) and the camera sends that object NGUI's messages (OnPress, OnClick, OnHover, OnSubmit),
-// to every behaviour on it.
+// (Click, Submit) and the camera sends that object NGUI's messages (OnPress, OnClick, OnSubmit) to every behaviour
+// on it.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -39,14 +39,6 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
-    }
-
-    /// <summary>
-    /// Host hook: the pointer moves onto (true) or off (false) a widget.
-    /// </summary>
-    public static void Hover(GameObject go, bool isOver)
-    {
-        Notify(go, "OnHover", isOver);
     }
 
     /// <summary>

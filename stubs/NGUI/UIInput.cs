@@ -13,8 +13,6 @@ public class UIInput : MonoBehaviour
         None,
     }
 
-    public static UIInput current;
-
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
     public Validation validation = Validation.None;
@@ -54,15 +52,6 @@ public class UIInput : MonoBehaviour
     /// </summary>
     public void Submit()
     {
-        UIInput previous = current;
-        current = this;
-        try
-        {
-            EventDelegate.Execute(onSubmit);
-        }
-        finally
-        {
-            current = previous;
-        }
+        EventDelegate.Execute(onSubmit);
     }
 }

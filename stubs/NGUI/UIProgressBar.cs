@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIProgressBar : MonoBehaviour
 {
-    public static UIProgressBar current;
-
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     private float _value = 1f;
@@ -22,16 +20,7 @@ public class UIProgressBar : MonoBehaviour
             }
 
             _value = clamped;
-            UIProgressBar previous = current;
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onChange);
-            }
-            finally
-            {
-                current = previous;
-            }
+            EventDelegate.Execute(onChange);
         }
     }
 }

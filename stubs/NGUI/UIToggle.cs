@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIToggle : MonoBehaviour
 {
-    public static UIToggle current;
-
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     private bool _value;
@@ -21,16 +19,7 @@ public class UIToggle : MonoBehaviour
             }
 
             _value = value;
-            UIToggle previous = current;
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onChange);
-            }
-            finally
-            {
-                current = previous;
-            }
+            EventDelegate.Execute(onChange);
         }
     }
 

@@ -7,8 +7,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public static UITweener current;
-
     public float duration = 1f;
 
     public List<EventDelegate> onFinished = new List<EventDelegate>();
@@ -77,15 +75,6 @@ public abstract class UITweener : MonoBehaviour
         }
 
         enabled = false;
-        UITweener previous = current;
-        current = this;
-        try
-        {
-            EventDelegate.Execute(onFinished);
-        }
-        finally
-        {
-            current = previous;
-        }
+        EventDelegate.Execute(onFinished);
     }
 }

@@ -17,8 +17,6 @@ namespace UnityEngine
         private readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
         private int m_StateHash;
 
-        public float speed = 1f;
-
         public static int StringToHash(string name)
         {
             unchecked
@@ -31,16 +29,9 @@ namespace UnityEngine
 
         public void SetTrigger(string name) { SetTrigger(StringToHash(name)); }
         public void SetTrigger(int id) { m_Triggers[id] = true; }
-        public void ResetTrigger(string name) { ResetTrigger(StringToHash(name)); }
         public void ResetTrigger(int id) { m_Triggers.Remove(id); }
         public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }
         public void SetBool(int id, bool value) { m_Bools[id] = value; }
-
-        public bool GetBool(string name)
-        {
-            bool value;
-            return m_Bools.TryGetValue(StringToHash(name), out value) && value;
-        }
 
         public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
         public void SetFloat(int id, float value) { m_Floats[id] = value; }
@@ -60,8 +51,6 @@ namespace UnityEngine
 
         public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
 
-        public void Play(string stateName) { m_StateHash = StringToHash(stateName); }
-        public void Play(int stateNameHash) { m_StateHash = stateNameHash; }
         public void Play(int stateNameHash, int layer, float normalizedTime) { m_StateHash = stateNameHash; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(m_StateHash); }
@@ -74,10 +63,6 @@ namespace UnityEngine
         internal AnimatorStateInfo(int nameHash) { m_NameHash = nameHash; }
 
         public int nameHash { get { return m_NameHash; } }
-        public int fullPathHash { get { return m_NameHash; } }
-        public int shortNameHash { get { return m_NameHash; } }
-        public float normalizedTime { get { return 0f; } }
-        public float length { get { return 0f; } }
 
         public bool IsName(string name) { return Animator.StringToHash(name) == m_NameHash; }
     }
@@ -108,7 +93,7 @@ namespace UnityEngine
         public float length;
     }
 
-    /// <summary>Keeps a state per clip name; Play only marks the state as playing.</summary>
+    /// <summary>Keeps a state per clip name; Play only marks the animation as playing.</summary>
     public sealed class Animation : Behaviour, IEnumerable
     {
         private readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
@@ -133,16 +118,7 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Play(string animation)
-        {
-            this[animation].normalizedTime = 0f;
-            isPlaying = true;
-            return true;
-        }
-
-        public void Stop() { isPlaying = false; }
-
-        /// <summary>The states of the clips played so far, the default clip's first.</summary>
+        /// <summary>The states asked for by name so far, the default clip's first.</summary>
         public IEnumerator GetEnumerator()
         {
             if (clip != null) this[clip.name].length = clip.length;
@@ -155,15 +131,6 @@ namespace UnityEngine
         public float emissionRate;
         public float startLifetime = 5f;
         public float duration = 5f;
-
-        public bool isPlaying { get; private set; }
-
-        public void Play() { Play(true); }
-        public void Play(bool withChildren) { isPlaying = true; }
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren) { isPlaying = false; }
-        public void Clear() { }
-        public void Clear(bool withChildren) { }
     }
 
     public sealed class AudioClip : Object
@@ -173,7 +140,6 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool loop;
         public bool mute;
 
@@ -197,7 +163,6 @@ namespace UnityEngine
 
     public sealed class SphereCollider : Collider
     {
-        public Vector3 center;
         public float radius = 0.5f;
     }
 
@@ -207,7 +172,6 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
         public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
@@ -216,9 +180,7 @@ namespace UnityEngine
     /// <summary>No physics is simulated: rays hit nothing.</summary>
     public static class Physics
     {
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return new RaycastHit[0]; }
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return new RaycastHit[0]; }
         public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
     }
 }

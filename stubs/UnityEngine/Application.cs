@@ -26,7 +26,6 @@ namespace UnityEngine
 
     public class MissingReferenceException : Exception
     {
-        public MissingReferenceException() { }
         public MissingReferenceException(string message) : base(message) { }
     }
 
@@ -34,21 +33,17 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        internal static int m_LoadedLevel = -1;
         internal static string m_LoadedLevelName = string.Empty;
         internal static bool m_QuitRequested;
-        internal static bool m_IsQuitting;
         private static string s_DataPath;
 
         /// <summary>Raised for every Debug.Log*, as the engine does.</summary>
         public static event LogCallback logMessageReceived;
 
         public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return !m_IsQuitting; } }
         public static int targetFrameRate { get; set; }
         public static string unityVersion { get { return "stand-in"; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static int loadedLevel { get { return m_LoadedLevel; } }
         public static string loadedLevelName { get { return m_LoadedLevelName; } }
 
         /// <summary>Folder for PlayerPrefs and the kept device id: SOLLARIX_DATA_DIR, else the user's local application data/SollaRix.</summary>
@@ -77,20 +72,11 @@ namespace UnityEngine
         /// <summary>Replaces the current scene with the registered one at the end of this frame.</summary>
         public static void LoadLevel(int index) { EngineHost.QueueLoad(null, index, false, null); }
 
-        public static void LoadLevel(string name) { EngineHost.QueueLoad(name, -1, false, null); }
-
         /// <summary>Adds the registered scene a frame later; the operation's progress reaches 1 when it is in.</summary>
         public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
         {
             var operation = new AsyncOperation();
             EngineHost.QueueLoad(levelName, -1, true, operation);
-            return operation;
-        }
-
-        public static AsyncOperation LoadLevelAdditiveAsync(int index)
-        {
-            var operation = new AsyncOperation();
-            EngineHost.QueueLoad(null, index, true, operation);
             return operation;
         }
 
@@ -136,7 +122,6 @@ namespace UnityEngine
         }
 
         /// <summary>Nothing is drawn.</summary>
-        public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 
@@ -286,17 +271,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        private static int s_Width = 1280;
-        private static int s_Height = 720;
-
-        public static int width { get { return s_Width; } }
-        public static int height { get { return s_Height; } }
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            s_Width = width;
-            s_Height = height;
-        }
+        public static int width { get { return 1280; } }
+        public static int height { get { return 720; } }
     }
 
     /// <summary>Keys and axes as the host sets them (EngineHost.SetKey / SetAxis).</summary>
@@ -307,7 +283,6 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
         private static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 
-        public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
 
@@ -360,8 +335,6 @@ namespace UnityEngine
     public static class Resources
     {
         private static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
-
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 

@@ -37,8 +37,6 @@ namespace UnityEngine
 
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_Progress; } }
-        public bool allowSceneActivation { get; set; }
-        public int priority { get; set; }
     }
 
     /// <summary>A running routine of a MonoBehaviour, stepped by the player loop.</summary>
@@ -164,18 +162,14 @@ namespace UnityEngine
     }
 
     /// <summary>A real HTTP GET of the url, done in the background; coroutines wait on it.</summary>
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         private static readonly HttpClient s_Client = new HttpClient();
         private readonly Task m_Task;
         private byte[] m_Bytes = new byte[0];
         private string m_Error;
 
-        public WWW(string url)
-        {
-            this.url = url;
-            m_Task = Fetch(url);
-        }
+        public WWW(string url) { m_Task = Fetch(url); }
 
         private async Task Fetch(string address)
         {
@@ -194,29 +188,13 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return m_Task.IsCompleted; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public string error { get { return isDone ? m_Error : null; } }
-        public byte[] bytes { get { return isDone ? m_Bytes : new byte[0]; } }
         public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(m_Bytes) : string.Empty; } }
-
-        public Texture2D texture
-        {
-            get
-            {
-                var t = new Texture2D(2, 2);
-                LoadImageIntoTexture(t);
-                return t;
-            }
-        }
 
         /// <summary>Keeps the downloaded bytes on the texture; nothing is decoded or drawn.</summary>
         public void LoadImageIntoTexture(Texture2D tex)
         {
             if (tex != null && isDone && m_Error == null) tex.m_Data = m_Bytes;
         }
-
-        public void Dispose() { }
     }
 }

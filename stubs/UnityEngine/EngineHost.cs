@@ -65,8 +65,6 @@ namespace UnityEngine
         /// <summary>Loads a registered scene at once, as the engine does at launch (no OnLevelWasLoaded).</summary>
         public static void LoadScene(int index) { LoadNow(FindScene(null, index), false, false); }
 
-        public static void LoadScene(string name) { LoadNow(FindScene(name, -1), false, false); }
-
         /// <summary>
         /// Builds objects as a scene holds them: Awake/OnEnable come after the set-up, and public or
         /// [SerializeField] reference fields left null get blank placeholders first.
@@ -143,7 +141,6 @@ namespace UnityEngine
             ForEachActive("OnApplicationQuit");
             foreach (GameObject go in s_GameObjects.ToArray())
                 if (go.transform.parent == null) DestroyNow(go);
-            Application.m_IsQuitting = true;
         }
 
         /// <summary>Whether Debug.Log* also write to the console (Application.logMessageReceived is raised either way).</summary>
@@ -188,10 +185,8 @@ namespace UnityEngine
             Resources.Clear();
             Time.Reset();
             Input.Reset();
-            Application.m_LoadedLevel = -1;
             Application.m_LoadedLevelName = string.Empty;
             Application.m_QuitRequested = false;
-            Application.m_IsQuitting = false;
         }
 
         #endregion
@@ -235,8 +230,7 @@ namespace UnityEngine
             }
             if (type == typeof(Transform)) return go.transform;
             foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type needed in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                    if (needed != null && go.GetComponent(needed) == null) AddComponent(go, needed);
+                if (require.m_Type0 != null && go.GetComponent(require.m_Type0) == null) AddComponent(go, require.m_Type0);
 
             var component = (Component)Activator.CreateInstance(type, true);
             Attach(go, component);
@@ -550,7 +544,6 @@ namespace UnityEngine
                     if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad) DestroyNow(go);
                 Time.LevelLoaded();
             }
-            Application.m_LoadedLevel = scene.Index;
             Application.m_LoadedLevelName = scene.Name;
             if (scene.Setup != null) BuildScene(scene.Setup);
             if (notify) ForEachAwoken("OnLevelWasLoaded", scene.Index);

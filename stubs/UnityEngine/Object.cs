@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine (not the engine): UnityEngine.Object (the destroyed-object == null,
 // Instantiate as a deep clone, deferred Destroy, DontDestroyOnLoad, FindObjectOfType(s)) and
 // ScriptableObject.
-using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -22,8 +20,6 @@ namespace UnityEngine
 
         internal virtual string GetName() { return m_Name; }
         internal virtual void SetName(string value) { m_Name = value ?? string.Empty; }
-
-        public int GetInstanceID() { return m_InstanceId; }
 
         public override bool Equals(object other) { return other is Object && this == (Object)other; }
         public override int GetHashCode() { return m_InstanceId; }
@@ -84,11 +80,7 @@ namespace UnityEngine
         #region Find
 
         /// <summary>The first live, active object of the type (components, game objects or loaded scriptable objects).</summary>
-        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static Object[] FindObjectsOfType(Type type) { return EngineHost.FindObjects(type, false).ToArray(); }
+        public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -101,11 +93,6 @@ namespace UnityEngine
     /// <summary>A data asset: created by CreateInstance or Resources.Load, not attached to a game object.</summary>
     public class ScriptableObject : Object
     {
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            return (ScriptableObject)EngineSerialization.CreateAsset(type, null);
-        }
-
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)EngineSerialization.CreateAsset(typeof(T), null); }
     }
 }

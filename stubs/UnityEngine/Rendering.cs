@@ -74,12 +74,6 @@ namespace UnityEngine
 
         public bool enabled = true;
 
-        public Material sharedMaterial
-        {
-            get { return m_SharedMaterials.Length > 0 ? m_SharedMaterials[0] : null; }
-            set { m_SharedMaterials = new[] { value }; }
-        }
-
         public Material[] sharedMaterials
         {
             get { return (Material[])m_SharedMaterials.Clone(); }
@@ -101,7 +95,7 @@ namespace UnityEngine
             }
             set
             {
-                sharedMaterial = value;
+                m_SharedMaterials = new[] { value };
                 m_Instanced = false;
             }
         }
@@ -118,7 +112,6 @@ namespace UnityEngine
     public sealed class MeshFilter : Component
     {
         public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public sealed class Mesh : Object
@@ -166,8 +159,6 @@ namespace UnityEngine
                 return id;
             }
         }
-
-        public static Shader Find(string name) { return new Shader { name = name }; }
     }
 
     /// <summary>Keeps the properties set on it by name (or by Shader.PropertyToID id).</summary>
@@ -177,7 +168,6 @@ namespace UnityEngine
         private Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 
         public Shader shader;
-        public Texture mainTexture;
 
         public Material(Shader shader) { this.shader = shader; }
 
@@ -186,7 +176,6 @@ namespace UnityEngine
             if (source == null) return;
             name = source.name;
             shader = source.shader;
-            mainTexture = source.mainTexture;
             m_Vectors = new Dictionary<string, Vector4>(source.m_Vectors);
             m_Floats = new Dictionary<string, float>(source.m_Floats);
         }
@@ -202,7 +191,6 @@ namespace UnityEngine
         private static string Key(int nameId) { return "#" + nameId; }
 
         public void SetColor(string propertyName, Color color) { m_Vectors[propertyName] = color; }
-        public void SetColor(int nameId, Color color) { m_Vectors[Key(nameId)] = color; }
         public Color GetColor(string propertyName) { return GetVector(propertyName); }
         public void SetVector(string propertyName, Vector4 vector) { m_Vectors[propertyName] = vector; }
         public void SetVector(int nameId, Vector4 vector) { m_Vectors[Key(nameId)] = vector; }
@@ -215,15 +203,12 @@ namespace UnityEngine
 
         public Vector4 GetVector(int nameId) { return GetVector(Key(nameId)); }
         public void SetFloat(string propertyName, float value) { m_Floats[propertyName] = value; }
-        public void SetFloat(int nameId, float value) { m_Floats[Key(nameId)] = value; }
 
         public float GetFloat(string propertyName)
         {
             float f;
             return m_Floats.TryGetValue(propertyName, out f) ? f : 0f;
         }
-
-        public float GetFloat(int nameId) { return GetFloat(Key(nameId)); }
     }
 
     public class Texture : Object
@@ -259,7 +244,6 @@ namespace UnityEngine
     public static class StaticBatchingUtility
     {
         /// <summary>Nothing is batched.</summary>
-        public static void Combine(GameObject staticBatchRoot) { }
         public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { }
     }
 

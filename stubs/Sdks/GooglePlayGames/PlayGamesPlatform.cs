@@ -12,7 +12,6 @@ namespace GooglePlayGames
     public class PlayGamesPlatform : ISocialPlatform
     {
         private static PlayGamesPlatform _instance;
-        private static PlayGamesClientConfiguration _configuration;
 
         private readonly PlayGamesLocalUser _localUser = new PlayGamesLocalUser();
 
@@ -25,7 +24,6 @@ namespace GooglePlayGames
 
         public static void InitializeInstance(PlayGamesClientConfiguration configuration)
         {
-            _configuration = configuration;
             _instance = new PlayGamesPlatform();
         }
 

@@ -17,11 +17,6 @@ namespace Unity.IO.Compression
             _position = 0;
         }
 
-        public int BytesWritten
-        {
-            get { return _position; }
-        }
-
         public int FreeBytes
         {
             get { return _buffer.Length - _position; }

@@ -62,7 +62,7 @@ namespace SollaRix.Client.UI
                 }
                 
                 TbCatalogItemContainer item2 = ReferenceDataScenario.Instance.GetCatalogItem(item.TowerBuildingId);
-                // Plugs and the three road types never show a construction bar, and neither does
+                // Traps and the three road types never show a construction bar, and neither does
                 // an entry whose catalog item is missing.
                 if (item2 == null || item2.TowerBuildingType == TbTypes.Trap
                     || item2.TowerBuildingType == TbTypes.StraightTile

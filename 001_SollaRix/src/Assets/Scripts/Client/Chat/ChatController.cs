@@ -294,7 +294,7 @@ namespace Assets.Scripts.Client.Chat
 
         private void LoginOnResponseReceived(ChatLoginResponseContainer chatLoginResponseContainer)
         {
-            // The handler is one-shot. For PlayerIsAlreadyLogged it resends a login but is no
+            // The handler is one-shot. For ErrorAlreadyExist it resends a login but is no
             // longer subscribed, so the second response is not handled here.
             ChatLogic.Instance.Login.ResponseReceived -= LoginOnResponseReceived;
             switch (chatLoginResponseContainer.Result)

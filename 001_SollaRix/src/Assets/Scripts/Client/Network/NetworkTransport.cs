@@ -140,7 +140,7 @@ namespace Assets.Scripts.Client.Network
 					ConnectionStatusChanged.SafeInvoke(status, reason);
 					break;
 				case NetIncomingMessageType.Data:
-					// The EncryptionToken channel is read as it arrived, and every other data
+					// The NoEncrypt channel is read as it arrived, and every other data
 					// message is decrypted first. While no token is set, Decrypt leaves the
 					// message as it is.
 					if (inc.SequenceChannel != (int) Channels.NoEncrypt)

@@ -24,7 +24,7 @@ namespace Assets.Scripts.Contexts.Raid
         int mapPvEindex) :
             base(contextManager, gameLogic)
         {
-            // The controller only needs to know whether the class is Paladin.
+            // The controller only needs to know whether the class is Replay.
             ContextController = new TutorialRaidContextController(this, GameUI.RaidScreen, raidClass == RaidClass.Replay);
             // The PvE map index chooses which computer map the tutorial uses.
             raidController.StartRaidTutorial(champions, raidClass, mapPvEindex);

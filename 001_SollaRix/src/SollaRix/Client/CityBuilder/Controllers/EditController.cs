@@ -344,7 +344,7 @@ namespace SollaRix.Client.CityBuilder.Controllers
         /// <summary>
         /// Conflict wins over issue. A piece that is not on the edited map has no problems.
         /// </summary>
-        public PlacementRulesValidationResult Validate(TileComponent tileComponent)
+        private PlacementRulesValidationResult Validate(TileComponent tileComponent)
         {
             var map = MapContainer;
             if (tileComponent == null || map == null || !map.Contains(tileComponent))

@@ -10,7 +10,7 @@ using UnityEngine;
 namespace SollaRix.Client.Network.Handlers
 {
     /// <summary>
-    /// Receives champion responses and sends champion requests for OperationTypes.ChampionsHandler.
+    /// Receives champion responses and sends champion requests for OperationTypes.Champions.
     /// Requests that go through Proxy.Push are only sent when Push returns true, and the matching
     /// response calls Proxy.Pull with the same op byte and comparer.
     /// </summary>
@@ -178,7 +178,7 @@ namespace SollaRix.Client.Network.Handlers
         public void InstantFinishChampionUpgrade(PlayerChampionContainer container)
         {
             // Uses the preparation finish op byte and comparer, so the response arrives as
-            // FinishChampionPreparationResponse rather than as an upgrade event.
+            // PreparationFinish rather than as an upgrade event.
             if (NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, ComparingInstantFinish))
                 NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte) OperationTypes.Champions, (byte) CharOpTypes.PreparationFinish, container, Channels.Main);
         }
@@ -220,7 +220,7 @@ namespace SollaRix.Client.Network.Handlers
         {
             var container = new PlayerChampionContainer { TransactionId = transactionId };
             // Pushes under the preparation cancel op byte and comparer, so its response raises
-            // CancelChampionPreparationResponse.
+            // PreparationCancel.
             if(NetworkLogic.Proxy.Push(OperationTypes.Champions, (byte) CharOpTypes.PreparationCancel, container, ComparingPreparationCancel))
 				NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.Champions, (byte)CharOpTypes.PreparationCancel, container,Channels.Main);
         }

@@ -9,7 +9,7 @@ using SollaRix.Services.Enums.Network;
 namespace SollaRix.Client.Network.Handlers
 {
     /// <summary>
-    /// Receives chat messages and history for OperationTypes.ChatHandler.
+    /// Receives chat messages and history for OperationTypes.Chat.
     /// </summary>
     public sealed class ChatHandler : INetworkHandler
     {

@@ -10,7 +10,7 @@ using UnityEngine;
 namespace SollaRix.Client.Network.Handlers
 {
     /// <summary>
-    /// Event and achievement responses for OperationTypes.EventsHadler.
+    /// Event and achievement responses for OperationTypes.Events.
     /// </summary>
     public sealed class EventsHandler : INetworkHandler
     {
@@ -66,7 +66,7 @@ namespace SollaRix.Client.Network.Handlers
                         AchievementRewardTakenResponse.SafeInvoke(achievementRewardTakenResponse);
                         break;
                     // Codes that are not handled are logged and otherwise dropped.
-                    // AchievementCompleted and NewEventResponse arrive without any request sent
+                    // AchievementCompleted and NewEvent arrive without any request sent
                     // from this class.
                     default:
                         Debug.LogError("Unhandled EventOpTypes." + opType);

@@ -13,7 +13,7 @@ namespace SollaRix.Client.Network.Handlers
 {
 	/// <summary>
 	/// Routes Identity replies by the sub-operation byte that follows the operation type, and sends
-	/// the matching requests on the Game channel.
+	/// the matching requests on the Main channel.
 	/// </summary>
 	public sealed class IdentityHandler : INetworkHandler
 	{

@@ -56,7 +56,7 @@ namespace SollaRix.Client.Network.Handlers
 
 		public void GetPlayerView(int playerId)
 		{
-			// Leaderboard requests go on the Login channel, not Game.
+			// Leaderboard requests go on the Identity channel, not Main.
 			NetworkLogic.SendToServer(NetDeliveryMethod.ReliableOrdered, (byte)OperationTypes.LeaderBoards, (byte)LeaderBoardOpTypes.GetPlayerView,
 				new PlayerToViewRequestContainer { PlayerId = playerId }, Channels.Identity);
 		}

@@ -41,7 +41,7 @@ namespace SollaRix.Client.Network.Handlers
 					{
 						case MapOpTypes.Get:
 							MapContainer mapCont;
-							// A GetPlayerMap body that cannot be read is logged and dropped, so
+							// A Get body that cannot be read is logged and dropped, so
 							// GetPlayerMapResponse never fires with a null container.
 							try
 							{
@@ -62,7 +62,7 @@ namespace SollaRix.Client.Network.Handlers
 							GetPlayerMapResponse.SafeInvoke(mapCont);
 							break;
 						case MapOpTypes.Update:
-							// Unlike GetPlayerMap, a read failure here falls through to the inner
+							// Unlike Get, a read failure here falls through to the inner
 							// catch.
 							mapCont = NetworkLogic.GetObject<MapContainer>(inc);
 							if (mapCont.OpResult != OperationResult.Ok)

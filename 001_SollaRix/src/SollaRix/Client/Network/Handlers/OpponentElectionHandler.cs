@@ -11,7 +11,7 @@ using UnityEngine;
 namespace SollaRix.Client.Network.Handlers
 {
 	/// <summary>
-	/// Matchmaking replies; all requests go on the Login channel.
+	/// Matchmaking replies; all requests go on the Identity channel.
 	/// </summary>
 	public sealed class OpponentElectionHandler : INetworkHandler
 	{

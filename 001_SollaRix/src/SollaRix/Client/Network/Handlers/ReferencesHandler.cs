@@ -53,7 +53,7 @@ namespace SollaRix.Client.Network.Handlers
 
             try
             {
-                // In every case the event is raised even when OpResult is not Success, so
+                // In every case the event is raised even when OpResult is not Ok, so
                 // subscribers must check OpResult themselves.
                 switch ((ReferencesOpTypes)refsOpType)
                 {

@@ -15,7 +15,7 @@ namespace SollaRix.Client.Network.Handlers
     using UnityEngine;
 
     /// <summary>
-    /// Handles gem purchases of resources under OperationTypes.Resources.
+    /// Handles gem purchases of resources under OperationTypes.Gems.
     /// </summary>
     public sealed class ResourcesHandler : INetworkHandler
     {

@@ -15,7 +15,7 @@ namespace SollaRix.Client.Network.Handlers
     using UnityEngine;
 
     /// <summary>
-    /// Handles sequence table replies. Only GetList is recognised here, and other op types only
+    /// Handles sequence table replies. Only GetSequencesMainTable is recognised here, and other op types only
     /// produce a warning.
     /// </summary>
     public sealed class SequencesHandler : INetworkHandler
@@ -61,7 +61,7 @@ namespace SollaRix.Client.Network.Handlers
 		}
 
         /// <summary>
-        /// The container is still passed to subscribers when OpResult is not Success, so they must
+        /// The container is still passed to subscribers when OpResult is not Ok, so they must
         /// check it.
         /// </summary>
         private void OnGetSequencesMainTableResponse(NetIncomingMessage inc)

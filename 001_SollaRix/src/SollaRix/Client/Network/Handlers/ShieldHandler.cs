@@ -55,7 +55,7 @@ namespace SollaRix.Client.Network.Handlers
                         PurchaseResponse.SafeInvoke(purchaseResponse);
                     }
                     break;
-                // Ended uses the same ShieldProcessContainer as Purchase, but it arrives from the
+                // IsEnded uses the same ShieldProcessContainer as Purchase, but it arrives from the
                 // server without a matching request from this class.
                 case ShieldOpTypes.IsEnded:
                     {

@@ -188,7 +188,7 @@ namespace SollaRix.Client.Network.Scenarios
                 var finished = GetFinished(clientId);
                 if (finished != null)
                 {
-                    // Other types move from Finished to Progress as a fresh BuildComplete
+                    // Other types move from Finished to Progress as a fresh Upgrade
                     // operation, with zero elapsed time and the next level's full build time.
                     var tb = new TBDevContainer
                     {
@@ -257,7 +257,7 @@ namespace SollaRix.Client.Network.Scenarios
         }
 
         /// <summary>
-        /// FinishBuilding moves a dev container to Finished and marks it Complete. A town hall also
+        /// FinishBuilding moves a dev container to Finished and marks it Ok. A town hall also
         /// updates TownHallLevel and raises TownHallLevelChanged.
         /// </summary>
         public void FinishBuilding(TBDevContainer dev)
@@ -716,7 +716,7 @@ namespace SollaRix.Client.Network.Scenarios
                 }
 
                 // The instant types from StartUpgrade are added straight to Finished. All others
-                // start as BuildStart in Progress with zero resources.
+                // start as Construction in Progress with zero resources.
                 if (item.TowerBuildingType != TbTypes.StraightTile
                     && item.TowerBuildingType != TbTypes.LTurnTile
                     && item.TowerBuildingType != TbTypes.TTurnTile
@@ -977,7 +977,7 @@ namespace SollaRix.Client.Network.Scenarios
         }
 
         /// <summary>
-        /// On any result other than Complete, the whole application restarts.
+        /// On any result other than Ok, the whole application restarts.
         /// </summary>
         private void OnFinishBuildComplete(TBDevProccesContainer container)
         {

@@ -245,7 +245,7 @@ namespace SollaRix.Client.Network.Scenarios
 					PlayerCastleUnderAttack.SafeInvoke(container.RaidTimeRemains);
 					break;
 				case PlayerLoginResult.AlreadyLogin:
-					// Retries immediately with no delay, so repeated RepeatLogin answers keep
+					// Retries immediately with no delay, so repeated AlreadyLogin answers keep
 					// sending requests back to back.
 					TryLoginUser();
 					break;

@@ -470,7 +470,7 @@ namespace SollaRix.Client.Network.Scenarios
 				SequenceItemContainer item = listContainers[index];
 				switch (item.TbType)
 				{
-					// Tile, TileRock and TileEarth all count as tiles, so TilesLevelingList covers
+					// StraightTile, LTurnTile and TTurnTile all count as tiles, so TilesLevelingList covers
 					// every tile kind.
 					case TbTypes.StraightTile:
 						tilesProductionBuildings.Add(item);

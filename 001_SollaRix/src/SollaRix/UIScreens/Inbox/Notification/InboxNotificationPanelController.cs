@@ -161,7 +161,7 @@ namespace SollaRix.UIScreens.Inbox.Notification
 			_grid.Reposition();
 
 			// The analytics loop walks the whole cache, not only the shown raids, and sends one
-			// event per RaidDefence entry.
+			// event per Raid entry.
 			foreach (var i in cachedItems)
 			{
 				if(i.EventType == EventTypes.Raid)

@@ -11,7 +11,7 @@ using UnityEngine;
 namespace Assets.Scripts.UIScreens.BattleMap.PVP
 {
     /// <summary>
-    /// Pays the lookup price in Treasures to search for a PvP opponent, asking first if that would
+    /// Pays the lookup price in Gold to search for a PvP opponent, asking first if that would
     /// drop an active shield.
     /// </summary>
     public class OpponentSelectionScreen : MonoBehaviour

@@ -8,8 +8,8 @@ using SollaRix.Services.Enums;
 namespace SollaRix.Client.Mechanics.Buildings.Resources
 {
     /// <summary>
-    /// Sums the build prices of pending new objects per resource type. Any shortage of a non-Ore
-    /// type is converted into Ore.
+    /// Sums the build prices of pending new objects per resource type. Any shortage of a non-Gems
+    /// type is converted into Gems.
     /// </summary>
     public sealed class ResourcesRequiredForBuildCalculator
     {
@@ -47,8 +47,8 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
 
         /// <summary>
         /// Returns the same dictionary each call, and the next call overwrites it. Example: Gold
-        /// price 500 with 300 owned converts the 200 shortage to Ore, sets Gold to 300, and adds
-        /// the converted amount to Ore.
+        /// price 500 with 300 owned converts the 200 shortage to Gems, sets Gold to 300, and adds
+        /// the converted amount to Gems.
         /// </summary>
         public IDictionary<ResourceTypes, int> CalculateRequiredResources()
         {
@@ -64,7 +64,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
                     var catItem = referenceData.GetCatalogItem(ea.TileComponent.CatalogId);
                     var resourceType = catItem.BuildPriceResourceType;
 
-                    // BuildPriceResourceType must not be None, because the dictionary has no None
+                    // BuildPriceResourceType must not be Unknown, because the dictionary has no Unknown
                     // key and the indexer would throw.
                     spendResources[resourceType] += catItem.BuildPrice;
                 }
@@ -75,7 +75,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources
             var required = 0;
             foreach (ResourceTypes type in resourceTypes)
             {
-                // Ore is the conversion target, so its own shortage is never converted.
+                // Gems is the conversion target, so its own shortage is never converted.
                 if (type == targetResourceType)
                 {
                     // nothing to check up

@@ -52,7 +52,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 			// Set before the transition so the raid starts with tutorial energy; OnStop puts the
 			// common handler back.
 			_raidController.EnergyHandler = new TutorialRaidEnergyHandler();
-			// _receiveResources picks the raid class: Advanced when true, Imba when false.
+			// _receiveResources picks the raid class: Pve when true, Tutorial when false.
 			_contextManager.StartTransition( new ToTutorialRaidTrainsition( _contextManager, RaidController.Instance, raidChampions, _receiveResources ? RaidClass.Pve : RaidClass.Tutorial, _mapIndex ) );
 			_gameLogic.StartCoroutine( WaitForChampionsLoad( _health ) );
 		}

@@ -11,7 +11,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
 {
     /// <summary>
     /// Builds upgrade-tree entries from placed item containers. Roads are merged per catalog entry
-    /// and levels, Tesla entries are matched against the trap catalog, and every other container
+    /// and levels, Trap entries are matched against the trap catalog, and every other container
     /// maps to one technology.
     /// </summary>
     public static class TechTreeBridge
@@ -41,7 +41,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         }
 
         /// <summary>
-        /// Any TbType not listed, including Tesla and ElectroTrapFloor, logs an error and maps to
+        /// Any TbType not listed, including Trap and Building, logs an error and maps to
         /// Undefined. GetSimpleTechnologies calls this for every type its filter lets through.
         /// </summary>
         public static TechnologyType ConvertTbTypeToTechnologyType(TbTypes tbType)
@@ -71,8 +71,8 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
         /// </summary>
         public static IEnumerable<Technology> GetSimpleTechnologies(IEnumerable<SequenceItemContainer> containers)
         {
-            // Tesla containers are left out here because GetTrapsTechnologies handles them, and
-            // roads are merged by their own methods. Builder huts and electro trap floors produce
+            // Trap containers are left out here because GetTrapsTechnologies handles them, and
+            // roads are merged by their own methods. Builder huts and Building entries produce
             // no technology. Entries are not grouped, so repeated containers for one building stay
             // separate.
             var technologies =
@@ -156,7 +156,7 @@ namespace Assets.Scripts.Client.Mechanics.Buildings.TechnologicalTree
             // Lookup list for the join. Each entry carries only the trap type and the catalog id
             // used as the key.
             var traps = trapsContainers.Select(t => new Technology(t.TrapContainer.TrapType) { CatalogId = t.TowerBuildingId }).ToList();
-            // Inner join on catalog id. A Tesla container whose TowerBuildingId has no trap
+            // Inner join on catalog id. A Trap container whose TowerBuildingId has no trap
             // catalog entry is dropped, and two catalog entries with the same id yield two
             // technologies for one container. The type comes from the catalog trap; counts and
             // levels come from the container.

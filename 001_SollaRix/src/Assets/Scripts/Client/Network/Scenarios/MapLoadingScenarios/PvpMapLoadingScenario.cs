@@ -36,7 +36,7 @@ namespace Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios
 
         private void OnGetRandomOpponentFromRatingRangeResponse(PlayerRaidMapContainer container)
         {
-            // Success also needs a player login and a result other than IsFailed; the container is
+            // Success also needs a player login and a result other than Error; the container is
             // passed on even when the load fails.
             OnFinished(container != null && container.PlayerLogin != null && container.OpResult != OperationResult.Error, container);
         }

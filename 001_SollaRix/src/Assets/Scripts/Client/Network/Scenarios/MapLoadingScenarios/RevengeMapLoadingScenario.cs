@@ -43,7 +43,7 @@ namespace Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios
 
         private void OpponentElectionOnGetRevengeOpponentResponse(GetRevengeOpponentResponseContainer getRevengeOpponentResponseContainer)
         {
-            // Any result other than Succeeded is a failure, but the container still goes to
+            // Any result other than Success is a failure, but the container still goes to
             // listeners so they can read the reason.
             OnFinished(getRevengeOpponentResponseContainer != null && getRevengeOpponentResponseContainer.Result == GetRevengeOpponentResponseResult.Success, getRevengeOpponentResponseContainer);
         }

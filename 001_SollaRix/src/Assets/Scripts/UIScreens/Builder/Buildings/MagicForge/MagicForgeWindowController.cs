@@ -75,7 +75,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.MagicForge
         private int _itemsAmount;
 
         /// <summary>
-        /// <see cref="ResourceTypes"/> ELIXIR only.
+        /// <see cref="ResourceTypes"/> Mana only.
         /// </summary>
         [SerializeField]
         private ResourceTypes _resourceType = ResourceTypes.Mana;

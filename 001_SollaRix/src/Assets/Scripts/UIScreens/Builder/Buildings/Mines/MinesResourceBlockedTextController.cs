@@ -37,7 +37,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
         /// <param name="resource">Resource.</param>
         public void Show(ResourceTypes resource)
         {
-            // Any resource other than GOLD is reported as "elixir".
+            // Any resource other than Gold is reported as "elixir".
             this.Label.text = string.Format(this._format, resource == ResourceTypes.Gold ? "gold" : "elixir");
             this.Label.gameObject.SetActive(true);
             // Calling again while shown restarts the full countdown.

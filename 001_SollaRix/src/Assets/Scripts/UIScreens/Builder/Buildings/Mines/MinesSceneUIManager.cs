@@ -35,7 +35,7 @@ namespace Assets.Scripts.UIScreens.Builder.Buildings.Mines
     private readonly List<MinesSceneUIItemController> _items = new List<MinesSceneUIItemController>();
     /// <summary>
     /// One flag per resource type, indexed by the integer value of ResourceTypes, sized so that
-    /// Elexir is the last valid index.
+    /// Mana is the last valid index.
     /// </summary>
     private readonly bool[] _resourceBlocked = new bool[(int) ResourceTypes.Mana + 1];
     /// <summary>
