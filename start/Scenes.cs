@@ -23,7 +23,7 @@ using UnityEngine;
 
 namespace SollaRix.Start
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         /// <summary>Scene 0's name is nowhere in the code (it is loaded by index); the main level's comes from GameConst.</summary>
         public const string LoadingSceneName = "ApplicationLoading";

@@ -17,7 +17,7 @@ namespace SollaRix.GameServer
 	/// (a key for the connection, unless UseEncryption is off) goes out plain on Channels.NoEncrypt;
 	/// from then on requests come encrypted with that key and every reply goes out encrypted with it.
 	/// </summary>
-	public sealed class GamePeer
+	public sealed partial class GamePeer
 	{
 		public const string AppIdentifier = "Game";
 

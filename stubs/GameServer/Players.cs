@@ -19,7 +19,7 @@ namespace SollaRix.GameServer
 	/// <summary>
 	/// One player: the profile and the city. Lost when the server stops.
 	/// </summary>
-	public sealed class PlayerState
+	public sealed partial class PlayerState
 	{
 		public string DeviceId;
 
@@ -32,7 +32,7 @@ namespace SollaRix.GameServer
 	/// A device id seen for the first time gets a new player with the starting city of the design
 	/// data; afterwards the same device id finds the same player.
 	/// </summary>
-	public sealed class Players
+	public sealed partial class Players
 	{
 		private readonly DesignData _design;
 		private readonly Dictionary<string, PlayerState> _byDevice = new Dictionary<string, PlayerState>();
