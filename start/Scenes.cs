@@ -98,7 +98,24 @@ namespace SollaRix.Start
             info.LevelObject = Child(infoPanel, "Level");
             info.DescriptionObject = Child(infoPanel, "Description");
             foreach (GameObject label in new[] { info.TitleObject, info.LevelObject, info.DescriptionObject }) label.AddComponent<UILabel>();
+
+            // The objects each group of jobs finds in the main level (start/Scenes.*.cs).
+            BuildCityObjects(uiRoot);
+            BuildChampionObjects(uiRoot);
+            BuildRaidObjects(uiRoot);
+            BuildOtherPlayersObjects(uiRoot);
+            BuildSocialObjects(uiRoot);
+            BuildServiceObjects(uiRoot);
+            BuildTutorialObjects(uiRoot);
         }
+
+        static partial void BuildCityObjects(GameObject uiRoot);
+        static partial void BuildChampionObjects(GameObject uiRoot);
+        static partial void BuildRaidObjects(GameObject uiRoot);
+        static partial void BuildOtherPlayersObjects(GameObject uiRoot);
+        static partial void BuildSocialObjects(GameObject uiRoot);
+        static partial void BuildServiceObjects(GameObject uiRoot);
+        static partial void BuildTutorialObjects(GameObject uiRoot);
 
         private static GameObject Child(GameObject parent, string name)
         {
