@@ -4,9 +4,12 @@ using System.Security.Cryptography;
 using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
+using SollaRix.Services.Enums.Boost;
+using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Repositories;
+using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Interfaces;
 
 namespace SollaRix.GameServer
@@ -78,6 +81,7 @@ namespace SollaRix.GameServer
 				}
 			}
 
+			PushEndedBoosts();
 			return any;
 		}
 
@@ -123,6 +127,17 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
+					return;
+				case OperationTypes.BuildProcess:
+					OnBuildProcess(connection, session, (TbDevelopOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.BoostProcess:
+					OnBoostProcess(connection, session, (BoostOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Champions:
+					var charOp = (CharOpTypes) msg.ReadByte();
+					if (!OnChampionGraves(connection, session, charOp, msg))
+						Log("no answer for Champions sub-op {0}", charOp);
 					return;
 			}
 

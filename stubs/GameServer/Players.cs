@@ -91,18 +91,18 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// Everything the client keeps about its own player, as LoadRepositoriesScenario asks for it.
-		/// Mines hold what they made since the player was created (this server takes no collecting).
+		/// Mines hold what they made since they were last collected (CityRules.cs).
 		/// </summary>
 		public InstanceDataRepositoryContainer GetInstanceRepository(PlayerState state)
 		{
-			TimeSpan since = DateTime.UtcNow - state.Player.RegistrationDate;
+			Update(state);
 
 			foreach (TbBuiltContainer built in state.Finished)
 			{
 				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
 
 				if (item.ResourceProductionRate > 0)
-					built.Amount = (int) Math.Min(item.ResourceCapacity, item.ResourceProductionRate * since.TotalHours);
+					built.Amount = MineAmount(state, built, DateTime.UtcNow);
 			}
 
 			return new InstanceDataRepositoryContainer
@@ -110,10 +110,10 @@ namespace SollaRix.GameServer
 				Player = GetPlayer(state),
 				Champions = new PlayerChampionContainer[0],
 				ChampionsForBuildings = new PlayerChampionBuildingContainer[0],
-				ChampionGraves = new ChampionGraveLocationContainer[0],
-				ProgressBuildings = new TBDevContainer[0],
+				ChampionGraves = state.ChampionGraves.ToArray(),
+				ProgressBuildings = GetProgress(state),
 				FinishedBuildings = state.Finished.ToArray(),
-				BuildingBoosts = new TbBoostInfoItemContainer[0],
+				BuildingBoosts = GetBoosts(state),
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
 				Events = new EventItemContainer[0],
 				PveMaps = _design.PveMaps,
