@@ -648,6 +648,15 @@ namespace SollaRix.Client.Network.Scenarios
             {
                 _newObjectsEdit.Add(newObject);
             }
+
+            // A piece deleted in edit mode leaves the lists and the server as a cancelled one does.
+            if (editAction is DeleteObject)
+            {
+                var component = editAction.TileComponent;
+                Finished.Remove(GetFinished(component.Id));
+                Progress.Remove(GetProcess(component.Id));
+                NetworkLogic.Instance.Buildings.CancelUpgrade(component.CatalogId, component.Id);
+            }
         }
 
         /// <summary>

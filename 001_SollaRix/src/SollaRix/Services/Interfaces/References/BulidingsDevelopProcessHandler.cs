@@ -91,7 +91,8 @@ namespace SollaRix.Services.Interfaces.References
         }
 
         /// <summary>
-        /// Cancels a construction or upgrade; catalogId is the level being built.
+        /// Cancels a construction or upgrade (catalogId is the level being built); for a finished piece,
+        /// the edit mode's delete, it removes the piece.
         /// </summary>
         public void CancelUpgrade(int catalogId, int clientId)
         {
