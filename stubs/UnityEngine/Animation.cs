@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the engine): Animator, Animation, particle systems, audio,
-// colliders and physics. They keep the values set on them; nothing is animated, emitted, played or
-// simulated.
+// colliders and physics. They keep the values set on them; nothing is animated, emitted or played.
+// Rays hit the box and sphere colliders of live, active objects, and trigger colliders that start,
+// stay and stop overlapping get their messages on the fixed step; nothing moves by physics.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -153,34 +154,257 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
+
+        /// <summary>The collider in world space as an oriented box or a sphere; false when it has no shape here.</summary>
+        internal virtual bool GetShape(out PhysicsShape shape)
+        {
+            shape = default(PhysicsShape);
+            return false;
+        }
+
+        /// <summary>Enabled, on a live, active object and not destroyed.</summary>
+        internal bool IsLive { get { return enabled && !m_Destroyed && gameObject != null && gameObject.activeInHierarchy; } }
     }
 
     public sealed class BoxCollider : Collider
     {
         public Vector3 center;
         public Vector3 size = Vector3.one;
+
+        internal override bool GetShape(out PhysicsShape shape)
+        {
+            Transform t = transform;
+            Quaternion rotation = t.rotation;
+            Vector3 scaled = Vector3.Scale(size, t.lossyScale) * 0.5f;
+            shape = new PhysicsShape
+            {
+                Center = t.TransformPoint(center),
+                Axes = new[] { rotation * Vector3.right, rotation * Vector3.up, rotation * Vector3.forward },
+                Half = new[] { Mathf.Abs(scaled.x), Mathf.Abs(scaled.y), Mathf.Abs(scaled.z) }
+            };
+            return true;
+        }
     }
 
     public sealed class SphereCollider : Collider
     {
+        public Vector3 center;
         public float radius = 0.5f;
+
+        internal override bool GetShape(out PhysicsShape shape)
+        {
+            Vector3 scale = transform.lossyScale;
+            float largest = Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
+            shape = new PhysicsShape { Center = transform.TransformPoint(center), Radius = Mathf.Abs(radius) * largest };
+            return true;
+        }
     }
 
+    /// <summary>The stand-in's meshes hold no triangles, so a mesh collider has no shape: rays and triggers pass it.</summary>
     public sealed class MeshCollider : Collider
     {
+    }
+
+    /// <summary>A collider in world space: an oriented box (Axes and Half set) or a sphere (Radius).</summary>
+    internal struct PhysicsShape
+    {
+        public Vector3 Center;
+        public Vector3[] Axes;
+        public float[] Half;
+        public float Radius;
+
+        public bool IsBox { get { return Axes != null; } }
+
+        /// <summary>The point in the box's own axes, relative to its center.</summary>
+        public float[] Local(Vector3 point)
+        {
+            Vector3 d = point - Center;
+            return new[] { Vector3.Dot(d, Axes[0]), Vector3.Dot(d, Axes[1]), Vector3.Dot(d, Axes[2]) };
+        }
     }
 
     public struct RaycastHit
     {
         public float distance { get; set; }
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
         public Collider collider { get; set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
-    /// <summary>No physics is simulated: rays hit nothing.</summary>
+    /// <summary>
+    /// Rays against the box and sphere colliders of live, active objects, and the trigger messages of
+    /// overlapping colliders, as the engine sends them on each fixed step. Nothing moves by physics.
+    /// </summary>
     public static class Physics
     {
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
+        public const int IgnoreRaycastLayer = 1 << 2;
+        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int AllLayers = ~0;
+
+        private static readonly Dictionary<long, Collider[]> s_Touching = new Dictionary<long, Collider[]>();
+
+        /// <summary>Every collider the ray enters within maxDistance, nearest first (a ray that starts inside a collider does not hit it).</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            return RaycastAll(ray.origin, ray.direction, maxDistance, layerMask);
+        }
+
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            var hits = new List<RaycastHit>();
+            direction = direction.normalized;
+            if (direction == Vector3.zero) return hits.ToArray();
+            foreach (Collider collider in LiveColliders())
+            {
+                PhysicsShape shape;
+                if ((layerMask & (1 << collider.gameObject.layer)) == 0 || !collider.GetShape(out shape)) continue;
+                float distance;
+                Vector3 normal;
+                if (!Intersect(shape, origin, direction, out distance, out normal) || distance > maxDistance) continue;
+                hits.Add(new RaycastHit { collider = collider, distance = distance, point = origin + direction * distance, normal = normal });
+            }
+            return hits.OrderBy(h => h.distance).ToArray();
+        }
+
+        private static IEnumerable<Collider> LiveColliders()
+        {
+            return EngineHost.FindObjects(typeof(Collider), false).Cast<Collider>().Where(c => c.enabled);
+        }
+
+        private static bool Intersect(PhysicsShape shape, Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
+        {
+            distance = 0f;
+            normal = Vector3.zero;
+            if (!shape.IsBox)
+            {
+                Vector3 toOrigin = origin - shape.Center;
+                float b = Vector3.Dot(toOrigin, direction);
+                float c = toOrigin.sqrMagnitude - shape.Radius * shape.Radius;
+                if (c <= 0f || b > 0f || b * b - c < 0f) return false;
+                distance = -b - Mathf.Sqrt(b * b - c);
+                normal = (origin + direction * distance - shape.Center).normalized;
+                return true;
+            }
+            float[] o = shape.Local(origin);
+            float[] d = { Vector3.Dot(direction, shape.Axes[0]), Vector3.Dot(direction, shape.Axes[1]), Vector3.Dot(direction, shape.Axes[2]) };
+            float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Mathf.Abs(d[i]) < 1E-08f)
+                {
+                    if (Mathf.Abs(o[i]) > shape.Half[i]) return false;
+                    continue;
+                }
+                float t1 = (-shape.Half[i] - o[i]) / d[i], t2 = (shape.Half[i] - o[i]) / d[i];
+                if (Mathf.Min(t1, t2) > enter)
+                {
+                    enter = Mathf.Min(t1, t2);
+                    normal = shape.Axes[i] * (d[i] > 0f ? -1f : 1f);
+                }
+                exit = Mathf.Min(exit, Mathf.Max(t1, t2));
+            }
+            if (enter < 0f || enter > exit) return false;
+            distance = enter;
+            return true;
+        }
+
+        #region Triggers
+
+        /// <summary>
+        /// One fixed step's trigger messages: OnTriggerEnter for pairs that began to overlap, OnTriggerStay
+        /// for those still overlapping, OnTriggerExit for those that parted, to every behaviour on each of
+        /// the two objects. A pair needs one trigger collider; the engine also asks for a Rigidbody on one of
+        /// them, but no object of the client (neither its code nor its data) holds one, so that rule would
+        /// keep every trap, loot sack and missile from firing and is left out. A pair whose collider was
+        /// destroyed, disabled or deactivated is dropped without a message, as in the engine.
+        /// </summary>
+        internal static void StepTriggers()
+        {
+            var shapes = new List<KeyValuePair<Collider, PhysicsShape>>();
+            foreach (Collider collider in LiveColliders())
+            {
+                PhysicsShape shape;
+                if (collider.GetShape(out shape)) shapes.Add(new KeyValuePair<Collider, PhysicsShape>(collider, shape));
+            }
+            if (s_Touching.Count == 0 && !shapes.Any(s => s.Key.isTrigger)) return;
+
+            var touching = new Dictionary<long, Collider[]>();
+            for (int i = 0; i < shapes.Count; i++)
+            {
+                if (!shapes[i].Key.isTrigger) continue;
+                for (int j = 0; j < shapes.Count; j++)
+                {
+                    Collider a = shapes[i].Key, b = shapes[j].Key;
+                    if (j == i || (b.isTrigger && j < i) || a.gameObject == b.gameObject || !Overlap(shapes[i].Value, shapes[j].Value)) continue;
+                    long key = a.GetHashCode() < b.GetHashCode() ? ((long)a.GetHashCode() << 32) | (uint)b.GetHashCode() : ((long)b.GetHashCode() << 32) | (uint)a.GetHashCode();
+                    touching[key] = new[] { a, b };
+                }
+            }
+
+            foreach (KeyValuePair<long, Collider[]> pair in s_Touching.ToArray())
+                if (!touching.ContainsKey(pair.Key)) SendTrigger(pair.Value, "OnTriggerExit");
+            foreach (KeyValuePair<long, Collider[]> pair in touching)
+                SendTrigger(pair.Value, s_Touching.ContainsKey(pair.Key) ? "OnTriggerStay" : "OnTriggerEnter");
+            s_Touching.Clear();
+            foreach (KeyValuePair<long, Collider[]> pair in touching) s_Touching[pair.Key] = pair.Value;
+        }
+
+        internal static void Reset() { s_Touching.Clear(); }
+
+        private static void SendTrigger(Collider[] pair, string message)
+        {
+            SendTrigger(pair[0], pair[1], message);
+            SendTrigger(pair[1], pair[0], message);
+        }
+
+        /// <summary>The message to every behaviour on the collider's object, disabled ones too (as the engine does), while both colliders live.</summary>
+        private static void SendTrigger(Collider self, Collider other, string message)
+        {
+            foreach (Component c in self.gameObject.m_Components.ToArray())
+            {
+                if (!self.IsLive || !other.IsLive) return;
+                var behaviour = c as MonoBehaviour;
+                if (behaviour != null && !behaviour.m_Destroyed && behaviour.m_Awoken) EngineHost.Send(behaviour, message, other);
+            }
+        }
+
+        private static bool Overlap(PhysicsShape a, PhysicsShape b)
+        {
+            if (!a.IsBox && !b.IsBox) return (a.Center - b.Center).sqrMagnitude < (a.Radius + b.Radius) * (a.Radius + b.Radius);
+            if (!a.IsBox || !b.IsBox)
+            {
+                PhysicsShape box = a.IsBox ? a : b, sphere = a.IsBox ? b : a;
+                float[] p = box.Local(sphere.Center);
+                float squared = 0f;
+                for (int i = 0; i < 3; i++)
+                {
+                    float outside = Mathf.Abs(p[i]) - box.Half[i];
+                    if (outside > 0f) squared += outside * outside;
+                }
+                return squared < sphere.Radius * sphere.Radius;
+            }
+            // Separating axes: the six face normals and the nine edge cross products.
+            var axes = new List<Vector3>(a.Axes.Concat(b.Axes));
+            foreach (Vector3 x in a.Axes)
+                foreach (Vector3 y in b.Axes)
+                {
+                    Vector3 cross = Vector3.Cross(x, y);
+                    if (cross.sqrMagnitude > 1E-06f) axes.Add(cross.normalized);
+                }
+            Vector3 between = b.Center - a.Center;
+            foreach (Vector3 axis in axes)
+                if (Mathf.Abs(Vector3.Dot(between, axis)) >= Extent(a, axis) + Extent(b, axis)) return false;
+            return true;
+        }
+
+        private static float Extent(PhysicsShape box, Vector3 axis)
+        {
+            float extent = 0f;
+            for (int i = 0; i < 3; i++) extent += box.Half[i] * Mathf.Abs(Vector3.Dot(box.Axes[i], axis));
+            return extent;
+        }
+
+        #endregion
     }
 }
