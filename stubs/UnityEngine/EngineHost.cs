@@ -10,8 +10,9 @@ namespace UnityEngine
 {
     /// <summary>
     /// Drives the stand-in engine: register scenes, run frames, set input, pause and quit.
-    /// Each frame: Start of new behaviours, FixedUpdate steps, Update, coroutines, LateUpdate,
-    /// scene loads, end-of-frame coroutines, then the objects destroyed during the frame go.
+    /// Each frame: Start of new behaviours, FixedUpdate steps (each with its trigger messages), Update,
+    /// coroutines, LateUpdate, OnDrawGizmos and OnGUI (drawing nothing), scene loads, end-of-frame coroutines, then the objects destroyed during
+    /// the frame go.
     /// </summary>
     public static class EngineHost
     {
@@ -98,6 +99,7 @@ namespace UnityEngine
                 try
                 {
                     ForEachActive("FixedUpdate");
+                    Physics.StepTriggers();
                     Coroutine.Resume(Coroutine.Phase.FixedUpdate);
                 }
                 finally
@@ -109,6 +111,8 @@ namespace UnityEngine
             ForEachActive("Update");
             Coroutine.Resume(Coroutine.Phase.Update);
             ForEachActive("LateUpdate");
+            ForEachActive("OnDrawGizmos");
+            ForEachActive("OnGUI");
 
             RunSceneLoads();
             Coroutine.Resume(Coroutine.Phase.EndOfFrame);
@@ -182,6 +186,7 @@ namespace UnityEngine
             s_Batch.Clear();
             s_BatchDepth = 0;
             s_FixedTime = 0f;
+            Physics.Reset();
             Resources.Clear();
             Time.Reset();
             Input.Reset();
@@ -448,7 +453,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in s_Behaviours.ToArray())
             {
                 if (b.m_Destroyed || !b.m_Awoken || !b.isActiveAndEnabled) continue;
-                if (message.EndsWith("Update", StringComparison.Ordinal) && !b.m_Started) continue;
+                if ((message.EndsWith("Update", StringComparison.Ordinal) || message == "OnDrawGizmos" || message == "OnGUI") && !b.m_Started) continue;
                 Send(b, message, args);
             }
         }
