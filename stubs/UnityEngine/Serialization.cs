@@ -279,7 +279,7 @@ namespace UnityEngine
 
         #region Resources
 
-        /// <summary>Builds the asset at path: from Resources/path.json beside the program when there is one, else blank.</summary>
+        /// <summary>Builds the asset at path: from Resources/path.json beside the program when there is one (of the type its "$type" names, if any), else blank.</summary>
         internal static Object Load(string path, Type type)
         {
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path.Replace('\\', '/') + ".json");
@@ -290,8 +290,9 @@ namespace UnityEngine
                     data = document.RootElement.Clone();
             }
             string leaf = path.Substring(path.LastIndexOf('/') + 1);
+            if (data.HasValue) type = DataType(data.Value, type);
             if (type == typeof(Object)) type = typeof(GameObject);
-            if (type.IsAbstract) return null;
+            if (type == null || type.IsAbstract) return null;
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 EngineHost.CreatingAsset++;
@@ -326,14 +327,9 @@ namespace UnityEngine
             if (data.ValueKind != JsonValueKind.Object || !data.TryGetProperty("$components", out list) || list.ValueKind != JsonValueKind.Array) return;
             foreach (JsonElement entry in list.EnumerateArray())
             {
-                JsonElement typeName;
-                if (!entry.TryGetProperty("$type", out typeName)) continue;
-                Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName.GetString())).FirstOrDefault(t => t != null);
-                if (type == null || !typeof(Component).IsAssignableFrom(type))
-                {
-                    Debug.LogError("Resources data names an unknown component type " + typeName.GetString());
-                    continue;
-                }
+                if (!entry.TryGetProperty("$type", out _)) continue;
+                Type type = DataType(entry, typeof(Component));
+                if (type == null) continue;
                 Component c = go.GetComponent(type) ?? go.AddComponent(type);
                 ApplyJson(c, entry);
                 FillPlaceholders(c);
@@ -359,9 +355,27 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The type the data names with "$type" (a full type name) if it is the declared one or derives from it, else the declared type.</summary>
+        private static Type DataType(JsonElement e, Type declared)
+        {
+            JsonElement typeName;
+            if (e.ValueKind != JsonValueKind.Object || !e.TryGetProperty("$type", out typeName)) return declared;
+            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName.GetString())).FirstOrDefault(t => t != null);
+            if (type != null && declared.IsAssignableFrom(type) && !type.IsAbstract) return type;
+            Debug.LogError("Resources data names an unknown " + declared.Name + " type " + typeName.GetString());
+            return null;
+        }
+
+        /// <summary>The value of the declared type the data holds; an object may name a derived type with "$type".</summary>
         private static object FromJson(JsonElement e, Type type, object current)
         {
             if (e.ValueKind == JsonValueKind.Null) return type.IsValueType ? Activator.CreateInstance(type) : null;
+            if (e.ValueKind == JsonValueKind.Object && !type.IsValueType && e.TryGetProperty("$type", out _))
+            {
+                type = DataType(e, type);
+                if (type == null) return current;
+                if (current != null && current.GetType() != type) current = null;
+            }
             if (type == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : e.GetRawText();
             if (type.IsEnum)
                 return e.ValueKind == JsonValueKind.String ? Enum.Parse(type, e.GetString(), true) : Enum.ToObject(type, e.GetInt64());
