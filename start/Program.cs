@@ -11,7 +11,7 @@ namespace SollaRix.Start
 {
     /// <summary>
     /// Commands (one a frame, in order):
-    /// tap X Y | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT |
+    /// tap X Y | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
     /// wait SECONDS | quit. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
     /// </summary>
     public static class Program
@@ -84,6 +84,9 @@ namespace SollaRix.Start
                         break;
                     case "submit":
                         Scenes.Submit(Scenes.Find(words[1]), words.Length > 2 ? Rest(command, 2) : string.Empty);
+                        break;
+                    case "show":
+                        Scenes.Show(Scenes.Find(Rest(command, 1)));
                         break;
                     case "wait":
                         s_WaitFrames = (int)Math.Ceiling(Number(words[1]) / FrameTime);

@@ -129,17 +129,55 @@ namespace SollaRix.Start
         #region Input
 
         /// <summary>
-        /// The live object with that name, or whose path ("UI Root/GameUI/...") is or ends with that text;
-        /// an active one first.
+        /// The live object with that name, or whose path ("UI Root/GameUI/...") is or ends with that text, or that holds a
+        /// component of that type name (e.g. PlayerCastleScreen); NAME#N is the
+        /// Nth of several (in the order Matches gives: active ones first, then as they were made). Without #N the first
+        /// is taken and the others are listed.
         /// </summary>
         public static GameObject Find(string nameOrPath)
         {
-            GameObject found = EngineHost.AllGameObjects
-                .Where(go => go.name == nameOrPath || Path(go) == nameOrPath || Path(go).EndsWith("/" + nameOrPath, StringComparison.Ordinal))
+            int number = 0;
+            int hash = nameOrPath.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(nameOrPath.Substring(hash + 1), out number)) nameOrPath = nameOrPath.Substring(0, hash);
+            GameObject[] found = Matches(nameOrPath);
+            if (found.Length == 0 || number > found.Length) throw new ArgumentException("no object named " + nameOrPath + (number > 0 ? "#" + number : string.Empty));
+            if (number == 0 && found.Length > 1)
+            {
+                Console.WriteLine("[host] " + found.Length + " objects named " + nameOrPath + ", took #1 (name one as NAME#N or by its path):");
+                for (int i = 0; i < found.Length; i++) Console.WriteLine("  #" + (i + 1) + " " + Path(found[i]) + (found[i].activeInHierarchy ? string.Empty : " (inactive)"));
+            }
+            return found[Math.Max(number, 1) - 1];
+        }
+
+        private static GameObject[] Matches(string nameOrPath)
+        {
+            return EngineHost.AllGameObjects
+                .Where(go => go.name == nameOrPath || Path(go) == nameOrPath || Path(go).EndsWith("/" + nameOrPath, StringComparison.Ordinal)
+                             || go.GetComponents<Component>().Any(c => c.GetType().Name == nameOrPath))
                 .OrderBy(go => go.activeInHierarchy ? 0 : 1)
-                .FirstOrDefault();
-            if (found == null) throw new ArgumentException("no object named " + nameOrPath);
-            return found;
+                .ToArray();
+        }
+
+        /// <summary>
+        /// What the screen under the object shows (the host's stand-in for looking at it): the path of each active
+        /// object, with #N when several live objects share that path, and the text of its label or input.
+        /// </summary>
+        public static void Show(GameObject root)
+        {
+            ILookup<string, GameObject> byPath = EngineHost.AllGameObjects.ToLookup(Path);
+            Console.WriteLine("[host] show " + Path(root) + (root.activeInHierarchy ? ":" : " (inactive)"));
+            foreach (Transform t in root.GetComponentsInChildren<Transform>())
+            {
+                GameObject go = t.gameObject;
+                string path = Path(go);
+                string line = "  " + path;
+                if (byPath[path].Count() > 1) line += "#" + (Array.IndexOf(Matches(path), go) + 1);
+                var label = go.GetComponent<UILabel>();
+                var input = go.GetComponent<UIInput>();
+                if (label != null) line += " \"" + label.text + "\"";
+                if (input != null) line += " input \"" + input.value + "\"";
+                Console.WriteLine(line);
+            }
         }
 
         /// <summary>Types the text into the object's input and presses the submit key (or sets its label's text).</summary>
