@@ -50,6 +50,7 @@ namespace SollaRix.Start
 
                 if (s_Stop) break;
                 EngineHost.RunFrame(FrameTime);
+                Scenes.LogOpenedScreens();
                 frames++;
 
                 int ahead = (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds);

@@ -1,6 +1,7 @@
 // The host (not the engine): the two scenes the client loads, built as the scene files would hold them - the root
 // objects the code finds there; the engine stand-in fills the rest of their serialized references with placeholders.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Assets.Scripts.Client.Camera.SuperCamera;
@@ -190,6 +191,28 @@ namespace SollaRix.Start
             if (input == null) return;
             input.value = text;
             input.Submit();
+        }
+
+        private static HashSet<GameObject> s_Roots = new HashSet<GameObject>();
+        private static HashSet<GameObject> s_OpenScreens = new HashSet<GameObject>();
+
+        /// <summary>Logs one line when one of a UI root's screens (its children) opens: becomes active, or comes active.</summary>
+        public static void LogOpenedScreens()
+        {
+            var roots = new HashSet<GameObject>();
+            var open = new HashSet<GameObject>();
+            foreach (GameObject root in EngineHost.AllGameObjects.Where(go => go.transform.parent == null && go.name.StartsWith("UI Root", StringComparison.Ordinal)))
+            {
+                roots.Add(root);
+                foreach (Transform child in root.transform)
+                {
+                    if (!child.gameObject.activeInHierarchy) continue;
+                    open.Add(child.gameObject);
+                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(child.gameObject)) Console.WriteLine("[host] screen opened: " + Path(child.gameObject));
+                }
+            }
+            s_Roots = roots;
+            s_OpenScreens = open;
         }
 
         private static string Path(GameObject go)
