@@ -100,6 +100,27 @@ namespace SollaRix.Start
             info.DescriptionObject = Child(infoPanel, "Description");
             foreach (GameObject label in new[] { info.TitleObject, info.LevelObject, info.DescriptionObject }) label.AddComponent<UILabel>();
 
+            // The one notice label of the scene (every field that shows a notice holds it), its formats in ErrorType order.
+            GameObject notification = Child(uiRoot, "NotificationLabel");
+            var notice = notification.AddComponent<NotificationLabelComponent>();
+            GameObject noticeLabel = Child(notification, "Label");
+            noticeLabel.SetActive(false);
+            SetField(notice, "_label", noticeLabel.AddComponent<UILabel>());
+            SetField(notice, "_duration", 3f);
+            SetField(notice, "_formats", new List<string>
+            {
+                "This player is under a shield.",
+                "This player is online now.",
+                "This player is being raided now.",
+                "You have no champions.",
+                "Your {0} storages are full: upgrade them.",
+                "All builders are busy.",
+                "No opponent found.",
+                "The map could not be loaded.",
+                "This player can't be visited now.",
+                "This raid can't be replayed."
+            });
+
             // The objects each group of jobs finds in the main level (start/Scenes.*.cs).
             BuildCityObjects(uiRoot);
             BuildChampionObjects(uiRoot);
@@ -117,6 +138,12 @@ namespace SollaRix.Start
         static partial void BuildSocialObjects(GameObject uiRoot);
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
+
+        /// <summary>Sets a serialized private field, as the scene file holds it.</summary>
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
 
         private static GameObject Child(GameObject parent, string name)
         {
