@@ -80,7 +80,7 @@ namespace SollaRix.Start
             GameObject battleMap = Child(uiRoot, "BattleMap");
             battleMap.SetActive(false);
             battleMap.AddComponent<BattleMapController>();
-            Child(battleMap, "PveMap").AddComponent<MapController>();
+            var pveMap = Child(battleMap, "PveMap").AddComponent<MapController>();
             Child(battleMap, "OpponentSelection").AddComponent<OpponentSelectionScreen>();
             GameObject inboxJournal = Child(uiRoot, "InboxJournal");
             inboxJournal.SetActive(false);
@@ -99,6 +99,30 @@ namespace SollaRix.Start
             info.LevelObject = Child(infoPanel, "Level");
             info.DescriptionObject = Child(infoPanel, "Description");
             foreach (GameObject label in new[] { info.TitleObject, info.LevelObject, info.DescriptionObject }) label.AddComponent<UILabel>();
+
+            // Objects whose code finds a component on their own object: the castle screen's apply button holds its
+            // UIButton; the progress-bar templates (inactive, cloned for each bar) their UIWidget; the campaign map's
+            // castle template its selection UIPlayTween.
+            var castleScreen = Child(uiRoot, "PlayerCastle").AddComponent<PlayerCastleScreen>();
+            castleScreen.Controls = new PlayerCastleScreen.PlayerСastleСontrols();
+            GameObject applyChanges = Child(castleScreen.gameObject, "ApplyChangesButton");
+            applyChanges.AddComponent<UIButton>();
+            castleScreen.Controls.ApplyChangesButton = applyChanges.AddComponent<UIButtonController>();
+            castleScreen.Controls.ApplyChangesButton.Button = applyChanges.GetComponent<UIButton>();
+            var buildingProgress = Child(uiRoot, "BuildingProgressManager").AddComponent<BuildingProgressManager>();
+            GameObject buildingBar = Child(buildingProgress.gameObject, "BuildingProgress");
+            buildingBar.SetActive(false);
+            buildingBar.AddComponent<UIWidget>();
+            buildingProgress.InstanceBuildingProgressController = buildingBar.AddComponent<BuildingProgressController>();
+            var trainingProgress = Child(uiRoot, "ChampionTrainingProgressManager").AddComponent<ChampionTrainingProgressManager>();
+            GameObject trainingBar = Child(trainingProgress.gameObject, "ChampionTrainingProgress");
+            trainingBar.SetActive(false);
+            trainingBar.AddComponent<UIWidget>();
+            trainingProgress.InstanceChampionTrainingProgressController = trainingBar.AddComponent<ChampionTrainingProgressController>();
+            GameObject castleTemplate = Child(pveMap.gameObject, "CastleTemplate");
+            castleTemplate.SetActive(false);
+            pveMap.Controls = new MapControllerControls { CastleTemplate = castleTemplate.AddComponent<CastleController>() };
+            castleTemplate.AddComponent<UIPlayTween>();
 
             // The one notice label of the scene (every field that shows a notice holds it), its formats in ErrorType order.
             GameObject notification = Child(uiRoot, "NotificationLabel");
