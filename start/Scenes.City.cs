@@ -2,18 +2,33 @@
 // scene would hold them - the shop with its sections' items, the button that opens it and the context panel.
 using System.Collections.Generic;
 using System.Reflection;
+using Assets.Scripts.UIControllers;
+using Assets.Scripts.UIScreens.Builder.Buildings.MagicForge;
+using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionInfo;
+using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete;
+using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers;
+using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers.Mines;
 using Assets.Scripts.UIScreens.Builder.Shop;
+using SollaRix.Client.UI;
 using SollaRix.Client.UI.ContextUI;
+using SollaRix.Client.UI.ContextUI.SubControllers;
 using UnityEngine;
 
 namespace SollaRix.Start
 {
     public static partial class Scenes
     {
-        /// <summary>The economy section's buildings and the defence section's roads and traps, by catalog title.</summary>
-        private static readonly string[] EconomyItems = { "GoldMine", "ManaMine", "GoldStorage", "ManaStorage", "Tavern", "MagicForge" };
-        private static readonly string[] RoadItems = { "RoadStraight", "RoadTurn", "RoadThreeWayCross" };
-        private static readonly string[] TrapItems = { "Ballista", "HiddenSpikes" };
+        /// <summary>
+        /// The economy section's buildings and the defence section's roads and traps: the item's object name and the
+        /// first level's catalog title.
+        /// </summary>
+        private static readonly string[,] EconomyItems =
+        {
+            { "GoldMineItem", "GoldMineTier1Building" }, { "ManaMineItem", "ManaMineTier1Building" }, { "GoldStorageItem", "GoldStorageTier1Building" },
+            { "ManaStorageItem", "ManaStorageTier1Building" }, { "TavernItem", "TavernTier1Building" }, { "MagicForgeItem", "MagicForgeTier1Building" }
+        };
+        private static readonly string[,] RoadItems = { { "RoadStraightItem", "RoadTier1TileB" }, { "RoadTurnItem", "RoadTier1TileL" }, { "RoadThreeWayItem", "RoadTier1TileT" } };
+        private static readonly string[,] TrapItems = { { "BallistaItem", "BallistaTier1Trap" }, { "HiddenSpikesItem", "HiddenSpikesTier1Trap" } };
 
         static partial void BuildCityObjects(GameObject uiRoot)
         {
@@ -25,20 +40,80 @@ namespace SollaRix.Start
             shop.uiObject = shopWindow;
             shop.CrystalSection = Section(shopWindow, "CrystalSection");
             shop.EconomySection = Section(shopWindow, "EconomySection");
-            foreach (string item in EconomyItems) Item<BuildingShopItemController>(shop.EconomySection, item);
+            Items<BuildingShopItemController>(shop.EconomySection, EconomyItems);
             shop.DefenceSection = Section(shopWindow, "DefenceSection");
-            foreach (string item in RoadItems) Item<TileShopItemController>(shop.DefenceSection, item);
-            foreach (string item in TrapItems) Item<TrapShopItemController>(shop.DefenceSection, item);
+            Items<TileShopItemController>(shop.DefenceSection, RoadItems);
+            Items<TrapShopItemController>(shop.DefenceSection, TrapItems);
             shop.ShieldSection = Section(shopWindow, "ShieldSection");
 
-            // The castle screen's shop button opens the economy section; the defence one is a tab away.
-            GameObject shopButton = Child(uiRoot, "ShopButton");
-            shopButton.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenEconomySection()));
-            GameObject defenceButton = Child(uiRoot, "ShopDefenceButton");
-            defenceButton.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenDefenceSection()));
+            // The castle screen's shop button opens the economy section; the defence section is a tab away.
+            var castleScreen = uiRoot.GetComponentInChildren<PlayerCastleScreen>();
+            castleScreen.Controls.ShopButtonGameObject = Child(castleScreen.gameObject, "ShopButton");
+            castleScreen.Controls.ShopButtonGameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenEconomySection()));
+            Child(shopWindow, "DefenceTab").AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenDefenceSection()));
 
-            // The panel over a selected building: Upgrade, Boost, Collect, Train, Instant and Cancel buttons.
-            Child(uiRoot, "ContextUI").AddComponent<ContextUIController>();
+            // The panel over a selected building: one sub-panel a kind of building (Upgrade, Boost, Collect, Train,
+            // Instant and Cancel buttons), each hidden until its logic shows it; the message boxes show their Panel.
+            GameObject contextUI = Child(uiRoot, "ContextUI");
+            var context = contextUI.AddComponent<ContextUIController>();
+            context.Basic = Hidden<CommonContextUIController>(contextUI, "Basic");
+            GameObject instant = Child(contextUI, "Instant");
+            context.Instant = new ContextUIController.InstantControls
+            {
+                ContextUI = Hidden<InstantContextUIComponent>(instant, "ContextUI"),
+                CancelUpgradeMessageBox = MessageBox<UIMessageBoxController>(instant, "CancelUpgradeMessageBox")
+            };
+            GameObject mines = Child(contextUI, "Mines");
+            context.Mines = new ContextUIController.MineControls
+            {
+                BasicContextUI = Hidden<MineContextUIController>(mines, "BasicContextUI"),
+                NormalContextUI = Hidden<MineBoostableContextUIController>(mines, "NormalContextUI"),
+                BoostedContextUI = Hidden<MineBoostableContextUIController>(mines, "BoostedContextUI"),
+                BoostMessageBox = MessageBox<UIMaskedMessageBoxController>(mines, "BoostMessageBox"),
+                CrystalsMessageBox = MessageBox<UIMaskedMessageBoxController>(mines, "CrystalsMessageBox"),
+                DiscardBoostMessageBox = MessageBox<UIMessageBoxController>(mines, "DiscardBoostMessageBox")
+            };
+            GameObject tavern = Child(contextUI, "Tavern");
+            context.Tavern = new ContextUIController.TavernControls
+            {
+                NormalContextUI = Hidden<BoostableContextUIController>(tavern, "NormalContextUI"),
+                BoostedContextUI = Hidden<BoostableContextUIController>(tavern, "BoostedContextUI"),
+                TrainNormalContextUI = Hidden<TavernTrainUIController>(tavern, "TrainNormalContextUI"),
+                TrainBoostContextUI = Hidden<TavernTrainUIController>(tavern, "TrainBoostContextUI"),
+                ChampionInfoWindow = Hidden<ChampionInfoWindowController>(tavern, "ChampionInfoWindow"),
+                TavernPaletteWindow = Hidden<TavernPaletteWindow>(tavern, "TavernPaletteWindow"),
+                CrystalsMessageBox = MessageBox<UIMaskedMessageBoxController>(tavern, "CrystalsMessageBox"),
+                BoostMessageBox = MessageBox<UIMaskedMessageBoxController>(tavern, "BoostMessageBox"),
+                DiscardBoostMessageBox = MessageBox<UIMessageBoxController>(tavern, "DiscardBoostMessageBox"),
+                InstantTrainMessageBox = MessageBox<UIMaskedMessageBoxController>(tavern, "InstantTrainMessageBox"),
+                DiscardCharacterPreparationMessageBox = MessageBox<UIMessageBoxController>(tavern, "DiscardCharacterPreparationMessageBox")
+            };
+            GameObject forge = Child(contextUI, "MagicForge");
+            context.MagicForge = new ContextUIController.MagicForgeControls
+            {
+                StallContextUI = Hidden<FunctionalContextUIController>(forge, "StallContextUI"),
+                ProgressContextUI = Hidden<ProgressContextUIController>(forge, "ProgressContextUI"),
+                MainWindow = Hidden<MagicForgeWindowController>(forge, "MainWindow"),
+                MissingCrystalsMessageBox = MessageBox<UIMaskedMessageBoxController>(forge, "MissingCrystalsMessageBox"),
+                ConfirmCrystalsMessageBox = MessageBox<UIMaskedMessageBoxController>(forge, "ConfirmCrystalsMessageBox"),
+                CancelCharacterUpgradeMessageBox = MessageBox<UIMessageBoxController>(forge, "CancelCharacterUpgradeMessageBox")
+            };
+            context.BuildersHut = new ContextUIController.BuildersHutControls { Container = Hidden<UIWidget>(contextUI, "BuildersHut") };
+            context.EditMode = new ContextUIController.EditModeControls { Container = Hidden<UIWidget>(contextUI, "EditMode") };
+        }
+
+        private static T Hidden<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject go = Child(parent, name);
+            go.SetActive(false);
+            return go.AddComponent<T>();
+        }
+
+        private static T MessageBox<T>(GameObject parent, string name) where T : UIMessageBoxController
+        {
+            var box = Child(parent, name).AddComponent<T>();
+            box.Panel = Hidden<UIPanel>(box.gameObject, "Panel");
+            return box;
         }
 
         private static ShopSection Section(GameObject shop, string name)
@@ -48,11 +123,15 @@ namespace SollaRix.Start
             return section;
         }
 
-        private static void Item<T>(ShopSection section, string title) where T : ShopItemController
+        private static void Items<T>(ShopSection section, string[,] items) where T : ShopItemController
         {
-            var item = Child(section.gameObject, title + "Item").AddComponent<T>();
-            item.Item = title;
-            ((List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(section)).Add(item);
+            var list = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(section);
+            for (int i = 0; i < items.GetLength(0); i++)
+            {
+                var item = Child(section.gameObject, items[i, 0]).AddComponent<T>();
+                item.Item = items[i, 1];
+                list.Add(item);
+            }
         }
     }
 }
