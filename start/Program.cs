@@ -5,13 +5,15 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
+using SollaRix.Client;
+using SollaRix.Services;
 using UnityEngine;
 
 namespace SollaRix.Start
 {
     /// <summary>
     /// Commands (one a frame, in order):
-    /// tap X Y | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
+    /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
     /// wait SECONDS | quit. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
     /// </summary>
     public static class Program
@@ -72,7 +74,12 @@ namespace SollaRix.Start
                 switch (words[0])
                 {
                     case "tap":
-                        EasyTouch.RaiseTap(new Vector2(Number(words[1]), Number(words[2])));
+                        EasyTouch.RaiseTap(new Vector2(Number(words[1]), Number(words[2])), words.Length > 3 ? (int)Number(words[3]) : 1);
+                        break;
+                    case "tapcell":
+                        Vector2 point = Scenes.ScreenPoint(new IntVector2((int)Number(words[1]), (int)Number(words[2])).RealPosition());
+                        Console.WriteLine("[host] cell " + words[1] + "," + words[2] + " is at " + Scenes.Point(point));
+                        EasyTouch.RaiseTap(point);
                         break;
                     case "swipe":
                         EasyTouch.RaiseSwipe(new Vector2(Number(words[1]), Number(words[2])), new Vector2(Number(words[3]), Number(words[4])));

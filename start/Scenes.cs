@@ -2,6 +2,7 @@
 // objects the code finds there; the engine stand-in fills the rest of their serialized references with placeholders.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Assets.Scripts.Client.Camera.SuperCamera;
@@ -13,6 +14,7 @@ using Assets.Scripts.UIScreens.ApplicationLoad;
 using Assets.Scripts.UIScreens.BattleMap;
 using Assets.Scripts.UIScreens.BattleMap.PVE;
 using Assets.Scripts.UIScreens.BattleMap.PVP;
+using Assets.Scripts.UIScreens.Builder.Buildings.BuildingInfo;
 using SollaRix.Client;
 using SollaRix.Client.Camera;
 using SollaRix.Client.CityBuilder;
@@ -52,9 +54,25 @@ namespace SollaRix.Start
         private static void BuildMainLevel()
         {
             new GameObject("GameLogic").AddComponent<GameLogic>();
-            // The controller finds its SuperCamera on its own object.
+            // The controller finds its SuperCamera on its own object. The camera stands above the city looking down at
+            // the SuperCamera's rotation (the controller moves it over the castle's centre); its children are the
+            // orthographic camera of the city and the perspective one of the raid. The heights (the orthographic
+            // size's range) are CityBuilderPreset's defaults.
             var camera = new GameObject("CameraController");
-            camera.AddComponent<SuperCamera>();
+            var superCamera = camera.AddComponent<SuperCamera>();
+            camera.transform.position = new Vector3(0f, 50f, 0f);
+            camera.transform.rotation = Quaternion.Euler(superCamera.Rotation);
+            superCamera.MinHeight = 5f;
+            superCamera.MaxHeight = 75f;
+            superCamera.DampHeight = 10f;
+            superCamera.ZoomBuildingHeight = 15f;
+            superCamera.Orthographic = Child(camera, "Orthographic").AddComponent<UnityEngine.Camera>();
+            superCamera.Orthographic.orthographic = true;
+            superCamera.Orthographic.orthographicSize = superCamera.MaxHeight;
+            superCamera.Orthographic.farClipPlane = 500f;
+            superCamera.Perspective = Child(camera, "Perspective").AddComponent<UnityEngine.Camera>();
+            superCamera.Perspective.fieldOfView = 60f;
+            superCamera.Perspective.farClipPlane = 500f;
             var cameraController = camera.AddComponent<CameraController>();
             cameraController.ZoomAnimationCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
             cameraController.DampAnimationCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
@@ -123,6 +141,12 @@ namespace SollaRix.Start
             castleTemplate.SetActive(false);
             pveMap.Controls = new MapControllerControls { CastleTemplate = castleTemplate.AddComponent<CastleController>() };
             castleTemplate.AddComponent<UIPlayTween>();
+
+            // The selected piece's info: its level shown through the view's formats.
+            var buildingInfo = Child(uiRoot, "BuildingInfo").AddComponent<BuildingInfoManagerComponent>();
+            buildingInfo.InfoView = Child(buildingInfo.gameObject, "InfoView").AddComponent<BuildingInfoViewComponent>();
+            SetField(buildingInfo.InfoView, "_levelFormat", "Level {0}");
+            SetField(buildingInfo.InfoView, "_contextFormat", "{0}, level {1}");
 
             // The one notice label of the scene (every field that shows a notice holds it), its formats in ErrorType order.
             GameObject notification = Child(uiRoot, "NotificationLabel");
@@ -228,8 +252,36 @@ namespace SollaRix.Start
                 var input = go.GetComponent<UIInput>();
                 if (label != null) line += " \"" + label.text + "\"";
                 if (input != null) line += " input \"" + input.value + "\"";
+                var tile = go.GetComponent<TileComponent>();
+                if (tile != null) line += " cell " + tile.Position.X + "," + tile.Position.Z + " at " + Point(ScreenPoint(go.transform.position));
                 Console.WriteLine(line);
             }
+        }
+
+        /// <summary>The screen point (pixels from the bottom left) where the city's camera shows a world point: the inverse of its ScreenPointToRay.</summary>
+        public static Vector2 ScreenPoint(Vector3 world)
+        {
+            UnityEngine.Camera camera = CameraController.Camera.ActiveCamera;
+            Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (world - camera.transform.position);
+            float x, y;
+            if (camera.orthographic)
+            {
+                x = local.x / (camera.orthographicSize * camera.aspect);
+                y = local.y / camera.orthographicSize;
+            }
+            else
+            {
+                float tan = Mathf.Sin(camera.fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
+                x = local.x / (local.z * tan * camera.aspect);
+                y = local.y / (local.z * tan);
+            }
+            return new Vector2((float)Math.Round((x + 1f) * 0.5f * Screen.width), (float)Math.Round((y + 1f) * 0.5f * Screen.height));
+        }
+
+        /// <summary>A screen point as `tap` takes it: "X Y".</summary>
+        public static string Point(Vector2 point)
+        {
+            return point.x.ToString(CultureInfo.InvariantCulture) + " " + point.y.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>Types the text into the object's input and presses the submit key (or sets its label's text).</summary>
