@@ -14,7 +14,7 @@ namespace SollaRix.Start
     /// <summary>
     /// Commands (one a frame, in order):
     /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
-    /// wait SECONDS | quit. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
+    /// pause | resume | wait SECONDS | quit. --editor (or SOLLARIX_EDITOR=1) starts the main level as the editor's scene does. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
     /// </summary>
     public static class Program
     {
@@ -24,6 +24,9 @@ namespace SollaRix.Start
         private static readonly BlockingCollection<string> s_Commands = new BlockingCollection<string>();
         private static volatile bool s_Stop;
         private static int s_WaitFrames;
+        private static readonly Stopwatch s_Clock = new Stopwatch();
+        /// <summary>The clock's milliseconds when the application was paused; -1 while it runs.</summary>
+        private static long s_PausedAt = -1;
 
         public static int Main(string[] args)
         {
@@ -39,10 +42,11 @@ namespace SollaRix.Start
                 while ((line = Console.In.ReadLine()) != null) s_Commands.Add(line);
             }) { IsBackground = true, Name = "Stdin" }.Start();
 
+            Scenes.EditorStart = Array.IndexOf(args, "--editor") >= 0 || Environment.GetEnvironmentVariable("SOLLARIX_EDITOR") == "1";
             Scenes.Register();
             EngineHost.LoadScene(0);
 
-            Stopwatch clock = Stopwatch.StartNew();
+            s_Clock.Start();
             long frames = 0;
             while (!s_Stop && !EngineHost.QuitRequested)
             {
@@ -51,11 +55,15 @@ namespace SollaRix.Start
                 else if (s_Commands.TryTake(out command)) Execute(command.Trim());
 
                 if (s_Stop) break;
-                EngineHost.RunFrame(FrameTime);
-                Scenes.LogOpenedScreens();
+                // A paused application runs no frames while the clock goes on.
+                if (s_PausedAt < 0)
+                {
+                    EngineHost.RunFrame(FrameTime);
+                    Scenes.LogOpenedScreens();
+                }
                 frames++;
 
-                int ahead = (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds);
+                int ahead = (int)(frames * FrameTime * 1000 - s_Clock.ElapsedMilliseconds);
                 if (ahead > 0) Thread.Sleep(ahead);
             }
 
@@ -95,6 +103,18 @@ namespace SollaRix.Start
                         break;
                     case "show":
                         Scenes.Show(Scenes.Find(Rest(command, 1)));
+                        break;
+                    case "pause":
+                        if (s_PausedAt >= 0) break;
+                        EngineHost.Pause(true);
+                        s_PausedAt = s_Clock.ElapsedMilliseconds;
+                        break;
+                    case "resume":
+                        if (s_PausedAt < 0) break;
+                        // The real time since start-up moves by the pause, as on a device (game time by one long frame).
+                        EngineHost.RunFrame((s_Clock.ElapsedMilliseconds - s_PausedAt) / 1000f);
+                        s_PausedAt = -1;
+                        EngineHost.Pause(false);
                         break;
                     case "wait":
                         s_WaitFrames = (int)Math.Ceiling(Number(words[1]) / FrameTime);

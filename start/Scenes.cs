@@ -18,6 +18,7 @@ using Assets.Scripts.UIScreens.Builder.Buildings.BuildingInfo;
 using SollaRix.Client;
 using SollaRix.Client.Camera;
 using SollaRix.Client.CityBuilder;
+using SollaRix.Client.GameStart;
 using SollaRix.Client.Tutorial;
 using SollaRix.Client.Tutorial.UI;
 using SollaRix.Client.UI;
@@ -30,6 +31,9 @@ namespace SollaRix.Start
     {
         /// <summary>Scene 0's name is nowhere in the code (it is loaded by index); the main level's comes from GameConst.</summary>
         public const string LoadingSceneName = "ApplicationLoading";
+
+        /// <summary>The main level starts as the editor's scene sets it (GameLogic.GameStartBehaviour = EditorBehaviour).</summary>
+        public static bool EditorStart;
 
         public static void Register()
         {
@@ -53,7 +57,8 @@ namespace SollaRix.Start
         /// </summary>
         private static void BuildMainLevel()
         {
-            new GameObject("GameLogic").AddComponent<GameLogic>();
+            var gameLogic = new GameObject("GameLogic").AddComponent<GameLogic>();
+            if (EditorStart) gameLogic.GameStartBehaviour = ScriptableObject.CreateInstance<EditorBehaviour>();
             // The controller finds its SuperCamera on its own object. The camera stands above the city looking down at
             // the SuperCamera's rotation (the controller moves it over the castle's centre); its children are the
             // orthographic camera of the city and the perspective one of the raid. The heights (the orthographic
