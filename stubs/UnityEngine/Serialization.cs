@@ -13,7 +13,6 @@ namespace UnityEngine
 {
     internal static class EngineSerialization
     {
-        private const int MaxPlaceholderDepth = 3;
         private static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
         #region Serialized fields
@@ -202,12 +201,14 @@ namespace UnityEngine
         {
             var owner = target as Component;
             int depth = owner == null ? 0 : owner.gameObject.m_PlaceholderDepth;
-            FillPlaceholders(target, owner, depth, 0);
+            FillPlaceholders(target, owner, depth, new List<Type>());
         }
 
-        private static void FillPlaceholders(object target, Component owner, int depth, int nesting)
+        /// <summary>Plain data is filled as deep as it goes; a class met again inside itself (a cycle) is left as it is.</summary>
+        private static void FillPlaceholders(object target, Component owner, int depth, List<Type> filling)
         {
-            if (nesting > MaxPlaceholderDepth) return;
+            if (filling.Contains(target.GetType())) return;
+            filling.Add(target.GetType());
             foreach (FieldInfo f in SerializedFields(target.GetType()))
             {
                 if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
@@ -215,7 +216,7 @@ namespace UnityEngine
                 Type type = f.FieldType;
                 if (value != null && !(value is Object && (Object)value == null))
                 {
-                    if (!type.IsValueType && IsPlainSerializable(type)) FillPlaceholders(value, owner, depth, nesting + 1);
+                    if (!type.IsValueType && IsPlainSerializable(type)) FillPlaceholders(value, owner, depth, filling);
                     continue;
                 }
                 if (type == typeof(string)) f.SetValue(target, string.Empty);
@@ -223,22 +224,49 @@ namespace UnityEngine
                 else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(type));
                 else if (typeof(Object).IsAssignableFrom(type))
                 {
-                    if (depth < MaxPlaceholderDepth) f.SetValue(target, Placeholder(type, f.Name, owner, depth));
+                    f.SetValue(target, Placeholder(type, f, owner, depth));
                 }
                 else if (!type.IsValueType && IsPlainSerializable(type) && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                 {
                     object data = Activator.CreateInstance(type, true);
                     f.SetValue(target, data);
-                    FillPlaceholders(data, owner, depth, nesting + 1);
+                    FillPlaceholders(data, owner, depth, filling);
                 }
             }
+            filling.RemoveAt(filling.Count - 1);
         }
 
-        private static Object Placeholder(Type type, string name, Component owner, int depth)
+        /// <summary>
+        /// Placeholders are made as deep as the objects go. Below the scene's own objects, a field of a
+        /// component type that an enclosing placeholder (or the scene object they started from) already
+        /// holds points at that one, as a part of a screen points at what its screen holds; this also
+        /// ends every cycle (a field of the owner's own component is left empty).
+        /// </summary>
+        private static bool EnclosingHolder(Type type, Component owner, out Component holder)
         {
+            holder = null;
+            if (owner == null || owner.gameObject.m_PlaceholderDepth == 0 || type == typeof(GameObject) || type == typeof(Transform)) return false;
+            for (GameObject go = owner.gameObject; go != null; go = go.m_PlaceholderDepth > 0 && go.transform.parent != null ? go.transform.parent.gameObject : null)
+            {
+                holder = go.m_Components.FirstOrDefault(c => !c.m_Destroyed && c.GetType() == type);
+                if (holder == owner) holder = null;
+                if (holder != null || go.m_Components.Contains(owner) && owner.GetType() == type) return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// What a scene holds for the field: a field whose name says prefab, template or prototype, or whose value
+        /// the code instantiates, holds a prefab (not a live object, and not parented in the scene); a screen whose
+        /// code shows its own object, and a game object the code shows, were stored inactive.
+        /// </summary>
+        private static Object Placeholder(Type type, FieldInfo field, Component owner, int depth)
+        {
+            string name = field.Name;
             if (type.IsAbstract || type == typeof(Object) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
                 return null;
-            bool live = owner != null && owner.gameObject.m_Live;
+            bool prefab = new[] { "prefab", "template", "prototype" }.Any(word => name.IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0) || CodeUse.IsInstantiated(field);
+            bool live = owner != null && owner.gameObject.m_Live && !prefab;
             if (typeof(Component).IsAssignableFrom(type) && live && type.Assembly != typeof(Object).Assembly)
             {
                 Object[] held = EngineHost.FindObjects(type, true).ToArray();
@@ -247,11 +275,14 @@ namespace UnityEngine
             }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
+                Component holder;
+                if (!prefab && EnclosingHolder(type, owner, out holder)) return holder;
                 EngineHost.CreatingAsset += live ? 0 : 1;
                 try
                 {
                     var go = new GameObject(name, live) { m_PlaceholderDepth = depth + 1 };
-                    if (owner != null) go.transform.SetParent(owner.transform, false);
+                    go.m_ActiveSelf = !(type == typeof(GameObject) ? CodeUse.IsShown(field) : CodeUse.ShowsItself(type));
+                    if (owner != null && (live || !owner.gameObject.m_Live)) go.transform.SetParent(owner.transform, false);
                     if (type == typeof(GameObject)) return go;
                     if (type == typeof(Transform)) return go.transform;
                     Component c = go.AddComponent(type);
