@@ -304,7 +304,10 @@ namespace SollaRix.Start
         private static HashSet<GameObject> s_Roots = new HashSet<GameObject>();
         private static HashSet<GameObject> s_OpenScreens = new HashSet<GameObject>();
 
-        /// <summary>Logs one line when one of a UI root's screens (its children) opens: becomes active, or comes active.</summary>
+        /// <summary>
+        /// Logs one line when one of a UI root's screens opens: a child of the root, or a part a screen shows (a child
+        /// of an open screen), becomes active or comes active.
+        /// </summary>
         public static void LogOpenedScreens()
         {
             var roots = new HashSet<GameObject>();
@@ -312,11 +315,17 @@ namespace SollaRix.Start
             foreach (GameObject root in EngineHost.AllGameObjects.Where(go => go.transform.parent == null && go.name.StartsWith("UI Root", StringComparison.Ordinal)))
             {
                 roots.Add(root);
-                foreach (Transform child in root.transform)
+                foreach (Transform screen in root.transform)
                 {
-                    if (!child.gameObject.activeInHierarchy) continue;
-                    open.Add(child.gameObject);
-                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(child.gameObject)) Console.WriteLine("[host] screen opened: " + Path(child.gameObject));
+                    if (!screen.gameObject.activeInHierarchy) continue;
+                    open.Add(screen.gameObject);
+                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(screen.gameObject)) Console.WriteLine("[host] screen opened: " + Path(screen.gameObject));
+                    foreach (Transform part in screen)
+                    {
+                        if (!part.gameObject.activeInHierarchy) continue;
+                        open.Add(part.gameObject);
+                        if (s_OpenScreens.Contains(screen.gameObject) && !s_OpenScreens.Contains(part.gameObject)) Console.WriteLine("[host] screen opened: " + Path(part.gameObject));
+                    }
                 }
             }
             s_Roots = roots;
