@@ -13,8 +13,10 @@ namespace SollaRix.Start
 {
     /// <summary>
     /// Commands (one a frame, in order):
-    /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
-    /// pause | resume | wait SECONDS | quit. --editor (or SOLLARIX_EDITOR=1) starts the main level as the editor's scene does. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
+    /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH |
+    /// submit NAME-OR-PATH TEXT | show NAME-OR-PATH | pause | resume | wait SECONDS | quit. Runs until quit, Ctrl+C or
+    /// Application.Quit; the end of standard input stops nothing. --editor (or SOLLARIX_EDITOR=1) builds the main
+    /// level with the editor's start behaviour.
     /// </summary>
     public static class Program
     {

@@ -211,9 +211,8 @@ namespace SollaRix.Start
 
         /// <summary>
         /// The live object with that name, or whose path ("UI Root/GameUI/...") is or ends with that text, or that holds a
-        /// component of that type name (e.g. PlayerCastleScreen); NAME#N is the
-        /// Nth of several (in the order Matches gives: active ones first, then as they were made). Without #N the first
-        /// is taken and the others are listed.
+        /// component of that type name (e.g. PlayerCastleScreen); NAME#N is the Nth of several (active ones first, then
+        /// as they were made). Without #N the first is taken and all are listed.
         /// </summary>
         public static GameObject Find(string nameOrPath)
         {
@@ -266,6 +265,7 @@ namespace SollaRix.Start
         /// <summary>The screen point (pixels from the bottom left) where the city's camera shows a world point: the inverse of its ScreenPointToRay.</summary>
         public static Vector2 ScreenPoint(Vector3 world)
         {
+            if (CameraController.Instance == null) throw new ArgumentException("the main level has no camera yet");
             UnityEngine.Camera camera = CameraController.Camera.ActiveCamera;
             Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (world - camera.transform.position);
             float x, y;
