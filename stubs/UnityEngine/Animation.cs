@@ -321,13 +321,14 @@ namespace UnityEngine
         /// </summary>
         internal static void StepTriggers()
         {
+            List<Collider> colliders = LiveColliders().ToList();
+            if (s_Touching.Count == 0 && !colliders.Any(c => c.isTrigger)) return;
             var shapes = new List<KeyValuePair<Collider, PhysicsShape>>();
-            foreach (Collider collider in LiveColliders())
+            foreach (Collider collider in colliders)
             {
                 PhysicsShape shape;
                 if (collider.GetShape(out shape)) shapes.Add(new KeyValuePair<Collider, PhysicsShape>(collider, shape));
             }
-            if (s_Touching.Count == 0 && !shapes.Any(s => s.Key.isTrigger)) return;
 
             var touching = new Dictionary<long, Collider[]>();
             for (int i = 0; i < shapes.Count; i++)
