@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not the engine): what a scene or prefab would have stored for a field that
 // nothing filled, read from what the client's own code does with the field - its IL, read once per assembly:
-// a field whose value the code passes to Object.Instantiate holds a prefab, a game object the code shows with
-// SetActive(true) and a component whose code shows its own object were stored inactive.
+// a field whose value the code passes to Object.Instantiate holds a prefab; the object of a field that the code
+// shows with SetActive(true), and a component whose code shows its own object, were stored inactive.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +34,7 @@ namespace UnityEngine
         /// <summary>The code passes the field's value to Object.Instantiate.</summary>
         internal static bool IsInstantiated(FieldInfo field) { return Read(field.DeclaringType) && s_Instantiated.Contains(Key(field)); }
 
-        /// <summary>The code shows the game object the field holds with SetActive(true).</summary>
+        /// <summary>The code shows the game object the field holds (or its component's object) with SetActive(true).</summary>
         internal static bool IsShown(FieldInfo field) { return Read(field.DeclaringType) && s_Shown.Contains(Key(field)); }
 
         /// <summary>The component's code (or its base class's) shows its own object with gameObject.SetActive(true).</summary>
@@ -70,7 +70,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Follows the evaluation stack through the method in order, each value tagged with the serialized field
-        /// it was loaded from (kept through property getters such as .gameObject and through casts).
+        /// it was loaded from (kept through .gameObject, .transform and casts), or as this object.
         /// </summary>
         private static void ReadMethod(MethodBase method)
         {
@@ -133,11 +133,10 @@ namespace UnityEngine
                         s_Instantiated.Add(Key((FieldInfo)arguments[0]));
                     else if (callee.DeclaringType == typeof(GameObject) && callee.Name == "SetActive" && arguments[1] == s_True)
                     {
-                        if (arguments[0] is FieldInfo && ((FieldInfo)arguments[0]).FieldType == typeof(GameObject)) s_Shown.Add(Key((FieldInfo)arguments[0]));
+                        if (arguments[0] is FieldInfo) s_Shown.Add(Key((FieldInfo)arguments[0]));
                         else if (arguments[0] == s_This) s_ShowsItself.Add(method.DeclaringType);
                     }
-                    else if (count == 1 && !callee.IsStatic && callee.Name == "get_gameObject") result = arguments[0];
-                    else if (count == 1 && !callee.IsStatic && callee.Name.StartsWith("get_", StringComparison.Ordinal) && arguments[0] is FieldInfo) result = arguments[0];
+                    else if (count == 1 && !callee.IsStatic && (callee.Name == "get_gameObject" || callee.Name == "get_transform")) result = arguments[0];
                     var info = callee as MethodInfo;
                     if (op == OpCodes.Newobj || info != null && info.ReturnType != typeof(void)) Push(stack, result);
                 }

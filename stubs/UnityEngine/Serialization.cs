@@ -258,7 +258,7 @@ namespace UnityEngine
         /// <summary>
         /// What a scene holds for the field: a field whose name says prefab, template or prototype, or whose value
         /// the code instantiates, holds a prefab (not a live object, and not parented in the scene); a screen whose
-        /// code shows its own object, and a game object the code shows, were stored inactive.
+        /// code shows its own object, and the object of a field that the code shows, were stored inactive.
         /// </summary>
         private static Object Placeholder(Type type, FieldInfo field, Component owner, int depth)
         {
@@ -281,7 +281,7 @@ namespace UnityEngine
                 try
                 {
                     var go = new GameObject(name, live) { m_PlaceholderDepth = depth + 1 };
-                    go.m_ActiveSelf = !(type == typeof(GameObject) ? CodeUse.IsShown(field) : CodeUse.ShowsItself(type));
+                    go.m_ActiveSelf = !CodeUse.IsShown(field) && !CodeUse.ShowsItself(type);
                     if (owner != null && (live || !owner.gameObject.m_Live)) go.transform.SetParent(owner.transform, false);
                     if (type == typeof(GameObject)) return go;
                     if (type == typeof(Transform)) return go.transform;
