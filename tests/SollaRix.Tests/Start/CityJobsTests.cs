@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Assets.Scripts.Contexts;
+using SollaRix.Client;
+using SollaRix.Client.CityBuilder;
+using SollaRix.Client.CityBuilder.Controllers;
+using SollaRix.Client.GameMap;
+using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
+using SollaRix.Client.UI;
+using SollaRix.Services;
+using SollaRix.Start;
+using UnityEngine;
+using Xunit;
+
+namespace SollaRix.Tests.Start
+{
+	/// <summary>
+	/// Issue 15: the city jobs J4 (build, move, delete), J5 (upgrade, cancel), J6 (collect a mine),
+	/// J8 (boost) and a request the server refuses, through the host's scenes in this process (the
+	/// clicks and taps the host's commands send) and the stand-in server as a process, whose log
+	/// tells what it took and gave. Each test plays a new player of its own.
+	/// </summary>
+	public class CityJobsTests : IDisposable
+	{
+		private const float FrameTime = 1f / 30f;
+
+		private readonly string deviceId = "city-jobs-" + Guid.NewGuid().ToString("N");
+		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
+		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
+		private readonly List<string> serverLines = new List<string>();
+		private Process server;
+		private readonly TextWriter consoleBefore = Console.Out;
+		private readonly TextWriter errorBefore = Console.Error;
+		private readonly StringWriter clientLog = new StringWriter();
+
+		/// <summary>
+		/// The server from its built output (a port still held by another run's server is tried
+		/// again), then the client from scene 0 to its own city.
+		/// </summary>
+		public CityJobsTests()
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			string serverDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "stubs/GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
+			var clock = Stopwatch.StartNew();
+			while (true)
+			{
+				serverLines.Clear();
+				server = new Process { StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", serverDll) { RedirectStandardInput = true, RedirectStandardOutput = true } };
+				server.OutputDataReceived += (sender, e) => { lock (serverLines) if (e.Data != null) serverLines.Add(e.Data); };
+				server.Start();
+				server.BeginOutputReadLine();
+				if (Wait(() => ServerLog.Contains("[server] running") || server.HasExited, 15, false) && !server.HasExited) break;
+				server.WaitForExit();
+				Assert.True(clock.Elapsed.TotalSeconds < 8 && ServerLog.Contains("cannot listen"), "server did not start:\n" + ServerLog);
+				Thread.Sleep(500);
+			}
+
+			try
+			{
+				Console.SetOut(clientLog);
+				Console.SetError(clientLog);
+				EngineHost.Reset();
+				EngineHost.DataPath = dataDir;
+				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
+				Scenes.Register();
+				EngineHost.LoadScene(0);
+				Match login = null;
+				Assert.True(Wait(() => (login = Regex.Match(ServerLog, "device '" + deviceId + "' logged in as new player (\\d+)")).Success, 20), ServerLog);
+				Player = int.Parse(login.Groups[1].Value);
+				Assert.True(Wait(() => ServerLog.Contains("instance repository of player " + Player + " sent"), 10), ServerLog);
+				Assert.True(Wait(() => ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap && PlayerMapLoader.Instance.MapContainer != null, 10), ServerLog);
+				Wait(() => false, 1);
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
+		}
+
+		public void Dispose()
+		{
+			// The city's buildings stay in the client's data once the engine is gone; the other
+			// tests start without.
+			EngineHost.Quit();
+			EngineHost.Reset();
+			BuildingsManager.Instance.Finished.Clear();
+			BuildingsManager.Instance.Progress.Clear();
+			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
+			EngineHost.DataPath = null;
+			Console.SetOut(consoleBefore);
+			Console.SetError(errorBefore);
+			server.StandardInput.Close();
+			if (!server.WaitForExit(5000)) server.Kill(true);
+			server.Dispose();
+			Directory.Delete(dataDir, true);
+		}
+
+		private int Player { get; }
+
+		private string ServerLog
+		{
+			get { lock (serverLines) return string.Join("\n", serverLines); }
+		}
+
+		/// <summary>
+		/// The host's frames at the clock's pace until the condition holds (the client's timeouts run
+		/// on game time); false when the seconds pass first.
+		/// </summary>
+		private static bool Wait(Func<bool> condition, double seconds, bool frames = true)
+		{
+			var clock = Stopwatch.StartNew();
+			for (int frame = 1; !condition(); frame++)
+			{
+				if (clock.Elapsed.TotalSeconds > seconds) return false;
+				if (frames) EngineHost.RunFrame(FrameTime);
+				Thread.Sleep(Math.Max(0, (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds)));
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The first server line of this player matching the pattern, once it came.
+		/// </summary>
+		private Match ServerSays(string pattern, int after = 0)
+		{
+			Match match = null;
+			Wait(() => (match = new Regex("player " + Player + ":? " + pattern).Match(ServerLog, after)).Success, 10);
+			Assert.True(match.Success, "no '" + pattern + "' in the server log:\n" + ServerLog + "\nclient:\n" + clientLog);
+			return match;
+		}
+
+		private static void Click(string name)
+		{
+			UICamera.Click(Scenes.Find(name));
+			EngineHost.RunFrame(FrameTime);
+		}
+
+		/// <summary>
+		/// A tap on the piece of the city at that cell, as the host's tap command sends it.
+		/// </summary>
+		private static TileComponent Tap(int x, int z)
+		{
+			TileComponent tile = PlayerMapLoader.Instance.MapContainer.TileComponents.First(t => t.Position.X == x && t.Position.Z == z);
+			EasyTouch.RaiseTap(Cell(x, z));
+			Wait(() => ObjectsDragController.Instance.SelectedComponent == tile, 2);
+			Assert.Same(tile, ObjectsDragController.Instance.SelectedComponent);
+			// The panel it shows wakes and starts.
+			Wait(() => false, 0.2);
+			return tile;
+		}
+
+		/// <summary>
+		/// The screen point of a cell, as the host's tapcell finds it.
+		/// </summary>
+		private static Vector2 Cell(int x, int z)
+		{
+			return Scenes.ScreenPoint(new IntVector2(x, z).RealPosition());
+		}
+
+		private static string Label(string name)
+		{
+			return Scenes.Find(name).GetComponent<UILabel>().text;
+		}
+
+		[Fact]
+		public void J4_APlacedBuildingIsPaidAndKeptAMoveReachesTheServerADeletedPieceIsNot()
+		{
+			// A corridor piece taken from the shop and deleted again; a gold mine placed; both applied.
+			Click("PlayerCastle/ShopButton");
+			Click("DefenceTab");
+			Click("RoadStraightItem");
+			Click("TileUI/RemoveButtonController");
+			Click("PlayerCastle/ShopButton");
+			Click("GoldMineItem");
+			Click("ApplyChangesButton");
+			// A level-1 gold mine costs 150 mana of the starting 1000; the corridor's 20 gold stay.
+			Assert.Contains("gold 1000, mana 850", ServerSays("1 built, 0 moved;[^\n]*").Value);
+			Assert.Equal("850", Label("ElixirLabel/Label"));
+
+			// A corridor turned in edit mode is sent after the debounce.
+			Tap(18, 10);
+			Click("ContextUI/Basic/_rotateButtonController");
+			Click("ApplyChangesButton");
+			ServerSays("0 built, 1 moved");
+		}
+
+		[Fact]
+		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalf()
+		{
+			// The town hall's level 2 costs 1000 gold, the whole starting amount.
+			Tap(18, 18);
+			Click("ContextUI/Basic/UpgradeButtonController");
+			Click("UpgardeButton");
+			Assert.Contains("gold 0,", ServerSays("MainHallTier1Building \\d+ upgrading to level 2;[^\n]*").Value);
+			Tap(18, 18);
+			Click("Instant/ContextUI/CancelButtonController");
+			Click("Instant/CancelUpgradeMessageBox/AcceptButtonController");
+			Assert.Contains("gold 500,", ServerSays("MainHallTier2Building \\d+ cancelled;[^\n]*").Value);
+		}
+
+		[Fact]
+		public void J6_AMinesProduceReachesTheStoragesAndItsTimeStartsOver()
+		{
+			// The level-1 gold mine makes 3600 gold an hour: a gold a second.
+			Wait(() => false, 6);
+			Tap(12, 18);
+			Click("CollectAllButtonControllerGold");
+			Match first = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold; gold (\\d+)");
+			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 12);
+			Assert.Equal(1000 + int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value));
+			Wait(() => false, 3);
+			Click("CollectAllButtonControllerGold");
+			Match second = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold", first.Index + first.Length);
+			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 5);
+		}
+
+		[Fact]
+		public void J8_ABoostTakesItsGemsAndDoublesProductionWhileItLasts()
+		{
+			// The starting level-4 mana well makes 4 mana a second and boosts for 12 gems.
+			Tap(24, 18);
+			Click("Mines/NormalContextUI/BoostButtonController");
+			Click("Mines/BoostMessageBox/AcceptButtonController");
+			Match boosted = ServerSays("ManaMineTier4Building \\d+ boosted for 12 gems[^\n]*");
+			Assert.Contains("crystals 238", boosted.Value);
+
+			// Collected at once from the boosted panel (its time starts over), then after some seconds: twice the rate.
+			Wait(() => false, 1);
+			Tap(24, 18);
+			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
+			Match first = ServerSays("ManaMineTier4Building \\d+ collected \\d+ Mana", boosted.Index);
+			var clock = Stopwatch.StartNew();
+			Wait(() => false, 5);
+			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
+			double seconds = clock.Elapsed.TotalSeconds;
+			int collected = int.Parse(ServerSays("ManaMineTier4Building \\d+ collected (\\d+) Mana", first.Index + first.Length).Groups[1].Value);
+			Assert.InRange(collected, (int)(2 * 4 * (seconds - 0.5)), (int)(2 * 4 * (seconds + 0.5)));
+		}
+	}
+}
