@@ -202,6 +202,8 @@ namespace SollaRix.Tests.Start
 			Click("Instant/ContextUI/CancelButtonController");
 			Click("Instant/CancelUpgradeMessageBox/AcceptButtonController");
 			Assert.Contains("gold 500,", ServerSays("MainHallTier2Building \\d+ cancelled;[^\n]*").Value);
+			// Back at level 1, so the next upgrade asks level 2's price again.
+			Assert.Equal(1, Tap(18, 18).CatalogId);
 		}
 
 		[Fact]
@@ -241,6 +243,39 @@ namespace SollaRix.Tests.Start
 			double seconds = clock.Elapsed.TotalSeconds;
 			int collected = int.Parse(ServerSays("ManaMineTier4Building \\d+ collected (\\d+) Mana", first.Index + first.Length).Groups[1].Value);
 			Assert.InRange(collected, (int)(2 * 4 * (seconds - 0.5)), (int)(2 * 4 * (seconds + 0.5)));
+		}
+
+		/// <summary>
+		/// The same player on a second device (the host as a process) takes the only builder with a new
+		/// mine; this client, not told, asks for the town hall's upgrade: the server refuses it, and the
+		/// client starts its session over and shows the city as the server keeps it.
+		/// </summary>
+		[Fact]
+		public void ARequestTheServerRefusesStartsTheSessionOverWithTheServersCity()
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			string hostDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "start", "bin", output.Parent.Name, output.Name, "SollaRix.Start.dll");
+			string otherData = Directory.CreateTempSubdirectory("sollarix-").FullName;
+			var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", hostDll) { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+			start.Environment["SOLLARIX_DEVICE_ID"] = deviceId;
+			start.Environment["SOLLARIX_DATA_DIR"] = otherData;
+			using (Process other = Process.Start(start))
+			{
+				other.StandardInput.Write("wait 12\nclick PlayerCastle/ShopButton\nclick GoldMineItem\nwait 1\nclick ApplyChangesButton\nwait 2\nquit\n");
+				other.StandardInput.Flush();
+				Assert.True(Wait(() => ServerLog.Contains("player " + Player + ": 1 built"), 40), ServerLog);
+				if (!other.WaitForExit(10000)) other.Kill(true);
+			}
+			Directory.Delete(otherData, true);
+
+			Tap(18, 18);
+			Click("ContextUI/Basic/UpgradeButtonController");
+			Click("UpgardeButton");
+			ServerSays("refused: no free builder");
+			Assert.True(Wait(() => Regex.Matches(ServerLog, "instance repository of player " + Player + " sent").Count == 3 && PlayerMapLoader.Instance.MapContainer != null
+				&& PlayerMapLoader.Instance.MapContainer.TileComponents.Count(t => t.Type == "GoldMineTier1Building") == 2, 20), ServerLog + "\nclient:\n" + clientLog);
+			Assert.Contains(PlayerMapLoader.Instance.MapContainer.TileComponents, t => t.Type == "MainHallTier1Building");
+			Assert.True(Wait(() => Label("ElixirLabel/Label") == "850", 5), Label("ElixirLabel/Label"));
 		}
 	}
 }

@@ -822,8 +822,9 @@ namespace SollaRix.Client.Network.Scenarios
         }
 
         /// <summary>
-        /// The tile's catalog id and title are only updated when SyncServerData reports a change
-        /// and the map context is active.
+        /// The map is reloaded when SyncServerData reports a change; the tile's catalog id and title
+        /// are updated while the map context is active (a cancelled upgrade leaves the map's own
+        /// entry unchanged, though the tile shows the level it was upgrading to).
         /// </summary>
         public void UpdatePlayerMap(int clientId, int catalogId)
         {
@@ -832,20 +833,20 @@ namespace SollaRix.Client.Network.Scenarios
             {
                 var map = PlayerIdentityScenario.Instance.PlayerMap;
                 MapManager.Instance.LoadMapChanged(map);
-                if (ContextManager.Instance.IsCityBuilderPlayerMapContextActive())
+            }
+            if (ContextManager.Instance.IsCityBuilderPlayerMapContextActive())
+            {
+                var mapContainer = PlayerMapLoader.Instance.MapContainer;
+                if (mapContainer != null)
                 {
-                    var mapContainer = PlayerMapLoader.Instance.MapContainer;
-                    if (mapContainer != null)
+                    var component = mapContainer.TileComponent(clientId);
+                    if (component != null)
                     {
-                        var component = mapContainer.TileComponent(clientId);
-                        if (component != null)
-                        {
-                            component.CatalogId = catalogId;
-                            component.Type = ReferenceDataScenario.Instance.GetCatalogItem(catalogId).Title;
-                        }
+                        component.CatalogId = catalogId;
+                        component.Type = ReferenceDataScenario.Instance.GetCatalogItem(catalogId).Title;
+                    }
                     }
                 }
-            }
         }
         
         [Obsolete]
