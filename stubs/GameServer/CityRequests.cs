@@ -134,6 +134,7 @@ namespace SollaRix.GameServer
 
 				state.Progress.Add(progress);
 				state.ProgressEnds[piece.ClientId] = now + (Players.IsInstant(item) ? TimeSpan.Zero : item.BuildTime);
+				Log("player {0}: {1} {2} placed at {3},{4}", state.Player.Id, item.Title, piece.ClientId, piece.Position.X, piece.Position.Z);
 
 				if (Players.IsInstant(item) || item.BuildTime <= TimeSpan.Zero)
 					_players.Finish(state, progress, now);
