@@ -215,6 +215,9 @@ namespace UnityEngine
 
         public bool IsBox { get { return Axes != null; } }
 
+        /// <summary>The radius of a sphere around the shape.</summary>
+        public float Bound { get { return IsBox ? Mathf.Sqrt(Half[0] * Half[0] + Half[1] * Half[1] + Half[2] * Half[2]) : Radius; } }
+
         /// <summary>The point in the box's own axes, relative to its center.</summary>
         public float[] Local(Vector3 point)
         {
@@ -330,14 +333,21 @@ namespace UnityEngine
                 if (collider.GetShape(out shape)) shapes.Add(new KeyValuePair<Collider, PhysicsShape>(collider, shape));
             }
 
+            // Each trigger is tested only against the shapes whose centers lie near it on x.
+            KeyValuePair<Collider, PhysicsShape>[] sorted = shapes.OrderBy(p => p.Value.Center.x).ToArray();
+            float[] xs = sorted.Select(p => p.Value.Center.x).ToArray();
+            float largest = sorted.Length == 0 ? 0f : sorted.Max(p => p.Value.Bound);
             var touching = new Dictionary<long, Collider[]>();
-            for (int i = 0; i < shapes.Count; i++)
+            for (int i = 0; i < sorted.Length; i++)
             {
-                if (!shapes[i].Key.isTrigger) continue;
-                for (int j = 0; j < shapes.Count; j++)
+                Collider a = sorted[i].Key;
+                if (!a.isTrigger) continue;
+                float reach = sorted[i].Value.Bound + largest;
+                int first = Array.BinarySearch(xs, xs[i] - reach);
+                for (int j = first < 0 ? ~first : first; j < sorted.Length && xs[j] <= xs[i] + reach; j++)
                 {
-                    Collider a = shapes[i].Key, b = shapes[j].Key;
-                    if (j == i || (b.isTrigger && j < i) || a.gameObject == b.gameObject || !Overlap(shapes[i].Value, shapes[j].Value)) continue;
+                    Collider b = sorted[j].Key;
+                    if (j == i || b.isTrigger && j < i || a.gameObject == b.gameObject || !Overlap(sorted[i].Value, sorted[j].Value)) continue;
                     long key = a.GetHashCode() < b.GetHashCode() ? ((long)a.GetHashCode() << 32) | (uint)b.GetHashCode() : ((long)b.GetHashCode() << 32) | (uint)a.GetHashCode();
                     touching[key] = new[] { a, b };
                 }
@@ -372,6 +382,8 @@ namespace UnityEngine
 
         private static bool Overlap(PhysicsShape a, PhysicsShape b)
         {
+            float reach = a.Bound + b.Bound;
+            if ((a.Center - b.Center).sqrMagnitude >= reach * reach) return false;
             if (!a.IsBox && !b.IsBox) return (a.Center - b.Center).sqrMagnitude < (a.Radius + b.Radius) * (a.Radius + b.Radius);
             if (!a.IsBox || !b.IsBox)
             {
