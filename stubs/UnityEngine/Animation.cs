@@ -200,7 +200,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The stand-in's meshes hold no triangles, so a mesh collider has no shape: rays and triggers pass it.</summary>
+    /// <summary>Holds no mesh here (the client gives it none), so it has no shape: rays and triggers pass it.</summary>
     public sealed class MeshCollider : Collider
     {
     }

@@ -11,8 +11,8 @@ namespace UnityEngine
     /// <summary>
     /// Drives the stand-in engine: register scenes, run frames, set input, pause and quit.
     /// Each frame: Start of new behaviours, FixedUpdate steps (each with its trigger messages), Update,
-    /// coroutines, LateUpdate, OnDrawGizmos and OnGUI (drawing nothing), scene loads, end-of-frame coroutines, then the objects destroyed during
-    /// the frame go.
+    /// coroutines, LateUpdate, OnDrawGizmos and OnGUI (drawing nothing), scene loads, end-of-frame
+    /// coroutines, then the objects destroyed during the frame go.
     /// </summary>
     public static class EngineHost
     {

@@ -386,7 +386,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The type the data names with "$type" (a full type name) if it is the declared one or derives from it, else the declared type.</summary>
+        /// <summary>The type the data names with "$type" (a full type name), the declared type when it names none; null (logged) when the named type is unknown, abstract or not of the declared type.</summary>
         private static Type DataType(JsonElement e, Type declared)
         {
             JsonElement typeName;
