@@ -91,6 +91,8 @@ namespace SollaRix.Tests.Start
 			EngineHost.Reset();
 			BuildingsManager.Instance.Finished.Clear();
 			BuildingsManager.Instance.Progress.Clear();
+			// As in a new process: no context until the next start makes one.
+			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
 			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
 			EngineHost.DataPath = null;
 			Console.SetOut(consoleBefore);
