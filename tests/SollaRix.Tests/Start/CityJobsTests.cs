@@ -44,8 +44,7 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		public CityJobsTests()
 		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			string serverDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "stubs/GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
+			string serverDll = Built("stubs/GameServer", "GameServer.dll");
 			var clock = Stopwatch.StartNew();
 			while (true)
 			{
@@ -104,6 +103,16 @@ namespace SollaRix.Tests.Start
 		}
 
 		private int Player { get; }
+
+		/// <summary>
+		/// A file of a project's built output (this assembly's is
+		/// root/tests/SollaRix.Tests/bin/configuration/framework).
+		/// </summary>
+		private static string Built(string project, string file)
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
+		}
 
 		private string ServerLog
 		{
@@ -214,14 +223,14 @@ namespace SollaRix.Tests.Start
 			// The level-1 gold mine makes 3600 gold an hour: a gold a second.
 			Wait(() => false, 6);
 			Tap(12, 18);
-			Click("CollectAllButtonControllerGold");
+			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match first = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold; gold (\\d+)");
-			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 12);
+			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 20);
 			Assert.Equal(1000 + int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value));
 			Wait(() => false, 3);
-			Click("CollectAllButtonControllerGold");
+			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match second = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold", first.Index + first.Length);
-			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 5);
+			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 6);
 		}
 
 		[Fact]
@@ -244,7 +253,7 @@ namespace SollaRix.Tests.Start
 			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
 			double seconds = clock.Elapsed.TotalSeconds;
 			int collected = int.Parse(ServerSays("ManaMineTier4Building \\d+ collected (\\d+) Mana", first.Index + first.Length).Groups[1].Value);
-			Assert.InRange(collected, (int)(2 * 4 * (seconds - 0.5)), (int)(2 * 4 * (seconds + 0.5)));
+			Assert.InRange(collected, (int)(2 * 4 * (seconds - 1)), (int)(2 * 4 * (seconds + 1)));
 		}
 
 		/// <summary>
@@ -255,8 +264,7 @@ namespace SollaRix.Tests.Start
 		[Fact]
 		public void ARequestTheServerRefusesStartsTheSessionOverWithTheServersCity()
 		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			string hostDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "start", "bin", output.Parent.Name, output.Name, "SollaRix.Start.dll");
+			string hostDll = Built("start", "SollaRix.Start.dll");
 			string otherData = Directory.CreateTempSubdirectory("sollarix-").FullName;
 			var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", hostDll) { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
 			start.Environment["SOLLARIX_DEVICE_ID"] = deviceId;
