@@ -42,6 +42,7 @@ namespace SollaRix.Start
             var uiRoot = new GameObject("UI Root (Loading)");
             Child(uiRoot, "ApplicationLoadScreen").AddComponent<ApplicationLoadScreenController>();
             new GameObject("ApplicationLoadingInitializer").AddComponent<ApplicationLoadingInitializer>();
+            BuildTutorialLoadingObjects(uiRoot);
         }
 
         /// <summary>
@@ -116,6 +117,7 @@ namespace SollaRix.Start
         static partial void BuildSocialObjects(GameObject uiRoot);
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
+        static partial void BuildTutorialLoadingObjects(GameObject uiRoot);
 
         private static GameObject Child(GameObject parent, string name)
         {

@@ -156,8 +156,8 @@ namespace SollaRix.GameServer
 			state.Player = new PlayerContainer
 			{
 				Id = id,
-				// A name made by the server; the player picks another one when registering.
-				Login = "Player" + id,
+				// The game server names a new player by its device id; the player picks another name when registering.
+				Login = deviceId,
 				RegistrationDate = now,
 				LastEntryDate = now,
 				CurrentLevel = 1,

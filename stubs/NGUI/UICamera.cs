@@ -31,10 +31,16 @@ public class UICamera : MonoBehaviour
 
     /// <summary>
     /// Host hook: a tap on a widget: it becomes the selected object, then gets OnPress(true), OnPress(false) and
-    /// OnClick.
+    /// OnClick. A disabled button has turned its collider off, so the tap reaches nothing.
     /// </summary>
     public static void Click(GameObject go)
     {
+        UIButton button = go != null ? go.GetComponent<UIButton>() : null;
+        if (button != null && !button.isEnabled)
+        {
+            return;
+        }
+
         selectedObject = go;
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);

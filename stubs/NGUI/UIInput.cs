@@ -1,5 +1,5 @@
-// Stand-in for NGUI (UIInput): not the real library. Keeps its text; the host types by setting value and sends
-// the submit key with Submit, which runs onSubmit.
+// Stand-in for NGUI (UIInput): not the real library. Keeps its text and shows it on its label, as NGUI's input does;
+// the host types by setting value and sends the submit key with Submit, which runs onSubmit.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -24,6 +24,11 @@ public class UIInput : MonoBehaviour
 
     public bool isSelected;
 
+    /// <summary>
+    /// The label that shows what is typed.
+    /// </summary>
+    public UILabel label;
+
     private string _value = string.Empty;
 
     public string value
@@ -38,6 +43,10 @@ public class UIInput : MonoBehaviour
             }
 
             _value = text;
+            if (label != null)
+            {
+                label.text = text;
+            }
         }
     }
 

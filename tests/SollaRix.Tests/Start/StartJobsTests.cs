@@ -208,7 +208,8 @@ namespace SollaRix.Tests.Start
 					Assert.True(RunUntil(() => ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap, 20), server.Output);
 
 					// Opening the castle screen shows the player's data.
-					Assert.Equal("Player" + NewPlayerId(server), GameUI.PlayerCastle.Controls.NicknameLabel.Text);
+					NewPlayerId(server);
+					Assert.Equal(deviceId, GameUI.PlayerCastle.Controls.NicknameLabel.Text);
 					string[] placed = PlayerMapLoader.Instance.MapContainer.TileComponents
 						.Select(t => t.CatalogId + " at " + t.Position.X + "," + t.Position.Z).OrderBy(p => p).ToArray();
 					Assert.Equal(startingCity, placed);

@@ -285,6 +285,10 @@ namespace SollaRix.Client.Network.Scenarios
 			PlayerMap = MapConverter.Convert(building.Finished, building.Progress);
 			PlayerUpdate.SafeInvoke(Player);
 			PlayerMapAvailable.SafeInvoke(PlayerMap);
+
+			// A login that is still the device id is the one the server made: the player is asked for a name.
+			if (Player.Login == ApplicationInfoService.Provider.UniqueDeviceIdentifier)
+				RequestPlayerNickname();
 		}
 
 		#endregion
