@@ -1,6 +1,7 @@
 // The host (not the engine): the two scenes the client loads, built as the scene files would hold them - the root
 // objects the code finds there; the engine stand-in fills the rest of their serialized references with placeholders.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Assets.Scripts.Client.Camera.SuperCamera;
@@ -80,7 +81,7 @@ namespace SollaRix.Start
             GameObject battleMap = Child(uiRoot, "BattleMap");
             battleMap.SetActive(false);
             battleMap.AddComponent<BattleMapController>();
-            Child(battleMap, "PveMap").AddComponent<MapController>();
+            var pveMap = Child(battleMap, "PveMap").AddComponent<MapController>();
             Child(battleMap, "OpponentSelection").AddComponent<OpponentSelectionScreen>();
             GameObject inboxJournal = Child(uiRoot, "InboxJournal");
             inboxJournal.SetActive(false);
@@ -100,6 +101,51 @@ namespace SollaRix.Start
             info.DescriptionObject = Child(infoPanel, "Description");
             foreach (GameObject label in new[] { info.TitleObject, info.LevelObject, info.DescriptionObject }) label.AddComponent<UILabel>();
 
+            // Objects whose code finds a component on their own object: the castle screen's apply button holds its
+            // UIButton; the progress-bar templates (inactive, cloned for each bar) their UIWidget; the campaign map's
+            // castle template its selection UIPlayTween.
+            var castleScreen = Child(uiRoot, "PlayerCastle").AddComponent<PlayerCastleScreen>();
+            castleScreen.Controls = new PlayerCastleScreen.PlayerСastleСontrols();
+            GameObject applyChanges = Child(castleScreen.gameObject, "ApplyChangesButton");
+            applyChanges.AddComponent<UIButton>();
+            castleScreen.Controls.ApplyChangesButton = applyChanges.AddComponent<UIButtonController>();
+            castleScreen.Controls.ApplyChangesButton.Button = applyChanges.GetComponent<UIButton>();
+            var buildingProgress = Child(uiRoot, "BuildingProgressManager").AddComponent<BuildingProgressManager>();
+            GameObject buildingBar = Child(buildingProgress.gameObject, "BuildingProgress");
+            buildingBar.SetActive(false);
+            buildingBar.AddComponent<UIWidget>();
+            buildingProgress.InstanceBuildingProgressController = buildingBar.AddComponent<BuildingProgressController>();
+            var trainingProgress = Child(uiRoot, "ChampionTrainingProgressManager").AddComponent<ChampionTrainingProgressManager>();
+            GameObject trainingBar = Child(trainingProgress.gameObject, "ChampionTrainingProgress");
+            trainingBar.SetActive(false);
+            trainingBar.AddComponent<UIWidget>();
+            trainingProgress.InstanceChampionTrainingProgressController = trainingBar.AddComponent<ChampionTrainingProgressController>();
+            GameObject castleTemplate = Child(pveMap.gameObject, "CastleTemplate");
+            castleTemplate.SetActive(false);
+            pveMap.Controls = new MapControllerControls { CastleTemplate = castleTemplate.AddComponent<CastleController>() };
+            castleTemplate.AddComponent<UIPlayTween>();
+
+            // The one notice label of the scene (every field that shows a notice holds it), its formats in ErrorType order.
+            GameObject notification = Child(uiRoot, "NotificationLabel");
+            var notice = notification.AddComponent<NotificationLabelComponent>();
+            GameObject noticeLabel = Child(notification, "Label");
+            noticeLabel.SetActive(false);
+            SetField(notice, "_label", noticeLabel.AddComponent<UILabel>());
+            SetField(notice, "_duration", 3f);
+            SetField(notice, "_formats", new List<string>
+            {
+                "This player is under a shield.",
+                "This player is online now.",
+                "This player is being raided now.",
+                "You have no champions.",
+                "Your {0} storages are full: upgrade them.",
+                "All builders are busy.",
+                "No opponent found.",
+                "The map could not be loaded.",
+                "This player can't be visited now.",
+                "This raid can't be replayed."
+            });
+
             // The objects each group of jobs finds in the main level (start/Scenes.*.cs).
             BuildCityObjects(uiRoot);
             BuildChampionObjects(uiRoot);
@@ -118,6 +164,12 @@ namespace SollaRix.Start
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
         static partial void BuildTutorialLoadingObjects(GameObject uiRoot);
+
+        /// <summary>Sets a serialized private field, as the scene file holds it.</summary>
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
 
         private static GameObject Child(GameObject parent, string name)
         {
@@ -192,6 +244,28 @@ namespace SollaRix.Start
             if (input == null) return;
             input.value = text;
             input.Submit();
+        }
+
+        private static HashSet<GameObject> s_Roots = new HashSet<GameObject>();
+        private static HashSet<GameObject> s_OpenScreens = new HashSet<GameObject>();
+
+        /// <summary>Logs one line when one of a UI root's screens (its children) opens: becomes active, or comes active.</summary>
+        public static void LogOpenedScreens()
+        {
+            var roots = new HashSet<GameObject>();
+            var open = new HashSet<GameObject>();
+            foreach (GameObject root in EngineHost.AllGameObjects.Where(go => go.transform.parent == null && go.name.StartsWith("UI Root", StringComparison.Ordinal)))
+            {
+                roots.Add(root);
+                foreach (Transform child in root.transform)
+                {
+                    if (!child.gameObject.activeInHierarchy) continue;
+                    open.Add(child.gameObject);
+                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(child.gameObject)) Console.WriteLine("[host] screen opened: " + Path(child.gameObject));
+                }
+            }
+            s_Roots = roots;
+            s_OpenScreens = open;
         }
 
         private static string Path(GameObject go)
