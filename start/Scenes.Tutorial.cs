@@ -1,7 +1,6 @@
 // The host (not the engine): the objects of jobs J26 (tutorial), J2 (registration) and J31 (debug and developer tools)
 // as the scenes hold them: the tutorial screen's hero, balloon, input blocker and arrows, the registration screen of the
 // loading scene, the persistent debug tools and the city editor screen.
-using System.Reflection;
 using Assets.Scripts.UIControllers;
 using Assets.Scripts.UIScreens;
 using Assets.Scripts.UIScreens.ApplicationLoad;
@@ -121,11 +120,6 @@ namespace SollaRix.Start
             tween.duration = 0.5f;
             tween.enabled = false;
             return tween;
-        }
-
-        private static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
     }
 }
