@@ -14,7 +14,7 @@ namespace SollaRix.Start
     /// <summary>
     /// Commands (one a frame, in order):
     /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH | submit NAME-OR-PATH TEXT | show NAME-OR-PATH |
-    /// pause | resume | wait SECONDS | quit. --editor (or SOLLARIX_EDITOR=1) starts the main level as the editor's scene does. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
+    /// pause | resume | wait SECONDS | quit. --editor (or SOLLARIX_EDITOR=1) starts the main level as the editor's scene does; --character-test starts the character sandbox. Runs until quit, Ctrl+C or Application.Quit; the end of standard input stops nothing.
     /// </summary>
     public static class Program
     {
@@ -44,7 +44,9 @@ namespace SollaRix.Start
 
             Scenes.EditorStart = Array.IndexOf(args, "--editor") >= 0 || Environment.GetEnvironmentVariable("SOLLARIX_EDITOR") == "1";
             Scenes.Register();
-            EngineHost.LoadScene(0);
+            // The editor plays the main level as it is open in the editor, without the loading scene; --character-test
+            // plays the character sandbox's scene.
+            EngineHost.LoadScene(Array.IndexOf(args, "--character-test") >= 0 ? Scenes.CharacterTestSceneIndex : Scenes.EditorStart ? 1 : 0);
 
             s_Clock.Start();
             long frames = 0;

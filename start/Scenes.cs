@@ -39,6 +39,7 @@ namespace SollaRix.Start
         {
             EngineHost.RegisterScene(LoadingSceneName, 0, BuildLoadingScene);
             EngineHost.RegisterScene(SingletonResourcesAsset<GameConst>.Instance.MainLevelName, 1, BuildMainLevel);
+            RegisterCharacterTestScene();
         }
 
         #region Scenes
@@ -193,6 +194,7 @@ namespace SollaRix.Start
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
         static partial void BuildTutorialLoadingObjects(GameObject uiRoot);
+        static partial void RegisterCharacterTestScene();
 
         /// <summary>Sets a serialized private field, as the scene file holds it.</summary>
         private static void SetField(object target, string name, object value)

@@ -1,3 +1,4 @@
+using SollaRix.DebugTools;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +16,8 @@ public class ReporterGUI : MonoBehaviour
 
     void OnGUI()
     {
+        // The viewer's info page shows the server, player, device and commit the log comes from.
+        reporter.UserData = ApplicationServiceInfoFormatter.GetApplicationServiceDescription();
         reporter.OnGUIDraw();
 
     }
