@@ -187,5 +187,40 @@ namespace SollaRix.Tests.Start
 				Assert.DoesNotContain("login 'ab'", server.Output);
 			}
 		}
+
+		[Fact]
+		public void TheEditorPlacesAPieceAndTheDebugToolsAct()
+		{
+			// The editor plays the main level without the loading scene and the server.
+			using (Run editor = Host("--editor"))
+			{
+				editor.Send("wait 1");
+				editor.Send("show CityEditor");
+				Assert.True(editor.WaitFor("UI Root/CityEditor/Panel/DisplayShopButton", 30), editor.Output);
+				// The shop lists the buildings; a click on one places it on the cell under the camera.
+				editor.Send("click DisplayShopButton");
+				editor.Send("click GridElement(Clone)#2");
+				editor.Send("show TileComponent");
+				Assert.True(editor.WaitFor(" cell ", 10), editor.Output);
+				editor.Send("quit");
+			}
+
+			using (Run server = Server())
+			{
+				using (Run client = Host())
+				{
+					Assert.True(client.WaitFor(InTheCity, 30), client.Output);
+					int player = int.Parse(Regex.Match(server.Output, "device '" + deviceId + "' logged in as new player (\\d+)").Groups[1].Value);
+					// The log viewer's info page: server, player, device and commit.
+					Assert.True(client.WaitFor("Server: 127.0.0.1:14242, PlayerId: " + player + ", DeviceId: " + deviceId, 10), client.Output);
+					Assert.Contains("CommitId: 7864561c", client.Output);
+
+					client.Send("click KillemAllButton");
+					Assert.True(client.WaitFor("Destroy GameLogic", 10), client.Output);
+					Assert.Matches("Found \\d+ objects", client.Output);
+					client.Send("quit");
+				}
+			}
+		}
 	}
 }
