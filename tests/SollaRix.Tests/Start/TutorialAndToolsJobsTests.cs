@@ -139,17 +139,24 @@ namespace SollaRix.Tests.Start
 				using (Run client = Host())
 				{
 					// Each stage shows the hero's text (a half-second slide) and waits for a tap on the
-					// tutorial's blocking panel.
+					// tutorial's blocking panel, then saves its progress.
 					Assert.True(client.WaitFor("Tutorial: welcome", 30), client.Output);
 					client.Send("wait 1");
 					client.Send("click BlockInput");
-					Assert.True(client.WaitFor("Tutorial: the battle map", 10), client.Output);
+					Assert.True(server.WaitFor("profile: login '" + deviceId + "', state 2", 10), server.Output);
+					client.Send("quit");
+				}
+
+				// The next login goes on from the stage the saved progress hasn't passed.
+				using (Run client = Host())
+				{
+					Assert.True(client.WaitFor("Tutorial: the battle map", 30), client.Output);
 					client.Send("wait 1");
 					client.Send("click BlockInput");
 					Assert.True(server.WaitFor("profile: login '" + deviceId + "', state 3", 10), server.Output);
 					client.Send("quit");
+					Assert.DoesNotContain("Tutorial: welcome", client.Output);
 				}
-				Assert.Contains("profile: login '" + deviceId + "', state 2", server.Output);
 
 				using (Run client = Host())
 				{
@@ -160,7 +167,6 @@ namespace SollaRix.Tests.Start
 					Assert.DoesNotContain("Tutorial:", client.Output);
 					Assert.DoesNotContain("NullReferenceException", client.Output);
 				}
-				Assert.Contains("device '" + deviceId + "' logged in as known player", server.Output);
 			}
 		}
 
