@@ -46,8 +46,9 @@ namespace SollaRix.Start
 
         /// <summary>
         /// GameUI's registration screen is the prefab it sets the layer of (a scene can't hold the loading scene's
-        /// screen, which is the one shown); the tutorial screen's parts; the debug button that drops the first champion on the map; the city editor
-        /// screen, whose list element (a button with its label) is cloned for each item under the grid.
+        /// screen, which is the one shown); the tutorial screen's parts; the debug button that drops the first champion
+        /// on the map; the city editor screen, whose list element (a button with its label) is cloned for each item
+        /// under the grid.
         /// </summary>
         static partial void BuildTutorialObjects(GameObject uiRoot)
         {
