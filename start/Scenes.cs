@@ -39,6 +39,7 @@ namespace SollaRix.Start
         {
             EngineHost.RegisterScene(LoadingSceneName, 0, BuildLoadingScene);
             EngineHost.RegisterScene(SingletonResourcesAsset<GameConst>.Instance.MainLevelName, 1, BuildMainLevel);
+            RegisterCharacterTestScene();
         }
 
         #region Scenes
@@ -49,6 +50,7 @@ namespace SollaRix.Start
             var uiRoot = new GameObject("UI Root (Loading)");
             Child(uiRoot, "ApplicationLoadScreen").AddComponent<ApplicationLoadScreenController>();
             new GameObject("ApplicationLoadingInitializer").AddComponent<ApplicationLoadingInitializer>();
+            BuildTutorialLoadingObjects(uiRoot);
         }
 
         /// <summary>
@@ -191,6 +193,8 @@ namespace SollaRix.Start
         static partial void BuildSocialObjects(GameObject uiRoot);
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
+        static partial void BuildTutorialLoadingObjects(GameObject uiRoot);
+        static partial void RegisterCharacterTestScene();
 
         /// <summary>Sets a serialized private field, as the scene file holds it.</summary>
         private static void SetField(object target, string name, object value)
