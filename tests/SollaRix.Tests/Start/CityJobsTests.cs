@@ -202,7 +202,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalf()
+		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalfAndGoesBack()
 		{
 			// The town hall's level 2 costs 1000 gold, the whole starting amount.
 			Tap(18, 18);
@@ -215,6 +215,17 @@ namespace SollaRix.Tests.Start
 			Assert.Contains("gold 500,", ServerSays("MainHallTier2Building \\d+ cancelled;[^\n]*").Value);
 			// Back at level 1, so the next upgrade asks level 2's price again.
 			Assert.Equal(1, Tap(18, 18).CatalogId);
+
+			// A construction cancelled: the piece is gone, half of its 150 mana back.
+			Click("PlayerCastle/ShopButton");
+			Click("GoldMineItem");
+			Click("ApplyChangesButton");
+			Match placed = ServerSays("GoldMineTier1Building \\d+ placed at (\\d+),(\\d+)");
+			Tap(int.Parse(placed.Groups[1].Value), int.Parse(placed.Groups[2].Value));
+			Click("Instant/ContextUI/CancelButtonController");
+			Click("Instant/CancelUpgradeMessageBox/AcceptButtonController");
+			Assert.Contains("mana 925", ServerSays("GoldMineTier1Building \\d+ cancelled;[^\n]*").Value);
+			Assert.Single(PlayerMapLoader.Instance.MapContainer.TileComponents, t => t.Type == "GoldMineTier1Building");
 		}
 
 		[Fact]

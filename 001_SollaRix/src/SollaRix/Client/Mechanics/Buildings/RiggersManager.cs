@@ -44,7 +44,8 @@ namespace SollaRix.Client.Mechanics.Buildings
 
         /// <summary>
         /// Does nothing without a player map. NewBuild shows construction and every other operation
-        /// shows upgrade. Finished entries whose tile is not on the map are skipped.
+        /// shows upgrade. Entries whose tile is not on the map are skipped (a cancelled construction's
+        /// tile is deleted before the buildings manager hears of it).
         /// </summary>
         public void UpdateCityBuildings()
         {
@@ -59,6 +60,10 @@ namespace SollaRix.Client.Mechanics.Buildings
             {
                 TBDevContainer item = BuildingsManager.Instance.Progress[i];
                 TileComponent tileComponent = playerMap.TileComponent(item.ClientId);
+                if (tileComponent == null)
+                {
+                    continue;
+                }
 
                 if (item.TbOperation == Services.Enums.TowerBuildings.TbOperations.Construction)
                 {

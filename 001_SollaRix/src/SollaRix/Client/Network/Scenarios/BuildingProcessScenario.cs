@@ -649,10 +649,11 @@ namespace SollaRix.Client.Network.Scenarios
                 _newObjectsEdit.Add(newObject);
             }
 
-            // A piece deleted in edit mode leaves the lists and the server as a cancelled one does.
-            if (editAction is DeleteObject)
+            // A piece deleted in edit mode leaves the lists and the server as a cancelled one does
+            // (CancelUpgrade takes a construction out of the lists before it deletes the piece).
+            var component = editAction.TileComponent;
+            if (editAction is DeleteObject && (GetFinished(component.Id) != null || GetProcess(component.Id) != null))
             {
-                var component = editAction.TileComponent;
                 Finished.Remove(GetFinished(component.Id));
                 Progress.Remove(GetProcess(component.Id));
                 NetworkLogic.Instance.Buildings.CancelUpgrade(component.CatalogId, component.Id);
