@@ -287,7 +287,7 @@ namespace SollaRix.GameServer
 				return Refused(state, request, "not enough gems (" + gems + ")");
 
 			_players.Finish(state, progress, now);
-			Log("player {0}: building {1} finished for {2} gems", state.Player.Id, request.ClientId, gems);
+			Log("player {0}: building {1} finished for {2} gems; crystals {3}", state.Player.Id, request.ClientId, gems, state.Player.Crystals);
 			request.OpResult = OperationResult.Ok;
 			return request;
 		}
