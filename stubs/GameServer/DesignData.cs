@@ -18,7 +18,7 @@ namespace SollaRix.GameServer
 	/// container class in "Kind"), "StartingPlayer" and "StartingCity" what a new player gets,
 	/// "PveMaps" the campaign maps.
 	/// </summary>
-	public sealed class DesignData
+	public sealed partial class DesignData
 	{
 		public DesignDataRepositoryContainer Design { get; set; }
 

@@ -5,6 +5,7 @@ using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Inapps;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Interfaces;
@@ -123,6 +124,9 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
+					return;
+				case OperationTypes.Inapp:
+					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
 					return;
 			}
 

@@ -8,7 +8,7 @@ namespace SollaRix.GameServer
 	/// <summary>
 	/// Ports, the client versions let in and the rest. settings.json beside the program fills them;
 	/// the command line overrides single values: --http-port N, --game-port N, --chat-port N,
-	/// --accept-version V (repeat for more).
+	/// --accept-version V (repeat for more), --maintenance-text TEXT.
 	/// </summary>
 	public sealed class ServerSettings
 	{
@@ -65,6 +65,10 @@ namespace SollaRix.GameServer
 						break;
 					case "--chat-port":
 						settings.ChatPort = int.Parse(value);
+						i++;
+						break;
+					case "--maintenance-text":
+						settings.MaintenanceText = value;
 						i++;
 						break;
 					case "--accept-version":

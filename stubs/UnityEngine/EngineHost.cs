@@ -474,9 +474,10 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>SendMessage: a method with the value as its one argument, or with none.</summary>
+        /// <summary>SendMessage: a method with the value as its one argument, or with none (first when there is no value).</summary>
         internal static bool SendUnityMessage(MonoBehaviour target, string message, object value, bool allowNoArgument)
         {
+            if (value == null && allowNoArgument && FindMethod(target.GetType(), message, 0) != null) return Send(target, message);
             if (FindMethod(target.GetType(), message, 1) != null) return Send(target, message, value);
             return allowNoArgument && Send(target, message);
         }

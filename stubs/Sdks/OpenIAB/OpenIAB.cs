@@ -21,6 +21,13 @@ namespace OnePF
         public string OrderId { get; internal set; }
         public string DeveloperPayload { get; internal set; }
         public string Token { get; internal set; }
+
+        /// <summary>
+        /// The store's purchase data (JSON) and its signature, which a server verifies an Android purchase with.
+        /// The stand-in store has no signing key: its signature is empty.
+        /// </summary>
+        public string OriginalJson { get; internal set; }
+        public string Signature { get; internal set; }
     }
 
     public static class OpenIAB
@@ -98,7 +105,11 @@ namespace OnePF
                 OrderId = "stand-in-order-" + Guid.NewGuid().ToString("N"),
                 DeveloperPayload = developerPayload,
                 Token = Guid.NewGuid().ToString("N"),
+                Signature = string.Empty,
             };
+            purchase.OriginalJson = string.Format(
+                "{{\"orderId\":\"{0}\",\"productId\":\"{1}\",\"purchaseTime\":{2},\"purchaseState\":0,\"developerPayload\":\"{3}\",\"purchaseToken\":\"{4}\"}}",
+                purchase.OrderId, sku, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), developerPayload, purchase.Token);
             _owned.Add(purchase);
 
             var succeeded = purchaseSucceededEvent;

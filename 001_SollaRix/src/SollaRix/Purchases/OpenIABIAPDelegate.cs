@@ -100,8 +100,8 @@ namespace SollaRix.Purchases
         }
 
         /// <summary>
-        /// A paid purchase is not yet a success: it goes to the verificator first. The token is the
-        /// receipt; the stand-in store signs nothing.
+        /// A paid purchase is not yet a success: it goes to the verificator first, with what the store
+        /// gives to verify it: the token as the receipt, the purchase data and its signature.
         /// </summary>
         private void OnPurchaseSucceeded(OnePF.Purchase purchase)
         {
@@ -117,7 +117,7 @@ namespace SollaRix.Purchases
                 return;
             }
 
-            verificator.Verify(purchase.Sku, purchase.Token, string.Empty, purchase.OrderId);
+            verificator.Verify(purchase.Sku, purchase.Token, purchase.Signature, purchase.OriginalJson);
         }
 
         private void OnPurchaseFailed(int errorCode, string message)

@@ -87,7 +87,12 @@ namespace SollaRix.UIScreens.LostServerConnection
             {
                 // While the server is on maintenance this screen always stays hidden, even when
                 // asked to show.
-                _container.SetActive(!ConnectionScenario.Instance.IsServerOnMaintenance && show);
+                bool shown = !ConnectionScenario.Instance.IsServerOnMaintenance && show;
+                if (shown && !_container.activeSelf)
+                {
+                    Debug.Log("Lost server connection screen shown");
+                }
+                _container.SetActive(shown);
             }
         }
 

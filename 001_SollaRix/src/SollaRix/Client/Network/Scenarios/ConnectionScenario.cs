@@ -56,12 +56,16 @@ namespace SollaRix.Client.Network.Scenarios
         public bool IsServerOnMaintenance { get; private set; }
 
         /// <summary>
-        /// Reuses the stored host and port, so it only works after settings have been loaded once.
+        /// Reuses the stored host and port; without them (the settings failed or said maintenance)
+        /// it asks for the settings again, as Start does.
         /// </summary>
         public void Reconnect()
         {
             reconnectAttempts = 0;
-            NetworkLogic.Connect(_host, _port);
+            if (string.IsNullOrEmpty(_host))
+                GameLogic.Instance.StartCoroutine(GetServerParams());
+            else
+                NetworkLogic.Connect(_host, _port);
         }
 
         /// <summary>

@@ -1,0 +1,52 @@
+// The host (not the engine): the main level's objects for purchases, analytics, support and the restart button
+// (jobs J22, J25, J28, J30), as the scene holds them.
+using System.Linq;
+using Assets.Scripts.UIControllers;
+using Assets.Scripts.UIScreens.Builder.Shop;
+using SollaRix.Client.Analytics;
+using SollaRix.Client.UI;
+using SollaRix.DebugTools;
+using SollaRix.Purchases;
+using UnityEngine;
+
+namespace SollaRix.Start
+{
+    public static partial class Scenes
+    {
+        static partial void BuildServiceObjects(GameObject uiRoot)
+        {
+            // The singletons the scene holds at its root: they keep their object across loads (DontDestroyOnLoad).
+            new GameObject("IAPManager").AddComponent<IAPManager>();
+            new GameObject("StatisticsComponent").AddComponent<StatisticsComponent>();
+            new GameObject("HelpshiftLogCollectorComponent").AddComponent<HelpshiftLogCollectorComponent>();
+
+            // The shop window shows itself by activating its own object. Its crystal section builds one item a pack
+            // from the hidden template in its grid.
+            ShopController shop = EngineHost.FindAll<ShopController>().FirstOrDefault();
+            if (shop == null)
+            {
+                GameObject window = Child(uiRoot, "Shop");
+                window.SetActive(false);
+                shop = window.AddComponent<ShopController>();
+                shop.uiObject = window;
+                shop.EconomySection = Child(window, "EconomySection").AddComponent<ShopSection>();
+                shop.DefenceSection = Child(window, "DefenceSection").AddComponent<ShopSection>();
+                shop.ShieldSection = Child(window, "ShieldSection").AddComponent<ShopSection>();
+            }
+            GameObject crystals = Child(shop.gameObject, "CrystalSection");
+            var crystalSection = crystals.AddComponent<CrystalsShopSection>();
+            crystalSection.grid = Child(crystals, "Grid").AddComponent<UIGrid>();
+            crystalSection.itemTemplate = Child(crystalSection.grid.gameObject, "GemShopItem");
+            crystalSection.itemTemplate.SetActive(false);
+            crystalSection.itemTemplate.AddComponent<GemShopItemController>();
+            shop.CrystalSection = crystalSection;
+
+            // The support button pushes the player to Helpshift and opens its conversation.
+            GameObject helpShift = Child(uiRoot, "HelpShiftButton");
+            helpShift.AddComponent<UIButtonController>();
+            helpShift.AddComponent<HelpShiftButton>();
+
+            Child(uiRoot, "RestartButton").AddComponent<UIRestartButtonController>();
+        }
+    }
+}
