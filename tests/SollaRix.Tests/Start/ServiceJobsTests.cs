@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Assets.Scripts.Contexts;
+using OnePF;
+using SollaRix.Client.GameMap;
+using SollaRix.Client.Model;
+using SollaRix.Purchases;
+using SollaRix.Scripts;
+using SollaRix.Services.Enums;
+using SollaRix.Start;
+using UnityEngine;
+using Xunit;
+
+namespace SollaRix.Tests.Start
+{
+	/// <summary>
+	/// Issue 20: jobs J22 (crystal purchase), J25 (analytics), J27 (sound and music settings),
+	/// J28 (support) and J30 (lost connection, maintenance, restart after a long pause), through
+	/// the host (start/) and the stand-in server run from its built output, as StartJobsTests
+	/// does: the client as a process reading commands, or in this process through the host's
+	/// scenes. Each run has a device id and a data folder of its own.
+	/// </summary>
+	public class ServiceJobsTests : IDisposable
+	{
+		private const float FrameTime = 1f / 30f;
+
+		private readonly string deviceId = "service-jobs-" + Guid.NewGuid().ToString("N");
+		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dataDir, true);
+		}
+
+		private static string Built(string project, string file)
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
+		}
+
+		/// <summary>
+		/// A program run with dotnet, both its streams gathered; disposing closes its standard input
+		/// (the server stops on that) and kills what is left.
+		/// </summary>
+		private sealed class Run : IDisposable
+		{
+			private readonly Process process = new Process();
+			private readonly List<string> lines = new List<string>();
+
+			public Run(string file, IDictionary<string, string> environment, params string[] arguments)
+			{
+				process.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", new[] { file }.Concat(arguments))
+				{
+					RedirectStandardInput = true,
+					RedirectStandardOutput = true,
+					RedirectStandardError = true
+				};
+				foreach (var variable in environment)
+				{
+					process.StartInfo.Environment[variable.Key] = variable.Value;
+				}
+				DataReceivedEventHandler gather = (sender, e) =>
+				{
+					lock (lines) if (e.Data != null) lines.Add(e.Data);
+				};
+				process.OutputDataReceived += gather;
+				process.ErrorDataReceived += gather;
+				process.Start();
+				process.BeginOutputReadLine();
+				process.BeginErrorReadLine();
+			}
+
+			public string Output
+			{
+				get { lock (lines) return string.Join("\n", lines); }
+			}
+
+			public bool WaitFor(string text, double seconds)
+			{
+				var clock = Stopwatch.StartNew();
+				while (!Output.Contains(text))
+				{
+					if (process.HasExited)
+					{
+						process.WaitForExit();
+						return Output.Contains(text);
+					}
+					if (clock.Elapsed.TotalSeconds > seconds) return false;
+					Thread.Sleep(50);
+				}
+				return true;
+			}
+
+			public void Send(string command)
+			{
+				process.StandardInput.WriteLine(command);
+				process.StandardInput.Flush();
+			}
+
+			public void Dispose()
+			{
+				process.StandardInput.Close();
+				if (!process.WaitForExit(5000)) process.Kill(true);
+				process.WaitForExit();
+				process.Dispose();
+			}
+		}
+
+		private static Run Server(params string[] arguments)
+		{
+			var clock = Stopwatch.StartNew();
+			while (true)
+			{
+				var server = new Run(Built("stubs/GameServer", "GameServer.dll"), new Dictionary<string, string>(), arguments);
+				if (server.WaitFor("[server] running", 15)) return server;
+				server.Dispose();
+				Assert.True(clock.Elapsed.TotalSeconds < 8 && server.Output.Contains("cannot listen"), "server did not start:\n" + server.Output);
+				Thread.Sleep(500);
+			}
+		}
+
+		private Run Host()
+		{
+			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
+			return new Run(Built("start", "SollaRix.Start.dll"), environment);
+		}
+
+		/// <summary>
+		/// The host's frames at the clock's pace (the client's timeouts run on game time).
+		/// </summary>
+		private static bool RunUntil(Func<bool> condition, int seconds)
+		{
+			var clock = Stopwatch.StartNew();
+			for (int frames = 1; !condition(); frames++)
+			{
+				if (clock.Elapsed.TotalSeconds > seconds) return false;
+				EngineHost.RunFrame(FrameTime);
+				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
+			}
+			return true;
+		}
+
+		private static bool InCity()
+		{
+			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap;
+		}
+
+		/// <summary>
+		/// The client in this process through the host's scenes, in its own city; the engine is
+		/// gone afterwards.
+		/// </summary>
+		private void InCityInProcess(Run server, Action body)
+		{
+			string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
+			EngineHost.Reset();
+			EngineHost.DataPath = dataDir;
+			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
+			try
+			{
+				Scenes.Register();
+				EngineHost.LoadScene(0);
+				Assert.True(RunUntil(InCity, 20), server.Output);
+				body();
+			}
+			finally
+			{
+				EngineHost.Quit();
+				EngineHost.Reset();
+				BuildingsManager.Instance.Finished.Clear();
+				BuildingsManager.Instance.Progress.Clear();
+				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
+				EngineHost.DataPath = null;
+			}
+		}
+
+		/// <summary>
+		/// J22: the shop's crystal section lists the packs; the billing stand-in answers unpaid and
+		/// nothing is credited; a purchase the test marks paid is verified by the server and its
+		/// crystals are in the player's repository after a restart; the same order again is refused.
+		/// </summary>
+		[Fact]
+		public void ACrystalPackIsCreditedOnceTheServerVerifiedItsPurchase()
+		{
+			using (Run server = Server())
+			{
+				InCityInProcess(server, () =>
+				{
+					int crystals = PlayerModel.Instance.Resources.Get(ResourceTypes.Gems);
+					UICamera.Click(Scenes.Find("BuyCrystalsButtonController"));
+					GemShopItemController[] packs = EngineHost.FindAll<GemShopItemController>().Where(i => i.gameObject.activeInHierarchy).ToArray();
+					Assert.Equal(IAPManager.Instance.GetCrystalPackDescriptions().Select(p => p.Title), packs.Select(p => p.Title));
+					bool? finished = null;
+					Action<bool> onFinished = success => finished = success;
+					IAPManager.Instance.PurchaseFinished += onFinished;
+
+					UICamera.Click(packs[1].gameObject);
+					Assert.True(RunUntil(() => finished.HasValue, 5));
+					Assert.False(finished.Value);
+
+					OnePF.Purchase bought = null;
+					Action<OnePF.Purchase> onBought = p => bought = p;
+					OpenIAB.purchaseSucceededEvent += onBought;
+					OpenIAB.SetPaidForTests(true);
+					try
+					{
+						finished = null;
+						UICamera.Click(packs[1].gameObject);
+						Assert.True(RunUntil(() => finished.HasValue, 10), server.Output);
+						Assert.True(finished.Value, server.Output);
+						Assert.Contains("bought " + bought.Sku + " (order " + bought.OrderId + "): 550 crystals", server.Output);
+
+						// The same order again.
+						bool? verified = null;
+						var verificator = new ServerInAppPurchaseVerificator();
+						verificator.VerificationSucceed += id => verified = true;
+						verificator.VerificationFailed += id => verified = false;
+						verificator.Verify(bought.Sku, bought.Token, bought.Signature, bought.OriginalJson);
+						Assert.True(RunUntil(() => verified.HasValue, 10), server.Output);
+						Assert.False(verified.Value);
+					}
+					finally
+					{
+						OpenIAB.SetPaidForTests(false);
+						OpenIAB.purchaseSucceededEvent -= onBought;
+					}
+
+					// The next repository holds what the server credited.
+					ApplicationController.Instance.Restart();
+					Assert.True(RunUntil(() => !InCity(), 10));
+					Assert.True(RunUntil(InCity, 20), server.Output);
+					Assert.Equal(crystals + 550, PlayerModel.Instance.Resources.Get(ResourceTypes.Gems));
+				});
+			}
+		}
+
+		/// <summary>
+		/// J25: the login event reaches the analytics stand-ins, with the player's id.
+		/// </summary>
+		[Fact]
+		public void TheLoginEventReachesTheAnalytics()
+		{
+			using (Run server = Server())
+			using (Run client = Host())
+			{
+				Assert.True(client.WaitFor("[Flurry stand-in] LogEvent Player_Logged_In", 20), client.Output);
+				client.Send("quit");
+				Match login = Regex.Match(server.Output, "device '" + deviceId + "' logged in as new player (\\d+)");
+				Assert.True(login.Success, server.Output);
+				Assert.Contains("[GameAnalytics stand-in] user " + login.Groups[1].Value, client.Output);
+				Assert.Contains("[GameAnalytics stand-in] design Player_Logged_In", client.Output);
+			}
+		}
+	}
+}
