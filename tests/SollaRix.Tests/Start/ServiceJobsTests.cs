@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Assets.Scripts.Contexts;
 using OnePF;
 using SollaRix.Client.GameMap;
+using SollaRix.Client;
 using SollaRix.Client.Model;
+using SollaRix.Client.Settings;
 using SollaRix.Purchases;
 using SollaRix.Scripts;
 using SollaRix.Services.Enums;
@@ -164,6 +167,8 @@ namespace SollaRix.Tests.Start
 			{
 				Scenes.Register();
 				EngineHost.LoadScene(0);
+				// The context manager outlives the engine: an earlier test's city goes first.
+				Assert.True(RunUntil(() => !InCity(), 10));
 				Assert.True(RunUntil(InCity, 20), server.Output);
 				body();
 			}
@@ -253,6 +258,138 @@ namespace SollaRix.Tests.Start
 				Assert.True(login.Success, server.Output);
 				Assert.Contains("[GameAnalytics stand-in] user " + login.Groups[1].Value, client.Output);
 				Assert.Contains("[GameAnalytics stand-in] design Player_Logged_In", client.Output);
+			}
+		}
+
+		/// <summary>
+		/// J27: music saved off (GameSettingsManager's PlayerPrefs key) is off when the city's music
+		/// starts; the sound, saved nowhere, stays on.
+		/// </summary>
+		[Fact]
+		public void MusicSavedOffIsOffAtStart()
+		{
+			File.WriteAllText(Path.Combine(dataDir, "PlayerPrefs.json"), "{\"{8CBAF235-ECED-447A-844F-9CB9F2CA12E3}\":0}");
+			using (Run server = Server())
+			{
+				InCityInProcess(server, () =>
+				{
+					GameObject music = EngineHost.AllGameObjects.Single(go => go.name == "Music" && go.transform.parent != null && go.transform.parent.name == "MusicManager");
+					Assert.True(music.GetComponent<AudioSource>().mute);
+					Assert.True(GameSettingsManager.Instance.GetSetting<bool>(GameSettingType.SoundEnabled).Value);
+				});
+			}
+		}
+
+		/// <summary>
+		/// J28: an error the game logs reaches the support stand-in, which knows the player; the
+		/// support button opens its conversation.
+		/// </summary>
+		[Fact]
+		public void AnErrorLogReachesTheSupportStandIn()
+		{
+			TextWriter console = Console.Out;
+			var output = new StringWriter();
+			using (Run server = Server())
+			{
+				InCityInProcess(server, () =>
+				{
+					Console.SetOut(TextWriter.Synchronized(output));
+					try
+					{
+						UnityEngine.Debug.LogError("J28 error " + deviceId);
+						UICamera.Click(Scenes.Find("HelpShiftButton"));
+					}
+					finally
+					{
+						Console.SetOut(console);
+					}
+					Assert.Contains("[Helpshift stand-in] E/unty console: J28 error " + deviceId, output.ToString());
+					Assert.Contains("[Helpshift stand-in] showConversation", output.ToString());
+				});
+			}
+		}
+
+		/// <summary>
+		/// J30: with the server stopped, the reconnects run out and the lost-connection screen
+		/// shows; with the server back, its retry button restarts the game, which logs in again.
+		/// </summary>
+		[Fact]
+		public void TheLostConnectionScreensRetryLogsInAgain()
+		{
+			Run server = Server();
+			using (Run client = Host())
+			{
+				try
+				{
+					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 20), client.Output);
+				}
+				finally
+				{
+					server.Dispose();
+				}
+				Assert.True(client.WaitFor("Lost server connection screen shown", 70), client.Output);
+				using (server = Server())
+				{
+					client.Send("click _retryButton");
+					Assert.True(server.WaitFor("device '" + deviceId + "' logged in", 30), client.Output + server.Output);
+					Assert.True(client.WaitFor("Changing context from CityBuilderPlayerMap to LoadingContext", 5), client.Output);
+					client.Send("quit");
+				}
+			}
+		}
+
+		/// <summary>
+		/// J30: the server's MaintenanceText shows on the maintenance panel; the reconnects that
+		/// follow ask for the connection details again (no known host to connect to).
+		/// </summary>
+		[Fact]
+		public void TheMaintenancePanelShowsTheServersText()
+		{
+			using (Run server = Server("--maintenance-text", "Back at noon"))
+			using (Run client = Host())
+			{
+				int reconnects = SingletonResourcesAsset<GameConst>.Instance.MaxReconnectAttempts;
+				Assert.True(client.WaitFor("Server is on Maintenance: Back at noon", 20), client.Output);
+				for (int i = 0; i < 20 && Regex.Matches(server.Output, "GET /").Count <= reconnects; i++) Thread.Sleep(250);
+				client.Send("show UI Root (Loading)");
+				Assert.True(client.WaitFor("_uiLabel \"Back at noon\"", 5), client.Output);
+				client.Send("quit");
+				Assert.Equal(1 + reconnects, Regex.Matches(server.Output, "GET /").Count);
+				Assert.DoesNotContain("ArgumentNullException", client.Output);
+			}
+		}
+
+		/// <summary>
+		/// J30: back from a pause longer than GameConst's limit the game restarts; from a shorter
+		/// one it goes on. The limit is shortened here (it is 600 s in the data).
+		/// </summary>
+		[Fact]
+		public void APauseLongerThanTheLimitRestarts()
+		{
+			FieldInfo limit = typeof(GameConst).GetField("automaticRestartTimeInSeconds", BindingFlags.Instance | BindingFlags.NonPublic);
+			using (Run server = Server())
+			{
+				InCityInProcess(server, () =>
+				{
+					object before = limit.GetValue(SingletonResourcesAsset<GameConst>.Instance);
+					limit.SetValue(SingletonResourcesAsset<GameConst>.Instance, 1f);
+					try
+					{
+						EngineHost.Pause(true);
+						EngineHost.Pause(false);
+						Assert.False(RunUntil(() => !InCity(), 2));
+
+						EngineHost.Pause(true);
+						Thread.Sleep(1500);
+						EngineHost.Pause(false);
+						Assert.True(RunUntil(() => !InCity(), 5));
+						Assert.True(RunUntil(InCity, 20), server.Output);
+					}
+					finally
+					{
+						limit.SetValue(SingletonResourcesAsset<GameConst>.Instance, before);
+					}
+				});
 			}
 		}
 	}
