@@ -167,7 +167,7 @@ namespace SollaRix.Tests.Start
 			{
 				Scenes.Register();
 				EngineHost.LoadScene(0);
-				// The context manager outlives the engine: an earlier test's city goes first.
+				// The context manager outlives the engine: a city left by another test goes first.
 				Assert.True(RunUntil(() => !InCity(), 10));
 				Assert.True(RunUntil(InCity, 20), server.Output);
 				body();
@@ -176,6 +176,7 @@ namespace SollaRix.Tests.Start
 			{
 				EngineHost.Quit();
 				EngineHost.Reset();
+				typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
 				BuildingsManager.Instance.Finished.Clear();
 				BuildingsManager.Instance.Progress.Clear();
 				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
