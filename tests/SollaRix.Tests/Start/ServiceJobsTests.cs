@@ -328,7 +328,7 @@ namespace SollaRix.Tests.Start
 				{
 					server.Dispose();
 				}
-				Assert.True(client.WaitFor("Lost server connection screen shown", 90), client.Output);
+				Assert.True(client.WaitFor("[host] screen opened: UI Root (Loading)/_lostServerConnectionScreenPrefab(Clone)/_container", 90), client.Output);
 				using (server = Server())
 				{
 					client.Send("click _retryButton");

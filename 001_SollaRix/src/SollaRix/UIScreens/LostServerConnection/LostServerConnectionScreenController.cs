@@ -87,12 +87,7 @@ namespace SollaRix.UIScreens.LostServerConnection
             {
                 // While the server is on maintenance this screen always stays hidden, even when
                 // asked to show.
-                bool shown = !ConnectionScenario.Instance.IsServerOnMaintenance && show;
-                if (shown && !_container.activeSelf)
-                {
-                    Debug.Log("Lost server connection screen shown");
-                }
-                _container.SetActive(shown);
+                _container.SetActive(!ConnectionScenario.Instance.IsServerOnMaintenance && show);
             }
         }
 
