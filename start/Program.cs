@@ -15,8 +15,8 @@ namespace SollaRix.Start
     /// Commands (one a frame, in order):
     /// tap X Y [FINGERS] | tapcell X Z | swipe X1 Y1 X2 Y2 | key KEYCODE down|up | click NAME-OR-PATH |
     /// submit NAME-OR-PATH TEXT | show NAME-OR-PATH | pause | resume | wait SECONDS | quit. Runs until quit, Ctrl+C or
-    /// Application.Quit; the end of standard input stops nothing. --editor (or SOLLARIX_EDITOR=1) builds the main
-    /// level with the editor's start behaviour.
+    /// Application.Quit; the end of standard input stops nothing. --editor (or SOLLARIX_EDITOR=1) plays the main
+    /// level with the editor's start behaviour; --character-test plays the character sandbox.
     /// </summary>
     public static class Program
     {
@@ -46,7 +46,9 @@ namespace SollaRix.Start
 
             Scenes.EditorStart = Array.IndexOf(args, "--editor") >= 0 || Environment.GetEnvironmentVariable("SOLLARIX_EDITOR") == "1";
             Scenes.Register();
-            EngineHost.LoadScene(0);
+            // The editor plays the main level as it is open in the editor, without the loading scene; --character-test
+            // plays the character sandbox's scene.
+            EngineHost.LoadScene(Array.IndexOf(args, "--character-test") >= 0 ? Scenes.CharacterTestSceneIndex : Scenes.EditorStart ? 1 : 0);
 
             s_Clock.Start();
             long frames = 0;
