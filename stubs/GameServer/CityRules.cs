@@ -182,36 +182,37 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// The storages of one resource as the client counts them (BuildingProcessScenario.GatherStorageState):
-		/// the town hall's share (the player's amount up to the town-hall capacity) and each storage building.
+		/// the town hall's share (the player's amount up to the town-hall capacity) and each storage building,
+		/// a building being upgraded at its previous level.
 		/// </summary>
 		public IList<ResourceStorageState> GatherStorageState(PlayerState state, ResourceTypes resourceType)
 		{
 			// The town-hall capacities follow the city.
 			GetPlayer(state);
 			var storages = new List<ResourceStorageState>();
+			var buildings = state.Finished.Select(b => new { Id = b.TowerBuildingClientId, Item = _design.GetCatalogItem(b.TowerBuildingServerId), b.Amount })
+				.Concat(state.Progress.Where(p => p.TbOperation == TbOperations.Upgrade).Select(p => new { Id = p.ClientId, Item = PreviousLevel(_design.GetCatalogItem(p.TowerBuildingId)), p.Amount }));
 
-			foreach (TbBuiltContainer built in state.Finished)
+			foreach (var building in buildings)
 			{
-				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
-
-				if (item.TowerBuildingType == TbTypes.TownHall)
+				if (building.Item.TowerBuildingType == TbTypes.TownHall)
 				{
 					storages.Add(new ResourceStorageState
 					{
-						Id = built.TowerBuildingClientId,
+						Id = building.Id,
 						ResourceType = resourceType,
 						Capacity = resourceType == ResourceTypes.Gold ? state.Player.TowerHouseGoldCapacity : state.Player.TowerHouseManaCapacity,
 						Quantity = resourceType == ResourceTypes.Gold ? state.Player.Gold : state.Player.Mana
 					});
 				}
-				else if (item.ResourceType == resourceType && (item.TowerBuildingType == TbTypes.GoldStorage || item.TowerBuildingType == TbTypes.ManaStorage))
+				else if (building.Item.ResourceType == resourceType && (building.Item.TowerBuildingType == TbTypes.GoldStorage || building.Item.TowerBuildingType == TbTypes.ManaStorage))
 				{
 					storages.Add(new ResourceStorageState
 					{
-						Id = built.TowerBuildingClientId,
+						Id = building.Id,
 						ResourceType = resourceType,
-						Capacity = item.ResourceCapacity,
-						Quantity = built.Amount
+						Capacity = building.Item.ResourceCapacity,
+						Quantity = building.Amount
 					});
 				}
 			}
@@ -224,13 +225,20 @@ namespace SollaRix.GameServer
 			foreach (ResourceStorageState storage in storages)
 			{
 				TbBuiltContainer built = state.GetFinished(storage.Id);
+				TBDevContainer progress = state.GetProgress(storage.Id);
+				int catalogId = built != null ? built.TowerBuildingServerId : progress.TowerBuildingId;
 
-				if (_design.GetCatalogItem(built.TowerBuildingServerId).TowerBuildingType != TbTypes.TownHall)
+				if (_design.GetCatalogItem(catalogId).TowerBuildingType == TbTypes.TownHall)
+				{
+					if (resourceType == ResourceTypes.Gold)
+						state.Player.Gold = storage.Quantity;
+					else
+						state.Player.Mana = storage.Quantity;
+				}
+				else if (built != null)
 					built.Amount = storage.Quantity;
-				else if (resourceType == ResourceTypes.Gold)
-					state.Player.Gold = storage.Quantity;
 				else
-					state.Player.Mana = storage.Quantity;
+					progress.Amount = storage.Quantity;
 			}
 		}
 
