@@ -846,8 +846,8 @@ namespace SollaRix.Client.Network.Scenarios
                         component.CatalogId = catalogId;
                         component.Type = ReferenceDataScenario.Instance.GetCatalogItem(catalogId).Title;
                     }
-                    }
                 }
+            }
         }
         
         [Obsolete]
