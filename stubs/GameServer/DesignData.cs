@@ -16,7 +16,8 @@ namespace SollaRix.GameServer
 	/// design.json: "Design" is the design repository as the client gets it (member names as in the
 	/// 002 containers, enums by name, times as "d.hh:mm:ss"; a trap's or an ultimate's data names its
 	/// container class in "Kind"), "StartingPlayer" and "StartingCity" what a new player gets,
-	/// "PveMaps" the campaign maps.
+	/// "PveMaps" the campaign maps,
+	/// "PveMapLayouts" their layouts.
 	/// </summary>
 	public sealed class DesignData
 	{
@@ -30,6 +31,8 @@ namespace SollaRix.GameServer
 		public TbBuiltContainer[] StartingCity { get; set; }
 
 		public MapGeneralInfoContainer[] PveMaps { get; set; }
+
+		public PveMapLayout[] PveMapLayouts { get; set; }
 
 		public TbCatalogItemContainer GetCatalogItem(int towerBuildingId)
 		{

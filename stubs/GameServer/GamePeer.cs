@@ -5,7 +5,9 @@ using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Interfaces;
 
@@ -123,6 +125,12 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
+					return;
+				case OperationTypes.Map:
+					OnMap(connection, session, (MapOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Raid:
+					OnRaid(connection, session, (RaidOpTypes) msg.ReadByte(), msg);
 					return;
 			}
 

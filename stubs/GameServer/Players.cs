@@ -116,7 +116,7 @@ namespace SollaRix.GameServer
 				BuildingBoosts = new TbBoostInfoItemContainer[0],
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
 				Events = new EventItemContainer[0],
-				PveMaps = _design.PveMaps,
+				PveMaps = GetPveMaps(state),
 				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
 				PlayerAchievements = new PlayerAchievementEntryContainer[0],
 				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
