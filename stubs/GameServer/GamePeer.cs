@@ -4,9 +4,13 @@ using System.Security.Cryptography;
 using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
+using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Gems;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
+using SollaRix.Services.Enums.Shield;
 using SollaRix.Services.Interfaces;
 
 namespace SollaRix.GameServer
@@ -63,6 +67,8 @@ namespace SollaRix.GameServer
 		{
 			bool any = false;
 			NetIncomingMessage msg;
+
+			CheckShields();
 
 			while ((msg = _server.ReadMessage()) != null)
 			{
@@ -123,6 +129,18 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
+					return;
+				case OperationTypes.Champions:
+					OnChampions(connection, session, (CharOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Gems:
+					OnGems(connection, session, (GemsOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Raid:
+					OnRaid(connection, session, (RaidOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Shield:
+					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
 					return;
 			}
 

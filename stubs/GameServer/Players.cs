@@ -108,8 +108,8 @@ namespace SollaRix.GameServer
 			return new InstanceDataRepositoryContainer
 			{
 				Player = GetPlayer(state),
-				Champions = new PlayerChampionContainer[0],
-				ChampionsForBuildings = new PlayerChampionBuildingContainer[0],
+				Champions = GetChampions(state),
+				ChampionsForBuildings = GetChampionsForBuildings(state),
 				ChampionGraves = new ChampionGraveLocationContainer[0],
 				ProgressBuildings = new TBDevContainer[0],
 				FinishedBuildings = state.Finished.ToArray(),

@@ -319,10 +319,21 @@ namespace UnityEngine
             return asset;
         }
 
-        /// <summary>A prefab's data may list more components: "$components": [{ "$type": "Namespace.Type", field: value, ... }].</summary>
+        /// <summary>
+        /// A prefab's data may list more components: "$components": [{ "$type": "Namespace.Type", field: value, ... }], and
+        /// children: "$children": [{ "name": "Child", "$components": [...] }].
+        /// </summary>
         private static void AddDataComponents(GameObject go, JsonElement data)
         {
             JsonElement list;
+            if (data.ValueKind == JsonValueKind.Object && data.TryGetProperty("$children", out list) && list.ValueKind == JsonValueKind.Array)
+                foreach (JsonElement child in list.EnumerateArray())
+                {
+                    JsonElement name;
+                    var childObject = new GameObject(child.TryGetProperty("name", out name) ? name.GetString() : "GameObject", false);
+                    childObject.transform.SetParent(go.transform, false);
+                    AddDataComponents(childObject, child);
+                }
             if (data.ValueKind != JsonValueKind.Object || !data.TryGetProperty("$components", out list) || list.ValueKind != JsonValueKind.Array) return;
             foreach (JsonElement entry in list.EnumerateArray())
             {

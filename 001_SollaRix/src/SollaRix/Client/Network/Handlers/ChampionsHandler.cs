@@ -87,6 +87,11 @@ namespace SollaRix.Client.Network.Handlers
                         NetworkLogic.Proxy.Pull(OperationTypes.Champions, (byte) CharOpTypes.PreparationStart, startChampionPreparationRes, ComparingPreparationStart);
                             StartChampionPreparationResponse.SafeInvoke(startChampionPreparationRes);
                         break;
+                    case CharOpTypes.UpgradeStart:
+                        var startChampionUpgradeRes = NetworkLogic.GetObject<PlayerChampionContainer>(inc);
+                        NetworkLog.ValidateOpResult(startChampionUpgradeRes, opType);
+                        StartChampionUpgradeResponse.SafeInvoke(startChampionUpgradeRes);
+                        break;
                     case CharOpTypes.GetChampionsForBuildings:
                         var getChampionsBuildingsResponse = NetworkLogic.GetObject<PlayerChampionsBuildingsContainer>(inc);
                         NetworkLog.ValidateOpResult(getChampionsBuildingsResponse, opType);
