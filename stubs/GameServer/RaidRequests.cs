@@ -73,27 +73,6 @@ namespace SollaRix.GameServer
 
 			return state.PveMaps;
 		}
-
-		/// <summary>
-		/// The energy the player has now: what was left at the last update, restored since then at
-		/// the town hall's EnergyRestoreSpeed (a second) up to its MaxEnergy.
-		/// </summary>
-		public float UpdateEnergy(PlayerState state)
-		{
-			TbCatalogItemContainer townHall = state.Finished
-				.Select(b => _design.GetCatalogItem(b.TowerBuildingServerId))
-				.FirstOrDefault(item => item.TowerBuildingType == TbTypes.TownHall);
-			DateTime now = DateTime.UtcNow;
-
-			if (townHall != null && state.Player.Energy < townHall.MaxEnergy)
-			{
-				float restored = (float) (now - state.Player.LastEnergyUpdateTime).TotalSeconds * townHall.EnergyRestoreSpeed;
-				state.Player.Energy = Math.Min(townHall.MaxEnergy, state.Player.Energy + restored);
-			}
-
-			state.Player.LastEnergyUpdateTime = now;
-			return state.Player.Energy;
-		}
 	}
 
 	public sealed partial class GamePeer
@@ -219,6 +198,10 @@ namespace SollaRix.GameServer
 				case RaidOpTypes.Complete:
 					Send(connection, session, OperationTypes.Raid, (byte) opType, OnRaidComplete(session, ContainerSerializer.Read<TotalRaidContainer>(msg)));
 					return;
+
+				case RaidOpTypes.InstantEnergyRestore:
+					OnInstantEnergyRestore(connection, session, opType, msg);
+					return;
 			}
 
 			Log("no answer for Raid sub-op {0}", opType);
@@ -254,7 +237,7 @@ namespace SollaRix.GameServer
 				return NotLoggedIn(request);
 
 			PlayerState state = session.Player;
-			float energy = _players.UpdateEnergy(state);
+			float energy = CurrentEnergy(state);
 			state.Player.Energy = Math.Max(0, energy - Math.Max(0, request.Energy));
 
 			Log("player {0} spent {1} energy, {2} left", state.Player.Id, request.Energy, state.Player.Energy);
