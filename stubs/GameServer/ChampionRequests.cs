@@ -11,6 +11,7 @@ using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.TowerBuildings;
+using SollaRix.Services.Gems;
 
 namespace SollaRix.GameServer
 {
@@ -177,32 +178,23 @@ namespace SollaRix.GameServer
 			TbTypes type = upgrade ? TbTypes.Forge : TbTypes.Tavern;
 
 			if (building == null || entry == null || !_players.IsBuilding(building.TowerBuildingServerId, type))
-				return Refused(request, "No such " + type + " or champion");
+				return Refused(state, request, "No such " + type + " or champion");
 
 			PlayerChampionContainer[] champions = _players.GetChampions(state);
 
 			if (!_players.GetChampionsForBuildings(state).Any(o => o.PlayerTbClientId == building.TowerBuildingClientId && o.CharId == entry.Id))
-				return Refused(request, "The " + type + " doesn't offer champion " + entry.Id);
+				return Refused(state, request, "The " + type + " doesn't offer champion " + entry.Id);
 
 			TimeSpan time = upgrade ? entry.UpgradeTime : entry.PreparationTime;
-			int gems = upgrade ? 0 : (int) Math.Round(entry.PreparationPrice);
+			var prices = new Dictionary<ResourceTypes, int>
+			{
+				{ ResourceTypes.Gems, (upgrade ? 0 : (int) Math.Round(entry.PreparationPrice)) + (request.InstantlyReady ? time.ConvertToGems(_players.GemsTimePriceLevels) : 0) },
+				{ ResourceTypes.Mana, upgrade ? (int) entry.UpgradePrice : 0 }
+			};
 
-			if (request.InstantlyReady)
-				gems += GemsForTime(time);
+			if (!_players.DiscardResources(state, prices, request.TopUpMissingResources))
+				return Refused(state, request, "Not enough " + (upgrade ? "mana or gems" : "gems") + ": " + prices[ResourceTypes.Gems] + " gems, " + prices[ResourceTypes.Mana] + " mana needed");
 
-			int mana = upgrade ? (int) entry.UpgradePrice : 0;
-			int missing = Math.Max(0, mana - ResourceAmount(state, ResourceTypes.Mana));
-
-			if (missing > 0 && !request.TopUpMissingResources)
-				return Refused(request, "Not enough mana: " + mana + " needed");
-
-			gems += missing > 0 ? GemsForResources(missing) : 0;
-
-			if (state.Player.Crystals < gems)
-				return Refused(request, "Not enough gems: " + gems + " needed");
-
-			state.Player.Crystals -= gems;
-			TakeResources(state, ResourceTypes.Mana, mana - missing);
 			state.Champions.RemoveAll(c => c.PreparationTavern == building.TowerBuildingClientId);
 			state.Champions.Add(new PlayerChampionContainer
 			{
@@ -226,15 +218,14 @@ namespace SollaRix.GameServer
 			PlayerChampionContainer champion = FindChampion(state, request);
 
 			if (champion == null)
-				return Refused(request, "No such champion in training");
+				return Refused(state, request, "No such champion in training");
 
 			TimeSpan remains = champion.PreparationStart + _players.ChampionTime(champion) - DateTime.UtcNow;
-			int gems = remains > TimeSpan.Zero ? GemsForTime(remains) : 0;
+			int gems = remains > TimeSpan.Zero ? remains.ConvertToGems(_players.GemsTimePriceLevels) : 0;
 
-			if (state.Player.Crystals < gems)
-				return Refused(request, "Not enough gems: " + gems + " needed");
+			if (!_players.DiscardResources(state, ResourceTypes.Gems, gems, false))
+				return Refused(state, request, "Not enough gems: " + gems + " needed");
 
-			state.Player.Crystals -= gems;
 			champion.PreparationStart = DateTime.UtcNow - _players.ChampionTime(champion);
 			Log("player {0} finished champion {1} at once for {2} gems ({3} left)", state.Player.Id, champion.CatalogId, gems, remains);
 
@@ -252,12 +243,12 @@ namespace SollaRix.GameServer
 			_players.GetChampions(state);
 
 			if (champion == null || champion.PreparationFinished)
-				return Refused(request, "Nothing to cancel");
+				return Refused(state, request, "Nothing to cancel");
 
 			state.Champions.Remove(champion);
 
 			if (_players.IsBuilding(champion.TowerBuildingId, TbTypes.Forge))
-				GiveResources(state, ResourceTypes.Gold, (int) (_players.GetChampion(champion.CatalogId).UpgradePrice / 2.0f));
+				_players.DispenseResources(state, ResourceTypes.Gold, (int) (_players.GetChampion(champion.CatalogId).UpgradePrice / 2.0f));
 
 			return Answer(state, request);
 		}
@@ -270,7 +261,7 @@ namespace SollaRix.GameServer
 			PlayerChampionContainer champion = state.Champions.Find(c => c.PreparationTavern == request.PreparationTavern && c.CatalogId == request.CatalogId);
 
 			if (champion == null)
-				return Refused(request, "No such champion");
+				return Refused(state, request, "No such champion");
 
 			state.Champions.Remove(champion);
 			return Answer(state, request);
@@ -283,22 +274,13 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// The request's identity (what the client's proxy compares) with the result.
+		/// The request's identity (what the client's proxy compares) with the result. A refused
+		/// request gets Error, on which the client reloads the player.
 		/// </summary>
 		private PlayerChampionContainer Answer(PlayerState state, PlayerChampionContainer request)
 		{
 			_players.GetChampions(state);
 			request.OpResult = OperationResult.Ok;
-			return request;
-		}
-
-		/// <summary>
-		/// The client's failure answer: it reloads the player from the server.
-		/// </summary>
-		private static PlayerChampionContainer Refused(PlayerChampionContainer request, string reason)
-		{
-			request.OpResult = OperationResult.Error;
-			request.DebugMessage = reason;
 			return request;
 		}
 	}

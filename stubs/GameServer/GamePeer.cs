@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
+using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Gems;
@@ -11,6 +12,7 @@ using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Enums.Shield;
+using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Interfaces;
 
 namespace SollaRix.GameServer
@@ -68,8 +70,6 @@ namespace SollaRix.GameServer
 			bool any = false;
 			NetIncomingMessage msg;
 
-			CheckShields();
-
 			while ((msg = _server.ReadMessage()) != null)
 			{
 				any = true;
@@ -84,6 +84,8 @@ namespace SollaRix.GameServer
 				}
 			}
 
+			PushEndedBoosts();
+			CheckShields();
 			return any;
 		}
 
@@ -130,8 +132,16 @@ namespace SollaRix.GameServer
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
 					return;
+				case OperationTypes.BuildProcess:
+					OnBuildProcess(connection, session, (TbDevelopOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.BoostProcess:
+					OnBoostProcess(connection, session, (BoostOpTypes) msg.ReadByte(), msg);
+					return;
 				case OperationTypes.Champions:
-					OnChampions(connection, session, (CharOpTypes) msg.ReadByte(), msg);
+					var charOp = (CharOpTypes) msg.ReadByte();
+					if (!OnChampionGraves(connection, session, charOp, msg))
+						OnChampions(connection, session, charOp, msg);
 					return;
 				case OperationTypes.Gems:
 					OnGems(connection, session, (GemsOpTypes) msg.ReadByte(), msg);

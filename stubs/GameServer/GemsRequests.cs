@@ -1,11 +1,12 @@
-// Stand-in for the game server (not the real server): what the player buys with gems (resources, energy) and the gem prices.
+// Stand-in for the game server (not the real server): what the player buys with gems: resources and energy.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Lidgren.Network;
+using SollaRix.Services.Algorithms.Resources;
 using SollaRix.Services.Containers.Gems;
 using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
-using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Gems;
 using SollaRix.Services.Enums.Network;
@@ -39,19 +40,19 @@ namespace SollaRix.GameServer
 				return;
 			}
 
-			int free = ResourceCapacity(state, request.ResourceType) - ResourceAmount(state, request.ResourceType);
-			int amount = Math.Min((int) (ResourceCapacity(state, request.ResourceType) * request.ResourcePercent), free);
-			int gems = amount > 0 ? GemsForResources(amount) : 0;
+			IList<ResourceStorageState> storages = _players.GatherStorageState(state, request.ResourceType);
+			int capacity = storages.Sum(s => s.Capacity);
+			int amount = Math.Min((int) (capacity * request.ResourcePercent), capacity - storages.Sum(s => s.Quantity));
+			int gems = amount > 0 ? (int) ((long) amount).ConvertResourcesToGems(_players.GemsResourcesPriceLevels) : 0;
 
-			if (amount <= 0 || state.Player.Crystals < gems)
+			if (amount <= 0 || !_players.DiscardResources(state, ResourceTypes.Gems, gems, false))
 			{
 				request.OpResult = OperationResult.Error;
 				request.DebugMessage = amount <= 0 ? "No room for " + request.ResourceType : "Not enough gems: " + gems + " needed";
 			}
 			else
 			{
-				state.Player.Crystals -= gems;
-				GiveResources(state, request.ResourceType, amount);
+				_players.DispenseResources(state, request.ResourceType, amount);
 				request.GemsAmount = gems;
 				request.OpResult = OperationResult.Ok;
 			}
@@ -83,16 +84,15 @@ namespace SollaRix.GameServer
 
 			TbCatalogItemContainer townHall = TownHall(state);
 			float missing = townHall.MaxEnergy - CurrentEnergy(state);
-			int gems = missing > 0 ? GemsForTime(TimeSpan.FromSeconds(missing / townHall.EnergyRestoreSpeed)) : 0;
+			int gems = missing > 0 ? TimeSpan.FromSeconds(missing / townHall.EnergyRestoreSpeed).ConvertToGems(_players.GemsTimePriceLevels) : 0;
 
-			if (missing <= 0 || state.Player.Crystals < gems)
+			if (missing <= 0 || !_players.DiscardResources(state, ResourceTypes.Gems, gems, false))
 			{
 				request.OpResult = OperationResult.Error;
 				request.DebugMessage = missing <= 0 ? "Energy is full" : "Not enough gems: " + gems + " needed";
 			}
 			else
 			{
-				state.Player.Crystals -= gems;
 				state.Player.Energy = townHall.MaxEnergy;
 				state.Player.LastEnergyUpdateTime = DateTime.UtcNow;
 				request.Energy = missing;
@@ -122,45 +122,6 @@ namespace SollaRix.GameServer
 			state.Player.Energy = Math.Min(townHall.MaxEnergy, state.Player.Energy + restored);
 			state.Player.LastEnergyUpdateTime = now;
 			return state.Player.Energy;
-		}
-
-		/// <summary>
-		/// A time in gems, by GemsMath and the design's GemsToTimePriceLevels.
-		/// </summary>
-		private int GemsForTime(TimeSpan time)
-		{
-			return time.ConvertToGems(_design.Design.GemsToTimePriceLevels.Select(l => new GemsPriceLevel { TimeSpan = l.TimeSpan, Price = l.Gems }).ToArray());
-		}
-
-		/// <summary>
-		/// An amount of gold or mana in gems, by GemsResourcesMath and the design's GemsResourcesPriceLevels.
-		/// </summary>
-		private int GemsForResources(int amount)
-		{
-			return (int) ((long) amount).ConvertResourcesToGems(_design.Design.GemsResourcesPriceLevels.Select(l => new GemsResourcesPriceLevel { Resources = l.Resourses, Price = l.Gems }).ToArray());
-		}
-
-		private int ResourceAmount(PlayerState state, ResourceTypes type)
-		{
-			return type == ResourceTypes.Gold ? state.Player.Gold : state.Player.Mana;
-		}
-
-		private int ResourceCapacity(PlayerState state, ResourceTypes type)
-		{
-			return state.Finished.Select(b => _design.GetCatalogItem(b.TowerBuildingServerId)).Sum(i => type == ResourceTypes.Gold ? i.GoldCapacity : i.ManaCapacity);
-		}
-
-		private void TakeResources(PlayerState state, ResourceTypes type, int amount)
-		{
-			GiveResources(state, type, -amount);
-		}
-
-		private void GiveResources(PlayerState state, ResourceTypes type, int amount)
-		{
-			if (type == ResourceTypes.Gold)
-				state.Player.Gold = Math.Min(ResourceCapacity(state, type), state.Player.Gold + amount);
-			else
-				state.Player.Mana = Math.Min(ResourceCapacity(state, type), state.Player.Mana + amount);
 		}
 	}
 }

@@ -5,6 +5,7 @@ using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.References.Shield;
 using SollaRix.Services.Containers.Shield;
+using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Shield;
 
@@ -63,11 +64,10 @@ namespace SollaRix.GameServer
 				request.DebugMessage = "No shield " + request.Id;
 			else if (cooldownEnds > now)
 				request.DebugMessage = "Shield " + request.Id + " cools down for " + (cooldownEnds - now);
-			else if (state.Player.Crystals < shield.PriceInGems)
+			else if (!_players.DiscardResources(state, ResourceTypes.Gems, shield.PriceInGems, false))
 				request.DebugMessage = "Not enough gems: " + shield.PriceInGems + " needed";
 			else
 			{
-				state.Player.Crystals -= shield.PriceInGems;
 				state.ShieldEnds = (state.ShieldEnds > now ? state.ShieldEnds : now) + shield.DurationSpan;
 				state.ShieldCooldownEnds[shield.Id] = now + shield.CooldownSpan;
 				state.ShieldEndTold = false;
