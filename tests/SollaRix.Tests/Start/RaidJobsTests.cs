@@ -73,6 +73,8 @@ namespace SollaRix.Tests.Start
 			EngineHost.Reset();
 			BuildingsManager.Instance.Finished.Clear();
 			BuildingsManager.Instance.Progress.Clear();
+			// Nor does the next run find this run's contexts.
+			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
 			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
 			EngineHost.DataPath = null;
 			server.StandardInput.Close();
