@@ -39,7 +39,7 @@ namespace SollaRix.Tests.Start
 		/// A file of a project's built output (this assembly's is
 		/// root/tests/SollaRix.Tests/bin/configuration/framework).
 		/// </summary>
-		private static string Built(string project, string file)
+		internal static string Built(string project, string file)
 		{
 			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
 			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
@@ -54,7 +54,7 @@ namespace SollaRix.Tests.Start
 		/// A program run with dotnet, both its streams gathered. Disposing closes its standard
 		/// input (the server stops on that) and kills what is left.
 		/// </summary>
-		private sealed class Run : IDisposable
+		internal sealed class Run : IDisposable
 		{
 			private readonly Process process = new Process();
 			private readonly List<string> lines = new List<string>();
@@ -126,7 +126,7 @@ namespace SollaRix.Tests.Start
 		/// On the ports the client's data names; a port still held (another run's server going
 		/// away) is tried again for a few seconds.
 		/// </summary>
-		private static Run Server(params string[] arguments)
+		internal static Run Server(params string[] arguments)
 		{
 			var clock = Stopwatch.StartNew();
 			while (true)
