@@ -129,11 +129,11 @@ namespace SollaRix.Tests.Start
 			EngineHost.LoadScene(0);
 			// The client's singletons outlive a test: the city is this run's once the server sent it.
 			Assert.True(RunUntil(() => ServerLog.Contains("instance repository") && InContext(LocalContextType.CityBuilderPlayerMap) && TavernsManager.Instance.TavernsCount > 0, 30), ServerLog);
-			TavernAvatar tavern = TavernsManager.Instance.Taverns.First();
-			tavern.StartChampionPreparation(1);
-			Assert.True(RunUntil(() => ServerLog.Contains("PreparationStart"), 10), ServerLog);
-			tavern.InstantFinishChampionPreparation();
-			// A training begun makes the client load the player again.
+			// A training begun and one finished each make the client load the player again.
+			TavernsManager.Instance.Taverns.First().StartChampionPreparation(1);
+			Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10), ServerLog);
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap) && TavernsManager.Instance.Taverns.Any(t => t.IsPreparingCharacter), 30), ServerLog);
+			TavernsManager.Instance.Taverns.First().InstantFinishChampionPreparation();
 			Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10), ServerLog);
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap) && TavernsManager.Instance.GetPreparedChampionTypes().Length == 1, 30), ServerLog);
 			Wait(1);
