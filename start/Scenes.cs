@@ -211,9 +211,8 @@ namespace SollaRix.Start
 
         /// <summary>
         /// The live object with that name, or whose path ("UI Root/GameUI/...") is or ends with that text, or that holds a
-        /// component of that type name (e.g. PlayerCastleScreen); NAME#N is the
-        /// Nth of several (in the order Matches gives: active ones first, then as they were made). Without #N the first
-        /// is taken and the others are listed.
+        /// component of that type name (e.g. PlayerCastleScreen); NAME#N is the Nth of several (active ones first, then
+        /// as they were made). Without #N the first is taken and all are listed.
         /// </summary>
         public static GameObject Find(string nameOrPath)
         {
@@ -266,6 +265,7 @@ namespace SollaRix.Start
         /// <summary>The screen point (pixels from the bottom left) where the city's camera shows a world point: the inverse of its ScreenPointToRay.</summary>
         public static Vector2 ScreenPoint(Vector3 world)
         {
+            if (CameraController.Instance == null) throw new ArgumentException("the main level has no camera yet");
             UnityEngine.Camera camera = CameraController.Camera.ActiveCamera;
             Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (world - camera.transform.position);
             float x, y;
@@ -304,7 +304,10 @@ namespace SollaRix.Start
         private static HashSet<GameObject> s_Roots = new HashSet<GameObject>();
         private static HashSet<GameObject> s_OpenScreens = new HashSet<GameObject>();
 
-        /// <summary>Logs one line when one of a UI root's screens (its children) opens: becomes active, or comes active.</summary>
+        /// <summary>
+        /// Logs one line when one of a UI root's screens opens: a child of the root, or a part a screen shows (a child
+        /// of an open screen), becomes active or comes active.
+        /// </summary>
         public static void LogOpenedScreens()
         {
             var roots = new HashSet<GameObject>();
@@ -312,11 +315,17 @@ namespace SollaRix.Start
             foreach (GameObject root in EngineHost.AllGameObjects.Where(go => go.transform.parent == null && go.name.StartsWith("UI Root", StringComparison.Ordinal)))
             {
                 roots.Add(root);
-                foreach (Transform child in root.transform)
+                foreach (Transform screen in root.transform)
                 {
-                    if (!child.gameObject.activeInHierarchy) continue;
-                    open.Add(child.gameObject);
-                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(child.gameObject)) Console.WriteLine("[host] screen opened: " + Path(child.gameObject));
+                    if (!screen.gameObject.activeInHierarchy) continue;
+                    open.Add(screen.gameObject);
+                    if (s_Roots.Contains(root) && !s_OpenScreens.Contains(screen.gameObject)) Console.WriteLine("[host] screen opened: " + Path(screen.gameObject));
+                    foreach (Transform part in screen)
+                    {
+                        if (!part.gameObject.activeInHierarchy) continue;
+                        open.Add(part.gameObject);
+                        if (s_OpenScreens.Contains(screen.gameObject) && !s_OpenScreens.Contains(part.gameObject)) Console.WriteLine("[host] screen opened: " + Path(part.gameObject));
+                    }
                 }
             }
             s_Roots = roots;
