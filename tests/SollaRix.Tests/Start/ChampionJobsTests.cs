@@ -27,13 +27,15 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// The client logged in and showing its city.
+		/// The client logged in and showing its city and its figures.
 		/// </summary>
 		private Run LoggedIn()
 		{
 			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
 			var client = new Run(StartJobsTests.Built("start", "SollaRix.Start.dll"), environment);
 			Assert.True(client.WaitFor("to CityBuilderPlayerMap", 40), client.Output);
+			// The castle screen shows the player's figures on its next update.
+			client.Send("wait 2");
 			return client;
 		}
 
