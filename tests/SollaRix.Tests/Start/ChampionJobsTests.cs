@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Threading;
+using SollaRix.Services.Gems;
 using Xunit;
 using Run = SollaRix.Tests.Start.StartJobsTests.Run;
 
@@ -82,6 +84,138 @@ namespace SollaRix.Tests.Start
 			client.Send("wait 1");
 			client.Send("click PayWithCrystalsScenario/payWithCrystalsMessageBox/AcceptButtonController");
 			client.Send("wait 1");
+		}
+
+		private JsonElement Champion(int id)
+		{
+			return design.GetProperty("Design").GetProperty("Champions").EnumerateArray().Single(c => c.GetProperty("Id").GetInt32() == id);
+		}
+
+		/// <summary>
+		/// A label's text as `show` prints it.
+		/// </summary>
+		private static string Label(string shown, string path)
+		{
+			Match label = Regex.Match(shown, Regex.Escape(path) + " \"([^\"]*)\"");
+			Assert.True(label.Success, shown);
+			return label.Groups[1].Value;
+		}
+
+		/// <summary>
+		/// The tavern (cell 18,24 of the starting city) opens its palette; the knight's portrait trains one.
+		/// </summary>
+		private static void TrainKnight(Run client)
+		{
+			client.Send("tapcell 18 24");
+			client.Send("wait 1");
+			client.Send("click TavernContextUI/FunctionalButtonController");
+			client.Send("wait 1");
+			client.Send("click Knight/_portraitButtonController");
+		}
+
+		/// <summary>
+		/// The forge (cell 24,12) opens its window; its first item (the knight) shows the upgrade, whose button starts it.
+		/// </summary>
+		private static void UpgradeKnight(Run client)
+		{
+			client.Send("tapcell 24 12");
+			client.Send("wait 1");
+			client.Send("click MagicForgeContextUI/FunctionalButtonController");
+			client.Send("wait 1");
+			client.Send("click MagicForgeItem(Clone)/_mainButtonController#1");
+			client.Send("wait 1");
+			client.Send("click ChampionInfoWindow/UpgradeButton");
+		}
+
+		/// <summary>
+		/// Each champion answer makes the client load the player again from the server.
+		/// </summary>
+		private static void Reloaded(Run client, int loads)
+		{
+			Assert.True(WaitUntil(() => Regex.Matches(client.Output, "to CityBuilderPlayerMap").Count >= loads, 40), client.Output);
+			client.Send("wait 2");
+		}
+
+		[Fact]
+		public void AKnightTrainedInTheTavernIsReadyAfterItsTimeAndTheForgeUpgradesOne()
+		{
+			JsonElement knight = Champion(1);
+			JsonElement nextKnight = Champion(knight.GetProperty("NextId").GetInt32());
+			TimeSpan training = TimeSpan.Parse(knight.GetProperty("PreparationTime").GetString());
+			using (Run server = StartJobsTests.Server())
+			{
+				using (Run client = LoggedIn())
+				{
+					TrainKnight(client);
+					Assert.True(server.WaitFor("PreparationStart of 1 in building 6: Ok", 15), server.Output);
+					Reloaded(client, 2);
+					client.Send("tapcell 18 24");
+					Assert.Contains("[host] show UI Root/ContextUI/TavernTrainContextUI:", Show(client, "TavernTrainContextUI"));
+					Assert.Equal((Crystals - knight.GetProperty("PreparationPrice").GetInt32()).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
+					// The server's clock is the real one.
+					Thread.Sleep(training);
+					client.Send("quit");
+				}
+				// The next login's tavern holds the knight, trained: it shows him instead of its palette.
+				using (Run client = LoggedIn())
+				{
+					client.Send("tapcell 18 24");
+					client.Send("wait 1");
+					client.Send("click TavernContextUI/FunctionalButtonController");
+					string info = Show(client, "ChampionInfoWindow");
+					Assert.Equal(knight.GetProperty("Name").GetString(), Label(info, "ChampionInfoWindow/Title"));
+					Assert.Equal("Level 1", Label(info, "ChampionInfoWindow/Level"));
+
+					// The forge takes the next level's UpgradePrice in mana and shows the upgrade running.
+					int mana = int.Parse(Label(Show(client, "PlayerCastle"), "ElixirLabel/Label"));
+					UpgradeKnight(client);
+					Assert.True(server.WaitFor("UpgradeStart of " + nextKnight.GetProperty("Id").GetInt32() + " in building 8: Ok", 15), server.Output);
+					Reloaded(client, 2);
+					Assert.Equal((mana - nextKnight.GetProperty("UpgradePrice").GetInt32()).ToString(), Label(Show(client, "PlayerCastle"), "ElixirLabel/Label"));
+					client.Send("tapcell 24 12");
+					Assert.Contains("[host] show UI Root/ContextUI/MagicForgeProgressContextUI:", Show(client, "MagicForgeProgressContextUI"));
+					client.Send("quit");
+				}
+			}
+		}
+
+		[Fact]
+		public void AnInstantFinishTakesTheGemsOfTheTimeLeftAndFinishesAtOnce()
+		{
+			JsonElement nextKnight = Champion(Champion(1).GetProperty("NextId").GetInt32());
+			TimeSpan upgrade = TimeSpan.Parse(nextKnight.GetProperty("UpgradeTime").GetString());
+			GemsPriceLevel[] levels = design.GetProperty("Design").GetProperty("GemsToTimePriceLevels").EnumerateArray()
+				.Select(l => new GemsPriceLevel { TimeSpan = TimeSpan.Parse(l.GetProperty("TimeSpan").GetString()), Price = l.GetProperty("Gems").GetInt32() }).ToArray();
+			int gems = upgrade.ConvertToGems(levels);
+			// The seconds the upgrade runs before it is finished don't change its price.
+			Assert.Equal(gems, (upgrade - TimeSpan.FromMinutes(1)).ConvertToGems(levels));
+			using (Run server = StartJobsTests.Server())
+			{
+				using (Run client = LoggedIn())
+				{
+					UpgradeKnight(client);
+					Assert.True(server.WaitFor(": Ok", 15), server.Output);
+					Reloaded(client, 2);
+					client.Send("tapcell 24 12");
+					client.Send("wait 1");
+					Assert.Equal(gems.ToString(), Label(Show(client, "MagicForgeProgressContextUI"), "InstantCompleteProcessButtonController/Label"));
+					client.Send("click MagicForgeProgressContextUI/InstantCompleteProcessButtonController");
+					client.Send("wait 1");
+					client.Send("click ConfirmCrystalsMessageBox/AcceptButtonController");
+					Assert.True(server.WaitFor("finished champion " + nextKnight.GetProperty("Id").GetInt32() + " at once for " + gems + " gems", 15), server.Output);
+					Reloaded(client, 3);
+					Assert.Equal((Crystals - gems).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
+
+					// Done at once: the forge is free again and the tavern trains the upgraded knight.
+					client.Send("tapcell 24 12");
+					Assert.Contains("[host] show UI Root/ContextUI/MagicForgeContextUI:", Show(client, "MagicForgeContextUI"));
+					client.Send("tapcell 18 24");
+					client.Send("wait 1");
+					client.Send("click TavernContextUI/FunctionalButtonController");
+					Assert.Equal(nextKnight.GetProperty("PreparationPrice").GetInt32().ToString(), Label(Show(client, "TavernPalette/Grid/Knight"), "Knight/_preparationPriceLabel"));
+					client.Send("quit");
+				}
+			}
 		}
 
 		[Fact]
