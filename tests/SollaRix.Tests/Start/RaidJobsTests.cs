@@ -194,8 +194,8 @@ namespace SollaRix.Tests.Start
 			LogInWithAChampion();
 			Click("OpenBattleMapController");
 			Wait(2);
-			// The first live castle's attack button is the template's; the first map's castle is next.
-			Click("AttackButton#2");
+			// The first map's castle is the current level, the only one with an attack button.
+			Click("AttackButton");
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPvE), 15), ServerLog);
 			Click("_pveView/_raidButtonController");
 			Assert.True(RunUntil(() => InContext(LocalContextType.RaidPvE) && CharacterManager.Character != null, 15), ServerLog);
