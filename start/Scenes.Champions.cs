@@ -7,9 +7,7 @@ using Assets.Scripts.UIControllers.Scenarios;
 using Assets.Scripts.UIScreens.Builder.Buildings.MagicForge;
 using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionInfo;
 using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete;
-using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers;
 using Assets.Scripts.UIScreens.Builder.Shop;
-using SollaRix.Client.UI.ContextUI.SubControllers;
 using SollaRix.Client.UI.ContextUI;
 using UnityEngine;
 
@@ -30,29 +28,13 @@ namespace SollaRix.Start
             SetField(releaseBuilder, "payWithCrystalsScenario", payWithCrystals);
             SetField(Child(uiRoot, "UpgradeBuildingScenario").AddComponent<UIUpgradeBuildingScenario>(), "releaseBuilderScenario", releaseBuilder);
 
-            // The context panel's tavern and forge parts, each named for its building; what the code finds on them is as
-            // the placeholders hold it (e.g. "TavernContextUI/FunctionalButtonController" opens the palette).
+            // The context panel's tavern palette and forge window with their item templates, and the one champion info
+            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
             ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
-            GameObject panel = context.gameObject;
-            // One champion info window over both: the tavern's champion, and in the forge the upgrade with its button
-            // ("ChampionInfoWindow/UpgradeButton").
-            var championInfo = Hidden(uiRoot, "ChampionInfoWindow").AddComponent<ChampionInfoWindowController>();
-            context.Tavern = new ContextUIController.TavernControls
-            {
-                NormalContextUI = Hidden(panel, "TavernContextUI").AddComponent<BoostableContextUIController>(),
-                BoostedContextUI = Hidden(panel, "TavernBoostedContextUI").AddComponent<BoostableContextUIController>(),
-                TrainNormalContextUI = Hidden(panel, "TavernTrainContextUI").AddComponent<TavernTrainUIController>(),
-                TrainBoostContextUI = Hidden(panel, "TavernTrainBoostedContextUI").AddComponent<TavernTrainUIController>(),
-                ChampionInfoWindow = championInfo,
-                TavernPaletteWindow = TavernPalette(uiRoot, championInfo),
-                UIInstantChampionTrainScenario = payWithCrystals
-            };
-            context.MagicForge = new ContextUIController.MagicForgeControls
-            {
-                StallContextUI = Hidden(panel, "MagicForgeContextUI").AddComponent<FunctionalContextUIController>(),
-                ProgressContextUI = Hidden(panel, "MagicForgeProgressContextUI").AddComponent<ProgressContextUIController>(),
-                MainWindow = MagicForgeWindow(uiRoot, championInfo)
-            };
+            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
+            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
+            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
+            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
 
             // The shop's shields: an item is clicked by its name, e.g. "Shield1".
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
@@ -66,41 +48,29 @@ namespace SollaRix.Start
             }
         }
 
-        private static GameObject Hidden(GameObject parent, string name)
-        {
-            GameObject go = Child(parent, name);
-            go.SetActive(false);
-            return go;
-        }
-
         /// <summary>
-        /// The tavern's palette window (closed until a tavern opens it): one item a champion type, cloned from its
-        /// template and named for the type; "Knight/_portraitButtonController" trains that champion.
+        /// The tavern's palette: one item a champion type, cloned from its template and named for the type
+        /// ("TavernPaletteWindow/Grid/Knight/_portraitButtonController" trains a knight).
         /// </summary>
-        private static TavernPaletteWindow TavernPalette(GameObject uiRoot, ChampionInfoWindowController championInfo)
+        private static void TavernPalette(TavernPaletteWindow palette, ChampionInfoWindowController championInfo)
         {
-            GameObject window = Hidden(uiRoot, "TavernPalette");
-            var palette = window.AddComponent<TavernPaletteWindow>();
-            SetField(palette, "_paletteItemTemplate", Hidden(window, "TavernPaletteItem").AddComponent<TavernPaletteItemController>().gameObject);
+            GameObject window = palette.gameObject;
+            SetField(palette, "_paletteItemTemplate", Hidden<TavernPaletteItemController>(window, "TavernPaletteItem").gameObject);
             SetField(palette, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
             SetField(palette, "_championInfoWindowController", championInfo);
-            return palette;
         }
 
         /// <summary>
-        /// The magic forge's window (closed until a forge opens it): one item a champion type, cloned from its template
-        /// in the order of the tavern's types ("MagicForgeItem(Clone)/_mainButtonController#1" shows the first one's
-        /// upgrade, whose button starts it).
+        /// The magic forge's window: one item a champion type, cloned from its template in the order of the tavern's
+        /// types ("MainWindow/Grid/MagicForgeItem(Clone)/_mainButtonController#1" shows the first one's upgrade).
         /// </summary>
-        private static MagicForgeWindowController MagicForgeWindow(GameObject uiRoot, ChampionInfoWindowController championInfo)
+        private static void MagicForgeWindow(MagicForgeWindowController forge, ChampionInfoWindowController championInfo)
         {
-            GameObject window = Hidden(uiRoot, "MagicForgeWindow");
-            var forge = window.AddComponent<MagicForgeWindowController>();
-            SetField(forge, "_itemTemplate", Hidden(window, "MagicForgeItem").AddComponent<MagicForgeItemController>().gameObject);
+            GameObject window = forge.gameObject;
+            SetField(forge, "_itemTemplate", Hidden<MagicForgeItemController>(window, "MagicForgeItem").gameObject);
             SetField(forge, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
-            SetField(forge, "_championInfoWindow", championInfo);
             SetField(forge, "_itemsAmount", 2);
-            return forge;
+            SetField(forge, "_championInfoWindow", championInfo);
         }
     }
 }

@@ -108,7 +108,7 @@ namespace SollaRix.Tests.Start
 		{
 			client.Send("tapcell 18 24");
 			client.Send("wait 1");
-			client.Send("click TavernContextUI/FunctionalButtonController");
+			client.Send("click Tavern/NormalContextUI/FunctionalButtonController");
 			client.Send("wait 1");
 			client.Send("click Knight/_portraitButtonController");
 		}
@@ -120,7 +120,7 @@ namespace SollaRix.Tests.Start
 		{
 			client.Send("tapcell 24 12");
 			client.Send("wait 1");
-			client.Send("click MagicForgeContextUI/FunctionalButtonController");
+			client.Send("click MagicForge/StallContextUI/FunctionalButtonController");
 			client.Send("wait 1");
 			client.Send("click MagicForgeItem(Clone)/_mainButtonController#1");
 			client.Send("wait 1");
@@ -150,7 +150,7 @@ namespace SollaRix.Tests.Start
 					Assert.True(server.WaitFor("PreparationStart of 1 in building 6: Ok", 15), server.Output);
 					Reloaded(client, 2);
 					client.Send("tapcell 18 24");
-					Assert.Contains("[host] show UI Root/ContextUI/TavernTrainContextUI:", Show(client, "TavernTrainContextUI"));
+					Assert.Contains("[host] show UI Root/ContextUI/Tavern/TrainNormalContextUI:", Show(client, "Tavern/TrainNormalContextUI"));
 					Assert.Equal((Crystals - knight.GetProperty("PreparationPrice").GetInt32()).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
 					// The server's clock is the real one.
 					Thread.Sleep(training);
@@ -161,7 +161,7 @@ namespace SollaRix.Tests.Start
 				{
 					client.Send("tapcell 18 24");
 					client.Send("wait 1");
-					client.Send("click TavernContextUI/FunctionalButtonController");
+					client.Send("click Tavern/NormalContextUI/FunctionalButtonController");
 					string info = Show(client, "ChampionInfoWindow");
 					Assert.Equal(knight.GetProperty("Name").GetString(), Label(info, "ChampionInfoWindow/Title"));
 					Assert.Equal("Level 1", Label(info, "ChampionInfoWindow/Level"));
@@ -173,7 +173,7 @@ namespace SollaRix.Tests.Start
 					Reloaded(client, 2);
 					Assert.Equal((mana - nextKnight.GetProperty("UpgradePrice").GetInt32()).ToString(), Label(Show(client, "PlayerCastle"), "ElixirLabel/Label"));
 					client.Send("tapcell 24 12");
-					Assert.Contains("[host] show UI Root/ContextUI/MagicForgeProgressContextUI:", Show(client, "MagicForgeProgressContextUI"));
+					Assert.Contains("[host] show UI Root/ContextUI/MagicForge/ProgressContextUI:", Show(client, "MagicForge/ProgressContextUI"));
 					client.Send("quit");
 				}
 			}
@@ -198,21 +198,21 @@ namespace SollaRix.Tests.Start
 					Reloaded(client, 2);
 					client.Send("tapcell 24 12");
 					client.Send("wait 1");
-					Assert.Equal(gems.ToString(), Label(Show(client, "MagicForgeProgressContextUI"), "InstantCompleteProcessButtonController/Label"));
-					client.Send("click MagicForgeProgressContextUI/InstantCompleteProcessButtonController");
+					Assert.Equal(gems.ToString(), Label(Show(client, "MagicForge/ProgressContextUI"), "InstantCompleteProcessButtonController/Label"));
+					client.Send("click MagicForge/ProgressContextUI/InstantCompleteProcessButtonController");
 					client.Send("wait 1");
-					client.Send("click ConfirmCrystalsMessageBox/AcceptButtonController");
+					client.Send("click MagicForge/ConfirmCrystalsMessageBox/AcceptButtonController");
 					Assert.True(server.WaitFor("finished champion " + nextKnight.GetProperty("Id").GetInt32() + " at once for " + gems + " gems", 15), server.Output);
 					Reloaded(client, 3);
 					Assert.Equal((Crystals - gems).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
 
 					// Done at once: the forge is free again and the tavern trains the upgraded knight.
 					client.Send("tapcell 24 12");
-					Assert.Contains("[host] show UI Root/ContextUI/MagicForgeContextUI:", Show(client, "MagicForgeContextUI"));
+					Assert.Contains("[host] show UI Root/ContextUI/MagicForge/StallContextUI:", Show(client, "MagicForge/StallContextUI"));
 					client.Send("tapcell 18 24");
 					client.Send("wait 1");
-					client.Send("click TavernContextUI/FunctionalButtonController");
-					Assert.Equal(nextKnight.GetProperty("PreparationPrice").GetInt32().ToString(), Label(Show(client, "TavernPalette/Grid/Knight"), "Knight/_preparationPriceLabel"));
+					client.Send("click Tavern/NormalContextUI/FunctionalButtonController");
+					Assert.Equal(nextKnight.GetProperty("PreparationPrice").GetInt32().ToString(), Label(Show(client, "TavernPaletteWindow/Grid/Knight"), "Knight/_preparationPriceLabel"));
 					client.Send("quit");
 				}
 			}
