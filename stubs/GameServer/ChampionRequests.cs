@@ -233,8 +233,7 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// A training is dropped with no refund; a forge upgrade gives back half its price in gold,
-		/// as the client shows it.
+		/// Half the price back, as the client shows it: a training's in gems, a forge upgrade's in gold.
 		/// </summary>
 		private PlayerChampionContainer CancelChampion(PlayerState state, PlayerChampionContainer request)
 		{
@@ -247,8 +246,12 @@ namespace SollaRix.GameServer
 
 			state.Champions.Remove(champion);
 
+			ChampionsCatalogEntryContainer entry = _players.GetChampion(champion.CatalogId);
+
 			if (_players.IsBuilding(champion.TowerBuildingId, TbTypes.Forge))
-				_players.DispenseResources(state, ResourceTypes.Gold, (int) (_players.GetChampion(champion.CatalogId).UpgradePrice / 2.0f));
+				_players.DispenseResources(state, ResourceTypes.Gold, (int) (entry.UpgradePrice / 2.0f));
+			else
+				_players.DispenseResources(state, ResourceTypes.Gems, (int) Math.Round(entry.PreparationPrice / 2f));
 
 			return Answer(state, request);
 		}
