@@ -36,8 +36,20 @@ namespace SollaRix.Start
             MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
             context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
 
-            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
+            // The shop's crystal section fills a storage for gems ("GoldFillItem", "ManaFillItem"), asked in the scene's
+            // purchase box ("PurchaseResourceScenario/payWithCrystalsMessageBox/AcceptButtonController" buys).
+            var purchase = Child(uiRoot, "PurchaseResourceScenario").AddComponent<UIPurchaceResourceAmountForCrystalsScenario>();
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
+            var fills = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.CrystalSection);
+            foreach (string resource in new[] { "Gold", "Mana" })
+            {
+                var fill = Child(shop.CrystalSection.gameObject, resource + "FillItem").AddComponent<ResourceFillShopItemController>();
+                fill.Item = resource;
+                SetField(fill, "payWithCrystalsScenario", purchase);
+                fills.Add(fill);
+            }
+
+            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
             var items = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.ShieldSection);
             foreach (int id in ShieldItems)
             {
