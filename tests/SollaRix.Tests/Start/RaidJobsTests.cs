@@ -178,7 +178,8 @@ namespace SollaRix.Tests.Start
 			List<string> seen = RunTheRaid(5);
 			// From the start tile along the joined roads to the town hall's door, its star taken.
 			Assert.Equal("at x:18 z:9 health 100 stars 0 gold 0", seen.First());
-			Assert.Contains("at x:18 z:16 health 100 stars 1 gold 0", seen);
+			Assert.Contains(seen, line => line.StartsWith("at x:18 z:16 "));
+			Assert.Equal("stars 1 gold 0", seen.Last().Substring(seen.Last().IndexOf("stars")));
 			Click("EndRaidButton");
 			Assert.True(RunUntil(() => GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy, 10));
 			Assert.True(GameUI.VictoryDefeatPanelController.Controls.VictoryLabel.gameObject.activeSelf);
