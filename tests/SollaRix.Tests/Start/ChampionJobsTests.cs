@@ -29,11 +29,12 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// The client logged in and showing its city and its figures.
+		/// The client logged in and showing its city and its figures (another copy of it on the same
+		/// device: with its own data folder).
 		/// </summary>
-		private Run LoggedIn()
+		private Run LoggedIn(string data = null)
 		{
-			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
+			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", data ?? dataDir } };
 			var client = new Run(StartJobsTests.Built("start", "SollaRix.Start.dll"), environment);
 			Assert.True(client.WaitFor("to CityBuilderPlayerMap", 40), client.Output);
 			// The castle screen shows the player's figures on its next update.
@@ -215,6 +216,35 @@ namespace SollaRix.Tests.Start
 					Assert.Equal(nextKnight.GetProperty("PreparationPrice").GetInt32().ToString(), Label(Show(client, "TavernPaletteWindow/Grid/Knight"), "Knight/_preparationPriceLabel"));
 					client.Send("quit");
 				}
+			}
+		}
+
+		[Fact]
+		public void ATrainingTheServerFindsTooFewGemsForIsRefusedAndTheClientLoadsThePlayerAgain()
+		{
+			string otherData = Directory.CreateTempSubdirectory("sollarix-").FullName;
+			try
+			{
+				using (Run server = StartJobsTests.Server())
+				using (Run client = LoggedIn())
+				using (Run other = LoggedIn(otherData))
+				{
+					// The other copy spends all the gems; this one still shows them.
+					BuyShield(other, 3);
+					Assert.True(server.WaitFor("shield 3: Ok", 15), server.Output);
+					Assert.Equal(Crystals.ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
+					TrainKnight(client);
+					Assert.True(server.WaitFor("PreparationStart of 1 in building 6: Error Not enough gems", 15), server.Output);
+					Reloaded(client, 2);
+					// The gems the server holds, not the ones the client took.
+					Assert.Equal("0", Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
+					client.Send("quit");
+					other.Send("quit");
+				}
+			}
+			finally
+			{
+				Directory.Delete(otherData, true);
 			}
 		}
 
