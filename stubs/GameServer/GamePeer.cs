@@ -8,6 +8,7 @@ using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Gems;
+using SollaRix.Services.Enums.Inapps;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
@@ -151,6 +152,9 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.Shield:
 					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Inapp:
+					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
 					return;
 			}
 
