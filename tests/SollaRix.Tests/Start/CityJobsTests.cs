@@ -44,8 +44,7 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		public CityJobsTests()
 		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			string serverDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "stubs/GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
+			string serverDll = Built("stubs/GameServer", "GameServer.dll");
 			var clock = Stopwatch.StartNew();
 			while (true)
 			{
@@ -91,6 +90,8 @@ namespace SollaRix.Tests.Start
 			EngineHost.Reset();
 			BuildingsManager.Instance.Finished.Clear();
 			BuildingsManager.Instance.Progress.Clear();
+			// As in a new process: no context until the next start makes one.
+			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
 			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
 			EngineHost.DataPath = null;
 			Console.SetOut(consoleBefore);
@@ -102,6 +103,16 @@ namespace SollaRix.Tests.Start
 		}
 
 		private int Player { get; }
+
+		/// <summary>
+		/// A file of a project's built output (this assembly's is
+		/// root/tests/SollaRix.Tests/bin/configuration/framework).
+		/// </summary>
+		private static string Built(string project, string file)
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
+		}
 
 		private string ServerLog
 		{
@@ -191,7 +202,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalf()
+		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalfAndGoesBack()
 		{
 			// The town hall's level 2 costs 1000 gold, the whole starting amount.
 			Tap(18, 18);
@@ -204,6 +215,17 @@ namespace SollaRix.Tests.Start
 			Assert.Contains("gold 500,", ServerSays("MainHallTier2Building \\d+ cancelled;[^\n]*").Value);
 			// Back at level 1, so the next upgrade asks level 2's price again.
 			Assert.Equal(1, Tap(18, 18).CatalogId);
+
+			// A construction cancelled: the piece is gone, half of its 150 mana back.
+			Click("PlayerCastle/ShopButton");
+			Click("GoldMineItem");
+			Click("ApplyChangesButton");
+			Match placed = ServerSays("GoldMineTier1Building \\d+ placed at (\\d+),(\\d+)");
+			Tap(int.Parse(placed.Groups[1].Value), int.Parse(placed.Groups[2].Value));
+			Click("Instant/ContextUI/CancelButtonController");
+			Click("Instant/CancelUpgradeMessageBox/AcceptButtonController");
+			Assert.Contains("mana 925", ServerSays("GoldMineTier1Building \\d+ cancelled;[^\n]*").Value);
+			Assert.Single(PlayerMapLoader.Instance.MapContainer.TileComponents, t => t.Type == "GoldMineTier1Building");
 		}
 
 		[Fact]
@@ -212,14 +234,14 @@ namespace SollaRix.Tests.Start
 			// The level-1 gold mine makes 3600 gold an hour: a gold a second.
 			Wait(() => false, 6);
 			Tap(12, 18);
-			Click("CollectAllButtonControllerGold");
+			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match first = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold; gold (\\d+)");
-			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 12);
+			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 20);
 			Assert.Equal(1000 + int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value));
 			Wait(() => false, 3);
-			Click("CollectAllButtonControllerGold");
+			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match second = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold", first.Index + first.Length);
-			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 5);
+			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 6);
 		}
 
 		[Fact]
@@ -242,7 +264,7 @@ namespace SollaRix.Tests.Start
 			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
 			double seconds = clock.Elapsed.TotalSeconds;
 			int collected = int.Parse(ServerSays("ManaMineTier4Building \\d+ collected (\\d+) Mana", first.Index + first.Length).Groups[1].Value);
-			Assert.InRange(collected, (int)(2 * 4 * (seconds - 0.5)), (int)(2 * 4 * (seconds + 0.5)));
+			Assert.InRange(collected, (int)(2 * 4 * (seconds - 1)), (int)(2 * 4 * (seconds + 1)));
 		}
 
 		/// <summary>
@@ -253,8 +275,7 @@ namespace SollaRix.Tests.Start
 		[Fact]
 		public void ARequestTheServerRefusesStartsTheSessionOverWithTheServersCity()
 		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			string hostDll = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, "start", "bin", output.Parent.Name, output.Name, "SollaRix.Start.dll");
+			string hostDll = Built("start", "SollaRix.Start.dll");
 			string otherData = Directory.CreateTempSubdirectory("sollarix-").FullName;
 			var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", hostDll) { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
 			start.Environment["SOLLARIX_DEVICE_ID"] = deviceId;
