@@ -7,9 +7,13 @@ using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Gems;
 using SollaRix.Services.Enums.Inapps;
+using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
+using SollaRix.Services.Enums.Shield;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Interfaces;
 
@@ -83,6 +87,7 @@ namespace SollaRix.GameServer
 			}
 
 			PushEndedBoosts();
+			CheckShields();
 			return any;
 		}
 
@@ -129,6 +134,9 @@ namespace SollaRix.GameServer
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
 					return;
+				case OperationTypes.Map:
+					OnMap(connection, session, (MapOpTypes) msg.ReadByte(), msg);
+					return;
 				case OperationTypes.BuildProcess:
 					OnBuildProcess(connection, session, (TbDevelopOpTypes) msg.ReadByte(), msg);
 					return;
@@ -138,7 +146,16 @@ namespace SollaRix.GameServer
 				case OperationTypes.Champions:
 					var charOp = (CharOpTypes) msg.ReadByte();
 					if (!OnChampionGraves(connection, session, charOp, msg))
-						Log("no answer for Champions sub-op {0}", charOp);
+						OnChampions(connection, session, charOp, msg);
+					return;
+				case OperationTypes.Gems:
+					OnGems(connection, session, (GemsOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Raid:
+					OnRaid(connection, session, (RaidOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Shield:
+					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
 					return;
 				case OperationTypes.Inapp:
 					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);

@@ -108,15 +108,15 @@ namespace SollaRix.GameServer
 			return new InstanceDataRepositoryContainer
 			{
 				Player = GetPlayer(state),
-				Champions = new PlayerChampionContainer[0],
-				ChampionsForBuildings = new PlayerChampionBuildingContainer[0],
+				Champions = GetChampions(state),
+				ChampionsForBuildings = GetChampionsForBuildings(state),
 				ChampionGraves = state.ChampionGraves.ToArray(),
 				ProgressBuildings = GetProgress(state),
 				FinishedBuildings = state.Finished.ToArray(),
 				BuildingBoosts = GetBoosts(state),
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
 				Events = new EventItemContainer[0],
-				PveMaps = _design.PveMaps,
+				PveMaps = GetPveMaps(state),
 				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
 				PlayerAchievements = new PlayerAchievementEntryContainer[0],
 				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
