@@ -33,12 +33,11 @@ namespace SollaRix.Start
         static partial void BuildCityObjects(GameObject uiRoot)
         {
             // The shop window starts closed (it wakes when first opened, after log-in); it opens and closes itself
-            // (uiObject). An item is clicked by its name, e.g. "GoldMineItem".
+            // (uiObject). An item is clicked by its name, e.g. "GoldMineItem". The crystal section: start/Scenes.Services.cs.
             GameObject shopWindow = Child(uiRoot, "Shop");
             shopWindow.SetActive(false);
             var shop = shopWindow.AddComponent<ShopController>();
             shop.uiObject = shopWindow;
-            shop.CrystalSection = Section(shopWindow, "CrystalSection");
             shop.EconomySection = Section(shopWindow, "EconomySection");
             Items<BuildingShopItemController>(shop.EconomySection, EconomyItems);
             shop.DefenceSection = Section(shopWindow, "DefenceSection");

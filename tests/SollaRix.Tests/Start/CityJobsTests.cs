@@ -280,11 +280,19 @@ namespace SollaRix.Tests.Start
 			var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", hostDll) { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
 			start.Environment["SOLLARIX_DEVICE_ID"] = deviceId;
 			start.Environment["SOLLARIX_DATA_DIR"] = otherData;
-			using (Process other = Process.Start(start))
+			var otherLog = new System.Text.StringBuilder();
+			using (var other = new Process { StartInfo = start })
 			{
-				other.StandardInput.Write("wait 12\nclick PlayerCastle/ShopButton\nclick GoldMineItem\nwait 1\nclick ApplyChangesButton\nwait 2\nquit\n");
+				other.OutputDataReceived += (sender, e) => { lock (otherLog) otherLog.AppendLine(e.Data); };
+				other.ErrorDataReceived += (sender, e) => { lock (otherLog) otherLog.AppendLine(e.Data); };
+				other.Start();
+				other.BeginOutputReadLine();
+				other.BeginErrorReadLine();
+				// Its city shown, it buys the mine.
+				Assert.True(Wait(() => { lock (otherLog) return otherLog.ToString().Contains("to CityBuilderPlayerMap"); }, 40), ServerLog);
+				other.StandardInput.Write("wait 2\nclick PlayerCastle/ShopButton\nclick GoldMineItem\nwait 1\nclick ApplyChangesButton\nwait 2\nquit\n");
 				other.StandardInput.Flush();
-				Assert.True(Wait(() => ServerLog.Contains("player " + Player + ": 1 built"), 40), ServerLog);
+				Assert.True(Wait(() => ServerLog.Contains("player " + Player + ": 1 built"), 30), ServerLog + "\nother device:\n" + otherLog);
 				if (!other.WaitForExit(10000)) other.Kill(true);
 			}
 			Directory.Delete(otherData, true);
