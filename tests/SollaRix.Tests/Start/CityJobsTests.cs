@@ -16,6 +16,7 @@ using SollaRix.Services;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
+using static SollaRix.Tests.Start.StartJobsTests;
 
 namespace SollaRix.Tests.Start
 {
@@ -103,16 +104,6 @@ namespace SollaRix.Tests.Start
 		}
 
 		private int Player { get; }
-
-		/// <summary>
-		/// A file of a project's built output (this assembly's is
-		/// root/tests/SollaRix.Tests/bin/configuration/framework).
-		/// </summary>
-		private static string Built(string project, string file)
-		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
-		}
 
 		private string ServerLog
 		{

@@ -17,6 +17,7 @@ using SollaRix.Services.Enums;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
+using static SollaRix.Tests.Start.StartJobsTests;
 using Xunit.Abstractions;
 
 namespace SollaRix.Tests.Start
@@ -30,8 +31,6 @@ namespace SollaRix.Tests.Start
 	/// </summary>
 	public class RaidJobsTests : IDisposable
 	{
-		private const float FrameTime = 1f / 30f;
-
 		private readonly string deviceId = "raid-jobs-" + Guid.NewGuid().ToString("N");
 		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
 		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
@@ -87,21 +86,6 @@ namespace SollaRix.Tests.Start
 		private string ServerLog
 		{
 			get { lock (serverLines) return string.Join("\n", serverLines); }
-		}
-
-		/// <summary>
-		/// The host's frames at the clock's pace (the client's timeouts run on game time).
-		/// </summary>
-		private static bool RunUntil(Func<bool> condition, double seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			for (int frames = 1; !condition(); frames++)
-			{
-				if (clock.Elapsed.TotalSeconds > seconds) return false;
-				EngineHost.RunFrame(FrameTime);
-				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
-			}
-			return true;
 		}
 
 		private static void Wait(double seconds)

@@ -18,6 +18,7 @@ using SollaRix.Services.Enums;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
+using static SollaRix.Tests.Start.StartJobsTests;
 
 namespace SollaRix.Tests.Start
 {
@@ -30,8 +31,6 @@ namespace SollaRix.Tests.Start
 	/// </summary>
 	public class ServiceJobsTests : IDisposable
 	{
-		private const float FrameTime = 1f / 30f;
-
 		private readonly string deviceId = "service-jobs-" + Guid.NewGuid().ToString("N");
 		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
 
@@ -40,112 +39,10 @@ namespace SollaRix.Tests.Start
 			Directory.Delete(dataDir, true);
 		}
 
-		private static string Built(string project, string file)
-		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
-		}
-
-		/// <summary>
-		/// A program run with dotnet, both its streams gathered; disposing closes its standard input
-		/// (the server stops on that) and kills what is left.
-		/// </summary>
-		private sealed class Run : IDisposable
-		{
-			private readonly Process process = new Process();
-			private readonly List<string> lines = new List<string>();
-
-			public Run(string file, IDictionary<string, string> environment, params string[] arguments)
-			{
-				process.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", new[] { file }.Concat(arguments))
-				{
-					RedirectStandardInput = true,
-					RedirectStandardOutput = true,
-					RedirectStandardError = true
-				};
-				foreach (var variable in environment)
-				{
-					process.StartInfo.Environment[variable.Key] = variable.Value;
-				}
-				DataReceivedEventHandler gather = (sender, e) =>
-				{
-					lock (lines) if (e.Data != null) lines.Add(e.Data);
-				};
-				process.OutputDataReceived += gather;
-				process.ErrorDataReceived += gather;
-				process.Start();
-				process.BeginOutputReadLine();
-				process.BeginErrorReadLine();
-			}
-
-			public string Output
-			{
-				get { lock (lines) return string.Join("\n", lines); }
-			}
-
-			public bool WaitFor(string text, double seconds)
-			{
-				var clock = Stopwatch.StartNew();
-				while (!Output.Contains(text))
-				{
-					if (process.HasExited)
-					{
-						process.WaitForExit();
-						return Output.Contains(text);
-					}
-					if (clock.Elapsed.TotalSeconds > seconds) return false;
-					Thread.Sleep(50);
-				}
-				return true;
-			}
-
-			public void Send(string command)
-			{
-				process.StandardInput.WriteLine(command);
-				process.StandardInput.Flush();
-			}
-
-			public void Dispose()
-			{
-				process.StandardInput.Close();
-				if (!process.WaitForExit(5000)) process.Kill(true);
-				process.WaitForExit();
-				process.Dispose();
-			}
-		}
-
-		private static Run Server(params string[] arguments)
-		{
-			var clock = Stopwatch.StartNew();
-			while (true)
-			{
-				var server = new Run(Built("stubs/GameServer", "GameServer.dll"), new Dictionary<string, string>(), arguments);
-				if (server.WaitFor("[server] running", 15)) return server;
-				server.Dispose();
-				Assert.True(clock.Elapsed.TotalSeconds < 8 && server.Output.Contains("cannot listen"), "server did not start:\n" + server.Output);
-				Thread.Sleep(500);
-			}
-		}
-
 		private Run Host()
 		{
 			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
 			return new Run(Built("start", "SollaRix.Start.dll"), environment);
-		}
-
-		/// <summary>
-		/// The host's frames at the clock's pace (the client's timeouts run on game time).
-		/// </summary>
-		private static bool RunUntil(Func<bool> condition, int seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			for (int frames = 1; !condition(); frames++)
-			{
-				if (clock.Elapsed.TotalSeconds > seconds) return false;
-				EngineHost.RunFrame(FrameTime);
-				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
-			}
-			return true;
 		}
 
 		private static bool InCity()

@@ -177,7 +177,7 @@ namespace SollaRix.Tests.Start
 		/// <summary>
 		/// The host's frames at the clock's pace (the client's timeouts run on game time).
 		/// </summary>
-		private static bool RunUntil(Func<bool> condition, int seconds)
+		internal static bool RunUntil(Func<bool> condition, double seconds)
 		{
 			var clock = Stopwatch.StartNew();
 			for (int frames = 1; !condition(); frames++)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
+using static SollaRix.Tests.Start.StartJobsTests;
 
 namespace SollaRix.Tests.Start
 {
@@ -23,104 +24,6 @@ namespace SollaRix.Tests.Start
 		public void Dispose()
 		{
 			Directory.Delete(dataDir, true);
-		}
-
-		/// <summary>
-		/// A file of a project's built output (this assembly's is
-		/// root/tests/SollaRix.Tests/bin/configuration/framework).
-		/// </summary>
-		private static string Built(string project, string file)
-		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
-		}
-
-		/// <summary>
-		/// A program run with dotnet, both its streams gathered. Disposing closes its standard
-		/// input (the server stops on that) and kills what is left.
-		/// </summary>
-		private sealed class Run : IDisposable
-		{
-			private readonly Process process = new Process();
-			private readonly List<string> lines = new List<string>();
-
-			public Run(string file, IDictionary<string, string> environment, params string[] arguments)
-			{
-				process.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", new[] { file }.Concat(arguments))
-				{
-					RedirectStandardInput = true,
-					RedirectStandardOutput = true,
-					RedirectStandardError = true
-				};
-				foreach (var variable in environment)
-				{
-					process.StartInfo.Environment[variable.Key] = variable.Value;
-				}
-				DataReceivedEventHandler gather = (sender, e) =>
-				{
-					lock (lines) if (e.Data != null) lines.Add(e.Data);
-				};
-				process.OutputDataReceived += gather;
-				process.ErrorDataReceived += gather;
-				process.Start();
-				process.BeginOutputReadLine();
-				process.BeginErrorReadLine();
-			}
-
-			public string Output
-			{
-				get { lock (lines) return string.Join("\n", lines); }
-			}
-
-			/// <summary>
-			/// False when the seconds pass or the program ends first.
-			/// </summary>
-			public bool WaitFor(string text, double seconds)
-			{
-				var clock = Stopwatch.StartNew();
-				while (!Output.Contains(text))
-				{
-					if (process.HasExited)
-					{
-						process.WaitForExit();
-						return Output.Contains(text);
-					}
-					if (clock.Elapsed.TotalSeconds > seconds) return false;
-					Thread.Sleep(50);
-				}
-				return true;
-			}
-
-			public void Send(string command)
-			{
-				process.StandardInput.WriteLine(command);
-				process.StandardInput.Flush();
-			}
-
-			public void Dispose()
-			{
-				process.StandardInput.Close();
-				if (!process.WaitForExit(5000)) process.Kill(true);
-				process.WaitForExit();
-				process.Dispose();
-			}
-		}
-
-		/// <summary>
-		/// On the ports the client's data names; a port still held (another run's server going
-		/// away) is tried again for a few seconds.
-		/// </summary>
-		private static Run Server()
-		{
-			var clock = Stopwatch.StartNew();
-			while (true)
-			{
-				var server = new Run(Built("stubs/GameServer", "GameServer.dll"), new Dictionary<string, string>());
-				if (server.WaitFor("[server] running", 15)) return server;
-				server.Dispose();
-				Assert.True(clock.Elapsed.TotalSeconds < 8 && server.Output.Contains("cannot listen"), "server did not start:\n" + server.Output);
-				Thread.Sleep(500);
-			}
 		}
 
 		private Run Host(params string[] arguments)
