@@ -4,9 +4,16 @@ using System.Security.Cryptography;
 using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
+using SollaRix.Services.Enums.Boost;
+using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Gems;
+using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
+using SollaRix.Services.Enums.Shield;
+using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Interfaces;
 
 namespace SollaRix.GameServer
@@ -78,6 +85,8 @@ namespace SollaRix.GameServer
 				}
 			}
 
+			PushEndedBoosts();
+			CheckShields();
 			return any;
 		}
 
@@ -123,6 +132,29 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
+					return;
+				case OperationTypes.Map:
+					OnMap(connection, session, (MapOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.BuildProcess:
+					OnBuildProcess(connection, session, (TbDevelopOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.BoostProcess:
+					OnBoostProcess(connection, session, (BoostOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Champions:
+					var charOp = (CharOpTypes) msg.ReadByte();
+					if (!OnChampionGraves(connection, session, charOp, msg))
+						OnChampions(connection, session, charOp, msg);
+					return;
+				case OperationTypes.Gems:
+					OnGems(connection, session, (GemsOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Raid:
+					OnRaid(connection, session, (RaidOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Shield:
+					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
 					return;
 			}
 
