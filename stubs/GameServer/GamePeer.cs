@@ -7,9 +7,12 @@ using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Events;
 using SollaRix.Services.Enums.Gems;
+using SollaRix.Services.Enums.LeaderBoards;
 using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.OpponentsElection;
 using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Enums.Shield;
@@ -155,6 +158,17 @@ namespace SollaRix.GameServer
 					return;
 				case OperationTypes.Shield:
 					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.OpponentElection:
+					OnOpponentElection(connection, session, (OpElectTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.LeaderBoards:
+					OnLeaderBoards(connection, session, (LeaderBoardOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Events:
+					var eventOp = (EventOpTypes) msg.ReadByte();
+					if (!OnInboxEvents(connection, session, eventOp, msg))
+						Log("no answer for Events sub-op {0}", eventOp);
 					return;
 			}
 

@@ -202,6 +202,16 @@ namespace SollaRix.GameServer
 				case RaidOpTypes.InstantEnergyRestore:
 					OnInstantEnergyRestore(connection, session, opType, msg);
 					return;
+
+				case RaidOpTypes.GetReplayData:
+					var replay = ContainerSerializer.Read<RaidReplayRequestContainer>(msg);
+					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new ReplayRaidMapContainer()) : GetReplayData(session.Player, replay.RaidId));
+					return;
+
+				case RaidOpTypes.CommitRevenge:
+					var revenge = ContainerSerializer.Read<SollaRix.Services.Containers.Raid.Revenge.CommitRevengeRequestContainer>(msg);
+					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new SollaRix.Services.Containers.Raid.Revenge.CommitRevengeResponseContainer()) : CommitRevenge(session.Player, revenge.RaidId));
+					return;
 			}
 
 			Log("no answer for Raid sub-op {0}", opType);
@@ -222,6 +232,7 @@ namespace SollaRix.GameServer
 				OpponentId = request.OpponentId,
 				OpResult = OperationResult.Ok
 			};
+			StartPvpRaid(state, request.OpponentId);
 
 			Log("player {0} raid {1} on {2} started", state.Player.Id, state.OpenRaid.RaidId, request.OpponentId);
 			return state.OpenRaid;
@@ -288,6 +299,8 @@ namespace SollaRix.GameServer
 				map.Mana -= mana;
 				map.StarsAmount = Math.Max(map.StarsAmount, Math.Min(3, request.StarsAmount));
 			}
+			else if (request.RaidClass == RaidClass.Pvp && !CompletePvpRaid(state, request, ref gold, ref mana))
+				return request;
 
 			state.Player.Gold = Store(state, ResourceTypes.Gold, state.Player.Gold + gold);
 			state.Player.Mana = Store(state, ResourceTypes.Mana, state.Player.Mana + mana);

@@ -63,6 +63,14 @@ namespace Lidgren.Network
 		}
 
 		/// <summary>
+		/// The connections the peer holds now (a copy).
+		/// </summary>
+		public List<NetConnection> Connections
+		{
+			get { return Snapshot(); }
+		}
+
+		/// <summary>
 		/// Disconnects every connection with the message and stops listening; Start makes the peer
 		/// usable again. Messages already queued can still be read.
 		/// </summary>
