@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,8 @@ using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
+using SollaRix.Services.Algorithms.Rating;
+using SollaRix.Services.Containers.Events;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
@@ -143,8 +146,11 @@ namespace SollaRix.Tests.Start
 			Assert.True(RunUntil(() => RaidController.Instance.EventsHandler.Stars > 0, 20));
 			Click("EndRaidButton");
 			Assert.True(RunUntil(() => GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy, 10), server.Output);
+			// Back in the city, the client loads the player again.
+			int logins = Count("instance repository of player");
 			Click("ReturnButton");
-			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 20), server.Output);
+			Assert.True(RunUntil(() => Count("instance repository of player") > logins && InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
+			Wait(1);
 		}
 
 		/// <summary>
@@ -161,15 +167,90 @@ namespace SollaRix.Tests.Start
 			Click("FindOpponentButton");
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPvP), 20), server.Output);
 			Wait(1);
-			Click("PvpView/_raidButtonController");
+			// The next opponent (paid again; B is the only one there is).
+			Click("_pvpView/_nextButtonController");
+			Assert.True(RunUntil(() => Count("player 2 found opponent 1") == 2 && InContext(LocalContextType.CityBuilderPvP), 20), server.Output);
+			Wait(1);
+			Click("_pvpView/_raidButtonController");
 			RunTheRaid(LocalContextType.RaidPvP);
 			Assert.True(RunUntil(() => server.Output.Contains("gold and"), 10), server.Output);
+		}
+
+		/// <summary>
+		/// The texts of the labels under the object (a row of a list: its nickname, gold, result...).
+		/// </summary>
+		private static string[] Labels(string nameOrPath)
+		{
+			return Scenes.Find(nameOrPath).GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
 		}
 
 		[Fact]
 		public void J13_AFindsBRaidsAndCompletesBothRatingsMoveAndALootIsBLoss()
 		{
 			ARaidsB();
+			// Two lookups of 50 gold; one star on a player of the same rating: RatingMath with the design's factors.
+			Assert.Contains("player 2 paid 50 gold to look for an opponent in -300..300: 1 found; gold 900", server.Output);
+			int diff = RatingMath.AttackingPlayerAchievedRating(0, 0, 1, new RatingFactors { K1 = 30, K2 = 20, M1 = 400 });
+			Assert.Equal(3, diff);
+			Match raid = Regex.Match(server.Output, @"raid 2001 on player 1: 1 stars, rating \+3 \(now 3 and -3\), (\d+) gold and (\d+) mana taken; defender has (\d+) gold, (\d+) mana");
+			Assert.True(raid.Success, server.Output);
+			// What A took is what B lost (B's 1000 of each at the town hall, at most its AmountMul 0.2), and reached A.
+			int gold = int.Parse(raid.Groups[1].Value), mana = int.Parse(raid.Groups[2].Value);
+			Assert.Equal(new[] { 1000, 1000 }, new[] { gold + int.Parse(raid.Groups[3].Value), mana + int.Parse(raid.Groups[4].Value) });
+			Assert.InRange(gold, 1, 200);
+			Assert.Equal(900 + gold, PlayerIdentityScenario.Instance.Player.Gold);
+			Assert.Equal(diff, PlayerIdentityScenario.Instance.Player.Rating);
+		}
+
+		[Fact]
+		public void J20_J15_J14_BSeesTheRaidInTheInboxWatchesItAndTakesRevenge()
+		{
+			ARaidsB();
+			Leave();
+			Play("B");
+			// J20: B's login brings the defence event (not yet viewed), and B's client marks it viewed.
+			EventItemContainer defence = InboxEventsScenario.Instance.EventItems.Single();
+			Assert.False(defence.Viewed, "J20: the defence event comes new");
+			Assert.True(RunUntil(() => server.Output.Contains("player 1 viewed events " + defence.Id), 10), "J20: marked viewed\n" + server.Output);
+			// A prepared champion for the revenge; the client loads the player again, and the event stays viewed.
+			TrainAChampion();
+			Assert.True(InboxEventsScenario.Instance.EventItems.Single().Viewed, "J20: viewed kept for the next login");
+			// The inbox (the castle screen's button) lists the raid in the defence log: A's name, the loot, the result.
+			Click("InboxButton");
+			Wait(1);
+			Assert.Equal(new[] { "1", "Player2", "200", "200", "3", "Defeat", "-3" }, Labels("DefenseLog/Row(Clone)").Where(t => t != string.Empty).ToArray());
+
+			// J15: the row's replay plays A's stored commands: the runner takes A's road from the start tile.
+			Click("DefenseLog/Row(Clone)/_replayButton");
+			Assert.True(RunUntil(() => InContext(LocalContextType.RaidReplay) && CharacterManager.Character != null, 30), "J15: the replay loads\n" + server.Output);
+			Assert.Contains("player 1 replays raid 2001 (", server.Output);
+			var cells = new List<string>();
+			RunUntil(() =>
+			{
+				if (CharacterManager.Character != null) cells.Add(GameMath.GridPosition(CharacterManager.Character.transform.position).ToString());
+				return Scenes.Find("ReplayEndScreen/Panel").activeInHierarchy;
+			}, 40);
+			Assert.Contains("x:18 z:9", cells);
+			Assert.Contains("x:18 z:15", cells);
+			Assert.Equal(new[] { "Player1", "Player2" }, Labels("ReplayEndScreen").Where(t => t.StartsWith("Player")).ToArray());
+			Click("ReplayEndScreen/ExitButton");
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), "J15: back to the city\n" + server.Output);
+			Wait(1);
+
+			// J14: the row's revenge loads A's city in the revenge view; its raid is a revenge, marked taken.
+			Click("InboxButton");
+			Wait(1);
+			Click("DefenseLog/Row(Clone)/_revengeButton");
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderRevenge), 20), "J14: A's city loads\n" + server.Output);
+			Assert.Contains("player 1 revenge for raid 2001: Success", server.Output);
+			Wait(1);
+			Click("_revengeView/_raidButtonController");
+			RunTheRaid(LocalContextType.RaidPvP);
+			Assert.Contains("player 1 took revenge for raid 2001", server.Output);
+			Assert.True(RunUntil(() => server.Output.Contains("raid 1001 on player 2"), 10), server.Output);
+			Click("InboxButton");
+			Wait(1);
+			Assert.False(Scenes.Find("DefenseLog/Row(Clone)/_revengeButton").activeSelf, "J14: no second revenge");
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Assets.Scripts.Contexts.Models
         public MapPreviewModel(PlayerRaidMapContainer container)
             : this(container.PlayerId, container.PlayerLogin, container.PlayerRating, container.CommonMap)
         {
-
+            Level = container.PlayerLevel;
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace Assets.Scripts.Contexts.Models
         public int Id { get; private set; }
 
         /// <summary>
-        /// Level is never set by these constructors and always stays 0.
+        /// The player's level; computer-made maps have none, so it stays 0.
         /// </summary>
         public int Level { get; private set; }
 

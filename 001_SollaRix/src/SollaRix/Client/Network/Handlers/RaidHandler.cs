@@ -99,9 +99,9 @@ namespace SollaRix.Client.Network.Handlers
                     case RaidOpTypes.CommitRevenge:
                     {
                         var commitRevengeInfo = NetworkLogic.GetObject<CommitRevengeResponseContainer>(inc);
-                        // No event is raised for a revenge reply, so CommitRevengeResponse never
-                        // fires from this method. The result is only logged.
                         commitRevengeInfo.LogOpResult(raidOpType);
+
+                        CommitRevengeResponse.SafeInvoke(commitRevengeInfo);
                     }
                         break;
 
@@ -187,7 +187,7 @@ namespace SollaRix.Client.Network.Handlers
         }
 
         /// <summary>
-        /// The reply only reaches the log, so callers get no event for it.
+        /// The reply raises CommitRevengeResponse.
         /// </summary>
         public void CommitRevenge(int raidId)
         {
