@@ -19,7 +19,7 @@ namespace SollaRix.GameServer
 	/// "PveMaps" the campaign maps,
 	/// "PveMapLayouts" their layouts.
 	/// </summary>
-	public sealed class DesignData
+	public sealed partial class DesignData
 	{
 		public DesignDataRepositoryContainer Design { get; set; }
 

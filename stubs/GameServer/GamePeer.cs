@@ -9,6 +9,7 @@ using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Events;
 using SollaRix.Services.Enums.Gems;
+using SollaRix.Services.Enums.Inapps;
 using SollaRix.Services.Enums.LeaderBoards;
 using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
@@ -169,6 +170,9 @@ namespace SollaRix.GameServer
 					var eventOp = (EventOpTypes) msg.ReadByte();
 					if (!OnInboxEvents(connection, session, eventOp, msg))
 						Log("no answer for Events sub-op {0}", eventOp);
+					return;
+				case OperationTypes.Inapp:
+					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
 					return;
 			}
 
