@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Assets.Scripts.UIControllers.Scenarios;
 using Assets.Scripts.UIScreens.Builder.Buildings.MagicForge;
+using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionInfo;
 using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete;
 using Assets.Scripts.UIScreens.Builder.Shop;
 using SollaRix.Client.UI.ContextUI;
@@ -27,8 +28,28 @@ namespace SollaRix.Start
             SetField(releaseBuilder, "payWithCrystalsScenario", payWithCrystals);
             SetField(Child(uiRoot, "UpgradeBuildingScenario").AddComponent<UIUpgradeBuildingScenario>(), "releaseBuilderScenario", releaseBuilder);
 
-            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
+            // The context panel's tavern palette and forge window with their item templates, and the one champion info
+            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
+            ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
+            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
+            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
+            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
+            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
+
+            // The shop's crystal section fills a storage for gems ("GoldFillItem", "ManaFillItem"), asked in the scene's
+            // purchase box ("PurchaseResourceScenario/payWithCrystalsMessageBox/AcceptButtonController" buys).
+            var purchase = Child(uiRoot, "PurchaseResourceScenario").AddComponent<UIPurchaceResourceAmountForCrystalsScenario>();
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
+            var fills = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.CrystalSection);
+            foreach (string resource in new[] { "Gold", "Mana" })
+            {
+                var fill = Child(shop.CrystalSection.gameObject, resource + "FillItem").AddComponent<ResourceFillShopItemController>();
+                fill.Item = resource;
+                SetField(fill, "payWithCrystalsScenario", purchase);
+                fills.Add(fill);
+            }
+
+            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
             var items = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.ShieldSection);
             foreach (int id in ShieldItems)
             {
@@ -37,6 +58,31 @@ namespace SollaRix.Start
                 SetField(item, "payWithCrystalsScenario", payWithCrystals);
                 items.Add(item);
             }
+        }
+
+        /// <summary>
+        /// The tavern's palette: one item a champion type, cloned from its template and named for the type
+        /// ("TavernPaletteWindow/Grid/Knight/_portraitButtonController" trains a knight).
+        /// </summary>
+        private static void TavernPalette(TavernPaletteWindow palette, ChampionInfoWindowController championInfo)
+        {
+            GameObject window = palette.gameObject;
+            SetField(palette, "_paletteItemTemplate", Hidden<TavernPaletteItemController>(window, "TavernPaletteItem").gameObject);
+            SetField(palette, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
+            SetField(palette, "_championInfoWindowController", championInfo);
+        }
+
+        /// <summary>
+        /// The magic forge's window: one item a champion type, cloned from its template in the order of the tavern's
+        /// types ("MainWindow/Grid/MagicForgeItem(Clone)/_mainButtonController#1" shows the first one's upgrade).
+        /// </summary>
+        private static void MagicForgeWindow(MagicForgeWindowController forge, ChampionInfoWindowController championInfo)
+        {
+            GameObject window = forge.gameObject;
+            SetField(forge, "_itemTemplate", Hidden<MagicForgeItemController>(window, "MagicForgeItem").gameObject);
+            SetField(forge, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
+            SetField(forge, "_itemsAmount", 2);
+            SetField(forge, "_championInfoWindow", championInfo);
         }
     }
 }
