@@ -15,6 +15,7 @@ using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services.Algorithms.Rating;
 using SollaRix.Services.Containers.Events;
+using SollaRix.Scripts.UIScreens.Builder.Leaderboard;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
@@ -38,6 +39,19 @@ namespace SollaRix.Tests.Start
 		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
 		private readonly ITestOutputHelper output;
 		private readonly StartJobsTests.Run server = StartJobsTests.Server();
+
+		/// <summary>
+		/// A new player's name is its device id.
+		/// </summary>
+		private string A
+		{
+			get { return "A-" + run; }
+		}
+
+		private string B
+		{
+			get { return "B-" + run; }
+		}
 
 		public OtherPlayersJobsTests(ITestOutputHelper output)
 		{
@@ -218,7 +232,7 @@ namespace SollaRix.Tests.Start
 			// The inbox (the castle screen's button) lists the raid in the defence log: A's name, the loot, the result.
 			Click("InboxButton");
 			Wait(1);
-			Assert.Equal(new[] { "1", "Player2", "200", "200", "3", "Defeat", "-3" }, Labels("DefenseLog/Row(Clone)").Where(t => t != string.Empty).ToArray());
+			Assert.Equal(new[] { "1", A, "200", "200", "3", "Defeat", "-3" }, Labels("DefenseLog/Row(Clone)").Where(t => t != string.Empty).ToArray());
 
 			// J15: the row's replay plays A's stored commands: the runner takes A's road from the start tile.
 			Click("DefenseLog/Row(Clone)/_replayButton");
@@ -232,7 +246,7 @@ namespace SollaRix.Tests.Start
 			}, 40);
 			Assert.Contains("x:18 z:9", cells);
 			Assert.Contains("x:18 z:15", cells);
-			Assert.Equal(new[] { "Player1", "Player2" }, Labels("ReplayEndScreen").Where(t => t.StartsWith("Player")).ToArray());
+			Assert.Equal(new[] { B, A }, Labels("ReplayEndScreen").Where(t => t.EndsWith(run)).ToArray());
 			Click("ReplayEndScreen/ExitButton");
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), "J15: back to the city\n" + server.Output);
 			Wait(1);
@@ -251,6 +265,29 @@ namespace SollaRix.Tests.Start
 			Click("InboxButton");
 			Wait(1);
 			Assert.False(Scenes.Find("DefenseLog/Row(Clone)/_revengeButton").activeSelf, "J14: no second revenge");
+		}
+
+		[Fact]
+		public void J18_J17_TheLeaderboardListsBothByRatingAndAVisitShowsTheOtherCity()
+		{
+			ARaidsB();
+			// J18: the castle screen's leaderboard button opens the top players' tab, which loads the top.
+			Click("LeaderboardButton");
+			Assert.True(RunUntil(() => Scenes.Find("Leaderboard/Grid").GetComponentsInChildren<LeaderboardItemView>().Length == 2, 10), "J18: two rows\n" + server.Output);
+			LeaderboardItemView[] rows = Scenes.Find("Leaderboard/Grid").GetComponentsInChildren<LeaderboardItemView>();
+			string[][] shown = rows.Select(r => r.GetComponentsInChildren<UILabel>().Select(l => l.text).Where(t => t != string.Empty).ToArray()).ToArray();
+			Assert.Equal(new[] { "1.", A, "3" }, shown[0]);
+			Assert.Equal(new[] { "2.", B, "-3" }, shown[1]);
+			// J17: B's row (not the own one) has the visit button, which shows B's city and profile.
+			Assert.False(rows[0].VisitButtonVisible);
+			UICamera.Click(rows[1].transform.FindChild("_buttonVisit").gameObject);
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderVisit), 20), "J17: B's city loads\n" + server.Output);
+			Assert.Contains("player 2 visits player 1", server.Output);
+			Assert.Equal(new[] { B, "1", "-3" }, new[] { "_visitView/_mapNameLabel", "CastleOwnerLevelLabel", "CastleOwnerRatingLabel" }.Select(n => Scenes.Find(n).GetComponent<UILabel>().text).ToArray());
+			// B's town hall holds what the raid left B, not A's gold.
+			Assert.Equal(800, BuildingsManager.Instance.TownHallGold);
+			Click("_visitView/_backButtonController");
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
 		}
 	}
 }
