@@ -18,13 +18,11 @@ using SollaRix.Services.Containers.Raid.Maps;
 using SollaRix.Services.Containers.Raid.Replay;
 using SollaRix.Services.Containers.Raid.Revenge;
 using SollaRix.Services.Containers.References.Raid;
-using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Events;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.OpponentsElection;
-using SollaRix.Services.Enums.Raid;
-using SollaRix.Services.MapFormats.v4;
+using SollaRix.Services.Enums.TowerBuildings;
 
 namespace SollaRix.GameServer
 {
@@ -204,7 +202,7 @@ namespace SollaRix.GameServer
 		{
 			state.LockedOpponent = null;
 			_players.GetPlayer(state);
-			int price = _design.Design.Buildings.First(b => b.TowerBuildingType == Services.Enums.TowerBuildings.TbTypes.TownHall && b.Level == state.Player.TowerHouseLevel).OpponentLookupPrice;
+			int price = _design.Design.Buildings.First(b => b.TowerBuildingType == TbTypes.TownHall && b.Level == state.Player.TowerHouseLevel).OpponentLookupPrice;
 
 			if (!_players.DiscardResources(state, ResourceTypes.Gold, price, replenish))
 				return Refused(state, new PlayerRaidMapContainer(), "not enough gold to look for an opponent: " + price);

@@ -8,6 +8,7 @@ using SollaRix.Services.Algorithms.Resources;
 using SollaRix.Services.Containers.Maps;
 using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Containers.Raid.Maps;
+using SollaRix.Services.Containers.Raid.Revenge;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
@@ -209,8 +210,8 @@ namespace SollaRix.GameServer
 					return;
 
 				case RaidOpTypes.CommitRevenge:
-					var revenge = ContainerSerializer.Read<SollaRix.Services.Containers.Raid.Revenge.CommitRevengeRequestContainer>(msg);
-					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new SollaRix.Services.Containers.Raid.Revenge.CommitRevengeResponseContainer()) : CommitRevenge(session.Player, revenge.RaidId));
+					var revenge = ContainerSerializer.Read<CommitRevengeRequestContainer>(msg);
+					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new CommitRevengeResponseContainer()) : CommitRevenge(session.Player, revenge.RaidId));
 					return;
 			}
 
