@@ -290,6 +290,12 @@ namespace SollaRix.GameServer
 				reply.LoginResult = PlayerLoginResult.IncorrectClientVersion;
 				reply.ClientUrl = _settings.ClientUrl;
 			}
+			else if (_players.Find(request.DeviceId) != null && _players.IsBeingRaided(_players.Find(request.DeviceId)))
+			{
+				// Another player is raiding this one: the client waits the raid out and logs in again.
+				reply.LoginResult = PlayerLoginResult.PlayerUnderAttack;
+				reply.RaidTimeRemains = _players.Find(request.DeviceId).RaidedUntil - DateTime.UtcNow;
+			}
 			else
 			{
 				bool created;
