@@ -1,7 +1,10 @@
 // The host (not the engine): the main level's objects for purchases, analytics, support and the restart button
 // (jobs J22, J25, J28, J30), as the scene holds them.
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Assets.Scripts.UIControllers;
+using Assets.Scripts.UIControllers.Scenarios;
 using Assets.Scripts.UIScreens.Builder.Shop;
 using SollaRix.Client.Analytics;
 using SollaRix.Client.UI;
@@ -40,6 +43,25 @@ namespace SollaRix.Start
             crystalSection.itemTemplate.SetActive(false);
             crystalSection.itemTemplate.AddComponent<GemShopItemController>();
             shop.CrystalSection = crystalSection;
+
+            // After the packs, the items that buy a storage's missing resources for gems ("GoldFillItem", "ManaFillItem")
+            // or a tenth of its capacity ("GoldBundleItem", "ManaBundleItem"), asked in the scene's purchase box
+            // ("PurchaseResourceScenario/payWithCrystalsMessageBox/AcceptButtonController" buys).
+            var purchase = Child(uiRoot, "PurchaseResourceScenario").AddComponent<UIPurchaceResourceAmountForCrystalsScenario>();
+            var items = new List<ShopItemController>();
+            foreach (string resource in new[] { "Gold", "Mana" })
+            {
+                var fill = Child(crystals, resource + "FillItem").AddComponent<ResourceFillShopItemController>();
+                fill.Item = resource;
+                SetField(fill, "payWithCrystalsScenario", purchase);
+                items.Add(fill);
+                var bundle = Child(crystals, resource + "BundleItem").AddComponent<ResourceBundleShopItemController>();
+                bundle.Item = resource;
+                bundle.ItemAmount = 10;
+                SetField(bundle, "payWithCrystalsScenario", purchase);
+                items.Add(bundle);
+            }
+            typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(crystalSection, items);
 
             // The support button pushes the player to Helpshift and opens its conversation.
             GameObject helpShift = Child(uiRoot, "HelpShiftButton");
