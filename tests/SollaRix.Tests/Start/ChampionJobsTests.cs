@@ -220,6 +220,42 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
+		public void TheShopsFillItemBuysTheGoldStoragesMissingGoldForItsGemsAndTheServerKeepsIt()
+		{
+			GemsResourcesPriceLevel[] levels = design.GetProperty("Design").GetProperty("GemsResourcesPriceLevels").EnumerateArray()
+				.Select(l => new GemsResourcesPriceLevel { Resources = l.GetProperty("Resourses").GetInt32(), Price = l.GetProperty("Gems").GetInt32() }).ToArray();
+			long gems;
+			using (Run server = StartJobsTests.Server())
+			{
+				using (Run client = LoggedIn())
+				{
+					string screen = Show(client, "PlayerCastle");
+					string capacity = Label(screen, "MaxGoldLabel");
+					gems = ((long) (int.Parse(capacity) - int.Parse(Label(screen, "GoldLabel/Label")))).ConvertResourcesToGems(levels);
+					client.Send("click BuyCrystalsButtonController");
+					client.Send("click GoldFillItem");
+					client.Send("wait 1");
+					client.Send("click PurchaseResourceScenario/payWithCrystalsMessageBox/AcceptButtonController");
+					Assert.True(server.WaitFor("for " + gems + " gems: Ok", 15), server.Output);
+					// After the Profile answer the client asks for next.
+					client.Send("wait 3");
+					screen = Show(client, "PlayerCastle");
+					Assert.Equal(capacity, Label(screen, "GoldLabel/Label"));
+					Assert.Equal((Crystals - gems).ToString(), Label(screen, "CrystalsLabel/Label"));
+					client.Send("quit");
+				}
+				// The next login's player has them.
+				using (Run client = LoggedIn())
+				{
+					string screen = Show(client, "PlayerCastle");
+					Assert.Equal(Label(screen, "MaxGoldLabel"), Label(screen, "GoldLabel/Label"));
+					Assert.Equal((Crystals - gems).ToString(), Label(screen, "CrystalsLabel/Label"));
+					client.Send("quit");
+				}
+			}
+		}
+
+		[Fact]
 		public void ATrainingTheServerFindsTooFewGemsForIsRefusedAndTheClientLoadsThePlayerAgain()
 		{
 			string otherData = Directory.CreateTempSubdirectory("sollarix-").FullName;
