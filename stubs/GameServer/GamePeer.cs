@@ -5,6 +5,7 @@ using Lidgren.Network;
 using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Startup;
 using SollaRix.Services.Enums.Credentials;
+using SollaRix.Services.Enums.Events;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Interfaces;
@@ -124,6 +125,9 @@ namespace SollaRix.GameServer
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
 					return;
+				case OperationTypes.Events:
+					OnEvents(connection, session, (EventOpTypes) msg.ReadByte(), msg);
+					return;
 			}
 
 			byte subOp = msg.PositionInBytes < msg.LengthBytes ? msg.ReadByte() : (byte) 0;
@@ -208,9 +212,15 @@ namespace SollaRix.GameServer
 					return;
 
 				case IdentityOpType.SetPushToken:
-					var token = ContainerSerializer.Read<SetPushTokenContainer>(msg);
-					token.OpResult = session.Player != null ? OperationResult.Ok : OperationResult.Error;
-					Send(connection, session, OperationTypes.Identity, (byte) opType, token);
+					OnSetPushToken(connection, session, ContainerSerializer.Read<SetPushTokenContainer>(msg));
+					return;
+
+				case IdentityOpType.SetSocialNetworkId:
+					OnSetSocialNetworkId(connection, session, ContainerSerializer.Read<SetSocialNetworkIdRequestContainer>(msg));
+					return;
+
+				case IdentityOpType.MigratePlayerBySocialNetworkId:
+					OnMigratePlayerBySocialNetworkId(connection, session, ContainerSerializer.Read<MigratePlayerBySocialNetworkIdRequestContainer>(msg));
 					return;
 			}
 

@@ -117,9 +117,9 @@ namespace SollaRix.GameServer
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(), OpResult = OperationResult.Ok },
 				Events = new EventItemContainer[0],
 				PveMaps = _design.PveMaps,
-				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
-				PlayerAchievements = new PlayerAchievementEntryContainer[0],
-				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
+				PlayerSocialNetworks = GetSocialNetworks(state),
+				PlayerAchievements = GetAchievements(state).PlayerAchievements,
+				PlayerAchievementRewards = state.AchievementRewards.ToArray(),
 				OpResult = OperationResult.Ok
 			};
 		}

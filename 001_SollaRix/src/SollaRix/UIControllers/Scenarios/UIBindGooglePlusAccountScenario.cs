@@ -30,12 +30,12 @@ namespace SollaRix.UIControllers.Scenarios
         [SerializeField] private string _usernameMessageMask = "%USERNAME";
 
         /// <summary>
-        /// Overridden empty so the base Start does not reset the UI state.
+        /// Only finds the network (StartUIBindScenario refuses without it); the base Start's silent
+        /// login is left to the network itself and to the sign-in button.
         /// </summary>
         protected sealed override void Start()
         {
-            //do nothing and never reset UI state to display
-            //since we have UI without scenarios we need to manger its state manually
+            SocialNetwork = MonoSingleton<SocialNetworksManagerComponent>.Instance.Manager.GetSocialNetwork(SocialNetworkType);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Assets.Scripts.UIControllers.Achievements
 {
     /// <summary>
     /// Scene singleton that holds the player's achievements and reward entries, forwards server
-    /// completions, and reports non-daily ones to Facebook.
+    /// completions, and reports non-daily ones to Google+.
     /// </summary>
     public class AchievementsManager : MonoBehaviour
     {
@@ -67,7 +67,7 @@ namespace Assets.Scripts.UIControllers.Achievements
         {
             LoadRepositoriesScenario.Instance.LoadRepositoriesFinished += OnLoadRepositoriesFinished;
             NetworkLogic.Instance.Events.AchievementCompleted += OnAchievementComplete;
-            _achievementNetwork = MonoSingleton<SocialNetworksManagerComponent>.Instance.Manager.GetAchievementNetwork(SocialNetworks.Facebook);
+            _achievementNetwork = MonoSingleton<SocialNetworksManagerComponent>.Instance.Manager.GetAchievementNetwork(SocialNetworks.GooglePlus);
 
             if (_achievementNetwork == null)
             {

@@ -1,0 +1,211 @@
+// Stand-in for the game server (not the real server): achievements - the list, a completion pushed as the player
+// does what one counts, and the reward claimed once.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lidgren.Network;
+using SollaRix.Services.Containers.Achievement;
+using SollaRix.Services.Enums.Achievement;
+using SollaRix.Services.Enums.Events;
+using SollaRix.Services.Enums.Network;
+
+namespace SollaRix.GameServer
+{
+	/// <summary>
+	/// The player's achievements: an entry for each tier opened (the first tier of every chain from the start, the
+	/// next one when a tier is completed), the rewards not yet taken and the ids of those taken.
+	/// </summary>
+	public sealed partial class PlayerState
+	{
+		public readonly List<PlayerAchievementEntryContainer> Achievements = new List<PlayerAchievementEntryContainer>();
+
+		public readonly List<PlayerAchievementRewardEntryContainer> AchievementRewards = new List<PlayerAchievementRewardEntryContainer>();
+
+		public readonly HashSet<int> TakenAchievementRewards = new HashSet<int>();
+
+		public int LastAchievementEntryId;
+	}
+
+	public sealed partial class Players
+	{
+		/// <summary>
+		/// What the client keeps of the player's achievements. A player seen for the first time gets the first tier
+		/// of every chain; a daily entry started on an earlier day (UTC) starts again today. Each entry tells how
+		/// long is left of its day.
+		/// </summary>
+		public PlayerAchievementsContainer GetAchievements(PlayerState state)
+		{
+			AchievementEntryContainer[] design = _design.Design.Achievements;
+			DateTime now = DateTime.UtcNow;
+
+			if (state.Achievements.Count == 0)
+			{
+				foreach (AchievementEntryContainer head in design.Where(a => !design.Any(b => b.NextAchievementId == a.Id)))
+					OpenAchievement(state, head, 0);
+			}
+
+			foreach (PlayerAchievementEntryContainer entry in state.Achievements)
+			{
+				if (!Achievement(entry.AchievementId).Daily)
+					continue;
+
+				if (entry.StartedDatetime.Value.Date < now.Date)
+				{
+					entry.CurrentProgress = 0;
+					entry.Completed = false;
+					entry.CompletedDatetime = null;
+					entry.StartedDatetime = now;
+				}
+
+				entry.RemainTime = now.Date.AddDays(1) - now;
+			}
+
+			return new PlayerAchievementsContainer
+			{
+				PlayerAchievements = state.Achievements.ToArray(),
+				PlayerAchievementRewards = state.AchievementRewards.ToArray(),
+				OpResult = OperationResult.Ok
+			};
+		}
+
+		/// <summary>
+		/// Counts what the player did towards every open entry of that type. An entry that reaches its Count is
+		/// completed: its reward waits to be taken and the next tier opens with the progress made so far (and may be
+		/// completed by it at once). Returns the completions.
+		/// </summary>
+		public List<AchievementCompletedContainer> CountAchievement(PlayerState state, AchievementType type, int amount)
+		{
+			GetAchievements(state);
+			var completed = new List<AchievementCompletedContainer>();
+			var open = new Queue<PlayerAchievementEntryContainer>();
+
+			foreach (PlayerAchievementEntryContainer entry in state.Achievements.Where(e => !e.Completed))
+			{
+				if (Achievement(entry.AchievementId).AchievementType != type)
+					continue;
+
+				entry.CurrentProgress += amount;
+				open.Enqueue(entry);
+			}
+
+			while (open.Count > 0)
+			{
+				PlayerAchievementEntryContainer entry = open.Dequeue();
+				AchievementEntryContainer design = Achievement(entry.AchievementId);
+
+				if (entry.CurrentProgress < design.Count)
+					continue;
+
+				entry.Completed = true;
+				entry.CompletedDatetime = DateTime.UtcNow;
+
+				var reward = new PlayerAchievementRewardEntryContainer
+				{
+					Id = ++state.LastAchievementEntryId,
+					AchievementId = design.Id,
+					CompletedDatetime = entry.CompletedDatetime,
+					OpResult = OperationResult.Ok
+				};
+				state.AchievementRewards.Add(reward);
+
+				completed.Add(new AchievementCompletedContainer { Id = entry.Id, AchievementId = design.Id, RewardContainer = reward, OpResult = OperationResult.Ok });
+
+				if (design.NextAchievementId > 0)
+					open.Enqueue(OpenAchievement(state, Achievement(design.NextAchievementId), entry.CurrentProgress));
+			}
+
+			return completed;
+		}
+
+		/// <summary>
+		/// Each reward entry is taken once: its achievement's crystals go to the player.
+		/// </summary>
+		public TakeAchievementRewardResult TakeAchievementReward(PlayerState state, int rewardId)
+		{
+			PlayerAchievementRewardEntryContainer reward = state.AchievementRewards.Find(r => r.Id == rewardId);
+
+			if (reward == null)
+				return state.TakenAchievementRewards.Contains(rewardId) ? TakeAchievementRewardResult.ErrorRewardAlreadyTaken : TakeAchievementRewardResult.ErrorAchievementNotFound;
+
+			state.AchievementRewards.Remove(reward);
+			state.TakenAchievementRewards.Add(rewardId);
+			state.Player.Crystals += Achievement(reward.AchievementId).CrystalsReward;
+
+			return TakeAchievementRewardResult.Success;
+		}
+
+		private AchievementEntryContainer Achievement(int id)
+		{
+			return Array.Find(_design.Design.Achievements, a => a.Id == id);
+		}
+
+		private static PlayerAchievementEntryContainer OpenAchievement(PlayerState state, AchievementEntryContainer design, int progress)
+		{
+			var entry = new PlayerAchievementEntryContainer
+			{
+				Id = ++state.LastAchievementEntryId,
+				AchievementId = design.Id,
+				CurrentProgress = progress,
+				StartedDatetime = DateTime.UtcNow,
+				OpResult = OperationResult.Ok
+			};
+
+			state.Achievements.Add(entry);
+			return entry;
+		}
+	}
+
+	public sealed partial class GamePeer
+	{
+		/// <summary>
+		/// Events: the achievement list (no request container) and the claim of rewards.
+		/// </summary>
+		private void OnEvents(NetConnection connection, Session session, EventOpTypes opType, NetIncomingMessage msg)
+		{
+			switch (opType)
+			{
+				case EventOpTypes.GetAchievements:
+					Send(connection, session, OperationTypes.Events, (byte) opType,
+						session.Player != null ? _players.GetAchievements(session.Player) : NotLoggedIn(new PlayerAchievementsContainer()));
+					return;
+
+				case EventOpTypes.TakeAchievementReward:
+					var request = ContainerSerializer.Read<TakeAchievementRewardContainer>(msg);
+					var reply = new TakeAchievementRewardResponseContainer { Result = TakeAchievementRewardResult.Success, OpResult = OperationResult.Ok };
+
+					if (session.Player == null)
+					{
+						Send(connection, session, OperationTypes.Events, (byte) opType, NotLoggedIn(reply));
+						return;
+					}
+
+					foreach (int id in request.Ids ?? new List<int>())
+					{
+						TakeAchievementRewardResult result = _players.TakeAchievementReward(session.Player, id);
+						Log("player {0} takes achievement reward {1}: {2}, crystals {3}", session.Player.Player.Id, id, result, session.Player.Player.Crystals);
+
+						if (result != TakeAchievementRewardResult.Success && reply.Result == TakeAchievementRewardResult.Success)
+							reply.Result = result;
+					}
+
+					Send(connection, session, OperationTypes.Events, (byte) opType, reply);
+					return;
+			}
+
+			Log("no answer for Events sub-op {0}", opType);
+		}
+
+		/// <summary>
+		/// What the session's player did counts towards the achievements of that type; each completion is pushed to
+		/// it (Events/AchievementCompleted). Call it from the request that did it.
+		/// </summary>
+		private void OnPlayerDid(NetConnection connection, Session session, AchievementType type, int amount)
+		{
+			foreach (AchievementCompletedContainer completed in _players.CountAchievement(session.Player, type, amount))
+			{
+				Log("player {0} completed achievement {1}", session.Player.Player.Id, completed.AchievementId);
+				Send(connection, session, OperationTypes.Events, (byte) EventOpTypes.AchievementCompleted, completed);
+			}
+		}
+	}
+}
