@@ -23,6 +23,11 @@ namespace SollaRix.GameServer
 
 		public readonly HashSet<int> TakenAchievementRewards = new HashSet<int>();
 
+		/// <summary>
+		/// Completions not yet pushed to the player's client.
+		/// </summary>
+		public readonly List<AchievementCompletedContainer> UnsentAchievements = new List<AchievementCompletedContainer>();
+
 		public int LastAchievementEntryId;
 	}
 
@@ -69,14 +74,24 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// Counts what the player did towards every open entry of that type. An entry that reaches its Count is
-		/// completed: its reward waits to be taken and the next tier opens with the progress made so far (and may be
-		/// completed by it at once). Returns the completions.
+		/// The rewards not taken, for the instance repository: the completions not yet pushed reach the client with
+		/// them, so they are not pushed again.
 		/// </summary>
-		public List<AchievementCompletedContainer> CountAchievement(PlayerState state, AchievementType type, int amount)
+		public PlayerAchievementRewardEntryContainer[] GetAchievementRewards(PlayerState state)
+		{
+			state.UnsentAchievements.Clear();
+			return state.AchievementRewards.ToArray();
+		}
+
+		/// <summary>
+		/// Counts what the player did towards every open entry of that type (call it where the server does it: a
+		/// building finished, a raid won, ...). An entry that reaches its Count is completed: its reward waits to be
+		/// taken, the completion waits to be pushed to the player's client and the next tier opens with the progress
+		/// made so far (and may be completed by it at once).
+		/// </summary>
+		public void OnPlayerDid(PlayerState state, AchievementType type, int amount)
 		{
 			GetAchievements(state);
-			var completed = new List<AchievementCompletedContainer>();
 			var open = new Queue<PlayerAchievementEntryContainer>();
 
 			foreach (PlayerAchievementEntryContainer entry in state.Achievements.Where(e => !e.Completed))
@@ -108,13 +123,11 @@ namespace SollaRix.GameServer
 				};
 				state.AchievementRewards.Add(reward);
 
-				completed.Add(new AchievementCompletedContainer { Id = entry.Id, AchievementId = design.Id, RewardContainer = reward, OpResult = OperationResult.Ok });
+				state.UnsentAchievements.Add(new AchievementCompletedContainer { Id = entry.Id, AchievementId = design.Id, RewardContainer = reward, OpResult = OperationResult.Ok });
 
 				if (design.NextAchievementId > 0)
 					open.Enqueue(OpenAchievement(state, Achievement(design.NextAchievementId), entry.CurrentProgress));
 			}
-
-			return completed;
 		}
 
 		/// <summary>
@@ -196,16 +209,20 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// What the session's player did counts towards the achievements of that type; each completion is pushed to
-		/// it (Events/AchievementCompleted). Call it from the request that did it.
+		/// After each request of a logged-in player: its completions not yet pushed go out (Events/AchievementCompleted).
 		/// </summary>
-		private void OnPlayerDid(NetConnection connection, Session session, AchievementType type, int amount)
+		private void PushAchievements(NetConnection connection, Session session)
 		{
-			foreach (AchievementCompletedContainer completed in _players.CountAchievement(session.Player, type, amount))
+			if (session.Player == null)
+				return;
+
+			foreach (AchievementCompletedContainer completed in session.Player.UnsentAchievements)
 			{
 				Log("player {0} completed achievement {1}", session.Player.Player.Id, completed.AchievementId);
 				Send(connection, session, OperationTypes.Events, (byte) EventOpTypes.AchievementCompleted, completed);
 			}
+
+			session.Player.UnsentAchievements.Clear();
 		}
 	}
 }

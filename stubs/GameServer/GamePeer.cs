@@ -106,6 +106,7 @@ namespace SollaRix.GameServer
 						Log("{0} sent a message not encrypted with its key; read as it came", connection.RemoteEndPoint);
 
 					OnRequest(connection, session, msg);
+					PushAchievements(connection, session);
 					break;
 			}
 		}

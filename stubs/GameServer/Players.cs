@@ -119,7 +119,7 @@ namespace SollaRix.GameServer
 				PveMaps = _design.PveMaps,
 				PlayerSocialNetworks = GetSocialNetworks(state),
 				PlayerAchievements = GetAchievements(state).PlayerAchievements,
-				PlayerAchievementRewards = state.AchievementRewards.ToArray(),
+				PlayerAchievementRewards = GetAchievementRewards(state),
 				OpResult = OperationResult.Ok
 			};
 		}
