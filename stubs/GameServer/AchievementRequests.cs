@@ -194,8 +194,9 @@ namespace SollaRix.GameServer
 
 					foreach (int id in request.Ids ?? new List<int>())
 					{
+						int crystals = session.Player.Player.Crystals;
 						TakeAchievementRewardResult result = _players.TakeAchievementReward(session.Player, id);
-						Log("player {0} takes achievement reward {1}: {2}, crystals {3}", session.Player.Player.Id, id, result, session.Player.Player.Crystals);
+						Log("player {0} takes achievement reward {1}: {2}, crystals {3} -> {4}", session.Player.Player.Id, id, result, crystals, session.Player.Player.Crystals);
 
 						if (result != TakeAchievementRewardResult.Success && reply.Result == TakeAchievementRewardResult.Success)
 							reply.Result = result;

@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Assets.Scripts.Contexts;
+using SollaRix.Client.GameMap;
+using SollaRix.Client.Network.Scenarios;
+using SollaRix.Services.Containers.TowerBuildings.Completed;
+using SollaRix.Services.Containers.TowerBuildings.Develop;
+using SollaRix.Services.Enums.TowerBuildings;
+using SollaRix.Start;
+using UnityEngine;
+using Xunit;
+
+namespace SollaRix.Tests.Start
+{
+	/// <summary>
+	/// Issue 19: jobs J19 (chat), J21 (achievements), J23 (social sign-in, binding and migration) and
+	/// J24 (push token), through the host (start/) and the stand-in server as the README runs them:
+	/// clients as processes reading commands, or (J21) one client in this process. Each client has
+	/// a device id and a data folder of its own.
+	/// </summary>
+	public class SocialJobsTests : IDisposable
+	{
+		private const float FrameTime = 1f / 30f;
+		private const string PushOnStartKey = "{B02A2CFE-644B-4DFA-BFDC-9C97DF483BE9}";
+
+		private readonly string run = Guid.NewGuid().ToString("N");
+		private readonly List<string> dataDirs = new List<string>();
+
+		public void Dispose()
+		{
+			foreach (string dir in dataDirs) Directory.Delete(dir, true);
+		}
+
+		private static string Built(string project, string file)
+		{
+			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
+		}
+
+		/// <summary>
+		/// A program run with dotnet, both streams gathered; disposing closes its standard input and
+		/// kills what is left.
+		/// </summary>
+		private sealed class Run : IDisposable
+		{
+			private readonly Process process = new Process();
+			private readonly List<string> lines = new List<string>();
+
+			public Run(string file, IDictionary<string, string> environment)
+			{
+				process.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", file)
+				{
+					RedirectStandardInput = true,
+					RedirectStandardOutput = true,
+					RedirectStandardError = true
+				};
+				foreach (var variable in environment) process.StartInfo.Environment[variable.Key] = variable.Value;
+				DataReceivedEventHandler gather = (sender, e) =>
+				{
+					lock (lines) if (e.Data != null) lines.Add(e.Data);
+				};
+				process.OutputDataReceived += gather;
+				process.ErrorDataReceived += gather;
+				process.Start();
+				process.BeginOutputReadLine();
+				process.BeginErrorReadLine();
+			}
+
+			public string Output
+			{
+				get { lock (lines) return string.Join("\n", lines); }
+			}
+
+			public Match WaitFor(string pattern, double seconds)
+			{
+				var clock = Stopwatch.StartNew();
+				Match match;
+				while (!(match = Regex.Match(Output, pattern)).Success && clock.Elapsed.TotalSeconds < seconds && !process.HasExited) Thread.Sleep(50);
+				return match.Success ? match : Regex.Match(Output, pattern);
+			}
+
+			public void Send(string command)
+			{
+				process.StandardInput.WriteLine(command);
+				process.StandardInput.Flush();
+			}
+
+			/// <summary>
+			/// Sends the command again until the pattern shows (a click on what is not there yet does nothing).
+			/// </summary>
+			public Match SendUntil(string command, string pattern, int tries)
+			{
+				Match match = Regex.Match(Output, pattern);
+				for (int i = 0; i < tries && !match.Success; i++)
+				{
+					Send(command);
+					match = WaitFor(pattern, 1);
+				}
+				return match;
+			}
+
+			public void Dispose()
+			{
+				process.StandardInput.Close();
+				if (!process.WaitForExit(5000)) process.Kill(true);
+				process.WaitForExit();
+				process.Dispose();
+			}
+		}
+
+		private static Run Server()
+		{
+			var clock = Stopwatch.StartNew();
+			while (true)
+			{
+				var server = new Run(Built("stubs/GameServer", "GameServer.dll"), new Dictionary<string, string>());
+				if (server.WaitFor(Regex.Escape("[server] running"), 15).Success) return server;
+				server.Dispose();
+				Assert.True(clock.Elapsed.TotalSeconds < 8 && server.Output.Contains("cannot listen"), "server did not start:\n" + server.Output);
+				Thread.Sleep(500);
+			}
+		}
+
+		private string Device(string name)
+		{
+			return "social-jobs-" + name + "-" + run;
+		}
+
+		private string DataDir()
+		{
+			string dir = Directory.CreateTempSubdirectory("sollarix-").FullName;
+			dataDirs.Add(dir);
+			return dir;
+		}
+
+		private Run Host(string device, string dataDir, string socialUser = null)
+		{
+			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", Device(device) }, { "SOLLARIX_DATA_DIR", dataDir } };
+			if (socialUser != null) environment["SOLLARIX_SOCIAL_USER"] = socialUser;
+			return new Run(Built("start", "SollaRix.Start.dll"), environment);
+		}
+
+		private int PlayerId(Run server, string device)
+		{
+			Match login = server.WaitFor("device '" + Device(device) + "' logged in as new player (\\d+)", 20);
+			Assert.True(login.Success, server.Output);
+			return int.Parse(login.Groups[1].Value);
+		}
+
+		[Fact]
+		public void AMessageTypedByOnePlayerReachesTheOthersChatView()
+		{
+			using (Run server = Server())
+			using (Run reader = Host("reader", DataDir()))
+			using (Run writer = Host("writer", DataDir()))
+			{
+				Assert.True(reader.WaitFor("Player successfully logged into chat", 30).Success, reader.Output);
+				Assert.True(writer.WaitFor("Player successfully logged into chat", 30).Success, writer.Output);
+				reader.Send("click OpenChatButton");
+				writer.Send("submit MessageInput hello from the writer");
+				Assert.True(server.WaitFor("says in room 1: hello from the writer", 10).Success, server.Output + writer.Output);
+
+				string shown = "Message \"hello from the writer\"";
+				Assert.True(reader.SendUntil("show ChatWindow", Regex.Escape(shown), 10).Success, reader.Output);
+				Assert.Contains("Nickname \"Player" + PlayerId(server, "writer") + "\"", reader.Output);
+			}
+		}
+
+		/// <summary>
+		/// The host's frames at the clock's pace (the client's timeouts run on game time).
+		/// </summary>
+		private static bool RunUntil(Func<bool> condition, int seconds)
+		{
+			var clock = Stopwatch.StartNew();
+			for (int frames = 1; !condition(); frames++)
+			{
+				if (clock.Elapsed.TotalSeconds > seconds) return false;
+				EngineHost.RunFrame(FrameTime);
+				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
+			}
+			return true;
+		}
+
+		[Fact]
+		public void AnUpgradedMainHallCompletesAnAchievementWhoseCrystalsAreClaimedOnce()
+		{
+			JsonElement achievement = JsonDocument.Parse(File.ReadAllText(Built("stubs/GameServer", "design.json")), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip })
+				.RootElement.GetProperty("Design").GetProperty("Achievements").EnumerateArray()
+				.First(a => a.GetProperty("AchievementType").GetString() == "UpgradeMainHall" && a.GetProperty("Tier").GetInt32() == 1);
+			int reward = achievement.GetProperty("CrystalsReward").GetInt32();
+			string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
+			using (Run server = Server())
+			{
+				EngineHost.Reset();
+				EngineHost.DataPath = DataDir();
+				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", Device("achiever"));
+				try
+				{
+					Scenes.Register();
+					EngineHost.LoadScene(0);
+					Assert.True(RunUntil(() => ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap, 30), server.Output);
+					int player = PlayerId(server, "achiever");
+
+					// The main hall upgraded and finished at once for gems, as its context panel does.
+					TbBuiltContainer hall = BuildingProcessScenario.Instance.Finished.First(b => b.TbType == TbTypes.TownHall);
+					BuildingProcessScenario.Instance.StartUpgrade(hall.TowerBuildingServerId, hall.TowerBuildingClientId);
+					Assert.True(RunUntil(() => server.Output.Contains("upgrading to level 2"), 10), server.Output);
+					TBDevContainer upgrade = BuildingProcessScenario.Instance.GetProcess(hall.TowerBuildingClientId);
+					BuildingProcessScenario.Instance.InstantFinishBuilding(upgrade.TowerBuildingId, hall.TowerBuildingClientId);
+					string completed = "player " + player + " completed achievement " + achievement.GetProperty("Id").GetInt32();
+					Assert.True(RunUntil(() => server.Output.Contains(completed), 10), server.Output);
+
+					// The pushed completion shows on the sticker; the window's reward button claims it.
+					Assert.True(RunUntil(() => Scenes.Find("Sticker").activeInHierarchy, 5));
+					Assert.Equal("1", Scenes.Find("Sticker/Count").GetComponent<UILabel>().text);
+					UICamera.Click(Scenes.Find("AchievementsButton"));
+					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy, 5));
+					int rewardId = AchievementsManagerRewardId();
+					UICamera.Click(Scenes.Find("RewardButton"));
+					Match taken = Match(server, "takes achievement reward " + rewardId + ": Success, crystals (\\d+) -> (\\d+)");
+					Assert.Equal(int.Parse(taken.Groups[1].Value) + reward, int.Parse(taken.Groups[2].Value));
+
+					// Claimed again, it adds nothing.
+					Assets.Scripts.UIControllers.Achievements.AchievementsManager.Instance.TakeReward(rewardId);
+					Match again = Match(server, "takes achievement reward " + rewardId + ": ErrorRewardAlreadyTaken, crystals (\\d+) -> (\\d+)");
+					Assert.Equal(taken.Groups[2].Value, again.Groups[1].Value);
+					Assert.Equal(again.Groups[1].Value, again.Groups[2].Value);
+				}
+				finally
+				{
+					EngineHost.Quit();
+					EngineHost.Reset();
+					BuildingsManager.Instance.Finished.Clear();
+					BuildingsManager.Instance.Progress.Clear();
+					Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
+					EngineHost.DataPath = null;
+				}
+			}
+		}
+
+		private static int AchievementsManagerRewardId()
+		{
+			return Assets.Scripts.UIControllers.Achievements.AchievementsManager.Instance.PlayerAchievementsContainer.PlayerAchievementRewards.Single().Id;
+		}
+
+		private static Match Match(Run server, string pattern)
+		{
+			Match match = null;
+			Assert.True(RunUntil(() => (match = Regex.Match(server.Output, pattern)).Success, 10), server.Output);
+			return match;
+		}
+
+		[Fact]
+		public void AnAccountBoundFromAnotherDeviceMovesThatDeviceToItsPlayer()
+		{
+			string user = "g" + run + ":Alice";
+			string account = "GooglePlus account 'g" + run + "'";
+			using (Run server = Server())
+			{
+				int first;
+				using (Run client = Host("first", DataDir(), user))
+				{
+					first = PlayerId(server, "first");
+					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.SendUntil("click GooglePlusButton/Disconnected", "successfully binded", 5).Success, client.Output);
+					Assert.True(server.WaitFor("player " + first + " binds " + account + ": Success", 5).Success, server.Output);
+				}
+
+				using (Run client = Host("second", DataDir(), user))
+				{
+					int second = PlayerId(server, "second");
+					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					client.Send("click GooglePlusButton/Disconnected");
+					Assert.True(server.WaitFor("player " + second + " binds " + account + ": AlreadyExist \\(bound to player " + first + "\\)", 10).Success, server.Output);
+
+					// The confirmation names the player the account plays; accepting it migrates, then restarts.
+					Assert.True(client.SendUntil("show ConfirmUserMigrationMessageBox", "plays Player" + first + "\\. Switch", 5).Success, client.Output);
+					client.Send("click ConfirmUserMigrationMessageBox/Panel/AcceptButton");
+					Assert.True(server.WaitFor("of player " + second + " migrates to player " + first + " by " + account + ": Success", 10).Success, server.Output);
+					client.SendUntil("click GooglePlusBindScenario/ApplicationWillBeRestartedMessageBox/Panel/AcceptButton", "to LoadingContext", 5);
+					Assert.True(server.WaitFor("device '" + Device("second") + "' logged in as known player " + first, 30).Success, server.Output);
+				}
+			}
+		}
+
+		[Fact]
+		public void ThePushTokenMadeAtStartIsKeptForThePlayer()
+		{
+			// As after the tutorial's push prompt: the service registers at every start.
+			string dataDir = DataDir();
+			File.WriteAllText(Path.Combine(dataDir, "PlayerPrefs.json"), "{\"" + PushOnStartKey + "\":1}");
+			using (Run server = Server())
+			using (Run client = Host("pushed", dataDir))
+			{
+				Match sent = client.WaitFor("Sending push token (\\S+) to the server", 30);
+				Assert.True(sent.Success, client.Output);
+				Assert.True(server.WaitFor("player " + PlayerId(server, "pushed") + " keeps push token '" + Regex.Escape(sent.Groups[1].Value) + "'", 10).Success, server.Output);
+				Assert.True(client.WaitFor("Push token " + Regex.Escape(sent.Groups[1].Value) + " sent to the server", 10).Success, client.Output);
+			}
+		}
+	}
+}
