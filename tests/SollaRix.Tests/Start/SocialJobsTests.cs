@@ -160,8 +160,8 @@ namespace SollaRix.Tests.Start
 			using (Run reader = Host("reader", DataDir()))
 			using (Run writer = Host("writer", DataDir()))
 			{
-				Assert.True(reader.WaitFor("Player successfully logged into chat", 30).Success, reader.Output);
-				Assert.True(writer.WaitFor("Player successfully logged into chat", 30).Success, writer.Output);
+				Assert.True(reader.WaitFor("entered to the room 'Global'", 30).Success, reader.Output);
+				Assert.True(writer.WaitFor("entered to the room 'Global'", 30).Success, writer.Output);
 				reader.Send("click OpenChatButton");
 				writer.Send("submit MessageInput hello from the writer");
 				Assert.True(server.WaitFor("says in room 1: hello from the writer", 10).Success, server.Output + writer.Output);
@@ -216,9 +216,10 @@ namespace SollaRix.Tests.Start
 					string completed = "player " + player + " completed achievement " + achievement.GetProperty("Id").GetInt32();
 					Assert.True(RunUntil(() => server.Output.Contains(completed), 10), server.Output);
 
-					// The pushed completion shows on the sticker; the window's reward button claims it.
+					// The pushed completion shows on the sticker and the pop-up; the window's reward button claims it.
 					Assert.True(RunUntil(() => Scenes.Find("Sticker").activeInHierarchy, 5));
 					Assert.Equal("1", Scenes.Find("Sticker/Count").GetComponent<UILabel>().text);
+					Assert.Equal(achievement.GetProperty("Name").GetString(), Scenes.Find("Popup/Title").GetComponent<UILabel>().text);
 					UICamera.Click(Scenes.Find("AchievementsButton"));
 					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy, 5));
 					int rewardId = AchievementsManagerRewardId();
