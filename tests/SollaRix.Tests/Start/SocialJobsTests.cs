@@ -12,6 +12,7 @@ using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums.TowerBuildings;
+using SollaRix.Scripts;
 using SollaRix.Start;
 using UnityEngine;
 using Xunit;
@@ -204,7 +205,9 @@ namespace SollaRix.Tests.Start
 				{
 					Scenes.Register();
 					EngineHost.LoadScene(0);
-					Assert.True(RunUntil(() => ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap, 30), server.Output);
+					// The context manager outlives the engine: another test's client may have left it on the city.
+					Assert.True(RunUntil(() => !InTheCity(), 10));
+					Assert.True(RunUntil(InTheCity, 30), server.Output);
 					int player = PlayerId(server, "achiever");
 
 					// The main hall upgraded and finished at once for gems, as its context panel does.
@@ -235,6 +238,9 @@ namespace SollaRix.Tests.Start
 				}
 				finally
 				{
+					// Left on the loading context, as the other tests' clients start.
+					ApplicationController.Instance.Restart();
+					RunUntil(() => !InTheCity(), 10);
 					EngineHost.Quit();
 					EngineHost.Reset();
 					BuildingsManager.Instance.Finished.Clear();
@@ -243,6 +249,11 @@ namespace SollaRix.Tests.Start
 					EngineHost.DataPath = null;
 				}
 			}
+		}
+
+		private static bool InTheCity()
+		{
+			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap;
 		}
 
 		private static int AchievementsManagerRewardId()
