@@ -65,7 +65,9 @@ namespace SollaRix.GameServer
 			if (session.Player == null || string.IsNullOrEmpty(request.SocialNetworkId))
 			{
 				reply.Result = SocialNetworkIdResponseType.UnknownError;
-				Send(connection, session, OperationTypes.Identity, (byte) IdentityOpType.SetSocialNetworkId, NotLoggedIn(reply));
+				reply.OpResult = OperationResult.Error;
+				reply.DebugMessage = session.Player == null ? "Not logged in" : "No social network id";
+				Send(connection, session, OperationTypes.Identity, (byte) IdentityOpType.SetSocialNetworkId, reply);
 				return;
 			}
 
