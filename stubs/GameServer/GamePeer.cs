@@ -8,6 +8,7 @@ using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Events;
+using SollaRix.Services.Enums.Inapps;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Repositories;
 using SollaRix.Services.Enums.TowerBuildings;
@@ -143,6 +144,9 @@ namespace SollaRix.GameServer
 					var charOp = (CharOpTypes) msg.ReadByte();
 					if (!OnChampionGraves(connection, session, charOp, msg))
 						Log("no answer for Champions sub-op {0}", charOp);
+					return;
+				case OperationTypes.Inapp:
+					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
 					return;
 			}
 
