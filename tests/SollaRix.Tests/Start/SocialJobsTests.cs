@@ -169,7 +169,8 @@ namespace SollaRix.Tests.Start
 
 				string shown = "Message \"hello from the writer\"";
 				Assert.True(reader.SendUntil("show ChatWindow", Regex.Escape(shown), 10).Success, reader.Output);
-				Assert.Contains("Nickname \"Player" + PlayerId(server, "writer") + "\"", reader.Output);
+				// A new player goes by its device id until it registers a nickname.
+				Assert.Contains("Nickname \"" + Device("writer") + "\"", reader.Output);
 			}
 		}
 
@@ -291,8 +292,9 @@ namespace SollaRix.Tests.Start
 					client.Send("click GooglePlusButton/Disconnected");
 					Assert.True(server.WaitFor("player " + second + " binds " + account + ": AlreadyExist \\(bound to player " + first + "\\)", 10).Success, server.Output);
 
-					// The confirmation names the player the account plays; accepting it migrates, then restarts.
-					Assert.True(client.SendUntil("show ConfirmUserMigrationMessageBox", "plays Player" + first + "\\. Switch", 5).Success, client.Output);
+					// The confirmation names the player the account plays (a new player goes by its device id); accepting it
+					// migrates, then restarts.
+					Assert.True(client.SendUntil("show ConfirmUserMigrationMessageBox", "plays " + Device("first") + "\\. Switch", 5).Success, client.Output);
 					client.Send("click ConfirmUserMigrationMessageBox/Panel/AcceptButton");
 					Assert.True(server.WaitFor("of player " + second + " migrates to player " + first + " by " + account + ": Success", 10).Success, server.Output);
 					client.SendUntil("click GooglePlusBindScenario/ApplicationWillBeRestartedMessageBox/Panel/AcceptButton", "to LoadingContext", 5);
