@@ -282,6 +282,9 @@ namespace SollaRix.Tests.Start
 			start.Environment["SOLLARIX_DATA_DIR"] = otherData;
 			using (Process other = Process.Start(start))
 			{
+				// Its output is read (and dropped), or it stops once the pipes are full.
+				other.BeginOutputReadLine();
+				other.BeginErrorReadLine();
 				other.StandardInput.Write("wait 12\nclick PlayerCastle/ShopButton\nclick GoldMineItem\nwait 1\nclick ApplyChangesButton\nwait 2\nquit\n");
 				other.StandardInput.Flush();
 				Assert.True(Wait(() => ServerLog.Contains("player " + Player + ": 1 built"), 40), ServerLog);
