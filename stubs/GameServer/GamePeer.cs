@@ -8,9 +8,13 @@ using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
 using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Events;
+using SollaRix.Services.Enums.Gems;
 using SollaRix.Services.Enums.Inapps;
+using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
+using SollaRix.Services.Enums.Raid;
 using SollaRix.Services.Enums.Repositories;
+using SollaRix.Services.Enums.Shield;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Interfaces;
 
@@ -84,6 +88,7 @@ namespace SollaRix.GameServer
 			}
 
 			PushEndedBoosts();
+			CheckShields();
 			return any;
 		}
 
@@ -134,6 +139,9 @@ namespace SollaRix.GameServer
 				case OperationTypes.Events:
 					OnEvents(connection, session, (EventOpTypes) msg.ReadByte(), msg);
 					return;
+				case OperationTypes.Map:
+					OnMap(connection, session, (MapOpTypes) msg.ReadByte(), msg);
+					return;
 				case OperationTypes.BuildProcess:
 					OnBuildProcess(connection, session, (TbDevelopOpTypes) msg.ReadByte(), msg);
 					return;
@@ -143,7 +151,16 @@ namespace SollaRix.GameServer
 				case OperationTypes.Champions:
 					var charOp = (CharOpTypes) msg.ReadByte();
 					if (!OnChampionGraves(connection, session, charOp, msg))
-						Log("no answer for Champions sub-op {0}", charOp);
+						OnChampions(connection, session, charOp, msg);
+					return;
+				case OperationTypes.Gems:
+					OnGems(connection, session, (GemsOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Raid:
+					OnRaid(connection, session, (RaidOpTypes) msg.ReadByte(), msg);
+					return;
+				case OperationTypes.Shield:
+					OnShield(connection, session, (ShieldOpTypes) msg.ReadByte(), msg);
 					return;
 				case OperationTypes.Inapp:
 					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
