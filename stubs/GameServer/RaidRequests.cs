@@ -12,6 +12,7 @@ using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums;
+using SollaRix.Services.Enums.Achievement;
 using SollaRix.Services.Enums.Map;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.Raid;
@@ -286,7 +287,15 @@ namespace SollaRix.GameServer
 				mana = Math.Min(mana, map.Mana);
 				map.Gold -= gold;
 				map.Mana -= mana;
+				int stars = map.StarsAmount;
 				map.StarsAmount = Math.Max(map.StarsAmount, Math.Min(3, request.StarsAmount));
+				// Achievements (AchievementRequests.cs): the campaign's stars newly won.
+				_players.OnPlayerDid(state, AchievementType.GetPveStars, map.StarsAmount - stars);
+			}
+			else if (request.RaidClass == RaidClass.Pvp)
+			{
+				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeGold, gold);
+				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeStars, request.StarsAmount);
 			}
 
 			state.Player.Gold = Store(state, ResourceTypes.Gold, state.Player.Gold + gold);
