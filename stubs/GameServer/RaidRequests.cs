@@ -8,6 +8,7 @@ using SollaRix.Services.Algorithms.Resources;
 using SollaRix.Services.Containers.Maps;
 using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Containers.Raid.Maps;
+using SollaRix.Services.Containers.Raid.Revenge;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
@@ -203,6 +204,16 @@ namespace SollaRix.GameServer
 				case RaidOpTypes.InstantEnergyRestore:
 					OnInstantEnergyRestore(connection, session, opType, msg);
 					return;
+
+				case RaidOpTypes.GetReplayData:
+					var replay = ContainerSerializer.Read<RaidReplayRequestContainer>(msg);
+					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new ReplayRaidMapContainer()) : GetReplayData(session.Player, replay.RaidId));
+					return;
+
+				case RaidOpTypes.CommitRevenge:
+					var revenge = ContainerSerializer.Read<CommitRevengeRequestContainer>(msg);
+					Send(connection, session, OperationTypes.Raid, (byte) opType, session.Player == null ? NotLoggedIn(new CommitRevengeResponseContainer()) : CommitRevenge(session.Player, revenge.RaidId));
+					return;
 			}
 
 			Log("no answer for Raid sub-op {0}", opType);
@@ -223,6 +234,7 @@ namespace SollaRix.GameServer
 				OpponentId = request.OpponentId,
 				OpResult = OperationResult.Ok
 			};
+			StartPvpRaid(state, request.OpponentId);
 
 			Log("player {0} raid {1} on {2} started", state.Player.Id, state.OpenRaid.RaidId, request.OpponentId);
 			return state.OpenRaid;
@@ -297,6 +309,8 @@ namespace SollaRix.GameServer
 				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeGold, gold);
 				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeStars, request.StarsAmount);
 			}
+			else if (request.RaidClass == RaidClass.Pvp && !CompletePvpRaid(state, request, ref gold, ref mana))
+				return request;
 
 			state.Player.Gold = Store(state, ResourceTypes.Gold, state.Player.Gold + gold);
 			state.Player.Mana = Store(state, ResourceTypes.Mana, state.Player.Mana + mana);
