@@ -138,9 +138,6 @@ namespace SollaRix.GameServer
 				case OperationTypes.GetRepository:
 					OnGetRepository(connection, session, (GetRepositoryOpTypes) msg.ReadByte());
 					return;
-				case OperationTypes.Events:
-					OnEvents(connection, session, (EventOpTypes) msg.ReadByte(), msg);
-					return;
 				case OperationTypes.Map:
 					OnMap(connection, session, (MapOpTypes) msg.ReadByte(), msg);
 					return;
@@ -173,7 +170,7 @@ namespace SollaRix.GameServer
 				case OperationTypes.Events:
 					var eventOp = (EventOpTypes) msg.ReadByte();
 					if (!OnInboxEvents(connection, session, eventOp, msg))
-						Log("no answer for Events sub-op {0}", eventOp);
+						OnEvents(connection, session, eventOp, msg);
 					return;
 				case OperationTypes.Inapp:
 					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);

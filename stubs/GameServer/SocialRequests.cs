@@ -37,11 +37,6 @@ namespace SollaRix.GameServer
 			return _byDevice.Values.Distinct().FirstOrDefault(p => p.SocialNetworkIds.TryGetValue(network, out id) && id == socialNetworkId);
 		}
 
-		public PlayerState FindById(int playerId)
-		{
-			return _byDevice.Values.FirstOrDefault(p => p.Player.Id == playerId);
-		}
-
 		/// <summary>
 		/// From now on the device logs in as that player.
 		/// </summary>
