@@ -304,13 +304,14 @@ namespace SollaRix.GameServer
 				// Achievements (AchievementRequests.cs): the campaign's stars newly won.
 				_players.OnPlayerDid(state, AchievementType.GetPveStars, map.StarsAmount - stars);
 			}
-			else if (request.RaidClass == RaidClass.Pvp)
+			else if (request.RaidClass == RaidClass.Pvp && !CompletePvpRaid(state, request, ref gold, ref mana))
+				return request;
+
+			if (request.RaidClass == RaidClass.Pvp)
 			{
 				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeGold, gold);
 				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeStars, request.StarsAmount);
 			}
-			else if (request.RaidClass == RaidClass.Pvp && !CompletePvpRaid(state, request, ref gold, ref mana))
-				return request;
 
 			state.Player.Gold = Store(state, ResourceTypes.Gold, state.Player.Gold + gold);
 			state.Player.Mana = Store(state, ResourceTypes.Mana, state.Player.Mana + mana);
