@@ -106,6 +106,10 @@ namespace SollaRix.GameServer
 			// A mine starts producing when it is done.
 			state.LastHarvest[progress.ClientId] = at;
 			state.HarvestKept[progress.ClientId] = item.ResourceProductionRate > 0 ? progress.Amount : 0;
+
+			// A main hall finished is one upgraded (achievements, AchievementRequests.cs).
+			if (item.TowerBuildingType == TbTypes.TownHall)
+				OnPlayerDid(state, SollaRix.Services.Enums.Achievement.AchievementType.UpgradeMainHall, 1);
 		}
 
 		/// <summary>

@@ -118,6 +118,7 @@ namespace SollaRix.GameServer
 						Log("{0} sent a message not encrypted with its key; read as it came", connection.RemoteEndPoint);
 
 					OnRequest(connection, session, msg);
+					PushAchievements(connection, session);
 					break;
 			}
 		}
@@ -169,7 +170,7 @@ namespace SollaRix.GameServer
 				case OperationTypes.Events:
 					var eventOp = (EventOpTypes) msg.ReadByte();
 					if (!OnInboxEvents(connection, session, eventOp, msg))
-						Log("no answer for Events sub-op {0}", eventOp);
+						OnEvents(connection, session, eventOp, msg);
 					return;
 				case OperationTypes.Inapp:
 					OnInapp(connection, session, (InappOpType) msg.ReadByte(), msg);
@@ -258,9 +259,15 @@ namespace SollaRix.GameServer
 					return;
 
 				case IdentityOpType.SetPushToken:
-					var token = ContainerSerializer.Read<SetPushTokenContainer>(msg);
-					token.OpResult = session.Player != null ? OperationResult.Ok : OperationResult.Error;
-					Send(connection, session, OperationTypes.Identity, (byte) opType, token);
+					OnSetPushToken(connection, session, ContainerSerializer.Read<SetPushTokenContainer>(msg));
+					return;
+
+				case IdentityOpType.SetSocialNetworkId:
+					OnSetSocialNetworkId(connection, session, ContainerSerializer.Read<SetSocialNetworkIdRequestContainer>(msg));
+					return;
+
+				case IdentityOpType.MigratePlayerBySocialNetworkId:
+					OnMigratePlayerBySocialNetworkId(connection, session, ContainerSerializer.Read<MigratePlayerBySocialNetworkIdRequestContainer>(msg));
 					return;
 			}
 

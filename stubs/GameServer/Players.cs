@@ -117,9 +117,9 @@ namespace SollaRix.GameServer
 				DamagedStructuresListContainer = new StructuresDamageListContainer { DamagedBuildingsClientIds = new List<int>(state.DamagedBuildings), OpResult = OperationResult.Ok },
 				Events = GetEvents(state),
 				PveMaps = GetPveMaps(state),
-				PlayerSocialNetworks = new PlayerSocialNetworkContainer[0],
-				PlayerAchievements = new PlayerAchievementEntryContainer[0],
-				PlayerAchievementRewards = new PlayerAchievementRewardEntryContainer[0],
+				PlayerSocialNetworks = GetSocialNetworks(state),
+				PlayerAchievements = GetAchievements(state).PlayerAchievements,
+				PlayerAchievementRewards = GetAchievementRewards(state),
 				OpResult = OperationResult.Ok
 			};
 		}
