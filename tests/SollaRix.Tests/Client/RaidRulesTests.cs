@@ -38,6 +38,8 @@ namespace SollaRix.Tests.Client
 		public RaidRulesTests()
 		{
 			EngineHost.Reset();
+			// A raid run by an earlier test leaves its champions in the raid controller.
+			typeof(RaidController).GetProperty("Champions").SetValue(RaidController.Instance, null);
 			SyncAssetCollections.LoadFromAssets();
 			_class = SyncAssetCollections.Characters.First.Type;
 			CharacterManager.Instance.CharInstantiate(WayPoints, new IntVector2(0, 0), _class);
