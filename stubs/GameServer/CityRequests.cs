@@ -248,17 +248,7 @@ namespace SollaRix.GameServer
 			}
 			else
 			{
-				state.Finished.Add(new TbBuiltContainer
-				{
-					TowerBuildingServerId = previous.TowerBuildingId,
-					TowerBuildingClientId = progress.ClientId,
-					TbType = previous.TowerBuildingType,
-					ResourceType = previous.ResourceType,
-					Position = progress.Position,
-					Rotation = progress.Rotation,
-					Amount = previous.ResourceProductionRate > 0 ? 0 : progress.Amount,
-					OpResult = OperationResult.Ok
-				});
+				state.Finished.Add(Players.Built(previous, progress));
 				state.LastHarvest[progress.ClientId] = DateTime.UtcNow;
 				state.HarvestKept[progress.ClientId] = previous.ResourceProductionRate > 0 ? progress.Amount : 0;
 				_players.DispenseResources(state, previous.BuildPriceResourceType, item.BuildPrice / 2);

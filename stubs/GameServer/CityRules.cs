@@ -85,13 +85,12 @@ namespace SollaRix.GameServer
 			}
 		}
 
-		public void Finish(PlayerState state, TBDevContainer progress, DateTime at)
+		/// <summary>
+		/// The piece in progress standing finished at the catalog item's level (a mine starts empty).
+		/// </summary>
+		public static TbBuiltContainer Built(TbCatalogItemContainer item, TBDevContainer progress)
 		{
-			TbCatalogItemContainer item = _design.GetCatalogItem(progress.TowerBuildingId);
-
-			state.Progress.Remove(progress);
-			state.ProgressEnds.Remove(progress.ClientId);
-			state.Finished.Add(new TbBuiltContainer
+			return new TbBuiltContainer
 			{
 				TowerBuildingServerId = item.TowerBuildingId,
 				TowerBuildingClientId = progress.ClientId,
@@ -101,7 +100,16 @@ namespace SollaRix.GameServer
 				Rotation = progress.Rotation,
 				Amount = item.ResourceProductionRate > 0 ? 0 : progress.Amount,
 				OpResult = OperationResult.Ok
-			});
+			};
+		}
+
+		public void Finish(PlayerState state, TBDevContainer progress, DateTime at)
+		{
+			TbCatalogItemContainer item = _design.GetCatalogItem(progress.TowerBuildingId);
+
+			state.Progress.Remove(progress);
+			state.ProgressEnds.Remove(progress.ClientId);
+			state.Finished.Add(Built(item, progress));
 
 			// A mine starts producing when it is done.
 			state.LastHarvest[progress.ClientId] = at;
