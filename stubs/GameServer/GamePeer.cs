@@ -269,6 +269,10 @@ namespace SollaRix.GameServer
 				case IdentityOpType.MigratePlayerBySocialNetworkId:
 					OnMigratePlayerBySocialNetworkId(connection, session, ContainerSerializer.Read<MigratePlayerBySocialNetworkIdRequestContainer>(msg));
 					return;
+
+				case IdentityOpType.GetSocialNetworkFriendsInfo:
+					OnGetSocialNetworkFriendsInfo(connection, session, ContainerSerializer.Read<GetSocialNetworkFriendsInfoRequestContainer>(msg));
+					return;
 			}
 
 			Log("no answer for Identity sub-op {0}", opType);

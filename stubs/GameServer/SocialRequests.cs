@@ -122,6 +122,31 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
+		/// The players the given accounts of that network are bound to (the friends and the asking user, whose id the
+		/// client adds), each with its name and rating; an account bound to no player is left out.
+		/// </summary>
+		private void OnGetSocialNetworkFriendsInfo(NetConnection connection, Session session, GetSocialNetworkFriendsInfoRequestContainer request)
+		{
+			var reply = new GetSocialNetworkFriendsInfoResponseContainer { SocialNetwork = request.SocialNetwork, OpResult = OperationResult.Ok };
+
+			if (session.Player == null)
+			{
+				Send(connection, session, OperationTypes.Identity, (byte) IdentityOpType.GetSocialNetworkFriendsInfo, NotLoggedIn(reply));
+				return;
+			}
+
+			reply.Friends = (request.SocialNetworkIds ?? new List<string>()).Distinct()
+				.Select(id => new { Id = id, Player = _players.FindBySocialNetworkId(request.SocialNetwork, id) })
+				.Where(f => f.Player != null)
+				.Select(f => new FriendInfoContainer { Id = f.Player.Player.Id, Name = f.Player.Player.Login, FriendId = f.Id, Rating = f.Player.Player.Rating, OpResult = OperationResult.Ok })
+				.ToList();
+
+			Log("player {0} asks for {1} friends: {2}", session.Player.Player.Id, request.SocialNetwork,
+				string.Join(", ", reply.Friends.Select(f => f.FriendId + " = player " + f.Id + " " + f.Name + " " + f.Rating)));
+			Send(connection, session, OperationTypes.Identity, (byte) IdentityOpType.GetSocialNetworkFriendsInfo, reply);
+		}
+
+		/// <summary>
 		/// The player keeps the token its device sent last.
 		/// </summary>
 		private void OnSetPushToken(NetConnection connection, Session session, SetPushTokenContainer token)

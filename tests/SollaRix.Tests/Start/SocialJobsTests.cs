@@ -140,10 +140,11 @@ namespace SollaRix.Tests.Start
 			return dir;
 		}
 
-		private Run Host(string device, string dataDir, string socialUser = null)
+		private Run Host(string device, string dataDir, string socialUser = null, string friends = null)
 		{
 			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", Device(device) }, { "SOLLARIX_DATA_DIR", dataDir } };
 			if (socialUser != null) environment["SOLLARIX_SOCIAL_USER"] = socialUser;
+			if (friends != null) environment["SOLLARIX_SOCIAL_FRIENDS"] = friends;
 			return new Run(Built("start", "SollaRix.Start.dll"), environment);
 		}
 
@@ -299,6 +300,38 @@ namespace SollaRix.Tests.Start
 					Assert.True(server.WaitFor("of player " + second + " migrates to player " + first + " by " + account + ": Success", 10).Success, server.Output);
 					client.SendUntil("click GooglePlusBindScenario/ApplicationWillBeRestartedMessageBox/Panel/AcceptButton", "to LoadingContext", 5);
 					Assert.True(server.WaitFor("device '" + Device("second") + "' logged in as known player " + first, 30).Success, server.Output);
+				}
+			}
+		}
+
+		[Fact]
+		public void TheLeaderboardsFriendsTabListsTheFriendsWhoPlay()
+		{
+			// Issue 18 (J18): Bob's Facebook account is bound to his player, Zed's to none; another player is no friend.
+			string bob = "fbB" + run, alice = "fbA" + run;
+			using (Run server = Server())
+			{
+				using (Run other = Host("other", DataDir()))
+				using (Run client = Host("bob", DataDir(), bob + ":Bob"))
+				{
+					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.SendUntil("click FacebookButton/Disconnected", "successfully binded", 5).Success, client.Output);
+					Assert.True(other.WaitFor("to CityBuilderPlayerMap", 30).Success, other.Output);
+				}
+
+				using (Run client = Host("alice", DataDir(), alice + ":Alice", bob + ":Bob,fbZ" + run + ":Zed"))
+				{
+					int player = PlayerId(server, "alice");
+					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					client.Send("click LeaderboardButton");
+					client.Send("click _friendsTab");
+					// Not signed in yet: the tab offers the connect button, which signs in, binds and loads the friends.
+					Assert.True(client.SendUntil("click _facebookConnectButton", "successfully binded", 5).Success, client.Output);
+					Assert.True(server.WaitFor("player " + player + " asks for Facebook friends: " + bob + " = player \\d+ " + Device("bob") + " 0, " + alice + " = player " + player + " ", 10).Success, server.Output);
+					Match shown = client.SendUntil("show Leaderboard/Grid", "(?s)show UI Root/Leaderboard/Grid:.*_usernameLabel#2 \"" + Device("alice") + "\"", 5);
+					Assert.True(shown.Success, client.Output);
+					Assert.Contains("_usernameLabel#1 \"" + Device("bob") + "\"", shown.Value);
+					Assert.DoesNotContain(Device("other"), shown.Value.Substring(shown.Value.LastIndexOf("show UI Root/Leaderboard/Grid:")));
 				}
 			}
 		}
