@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SollaRix.Services;
 using SollaRix.Services.Algorithms.Resources;
 using SollaRix.Services.Containers.Boost;
 using SollaRix.Services.Containers.Champions;
@@ -90,15 +91,24 @@ namespace SollaRix.GameServer
 		/// </summary>
 		public static TbBuiltContainer Built(TbCatalogItemContainer item, TBDevContainer progress)
 		{
+			TbBuiltContainer built = Built(item, progress.ClientId, progress.Position, progress.Rotation);
+			built.Amount = item.ResourceProductionRate > 0 ? 0 : progress.Amount;
+			return built;
+		}
+
+		/// <summary>
+		/// The catalog item standing finished under that client id, where and as it is turned.
+		/// </summary>
+		public static TbBuiltContainer Built(TbCatalogItemContainer item, int clientId, IntVector2 position, byte rotation)
+		{
 			return new TbBuiltContainer
 			{
 				TowerBuildingServerId = item.TowerBuildingId,
-				TowerBuildingClientId = progress.ClientId,
+				TowerBuildingClientId = clientId,
 				TbType = item.TowerBuildingType,
 				ResourceType = item.ResourceType,
-				Position = progress.Position,
-				Rotation = progress.Rotation,
-				Amount = item.ResourceProductionRate > 0 ? 0 : progress.Amount,
+				Position = position,
+				Rotation = rotation,
 				OpResult = OperationResult.Ok
 			};
 		}

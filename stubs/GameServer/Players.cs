@@ -138,18 +138,7 @@ namespace SollaRix.GameServer
 			{
 				TbCatalogItemContainer item = _design.GetCatalogItem(template.TowerBuildingServerId);
 
-				var built = new TbBuiltContainer
-				{
-					TowerBuildingServerId = item.TowerBuildingId,
-					TowerBuildingClientId = state.Finished.Count + 1,
-					TbType = item.TowerBuildingType,
-					ResourceType = item.ResourceType,
-					Position = template.Position,
-					Rotation = template.Rotation,
-					OpResult = OperationResult.Ok
-				};
-
-				state.Finished.Add(built);
+				state.Finished.Add(Built(item, state.Finished.Count + 1, template.Position, template.Rotation));
 				energy += item.MaxEnergy;
 			}
 

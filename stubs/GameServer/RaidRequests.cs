@@ -129,16 +129,7 @@ namespace SollaRix.GameServer
 				else
 					buildings.Add(structure);
 
-				built.Add(new TbBuiltContainer
-				{
-					TowerBuildingServerId = item.TowerBuildingId,
-					TowerBuildingClientId = template.TowerBuildingClientId,
-					TbType = item.TowerBuildingType,
-					ResourceType = item.ResourceType,
-					Position = template.Position,
-					Rotation = template.Rotation,
-					OpResult = OperationResult.Ok
-				});
+				built.Add(Players.Built(item, template.TowerBuildingClientId, template.Position, template.Rotation));
 			}
 
 			var wayPoints = new Pointer[tiles.Count];
