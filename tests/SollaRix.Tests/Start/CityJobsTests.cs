@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Assets.Scripts.Contexts;
 using SollaRix.Client;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.CityBuilder.Controllers;
-using SollaRix.Client.GameMap;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.UI;
 using SollaRix.Services;
@@ -33,8 +30,7 @@ namespace SollaRix.Tests.Start
 		private readonly string deviceId = "city-jobs-" + Guid.NewGuid().ToString("N");
 		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
 		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
-		private readonly List<string> serverLines = new List<string>();
-		private Process server;
+		private readonly Run server = Server();
 		private readonly TextWriter consoleBefore = Console.Out;
 		private readonly TextWriter errorBefore = Console.Error;
 		private readonly StringWriter clientLog = new StringWriter();
@@ -45,36 +41,17 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		public CityJobsTests()
 		{
-			string serverDll = Built("stubs/GameServer", "GameServer.dll");
-			var clock = Stopwatch.StartNew();
-			while (true)
-			{
-				serverLines.Clear();
-				server = new Process { StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", serverDll) { RedirectStandardInput = true, RedirectStandardOutput = true } };
-				server.OutputDataReceived += (sender, e) => { lock (serverLines) if (e.Data != null) serverLines.Add(e.Data); };
-				server.Start();
-				server.BeginOutputReadLine();
-				if (Wait(() => ServerLog.Contains("[server] running") || server.HasExited, 15, false) && !server.HasExited) break;
-				server.WaitForExit();
-				Assert.True(clock.Elapsed.TotalSeconds < 8 && ServerLog.Contains("cannot listen"), "server did not start:\n" + ServerLog);
-				Thread.Sleep(500);
-			}
-
 			try
 			{
 				Console.SetOut(clientLog);
 				Console.SetError(clientLog);
-				EngineHost.Reset();
-				EngineHost.DataPath = dataDir;
-				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
-				Scenes.Register();
-				EngineHost.LoadScene(0);
+				StartInProcess(deviceId, dataDir);
 				Match login = null;
-				Assert.True(Wait(() => (login = Regex.Match(ServerLog, "device '" + deviceId + "' logged in as new player (\\d+)")).Success, 20), ServerLog);
+				Assert.True(RunUntil(() => (login = Regex.Match(ServerLog, "device '" + deviceId + "' logged in as new player (\\d+)")).Success, 20), ServerLog);
 				Player = int.Parse(login.Groups[1].Value);
-				Assert.True(Wait(() => ServerLog.Contains("instance repository of player " + Player + " sent"), 10), ServerLog);
-				Assert.True(Wait(() => ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap && PlayerMapLoader.Instance.MapContainer != null, 10), ServerLog);
-				Wait(() => false, 1);
+				Assert.True(RunUntil(() => ServerLog.Contains("instance repository of player " + Player + " sent"), 10), ServerLog);
+				Assert.True(RunUntil(() => ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap && PlayerMapLoader.Instance.MapContainer != null, 10), ServerLog);
+				Wait(1);
 			}
 			catch
 			{
@@ -85,20 +62,9 @@ namespace SollaRix.Tests.Start
 
 		public void Dispose()
 		{
-			// The city's buildings stay in the client's data once the engine is gone; the other
-			// tests start without.
-			EngineHost.Quit();
-			EngineHost.Reset();
-			BuildingsManager.Instance.Finished.Clear();
-			BuildingsManager.Instance.Progress.Clear();
-			// As in a new process: no context until the next start makes one.
-			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-			EngineHost.DataPath = null;
+			QuitInProcess(deviceBefore);
 			Console.SetOut(consoleBefore);
 			Console.SetError(errorBefore);
-			server.StandardInput.Close();
-			if (!server.WaitForExit(5000)) server.Kill(true);
 			server.Dispose();
 			Directory.Delete(dataDir, true);
 		}
@@ -107,23 +73,7 @@ namespace SollaRix.Tests.Start
 
 		private string ServerLog
 		{
-			get { lock (serverLines) return string.Join("\n", serverLines); }
-		}
-
-		/// <summary>
-		/// The host's frames at the clock's pace until the condition holds (the client's timeouts run
-		/// on game time); false when the seconds pass first.
-		/// </summary>
-		private static bool Wait(Func<bool> condition, double seconds, bool frames = true)
-		{
-			var clock = Stopwatch.StartNew();
-			for (int frame = 1; !condition(); frame++)
-			{
-				if (clock.Elapsed.TotalSeconds > seconds) return false;
-				if (frames) EngineHost.RunFrame(FrameTime);
-				Thread.Sleep(Math.Max(0, (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds)));
-			}
-			return true;
+			get { return server.Output; }
 		}
 
 		/// <summary>
@@ -132,7 +82,7 @@ namespace SollaRix.Tests.Start
 		private Match ServerSays(string pattern, int after = 0)
 		{
 			Match match = null;
-			Wait(() => (match = new Regex("player " + Player + ":? " + pattern).Match(ServerLog, after)).Success, 10);
+			RunUntil(() => (match = new Regex("player " + Player + ":? " + pattern).Match(ServerLog, after)).Success, 10);
 			Assert.True(match.Success, "no '" + pattern + "' in the server log:\n" + ServerLog + "\nclient:\n" + clientLog);
 			return match;
 		}
@@ -150,10 +100,10 @@ namespace SollaRix.Tests.Start
 		{
 			TileComponent tile = PlayerMapLoader.Instance.MapContainer.TileComponents.First(t => t.Position.X == x && t.Position.Z == z);
 			EasyTouch.RaiseTap(Cell(x, z));
-			Wait(() => ObjectsDragController.Instance.SelectedComponent == tile, 2);
+			RunUntil(() => ObjectsDragController.Instance.SelectedComponent == tile, 2);
 			Assert.Same(tile, ObjectsDragController.Instance.SelectedComponent);
 			// The panel it shows wakes and starts.
-			Wait(() => false, 0.2);
+			Wait(0.2);
 			return tile;
 		}
 
@@ -223,13 +173,13 @@ namespace SollaRix.Tests.Start
 		public void J6_AMinesProduceReachesTheStoragesAndItsTimeStartsOver()
 		{
 			// The level-1 gold mine makes 3600 gold an hour: a gold a second.
-			Wait(() => false, 6);
+			Wait(6);
 			Tap(12, 18);
 			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match first = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold; gold (\\d+)");
 			Assert.InRange(int.Parse(first.Groups[1].Value), 5, 20);
 			Assert.Equal(1000 + int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value));
-			Wait(() => false, 3);
+			Wait(3);
 			Click("Mines/BasicContextUI/CollectAllButtonControllerGold");
 			Match second = ServerSays("GoldMineTier1Building \\d+ collected (\\d+) Gold", first.Index + first.Length);
 			Assert.InRange(int.Parse(second.Groups[1].Value), 2, 6);
@@ -246,12 +196,12 @@ namespace SollaRix.Tests.Start
 			Assert.Contains("crystals 238", boosted.Value);
 
 			// Collected at once from the boosted panel (its time starts over), then after some seconds: twice the rate.
-			Wait(() => false, 1);
+			Wait(1);
 			Tap(24, 18);
 			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
 			Match first = ServerSays("ManaMineTier4Building \\d+ collected \\d+ Mana", boosted.Index);
 			var clock = Stopwatch.StartNew();
-			Wait(() => false, 5);
+			Wait(5);
 			Click("Mines/BoostedContextUI/CollectAllButtonControllerElixir");
 			double seconds = clock.Elapsed.TotalSeconds;
 			int collected = int.Parse(ServerSays("ManaMineTier4Building \\d+ collected (\\d+) Mana", first.Index + first.Length).Groups[1].Value);
@@ -280,10 +230,10 @@ namespace SollaRix.Tests.Start
 				other.BeginOutputReadLine();
 				other.BeginErrorReadLine();
 				// Its city shown, it buys the mine.
-				Assert.True(Wait(() => { lock (otherLog) return otherLog.ToString().Contains("to CityBuilderPlayerMap"); }, 40), ServerLog);
+				Assert.True(RunUntil(() => { lock (otherLog) return otherLog.ToString().Contains("to CityBuilderPlayerMap"); }, 40), ServerLog);
 				other.StandardInput.Write("wait 2\nclick PlayerCastle/ShopButton\nclick GoldMineItem\nwait 1\nclick ApplyChangesButton\nwait 2\nquit\n");
 				other.StandardInput.Flush();
-				Assert.True(Wait(() => ServerLog.Contains("player " + Player + ": 1 built"), 30), ServerLog + "\nother device:\n" + otherLog);
+				Assert.True(RunUntil(() => ServerLog.Contains("player " + Player + ": 1 built"), 30), ServerLog + "\nother device:\n" + otherLog);
 				if (!other.WaitForExit(10000)) other.Kill(true);
 			}
 			Directory.Delete(otherData, true);
@@ -292,10 +242,10 @@ namespace SollaRix.Tests.Start
 			Click("ContextUI/Basic/UpgradeButtonController");
 			Click("UpgardeButton");
 			ServerSays("refused: no free builder");
-			Assert.True(Wait(() => Regex.Matches(ServerLog, "instance repository of player " + Player + " sent").Count == 3 && PlayerMapLoader.Instance.MapContainer != null
+			Assert.True(RunUntil(() => Regex.Matches(ServerLog, "instance repository of player " + Player + " sent").Count == 3 && PlayerMapLoader.Instance.MapContainer != null
 				&& PlayerMapLoader.Instance.MapContainer.TileComponents.Count(t => t.Type == "GoldMineTier1Building") == 2, 20), ServerLog + "\nclient:\n" + clientLog);
 			Assert.Contains(PlayerMapLoader.Instance.MapContainer.TileComponents, t => t.Type == "MainHallTier1Building");
-			Assert.True(Wait(() => Label("ElixirLabel/Label") == "850", 5), Label("ElixirLabel/Label"));
+			Assert.True(RunUntil(() => Label("ElixirLabel/Label") == "850", 5), Label("ElixirLabel/Label"));
 		}
 	}
 }

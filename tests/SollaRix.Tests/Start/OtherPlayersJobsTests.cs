@@ -20,6 +20,7 @@ using SollaRix.Start;
 using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
+using static SollaRix.Tests.Start.StartJobsTests;
 
 namespace SollaRix.Tests.Start
 {
@@ -32,13 +33,11 @@ namespace SollaRix.Tests.Start
 	/// </summary>
 	public class OtherPlayersJobsTests : IDisposable
 	{
-		private const float FrameTime = 1f / 30f;
-
 		private readonly string run = Guid.NewGuid().ToString("N");
 		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
 		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
 		private readonly ITestOutputHelper output;
-		private readonly StartJobsTests.Run server = StartJobsTests.Server();
+		private readonly Run server = Server();
 
 		/// <summary>
 		/// A new player's name is its device id.
@@ -61,42 +60,9 @@ namespace SollaRix.Tests.Start
 		public void Dispose()
 		{
 			Leave();
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-			EngineHost.DataPath = null;
 			output.WriteLine(server.Output);
 			server.Dispose();
 			Directory.Delete(dataDir, true);
-		}
-
-		/// <summary>
-		/// The host's frames at the clock's pace (the client's timeouts run on game time).
-		/// </summary>
-		private static bool RunUntil(Func<bool> condition, double seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			for (int frames = 1; !condition(); frames++)
-			{
-				if (clock.Elapsed.TotalSeconds > seconds) return false;
-				EngineHost.RunFrame(FrameTime);
-				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
-			}
-			return true;
-		}
-
-		private static void Wait(double seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			RunUntil(() => clock.Elapsed.TotalSeconds >= seconds, seconds + 5);
-		}
-
-		private static bool InContext(LocalContextType type)
-		{
-			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == type;
-		}
-
-		private static void Click(string nameOrPath)
-		{
-			UICamera.Click(Scenes.Find(nameOrPath));
 		}
 
 		private int Count(string text)
@@ -110,11 +76,7 @@ namespace SollaRix.Tests.Start
 		private void Play(string player)
 		{
 			int logins = Count("instance repository of player");
-			EngineHost.Reset();
-			EngineHost.DataPath = Path.Combine(dataDir, player);
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", player + "-" + run);
-			Scenes.Register();
-			EngineHost.LoadScene(0);
+			StartInProcess(player + "-" + run, Path.Combine(dataDir, player));
 			Assert.True(RunUntil(() => Count("instance repository of player") > logins && InContext(LocalContextType.CityBuilderPlayerMap) && TavernsManager.Instance.TavernsCount > 0, 30), server.Output);
 			Wait(1);
 		}
@@ -125,11 +87,7 @@ namespace SollaRix.Tests.Start
 		private void Leave()
 		{
 			int gone = Count("Disconnected");
-			EngineHost.Quit();
-			EngineHost.Reset();
-			BuildingsManager.Instance.Finished.Clear();
-			BuildingsManager.Instance.Progress.Clear();
-			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
+			QuitInProcess(deviceBefore);
 			var clock = Stopwatch.StartNew();
 			while (Count("Disconnected") == gone && clock.Elapsed.TotalSeconds < 5) Thread.Sleep(50);
 		}

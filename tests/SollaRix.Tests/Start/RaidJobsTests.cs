@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Assets.Scripts.Contexts;
 using SollaRix.Client;
 using SollaRix.Client.Character;
-using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Raid;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Containers.Maps;
 using SollaRix.Client.UI;
 using SollaRix.Services.Enums;
-using SollaRix.Start;
 using UnityEngine;
 using Xunit;
 using static SollaRix.Tests.Start.StartJobsTests;
@@ -35,73 +32,24 @@ namespace SollaRix.Tests.Start
 		private readonly string dataDir = Directory.CreateTempSubdirectory("sollarix-").FullName;
 		private readonly string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
 		private readonly ITestOutputHelper output;
-		private readonly Process server;
-		private readonly List<string> serverLines = new List<string>();
+		private readonly Run server = Server();
 
 		public RaidJobsTests(ITestOutputHelper output)
 		{
 			this.output = output;
-			var built = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			string root = built.Parent.Parent.Parent.Parent.Parent.FullName;
-			string file = Path.Combine(root, "stubs/GameServer", "bin", built.Parent.Name, built.Name, "GameServer.dll");
-			var clock = Stopwatch.StartNew();
-			// A port still held by another run's server going away is tried again for a few seconds.
-			while (true)
-			{
-				server = new Process { StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", file) { RedirectStandardInput = true, RedirectStandardOutput = true } };
-				server.OutputDataReceived += (sender, e) => { lock (serverLines) if (e.Data != null) serverLines.Add(e.Data); };
-				server.Start();
-				server.BeginOutputReadLine();
-				while (!ServerLog.Contains("[server] running") && !server.HasExited && clock.Elapsed.TotalSeconds < 15) Thread.Sleep(50);
-				if (ServerLog.Contains("[server] running")) break;
-				server.WaitForExit();
-				Assert.True(clock.Elapsed.TotalSeconds < 8, "server did not start:\n" + ServerLog);
-				lock (serverLines) serverLines.Clear();
-				Thread.Sleep(500);
-			}
-			EngineHost.Reset();
-			EngineHost.DataPath = dataDir;
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
 		}
 
 		public void Dispose()
 		{
-			// The city's buildings stay in the client's data once the engine is gone; the other
-			// tests start without.
-			EngineHost.Quit();
-			EngineHost.Reset();
-			BuildingsManager.Instance.Finished.Clear();
-			BuildingsManager.Instance.Progress.Clear();
-			// Nor does the next run find this run's contexts.
-			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-			EngineHost.DataPath = null;
-			server.StandardInput.Close();
-			if (!server.WaitForExit(5000)) server.Kill(true);
-			server.Dispose();
+			QuitInProcess(deviceBefore);
 			output.WriteLine(ServerLog);
+			server.Dispose();
 			Directory.Delete(dataDir, true);
 		}
 
 		private string ServerLog
 		{
-			get { lock (serverLines) return string.Join("\n", serverLines); }
-		}
-
-		private static void Wait(double seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			RunUntil(() => clock.Elapsed.TotalSeconds >= seconds, seconds + 5);
-		}
-
-		private static bool InContext(LocalContextType type)
-		{
-			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == type;
-		}
-
-		private static void Click(string nameOrPath)
-		{
-			UICamera.Click(Scenes.Find(nameOrPath));
+			get { return server.Output; }
 		}
 
 		/// <summary>
@@ -109,8 +57,7 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		private void LogInWithAChampion()
 		{
-			Scenes.Register();
-			EngineHost.LoadScene(0);
+			StartInProcess(deviceId, dataDir);
 			// The client's singletons outlive a test: the city is this run's once the server sent it.
 			Assert.True(RunUntil(() => ServerLog.Contains("instance repository") && InContext(LocalContextType.CityBuilderPlayerMap) && TavernsManager.Instance.TavernsCount > 0, 30), ServerLog);
 			// A training begun and one finished each make the client load the player again.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Assets.Scripts.Contexts;
 using OnePF;
-using SollaRix.Client.GameMap;
 using SollaRix.Client;
 using SollaRix.Client.Model;
 using SollaRix.Client.Settings;
@@ -47,7 +45,7 @@ namespace SollaRix.Tests.Start
 
 		private static bool InCity()
 		{
-			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap;
+			return InContext(LocalContextType.CityBuilderPlayerMap);
 		}
 
 		/// <summary>
@@ -57,13 +55,9 @@ namespace SollaRix.Tests.Start
 		private void InCityInProcess(Run server, Action body)
 		{
 			string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
-			EngineHost.Reset();
-			EngineHost.DataPath = dataDir;
-			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
 			try
 			{
-				Scenes.Register();
-				EngineHost.LoadScene(0);
+				StartInProcess(deviceId, dataDir);
 				// The context manager outlives the engine: a city left by another test goes first.
 				Assert.True(RunUntil(() => !InCity(), 10));
 				Assert.True(RunUntil(InCity, 20), server.Output);
@@ -71,13 +65,7 @@ namespace SollaRix.Tests.Start
 			}
 			finally
 			{
-				EngineHost.Quit();
-				EngineHost.Reset();
-				typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
-				BuildingsManager.Instance.Finished.Clear();
-				BuildingsManager.Instance.Progress.Clear();
-				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-				EngineHost.DataPath = null;
+				QuitInProcess(deviceBefore);
 			}
 		}
 

@@ -1,21 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Assets.Scripts.Contexts;
-using SollaRix.Client.GameMap;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Containers.TowerBuildings.Completed;
 using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums.TowerBuildings;
-using SollaRix.Scripts;
 using SollaRix.Start;
-using UnityEngine;
 using Xunit;
+using static SollaRix.Tests.Start.StartJobsTests;
 
 namespace SollaRix.Tests.Start
 {
@@ -27,7 +23,6 @@ namespace SollaRix.Tests.Start
 	/// </summary>
 	public class SocialJobsTests : IDisposable
 	{
-		private const float FrameTime = 1f / 30f;
 		private const string PushOnStartKey = "{B02A2CFE-644B-4DFA-BFDC-9C97DF483BE9}";
 
 		private readonly string run = Guid.NewGuid().ToString("N");
@@ -36,96 +31,6 @@ namespace SollaRix.Tests.Start
 		public void Dispose()
 		{
 			foreach (string dir in dataDirs) Directory.Delete(dir, true);
-		}
-
-		private static string Built(string project, string file)
-		{
-			var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-			return Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName, project, "bin", output.Parent.Name, output.Name, file);
-		}
-
-		/// <summary>
-		/// A program run with dotnet, both streams gathered; disposing closes its standard input and
-		/// kills what is left.
-		/// </summary>
-		private sealed class Run : IDisposable
-		{
-			private readonly Process process = new Process();
-			private readonly List<string> lines = new List<string>();
-
-			public Run(string file, IDictionary<string, string> environment)
-			{
-				process.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", file)
-				{
-					RedirectStandardInput = true,
-					RedirectStandardOutput = true,
-					RedirectStandardError = true
-				};
-				foreach (var variable in environment) process.StartInfo.Environment[variable.Key] = variable.Value;
-				DataReceivedEventHandler gather = (sender, e) =>
-				{
-					lock (lines) if (e.Data != null) lines.Add(e.Data);
-				};
-				process.OutputDataReceived += gather;
-				process.ErrorDataReceived += gather;
-				process.Start();
-				process.BeginOutputReadLine();
-				process.BeginErrorReadLine();
-			}
-
-			public string Output
-			{
-				get { lock (lines) return string.Join("\n", lines); }
-			}
-
-			public Match WaitFor(string pattern, double seconds)
-			{
-				var clock = Stopwatch.StartNew();
-				Match match;
-				while (!(match = Regex.Match(Output, pattern)).Success && clock.Elapsed.TotalSeconds < seconds && !process.HasExited) Thread.Sleep(50);
-				return match.Success ? match : Regex.Match(Output, pattern);
-			}
-
-			public void Send(string command)
-			{
-				process.StandardInput.WriteLine(command);
-				process.StandardInput.Flush();
-			}
-
-			/// <summary>
-			/// Sends the command again until the pattern shows (a click on what is not there yet does nothing).
-			/// </summary>
-			public Match SendUntil(string command, string pattern, int tries)
-			{
-				Match match = Regex.Match(Output, pattern);
-				for (int i = 0; i < tries && !match.Success; i++)
-				{
-					Send(command);
-					match = WaitFor(pattern, 1);
-				}
-				return match;
-			}
-
-			public void Dispose()
-			{
-				process.StandardInput.Close();
-				if (!process.WaitForExit(5000)) process.Kill(true);
-				process.WaitForExit();
-				process.Dispose();
-			}
-		}
-
-		private static Run Server()
-		{
-			var clock = Stopwatch.StartNew();
-			while (true)
-			{
-				var server = new Run(Built("stubs/GameServer", "GameServer.dll"), new Dictionary<string, string>());
-				if (server.WaitFor(Regex.Escape("[server] running"), 15).Success) return server;
-				server.Dispose();
-				Assert.True(clock.Elapsed.TotalSeconds < 8 && server.Output.Contains("cannot listen"), "server did not start:\n" + server.Output);
-				Thread.Sleep(500);
-			}
 		}
 
 		private string Device(string name)
@@ -150,7 +55,7 @@ namespace SollaRix.Tests.Start
 
 		private int PlayerId(Run server, string device)
 		{
-			Match login = server.WaitFor("device '" + Device(device) + "' logged in as new player (\\d+)", 20);
+			Match login = server.Find("device '" + Device(device) + "' logged in as new player (\\d+)", 20);
 			Assert.True(login.Success, server.Output);
 			return int.Parse(login.Groups[1].Value);
 		}
@@ -162,32 +67,17 @@ namespace SollaRix.Tests.Start
 			using (Run reader = Host("reader", DataDir()))
 			using (Run writer = Host("writer", DataDir()))
 			{
-				Assert.True(reader.WaitFor("entered to the room 'Global'", 30).Success, reader.Output);
-				Assert.True(writer.WaitFor("entered to the room 'Global'", 30).Success, writer.Output);
+				Assert.True(reader.Find("entered to the room 'Global'", 30).Success, reader.Output);
+				Assert.True(writer.Find("entered to the room 'Global'", 30).Success, writer.Output);
 				reader.Send("click OpenChatButton");
 				writer.Send("submit MessageInput hello from the writer");
-				Assert.True(server.WaitFor("says in room 1: hello from the writer", 10).Success, server.Output + writer.Output);
+				Assert.True(server.Find("says in room 1: hello from the writer", 10).Success, server.Output + writer.Output);
 
 				string shown = "Message \"hello from the writer\"";
 				Assert.True(reader.SendUntil("show ChatWindow", Regex.Escape(shown), 10).Success, reader.Output);
 				// A new player goes by its device id until it registers a nickname.
 				Assert.Contains("Nickname \"" + Device("writer") + "\"", reader.Output);
 			}
-		}
-
-		/// <summary>
-		/// The host's frames at the clock's pace (the client's timeouts run on game time).
-		/// </summary>
-		private static bool RunUntil(Func<bool> condition, int seconds)
-		{
-			var clock = Stopwatch.StartNew();
-			for (int frames = 1; !condition(); frames++)
-			{
-				if (clock.Elapsed.TotalSeconds > seconds) return false;
-				EngineHost.RunFrame(FrameTime);
-				Thread.Sleep(Math.Max(0, (int)(frames * FrameTime * 1000 - clock.ElapsedMilliseconds)));
-			}
-			return true;
 		}
 
 		[Fact]
@@ -200,16 +90,12 @@ namespace SollaRix.Tests.Start
 			string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
 			using (Run server = Server())
 			{
-				EngineHost.Reset();
-				EngineHost.DataPath = DataDir();
-				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", Device("achiever"));
 				try
 				{
-					Scenes.Register();
-					EngineHost.LoadScene(0);
+					StartInProcess(Device("achiever"), DataDir());
 					// The context manager outlives the engine: another test's client may have left it on the city.
-					Assert.True(RunUntil(() => !InTheCity(), 10));
-					Assert.True(RunUntil(InTheCity, 30), server.Output);
+					Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10));
+					Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
 					int player = PlayerId(server, "achiever");
 
 					// The main hall upgraded and finished at once for gems, as its context panel does.
@@ -240,22 +126,9 @@ namespace SollaRix.Tests.Start
 				}
 				finally
 				{
-					// Left on the loading context, as the other tests' clients start.
-					ApplicationController.Instance.Restart();
-					RunUntil(() => !InTheCity(), 10);
-					EngineHost.Quit();
-					EngineHost.Reset();
-					BuildingsManager.Instance.Finished.Clear();
-					BuildingsManager.Instance.Progress.Clear();
-					Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-					EngineHost.DataPath = null;
+					QuitInProcess(deviceBefore);
 				}
 			}
-		}
-
-		private static bool InTheCity()
-		{
-			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap;
 		}
 
 		private static int AchievementsManagerRewardId()
@@ -281,25 +154,25 @@ namespace SollaRix.Tests.Start
 				using (Run client = Host("first", DataDir(), user))
 				{
 					first = PlayerId(server, "first");
-					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
 					Assert.True(client.SendUntil("click GooglePlusButton/Disconnected", "successfully binded", 5).Success, client.Output);
-					Assert.True(server.WaitFor("player " + first + " binds " + account + ": Success", 5).Success, server.Output);
+					Assert.True(server.Find("player " + first + " binds " + account + ": Success", 5).Success, server.Output);
 				}
 
 				using (Run client = Host("second", DataDir(), user))
 				{
 					int second = PlayerId(server, "second");
-					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
 					client.Send("click GooglePlusButton/Disconnected");
-					Assert.True(server.WaitFor("player " + second + " binds " + account + ": AlreadyExist \\(bound to player " + first + "\\)", 10).Success, server.Output);
+					Assert.True(server.Find("player " + second + " binds " + account + ": AlreadyExist \\(bound to player " + first + "\\)", 10).Success, server.Output);
 
 					// The confirmation names the player the account plays (a new player goes by its device id); accepting it
 					// migrates, then restarts.
 					Assert.True(client.SendUntil("show ConfirmUserMigrationMessageBox", "plays " + Device("first") + "\\. Switch", 5).Success, client.Output);
 					client.Send("click ConfirmUserMigrationMessageBox/Panel/AcceptButton");
-					Assert.True(server.WaitFor("of player " + second + " migrates to player " + first + " by " + account + ": Success", 10).Success, server.Output);
+					Assert.True(server.Find("of player " + second + " migrates to player " + first + " by " + account + ": Success", 10).Success, server.Output);
 					client.SendUntil("click GooglePlusBindScenario/ApplicationWillBeRestartedMessageBox/Panel/AcceptButton", "to LoadingContext", 5);
-					Assert.True(server.WaitFor("device '" + Device("second") + "' logged in as known player " + first, 30).Success, server.Output);
+					Assert.True(server.Find("device '" + Device("second") + "' logged in as known player " + first, 30).Success, server.Output);
 				}
 			}
 		}
@@ -314,20 +187,20 @@ namespace SollaRix.Tests.Start
 				using (Run other = Host("other", DataDir()))
 				using (Run client = Host("bob", DataDir(), bob + ":Bob"))
 				{
-					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
 					Assert.True(client.SendUntil("click FacebookButton/Disconnected", "successfully binded", 5).Success, client.Output);
-					Assert.True(other.WaitFor("to CityBuilderPlayerMap", 30).Success, other.Output);
+					Assert.True(other.Find("to CityBuilderPlayerMap", 30).Success, other.Output);
 				}
 
 				using (Run client = Host("alice", DataDir(), alice + ":Alice", bob + ":Bob,fbZ" + run + ":Zed"))
 				{
 					int player = PlayerId(server, "alice");
-					Assert.True(client.WaitFor("to CityBuilderPlayerMap", 30).Success, client.Output);
+					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
 					client.Send("click LeaderboardButton");
 					client.Send("click _friendsTab");
 					// Not signed in yet: the tab offers the connect button, which signs in, binds and loads the friends.
 					Assert.True(client.SendUntil("click _facebookConnectButton", "successfully binded", 5).Success, client.Output);
-					Assert.True(server.WaitFor("player " + player + " asks for Facebook friends: " + bob + " = player \\d+ " + Device("bob") + " 0, " + alice + " = player " + player + " ", 10).Success, server.Output);
+					Assert.True(server.Find("player " + player + " asks for Facebook friends: " + bob + " = player \\d+ " + Device("bob") + " 0, " + alice + " = player " + player + " ", 10).Success, server.Output);
 					Match shown = client.SendUntil("show Leaderboard/Grid", "(?s)show UI Root/Leaderboard/Grid:.*_usernameLabel#2 \"" + Device("alice") + "\"", 5);
 					Assert.True(shown.Success, client.Output);
 					Assert.Contains("_usernameLabel#1 \"" + Device("bob") + "\"", shown.Value);
@@ -345,10 +218,10 @@ namespace SollaRix.Tests.Start
 			using (Run server = Server())
 			using (Run client = Host("pushed", dataDir))
 			{
-				Match sent = client.WaitFor("Sending push token (\\S+) to the server", 30);
+				Match sent = client.Find("Sending push token (\\S+) to the server", 30);
 				Assert.True(sent.Success, client.Output);
-				Assert.True(server.WaitFor("player " + PlayerId(server, "pushed") + " keeps push token '" + Regex.Escape(sent.Groups[1].Value) + "'", 10).Success, server.Output);
-				Assert.True(client.WaitFor("Push token " + Regex.Escape(sent.Groups[1].Value) + " sent to the server", 10).Success, client.Output);
+				Assert.True(server.Find("player " + PlayerId(server, "pushed") + " keeps push token '" + Regex.Escape(sent.Groups[1].Value) + "'", 10).Success, server.Output);
+				Assert.True(client.Find("Push token " + Regex.Escape(sent.Groups[1].Value) + " sent to the server", 10).Success, client.Output);
 			}
 		}
 	}

@@ -107,10 +107,35 @@ namespace SollaRix.Tests.Start
 				return true;
 			}
 
+			/// <summary>
+			/// The pattern's first match, once it shows (or when the seconds pass or the program ends first).
+			/// </summary>
+			public Match Find(string pattern, double seconds)
+			{
+				var clock = Stopwatch.StartNew();
+				Match match;
+				while (!(match = Regex.Match(Output, pattern)).Success && clock.Elapsed.TotalSeconds < seconds && !process.HasExited) Thread.Sleep(50);
+				return match.Success ? match : Regex.Match(Output, pattern);
+			}
+
 			public void Send(string command)
 			{
 				process.StandardInput.WriteLine(command);
 				process.StandardInput.Flush();
+			}
+
+			/// <summary>
+			/// Sends the command again until the pattern shows (a click on what is not there yet does nothing).
+			/// </summary>
+			public Match SendUntil(string command, string pattern, int tries)
+			{
+				Match match = Regex.Match(Output, pattern);
+				for (int i = 0; i < tries && !match.Success; i++)
+				{
+					Send(command);
+					match = Find(pattern, 1);
+				}
+				return match;
 			}
 
 			public void Dispose()
@@ -189,6 +214,52 @@ namespace SollaRix.Tests.Start
 			return true;
 		}
 
+		/// <summary>
+		/// The host's frames for that long.
+		/// </summary>
+		internal static void Wait(double seconds)
+		{
+			var clock = Stopwatch.StartNew();
+			RunUntil(() => clock.Elapsed.TotalSeconds >= seconds, seconds + 5);
+		}
+
+		internal static bool InContext(LocalContextType type)
+		{
+			return ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == type;
+		}
+
+		internal static void Click(string nameOrPath)
+		{
+			UICamera.Click(Scenes.Find(nameOrPath));
+		}
+
+		/// <summary>
+		/// The client in this process from scene 0, as the host starts it, on that device with that data folder.
+		/// </summary>
+		internal static void StartInProcess(string deviceId, string dataDir)
+		{
+			EngineHost.Reset();
+			EngineHost.DataPath = dataDir;
+			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
+			Scenes.Register();
+			EngineHost.LoadScene(0);
+		}
+
+		/// <summary>
+		/// The engine gone and the device id as it was. The city's buildings and the contexts stay in the client's
+		/// singletons once the engine is gone; they are forgotten, as in a new process, so the next test starts without.
+		/// </summary>
+		internal static void QuitInProcess(string deviceBefore)
+		{
+			EngineHost.Quit();
+			EngineHost.Reset();
+			BuildingsManager.Instance.Finished.Clear();
+			BuildingsManager.Instance.Progress.Clear();
+			typeof(ContextManager).GetProperty("Instance").SetValue(null, null);
+			Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
+			EngineHost.DataPath = null;
+		}
+
 		[Fact]
 		public void TheOwnCityIsBuiltFromTheServersData()
 		{
@@ -198,14 +269,10 @@ namespace SollaRix.Tests.Start
 			string deviceBefore = Environment.GetEnvironmentVariable("SOLLARIX_DEVICE_ID");
 			using (Run server = Server())
 			{
-				EngineHost.Reset();
-				EngineHost.DataPath = dataDir;
-				Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceId);
 				try
 				{
-					Scenes.Register();
-					EngineHost.LoadScene(0);
-					Assert.True(RunUntil(() => ContextManager.Instance != null && ContextManager.Instance.ActiveContextType == LocalContextType.CityBuilderPlayerMap, 20), server.Output);
+					StartInProcess(deviceId, dataDir);
+					Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 20), server.Output);
 
 					// Opening the castle screen shows the player's data.
 					NewPlayerId(server);
@@ -216,14 +283,7 @@ namespace SollaRix.Tests.Start
 				}
 				finally
 				{
-					// The city's buildings stay in the client's data once the engine is gone; the
-					// other tests start without.
-					EngineHost.Quit();
-					EngineHost.Reset();
-					BuildingsManager.Instance.Finished.Clear();
-					BuildingsManager.Instance.Progress.Clear();
-					Environment.SetEnvironmentVariable("SOLLARIX_DEVICE_ID", deviceBefore);
-					EngineHost.DataPath = null;
+					QuitInProcess(deviceBefore);
 				}
 			}
 		}
@@ -238,11 +298,7 @@ namespace SollaRix.Tests.Start
 				{
 					Assert.True(server.WaitFor("device '" + deviceId + "' version '0.50' refused: IncorrectClientVersion", 20), server.Output);
 					// The panel keeps the address the refusal carried for its update button.
-					for (int i = 0; i < 10 && !client.Output.Contains(openUrl); i++)
-					{
-						client.Send("click _incorrectClientVersionScreen/updateButton");
-						client.WaitFor(openUrl, 1);
-					}
+					client.SendUntil("click _incorrectClientVersionScreen/updateButton", Regex.Escape(openUrl), 10);
 					Assert.Contains(openUrl, client.Output);
 					client.Send("quit");
 					Assert.DoesNotContain("to InitialContext", client.Output);
