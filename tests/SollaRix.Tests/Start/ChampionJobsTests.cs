@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -34,8 +33,7 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		private Run LoggedIn(string data = null)
 		{
-			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", data ?? dataDir } };
-			var client = new Run(StartJobsTests.Built("start", "SollaRix.Start.dll"), environment);
+			Run client = StartJobsTests.Host(deviceId, data ?? dataDir);
 			Assert.True(client.WaitFor("to CityBuilderPlayerMap", 40), client.Output);
 			// The castle screen shows the player's figures on its next update.
 			client.Send("wait 2");

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,12 +34,6 @@ namespace SollaRix.Tests.Start
 		public void Dispose()
 		{
 			Directory.Delete(dataDir, true);
-		}
-
-		private Run Host()
-		{
-			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
-			return new Run(Built("start", "SollaRix.Start.dll"), environment);
 		}
 
 		private static bool InCity()
@@ -136,7 +129,7 @@ namespace SollaRix.Tests.Start
 		public void TheLoginEventReachesTheAnalytics()
 		{
 			using (Run server = Server())
-			using (Run client = Host())
+			using (Run client = Host(deviceId, dataDir))
 			{
 				Assert.True(client.WaitFor("[Flurry stand-in] LogEvent Player_Logged_In", 20), client.Output);
 				client.Send("quit");
@@ -203,7 +196,7 @@ namespace SollaRix.Tests.Start
 		public void TheLostConnectionScreensRetryLogsInAgain()
 		{
 			Run server = Server();
-			using (Run client = Host())
+			using (Run client = Host(deviceId, dataDir))
 			{
 				try
 				{
@@ -232,7 +225,7 @@ namespace SollaRix.Tests.Start
 		public void TheMaintenancePanelShowsTheServersText()
 		{
 			using (Run server = Server("--maintenance-text", "Back at noon"))
-			using (Run client = Host())
+			using (Run client = Host(deviceId, dataDir))
 			{
 				int reconnects = SingletonResourcesAsset<GameConst>.Instance.MaxReconnectAttempts;
 				Assert.True(client.WaitFor("Server is on Maintenance: Back at noon", 20), client.Output);

@@ -164,10 +164,13 @@ namespace SollaRix.Tests.Start
 			}
 		}
 
-		private Run Host()
+		/// <summary>
+		/// The client as the README starts it, on that device with that data folder.
+		/// </summary>
+		internal static Run Host(string deviceId, string dataDir, params string[] arguments)
 		{
 			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
-			return new Run(Built("start", "SollaRix.Start.dll"), environment);
+			return new Run(Built("start", "SollaRix.Start.dll"), environment, arguments);
 		}
 
 		/// <summary>
@@ -185,7 +188,7 @@ namespace SollaRix.Tests.Start
 		{
 			using (Run server = Server())
 			{
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(client.WaitFor("Changing context from LoadingContext to InitialContext", 20), client.Output);
 					Assert.True(client.WaitFor("Player successfully logged into chat", 5), client.Output);
@@ -294,7 +297,7 @@ namespace SollaRix.Tests.Start
 			string openUrl = "OpenURL: " + ServerData("settings.json").GetProperty("ClientUrl").GetString();
 			using (Run server = Server("--accept-version", "9.99"))
 			{
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(server.WaitFor("device '" + deviceId + "' version '0.50' refused: IncorrectClientVersion", 20), server.Output);
 					// The panel keeps the address the refusal carried for its update button.

@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 using static SollaRix.Tests.Start.StartJobsTests;
 
@@ -26,12 +22,6 @@ namespace SollaRix.Tests.Start
 			Directory.Delete(dataDir, true);
 		}
 
-		private Run Host(params string[] arguments)
-		{
-			var environment = new Dictionary<string, string> { { "SOLLARIX_DEVICE_ID", deviceId }, { "SOLLARIX_DATA_DIR", dataDir } };
-			return new Run(Built("start", "SollaRix.Start.dll"), environment, arguments);
-		}
-
 		private const string InTheCity = "Changing context from InitialContext to CityBuilderPlayerMap";
 
 		[Fact]
@@ -39,7 +29,7 @@ namespace SollaRix.Tests.Start
 		{
 			using (Run server = Server())
 			{
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					// Each stage shows the hero's text (a half-second slide) and waits for a tap on the
 					// tutorial's blocking panel, then saves its progress.
@@ -51,7 +41,7 @@ namespace SollaRix.Tests.Start
 				}
 
 				// The next login goes on from the stage the saved progress hasn't passed.
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(client.WaitFor("Tutorial: the battle map", 30), client.Output);
 					client.Send("wait 1");
@@ -61,7 +51,7 @@ namespace SollaRix.Tests.Start
 					Assert.DoesNotContain("Tutorial: welcome", client.Output);
 				}
 
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(client.WaitFor(InTheCity, 30), client.Output);
 					Assert.True(client.WaitFor("Player successfully logged into chat", 10), client.Output);
@@ -78,7 +68,7 @@ namespace SollaRix.Tests.Start
 		{
 			using (Run server = Server())
 			{
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(client.WaitFor("[host] screen opened: UI Root (Loading)/RegistrationScreen", 30), client.Output);
 					// Two letters leave the done button disabled: its click reaches nothing.
@@ -101,7 +91,7 @@ namespace SollaRix.Tests.Start
 		public void TheEditorPlacesAPieceAndTheDebugToolsAct()
 		{
 			// The editor plays the main level without the loading scene and the server.
-			using (Run editor = Host("--editor"))
+			using (Run editor = Host(deviceId, dataDir, "--editor"))
 			{
 				editor.Send("wait 1");
 				editor.Send("show CityEditor");
@@ -116,7 +106,7 @@ namespace SollaRix.Tests.Start
 
 			using (Run server = Server())
 			{
-				using (Run client = Host())
+				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(client.WaitFor(InTheCity, 30), client.Output);
 					int player = int.Parse(Regex.Match(server.Output, "device '" + deviceId + "' logged in as new player (\\d+)").Groups[1].Value);
