@@ -46,7 +46,8 @@ namespace SollaRix.Start
                 BuildBattleLog<AttackLogSectionController, BattleLogItemController>(inboxJournal, "AttackLog", "Victory", "Defeat")
             };
 
-            // The leaderboard: its tabs tell the screen when they change; the top players' tab is on from the start.
+            // The leaderboard: its tabs (one group: one is on) tell the screen when they change; the top players' tab is
+            // on from the start.
             GameObject leaderboard = Child(uiRoot, "Leaderboard");
             leaderboard.SetActive(false);
             Child(castle, "LeaderboardButton").AddComponent<UIButtonActivate>().target = leaderboard;
@@ -61,6 +62,7 @@ namespace SollaRix.Start
             {
                 var tab = Child(leaderboard, name).AddComponent<UIToggle>();
                 tab.onChange.Add(new EventDelegate(() => screen.TabChanged(tab)));
+                tab.group = 1;
                 tab.startsActive = name == "_topPlayersTab";
                 SetField(screen, name, tab);
             }
@@ -74,8 +76,9 @@ namespace SollaRix.Start
         }
 
         /// <summary>
-        /// A log's tab, its views and its section: the rows are copies of the section's inactive row (a TSection row),
-        /// the result texts say the raid from this log's side (won is the attacker's).
+        /// A log's tab, its views (the tab shown as not chosen until the panel chooses it) and its section: the rows are
+        /// copies of the section's inactive row (a TSection row), the result texts say the raid from this log's side
+        /// (won is the attacker's).
         /// </summary>
         private static InboxJournalPanelController.Section BuildBattleLog<TSection, TRow>(GameObject journal, string name, string won, string lost)
             where TSection : InboxJournalSectionControllerBase where TRow : BattleLogItemController
@@ -90,10 +93,12 @@ namespace SollaRix.Start
             SetSectionField(section, "_shownElementsAmount", BattleLogRows);
             SetSectionField(section, "_wonFormat", new BattleLogTextFormat { Text = won, Color = Color.green });
             SetSectionField(section, "_lostFormat", new BattleLogTextFormat { Text = lost, Color = Color.red });
+            GameObject activeView = Child(journal, name + "TabActive");
+            activeView.SetActive(false);
             return new InboxJournalPanelController.Section
             {
                 tab = Child(journal, name + "Tab").AddComponent<UIButtonController>(),
-                activeView = Child(journal, name + "TabActive"),
+                activeView = activeView,
                 inactiveView = Child(journal, name + "TabInactive"),
                 section = section
             };

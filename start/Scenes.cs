@@ -244,7 +244,8 @@ namespace SollaRix.Start
 
         /// <summary>
         /// What the screen under the object shows (the host's stand-in for looking at it): the path of each active
-        /// object, with #N when several live objects share that path, and the text of its label or input.
+        /// object, with #N when several live objects share that path, the text of its label or input and the value of its
+        /// progress bar or slider.
         /// </summary>
         public static void Show(GameObject root)
         {
@@ -260,6 +261,8 @@ namespace SollaRix.Start
                 var input = go.GetComponent<UIInput>();
                 if (label != null) line += " \"" + label.text + "\"";
                 if (input != null) line += " input \"" + input.value + "\"";
+                var bar = go.GetComponent<UIProgressBar>();
+                if (bar != null) line += " value " + bar.value.ToString(CultureInfo.InvariantCulture);
                 var tile = go.GetComponent<TileComponent>();
                 if (tile != null) line += " cell " + tile.Position.X + "," + tile.Position.Z + " at " + Point(ScreenPoint(go.transform.position));
                 Console.WriteLine(line);

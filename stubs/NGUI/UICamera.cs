@@ -1,6 +1,8 @@
 // Stand-in for NGUI (UICamera): not the real library. It casts no rays: the host says which object was touched
 // (Click, Submit) and the camera sends that object NGUI's messages (OnPress, OnClick, OnSubmit) to every behaviour
 // on it.
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -31,12 +33,12 @@ public class UICamera : MonoBehaviour
 
     /// <summary>
     /// Host hook: a tap on a widget: it becomes the selected object, then gets OnPress(true), OnPress(false) and
-    /// OnClick. A disabled button has turned its collider off, so the tap reaches nothing.
+    /// OnClick. A disabled button has turned its collider off, so the tap reaches nothing: the object's UIButton, or the
+    /// one a behaviour on it holds as its own (a UIButtonController's Button, which the prefab keeps on that object).
     /// </summary>
     public static void Click(GameObject go)
     {
-        UIButton button = go != null ? go.GetComponent<UIButton>() : null;
-        if (button != null && !button.isEnabled)
+        if (go != null && OwnButtons(go).Any(button => !button.isEnabled))
         {
             return;
         }
@@ -45,6 +47,26 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
+    }
+
+    private static System.Collections.Generic.IEnumerable<UIButton> OwnButtons(GameObject go)
+    {
+        foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+        {
+            if (behaviour is UIButton)
+            {
+                yield return (UIButton)behaviour;
+                continue;
+            }
+            foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                var button = field.FieldType == typeof(UIButton) ? field.GetValue(behaviour) as UIButton : null;
+                if (button != null)
+                {
+                    yield return button;
+                }
+            }
+        }
     }
 
     /// <summary>

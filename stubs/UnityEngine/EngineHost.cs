@@ -323,7 +323,7 @@ namespace UnityEngine
         {
             bool active = go.activeInHierarchy;
             if (active == wasActive || !go.m_Live) return;
-            foreach (GameObject g in SelfActiveSubtree(go).ToList())
+            foreach (GameObject g in SelfActiveSubtree(go, true).ToList())
             {
                 foreach (Component c in g.m_Components.ToArray())
                 {
@@ -339,12 +339,13 @@ namespace UnityEngine
             }
         }
 
-        private static IEnumerable<GameObject> SelfActiveSubtree(GameObject go)
+        /// <summary>The object whose state changed, whatever its own flag, and the descendants active in themselves under it.</summary>
+        private static IEnumerable<GameObject> SelfActiveSubtree(GameObject go, bool changed)
         {
-            if (!go.m_ActiveSelf) yield break;
+            if (!changed && !go.m_ActiveSelf) yield break;
             yield return go;
             foreach (Transform child in go.transform.m_Children.ToArray())
-                foreach (GameObject g in SelfActiveSubtree(child.gameObject))
+                foreach (GameObject g in SelfActiveSubtree(child.gameObject, false))
                     yield return g;
         }
 

@@ -98,8 +98,9 @@ public class EasyTouch : MonoBehaviour
     }
 
     /// <summary>
-    /// Host hook: a one-finger swipe between two screen positions: touch start at the first, touch down and the
-    /// swipe at the second, then swipe end and touch up. The direction is the larger axis of the move.
+    /// Host hook: a one-finger swipe between two screen positions: touch start and touch down at the first (the
+    /// finger held where it starts), touch down and the swipe at the second (the finger moved), then swipe end and
+    /// touch up. The direction is the larger axis of the move.
     /// Ignored while EasyTouch is disabled.
     /// </summary>
     public static void RaiseSwipe(Vector2 from, Vector2 to)
@@ -114,6 +115,7 @@ public class EasyTouch : MonoBehaviour
         var move = new Gesture { position = to, touchCount = 1, swipeVector = delta, swipe = GetSwipe(delta) };
 
         Raise(On_TouchStart, start);
+        Raise(On_TouchDown, start);
         Raise(On_TouchDown, move);
         Raise(On_Swipe, move);
         Raise(On_SwipeEnd, move);
