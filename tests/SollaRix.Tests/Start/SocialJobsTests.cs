@@ -97,6 +97,10 @@ namespace SollaRix.Tests.Start
 					Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10));
 					Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
 					int player = PlayerId(server, "achiever");
+					// The list opened and closed before the completion, as a player looks first.
+					UICamera.Click(Scenes.Find("AchievementsButton"));
+					Assert.True(RunUntil(() => RowProgress(achievement.GetProperty("Name").GetString()) == "0/1", 5));
+					UICamera.Click(Scenes.Find("AchievementsWindow/CloseButton"));
 
 					// The main hall upgraded and finished at once for gems, as its context panel does.
 					TbBuiltContainer hall = BuildingProcessScenario.Instance.Finished.First(b => b.TbType == TbTypes.TownHall);
@@ -111,12 +115,18 @@ namespace SollaRix.Tests.Start
 					Assert.True(RunUntil(() => Scenes.Find("Sticker").activeInHierarchy, 5));
 					Assert.Equal("1", Scenes.Find("Sticker/Count").GetComponent<UILabel>().text);
 					Assert.Equal(achievement.GetProperty("Name").GetString(), Scenes.Find("Popup/Title").GetComponent<UILabel>().text);
+					// Reopened, the list asks again: its rows know the next tier once the answer is in.
+					int next = achievement.GetProperty("NextAchievementId").GetInt32();
 					UICamera.Click(Scenes.Find("AchievementsButton"));
-					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy, 5));
+					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy
+						&& Assets.Scripts.UIControllers.Achievements.AchievementsManager.Instance.PlayerAchievementsContainer.PlayerAchievements.Any(a => a.AchievementId == next), 5));
 					int rewardId = AchievementsManagerRewardId();
 					UICamera.Click(Scenes.Find("RewardButton"));
 					Match taken = Match(server, "takes achievement reward " + rewardId + ": Success, crystals (\\d+) -> (\\d+)");
 					Assert.Equal(int.Parse(taken.Groups[1].Value) + reward, int.Parse(taken.Groups[2].Value));
+					// The row moves on to the next tier, without its reward button.
+					Assert.True(RunUntil(() => RowProgress(achievement.GetProperty("Name").GetString()) == "1/2", 5), RowProgress(achievement.GetProperty("Name").GetString()));
+					Assert.False(Scenes.Find("RewardButton").activeInHierarchy);
 
 					// Claimed again, it adds nothing.
 					Assets.Scripts.UIControllers.Achievements.AchievementsManager.Instance.TakeReward(rewardId);
@@ -129,6 +139,15 @@ namespace SollaRix.Tests.Start
 					QuitInProcess(deviceBefore);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The progress label of the achievements window's shown row with that title.
+		/// </summary>
+		private static string RowProgress(string title)
+		{
+			UILabel row = UnityEngine.Object.FindObjectsOfType<UILabel>().FirstOrDefault(l => l.name == "title" && l.text == title);
+			return row == null ? null : row.transform.parent.FindChild("progressBarLabel").GetComponent<UILabel>().text;
 		}
 
 		private static int AchievementsManagerRewardId()
