@@ -1,6 +1,6 @@
 // The host (not the engine): the main level's objects of the raid jobs (J11, J12, J16) as the scene holds them -
-// the raid screen's HUD, the victory/defeat panel and the PvE map's castle positions; the engine stand-in fills
-// the rest of their serialized references with placeholders.
+// the raid screen's HUD, the victory/defeat panel and the PvE map's castle positions and stars; the engine stand-in
+// fills the rest of their serialized references with placeholders.
 using System.Reflection;
 using Assets.Scripts.UIControllers;
 using Assets.Scripts.UIScreens;
@@ -75,6 +75,12 @@ namespace SollaRix.Start
             scrollView.AddComponent<UIPanel>();
             mapController.Controls = mapController.Controls ?? new MapControllerControls();
             mapController.Controls.ScrollView = scrollView.AddComponent<UIScrollView>();
+            // The castle template's stars, shown for a won map: one child a star, the first StarsAmount of them shown.
+            CastleController castle = mapController.Controls.CastleTemplate;
+            GameObject stars = Child(castle.gameObject, "StarsContainer");
+            stars.SetActive(false);
+            for (int i = 0; i < 3; i++) Child(stars, "Star" + (i + 1)).AddComponent<UISprite>();
+            SetField(castle, "_visitedStateControls", new CastleVisitedStateControls { StarsContainer = stars.AddComponent<UIWidget>() });
         }
 
         /// <summary>

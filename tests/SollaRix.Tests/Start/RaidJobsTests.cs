@@ -136,7 +136,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J11_APveMapLoadedByNameIsRaidedItsLootReachesTheStoragesAndItsStarsAreKept()
+		public void J11_APveMapLoadedByNameIsRaidedItsLootReachesTheStoragesItsStarsAreKeptAndTheNextMapIsOffered()
 		{
 			RaidTheFirstPveMap();
 			Assert.True(RunUntil(() => GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy, 10));
@@ -147,6 +147,16 @@ namespace SollaRix.Tests.Start
 			Assert.Contains("player 1 PvE map 'PveMap01' sent (500 gold, 500 mana left)", ServerLog);
 			// The town hall's store of the map's gold and mana, into storages that held 1000 of 2500.
 			Assert.Contains("raid 1001 on 1 complete: 3 stars, 500 gold, 500 mana looted; player has 1500 gold, 1500 mana", ServerLog);
+			// The battle map then shows each map's castle by its name: the won map's with its three stars, the next
+			// map's offered with the attack button.
+			Click("OpenBattleMapController");
+			Wait(2);
+			Dictionary<string, List<string>> castles = EngineHost.FindAll<UILabel>().Where(l => l.name == "LevelName" && l.gameObject.activeInHierarchy)
+				.ToDictionary(l => l.text, l => l.transform.parent.GetComponentsInChildren<Transform>().Select(t => t.name).ToList());
+			Assert.Equal(new[] { "Star1", "Star2", "Star3" }, castles["PveMap01"].Where(name => name.StartsWith("Star") && name.Length == 5));
+			Assert.DoesNotContain("AttackButton", castles["PveMap01"]);
+			Assert.Contains("AttackButton", castles["PveMap02"]);
+			Assert.DoesNotContain("Star1", castles["PveMap02"]);
 			// The next login's repository keeps the map as the raid left it.
 			PlayerIdentityScenario.Instance.Restart();
 			Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10));
