@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SollaRix.Client.CityBuilder.TilesRandomizer;
 using SollaRix.Client.Collections.Syncronized;
+using SollaRix.Client.GameMap.MapLoaders.Raid;
 using SollaRix.Client.Mechanics.TrapControllers;
 using SollaRix.Services;
 using UnityEngine;
@@ -69,7 +70,7 @@ namespace SollaRix.Client.CityBuilder.Layouts
 
         /// <summary>
         /// Instantiates the prefab where the structure stands (layout offset and straight-tile
-        /// folding as in RaidMapLoader) and keeps it in the pool of position.
+        /// folding as in RaidMapLoader) under the map's object and keeps it in the pool of position.
         /// </summary>
         public GameObject Create(GameObject prefab, Structure structure, IntVector2 position)
         {
@@ -85,6 +86,7 @@ namespace SollaRix.Client.CityBuilder.Layouts
                 realPosition += GameMath.RealPosition(layouts.GetItem(structure.Type).GetOffset(rotation));
             }
             var instance = (GameObject)Object.Instantiate(prefab, realPosition, GameMath.RealRotation(rotation));
+            instance.transform.parent = RaidMapLoader.Instance.Transform;
             instance.SetActive(true);
             Add(instance, position);
             return instance;
