@@ -174,11 +174,11 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// The player the server made for this run's device, from its log.
+		/// The player the server made for this run's device, from its log (its line may come a little after the client's).
 		/// </summary>
 		private int NewPlayerId(Run server)
 		{
-			Match login = Regex.Match(server.Output, "device '" + deviceId + "' logged in as new player (\\d+)");
+			Match login = server.Find("device '" + deviceId + "' logged in as new player (\\d+)", 10);
 			Assert.True(login.Success, server.Output);
 			return int.Parse(login.Groups[1].Value);
 		}
