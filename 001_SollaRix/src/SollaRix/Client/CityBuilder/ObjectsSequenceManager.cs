@@ -106,9 +106,9 @@ namespace SollaRix.Client.CityBuilder
 
 		public void ReturnObject(TileComponent tileComponent)
 		{
-			// Pieces are only returned to a bin while no game screen is open; otherwise the call
+			// Pieces are only returned to a bin while a game screen is open; otherwise the call
 			// does nothing.
-			if (GameLogic.Instance.GameScreen != SollaRix.Services.Screen.None)
+			if (GameLogic.Instance.GameScreen == SollaRix.Services.Screen.None)
 			{
 				return;
 			}
