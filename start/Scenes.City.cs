@@ -1,8 +1,10 @@
 // The host (not the engine): the main level's objects for the city jobs (build, edit, upgrade, collect, boost) as the
 // scene would hold them - the shop with its sections' items, the button that opens it and the context panel.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Assets.Scripts.UIControllers;
+using Assets.Scripts.UIControllers.CustomToggleControllers;
 using Assets.Scripts.UIScreens.Builder.Buildings.MagicForge;
 using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionInfo;
 using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete;
@@ -12,6 +14,7 @@ using Assets.Scripts.UIScreens.Builder.Shop;
 using SollaRix.Client.UI;
 using SollaRix.Client.UI.ContextUI;
 using SollaRix.Client.UI.ContextUI.SubControllers;
+using SollaRix.Client.UIScreens.Builder;
 using UnityEngine;
 
 namespace SollaRix.Start
@@ -25,7 +28,8 @@ namespace SollaRix.Start
         private static readonly string[,] EconomyItems =
         {
             { "GoldMineItem", "GoldMineTier1Building" }, { "ManaMineItem", "ManaMineTier1Building" }, { "GoldStorageItem", "GoldStorageTier1Building" },
-            { "ManaStorageItem", "ManaStorageTier1Building" }, { "TavernItem", "TavernTier1Building" }, { "MagicForgeItem", "MagicForgeTier1Building" }
+            { "ManaStorageItem", "ManaStorageTier1Building" }, { "TavernItem", "TavernTier1Building" }, { "MagicForgeItem", "MagicForgeTier1Building" },
+            { "BuildersHutItem", "BuildersHutTier1Building" }
         };
         private static readonly string[,] RoadItems = { { "RoadStraightItem", "RoadTier1TileB" }, { "RoadTurnItem", "RoadTier1TileL" }, { "RoadThreeWayItem", "RoadTier1TileT" } };
         private static readonly string[,] TrapItems = { { "BallistaItem", "BallistaTier1Trap" }, { "HiddenSpikesItem", "HiddenSpikesTier1Trap" } };
@@ -33,23 +37,29 @@ namespace SollaRix.Start
         static partial void BuildCityObjects(GameObject uiRoot)
         {
             // The shop window starts closed (it wakes when first opened, after log-in); it opens and closes itself
-            // (uiObject). An item is clicked by its name, e.g. "GoldMineItem". The crystal section: start/Scenes.Services.cs.
+            // (uiObject) and its remove button gives back the builder of a piece taken back. An item is clicked by its
+            // name, e.g. "GoldMineItem". The crystal section: start/Scenes.Services.cs.
             GameObject shopWindow = Child(uiRoot, "Shop");
             shopWindow.SetActive(false);
             var shop = shopWindow.AddComponent<ShopController>();
             shop.uiObject = shopWindow;
+            shop.TileUIController = uiRoot.GetComponentInChildren<TileUIController>();
+            shop.SectionActivator = shopWindow.AddComponent<TabActivator>();
+            shop.SectionActivator.TabItems = new TabItem[0];
             shop.EconomySection = Section(shopWindow, "EconomySection");
             Items<BuildingShopItemController>(shop.EconomySection, EconomyItems);
             shop.DefenceSection = Section(shopWindow, "DefenceSection");
             Items<TileShopItemController>(shop.DefenceSection, RoadItems);
             Items<TrapShopItemController>(shop.DefenceSection, TrapItems);
             shop.ShieldSection = Section(shopWindow, "ShieldSection");
+            ShopTab(shop, "EconomyTab", shop.EconomySection);
+            ShopTab(shop, "DefenceTab", shop.DefenceSection);
+            ShopTab(shop, "ShieldTab", shop.ShieldSection);
 
             // The castle screen's shop button opens the economy section; the defence section is a tab away.
             var castleScreen = uiRoot.GetComponentInChildren<PlayerCastleScreen>();
             castleScreen.Controls.ShopButtonGameObject = Child(castleScreen.gameObject, "ShopButton");
             castleScreen.Controls.ShopButtonGameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenEconomySection()));
-            Child(shopWindow, "DefenceTab").AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenDefenceSection()));
 
             // The panel over a selected building: one sub-panel a kind of building (Upgrade, Boost, Collect, Train,
             // Instant and Cancel buttons), each hidden until its logic shows it; the message boxes show their Panel.
@@ -120,6 +130,20 @@ namespace SollaRix.Start
             var section = Child(shop, name).AddComponent<ShopSection>();
             typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(section, new List<ShopItemController>());
             return section;
+        }
+
+        /// <summary>
+        /// A tab of the shop's section switcher: the tabs are one group (one is on), and a tab that is on shows its
+        /// section, which is hidden until then.
+        /// </summary>
+        private static void ShopTab(ShopController shop, string name, ShopSection section)
+        {
+            var tab = Child(shop.gameObject, name).AddComponent<UIToggle>();
+            tab.group = 2;
+            tab.onChange.Add(new EventDelegate(() => section.gameObject.SetActive(tab.value)));
+            tab.onChange.Add(new EventDelegate(() => shop.SectionActivator.OnToggleValueChanged(tab)));
+            section.gameObject.SetActive(false);
+            shop.SectionActivator.TabItems = shop.SectionActivator.TabItems.Concat(new[] { new TabItem { AssociatedObject = section.gameObject, Toggle = tab } }).ToArray();
         }
 
         private static void Items<T>(ShopSection section, string[,] items) where T : ShopItemController

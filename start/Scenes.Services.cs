@@ -23,8 +23,8 @@ namespace SollaRix.Start
             new GameObject("StatisticsComponent").AddComponent<StatisticsComponent>();
             new GameObject("HelpshiftLogCollectorComponent").AddComponent<HelpshiftLogCollectorComponent>();
 
-            // The shop window shows itself by activating its own object. Its crystal section builds one item a pack
-            // from the hidden template in its grid.
+            // The shop window shows itself by activating its own object. Its crystal section (a tab of the shop's) builds
+            // one item a pack from the hidden template in its grid.
             ShopController shop = EngineHost.FindAll<ShopController>().FirstOrDefault();
             if (shop == null)
             {
@@ -43,6 +43,7 @@ namespace SollaRix.Start
             crystalSection.itemTemplate.SetActive(false);
             crystalSection.itemTemplate.AddComponent<GemShopItemController>();
             shop.CrystalSection = crystalSection;
+            ShopTab(shop, "CrystalTab", crystalSection);
 
             // After the packs, the items that buy a storage's missing resources for gems ("GoldFillItem", "ManaFillItem")
             // or a tenth of its capacity ("GoldBundleItem", "ManaBundleItem"), asked in the scene's purchase box
