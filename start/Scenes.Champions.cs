@@ -38,12 +38,16 @@ namespace SollaRix.Start
 
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
 
-            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
+            // The shop's shields: an item is clicked by its name, e.g. "Shield1"; while it cools down it shows, instead of
+            // its price, the container whose label shows the time left in its format.
             var items = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.ShieldSection);
             foreach (int id in ShieldItems)
             {
                 var item = Child(shop.ShieldSection.gameObject, "Shield" + id).AddComponent<CastleShieldShopItemController>();
                 item.ItemAmount = id;
+                item.UpgradeContainer = Hidden<UIWidget>(item.gameObject, "UpgradeContainer");
+                item.UpgradeTownHallLabel = Child(item.UpgradeContainer.gameObject, "UpgradeTownHallLabel").AddComponent<UILabel>();
+                item.UpgradeTownHallLabel.text = "Again in {0}";
                 SetField(item, "payWithCrystalsScenario", payWithCrystals);
                 items.Add(item);
             }
