@@ -9,6 +9,7 @@ using SollaRix.Client.UI;
 using SollaRix.Scripts.UIScreens.Builder.Leaderboard;
 using SollaRix.Services.Enums;
 using SollaRix.UIScreens.Inbox.Journal;
+using SollaRix.UIScreens.Inbox.Notification;
 using SollaRix.UIScreens.Replay;
 using SollaRix.UIScreens.Replay.Controls;
 using SollaRix.UIScreens.ReplayEnd;
@@ -45,6 +46,16 @@ namespace SollaRix.Start
                 BuildBattleLog<DefenseLogSectionController, DefenseItemController>(inboxJournal, "DefenseLog", "Defeat", "Victory"),
                 BuildBattleLog<AttackLogSectionController, BattleLogItemController>(inboxJournal, "AttackLog", "Victory", "Defeat")
             };
+
+            // The window of the raids on the player's city since the last visit (it shows itself): its rows are copies
+            // of the inactive row in its grid.
+            GameObject notification = Child(uiRoot, "_inboxNotificationWindow");
+            notification.SetActive(false);
+            var notificationWindow = notification.AddComponent<InboxNotificationPanelController>();
+            var notificationGrid = Child(notification, "_grid").AddComponent<UIGrid>();
+            SetField(notificationWindow, "_grid", notificationGrid);
+            SetField(notificationWindow, "_itemTemplate", Hidden<InboxRaidNotificationItemController>(notificationGrid.gameObject, "_itemTemplate"));
+            SetField(gameUI, "_inboxNotificationWindow", notificationWindow);
 
             // The leaderboard: its tabs (one group: one is on) tell the screen when they change; the top players' tab is
             // on from the start.
