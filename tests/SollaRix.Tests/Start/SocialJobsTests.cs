@@ -155,6 +155,7 @@ namespace SollaRix.Tests.Start
 				{
 					first = PlayerId(server, "first");
 					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
+					client.Send("click SocialAccountsButton");
 					Assert.True(client.SendUntil("click GooglePlusButton/Disconnected", "successfully binded", 5).Success, client.Output);
 					Assert.True(server.Find("player " + first + " binds " + account + ": Success", 5).Success, server.Output);
 				}
@@ -163,6 +164,7 @@ namespace SollaRix.Tests.Start
 				{
 					int second = PlayerId(server, "second");
 					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
+					client.Send("click SocialAccountsButton");
 					client.Send("click GooglePlusButton/Disconnected");
 					Assert.True(server.Find("player " + second + " binds " + account + ": AlreadyExist \\(bound to player " + first + "\\)", 10).Success, server.Output);
 
@@ -188,6 +190,7 @@ namespace SollaRix.Tests.Start
 				using (Run client = Host("bob", DataDir(), bob + ":Bob"))
 				{
 					Assert.True(client.Find("to CityBuilderPlayerMap", 30).Success, client.Output);
+					client.Send("click SocialAccountsButton");
 					Assert.True(client.SendUntil("click FacebookButton/Disconnected", "successfully binded", 5).Success, client.Output);
 					Assert.True(other.Find("to CityBuilderPlayerMap", 30).Success, other.Output);
 				}
