@@ -28,14 +28,6 @@ namespace SollaRix.Start
             SetField(releaseBuilder, "payWithCrystalsScenario", payWithCrystals);
             SetField(Child(uiRoot, "UpgradeBuildingScenario").AddComponent<UIUpgradeBuildingScenario>(), "releaseBuilderScenario", releaseBuilder);
 
-            // The context panel's tavern palette and forge window with their item templates, and the one champion info
-            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
-            ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
-            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
-            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
-            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
-            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
-
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
 
             // The shop's shields: an item is clicked by its name, e.g. "Shield1"; while it cools down it shows, instead of
@@ -51,6 +43,15 @@ namespace SollaRix.Start
                 SetField(item, "payWithCrystalsScenario", payWithCrystals);
                 items.Add(item);
             }
+
+            // The context panel's tavern palette and forge window with their item templates, and the one champion info
+            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
+            if (EditorStart) return;
+            ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
+            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
+            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
+            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
+            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
         }
 
         /// <summary>

@@ -62,7 +62,9 @@ namespace SollaRix.Start
             castleScreen.Controls.ShopButtonGameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => shop.OpenEconomySection()));
 
             // The panel over a selected building: one sub-panel a kind of building (Upgrade, Boost, Collect, Train,
-            // Instant and Cancel buttons), each hidden until its logic shows it; the message boxes show their Panel.
+            // Instant and Cancel buttons), each hidden until its logic shows it; the message boxes show their Panel. The
+            // editor start's scene has none (the editor's screen shows no context panel).
+            if (EditorStart) return;
             GameObject contextUI = Child(uiRoot, "ContextUI");
             var context = contextUI.AddComponent<ContextUIController>();
             context.Basic = Hidden<CommonContextUIController>(contextUI, "Basic");
