@@ -28,25 +28,30 @@ namespace SollaRix.Start
             SetField(releaseBuilder, "payWithCrystalsScenario", payWithCrystals);
             SetField(Child(uiRoot, "UpgradeBuildingScenario").AddComponent<UIUpgradeBuildingScenario>(), "releaseBuilderScenario", releaseBuilder);
 
-            // The context panel's tavern palette and forge window with their item templates, and the one champion info
-            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
-            ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
-            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
-            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
-            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
-            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
-
             ShopController shop = uiRoot.GetComponentsInChildren<ShopController>(true).Single();
 
-            // The shop's shields: an item is clicked by its name, e.g. "Shield1".
+            // The shop's shields: an item is clicked by its name, e.g. "Shield1"; while it cools down it shows, instead of
+            // its price, the container whose label shows the time left in its format.
             var items = (List<ShopItemController>)typeof(ShopSection).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shop.ShieldSection);
             foreach (int id in ShieldItems)
             {
                 var item = Child(shop.ShieldSection.gameObject, "Shield" + id).AddComponent<CastleShieldShopItemController>();
                 item.ItemAmount = id;
+                item.UpgradeContainer = Hidden<UIWidget>(item.gameObject, "UpgradeContainer");
+                item.UpgradeTownHallLabel = Child(item.UpgradeContainer.gameObject, "UpgradeTownHallLabel").AddComponent<UILabel>();
+                item.UpgradeTownHallLabel.text = "Again in {0}";
                 SetField(item, "payWithCrystalsScenario", payWithCrystals);
                 items.Add(item);
             }
+
+            // The context panel's tavern palette and forge window with their item templates, and the one champion info
+            // window they show (the tavern's champion; in the forge the upgrade with its button "ChampionInfoWindow/UpgradeButton").
+            if (EditorStart) return;
+            ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
+            ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
+            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
+            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
+            context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
         }
 
         /// <summary>
