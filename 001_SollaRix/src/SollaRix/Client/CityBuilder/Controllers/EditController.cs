@@ -4,6 +4,7 @@ using SollaRix.Client.CityBuilder.Controllers.Edit.PlacementRulesValidation;
 using SollaRix.Client.CityBuilder.Controllers.Edit.Tracing;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
+using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services;
 using SollaRix.Services.IO;
 using Object = UnityEngine.Object;
@@ -149,6 +150,7 @@ namespace SollaRix.Client.CityBuilder.Controllers
                     }
                 }
                 _editActions.Clear();
+                PlayerIdentityScenario.Instance.UpdatePlayerMap(MapConverter.Convert(MapContainer));
             }
             else
             {
@@ -188,12 +190,14 @@ namespace SollaRix.Client.CityBuilder.Controllers
         #region Edit actions
 
         /// <summary>
-        /// Puts a piece just taken from the shop or the editor onto the map.
+        /// Puts a piece just taken from the shop or the editor onto the map, and into the player's
+        /// map that CityBuilderController.GetNextId reads, so the next piece gets another id.
         /// </summary>
         public void New(TileComponent tileComponent)
         {
             EnsureActive();
             MapContainer.Add(tileComponent);
+            PlayerIdentityScenario.Instance.UpdatePlayerMap(MapConverter.Convert(MapContainer));
             _editActions.Add(new NewObject(tileComponent));
             Validated(tileComponent);
         }
