@@ -79,13 +79,15 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// New pieces (each within the town-hall level's limit, a free builder for each that takes time) for
-		/// their summed price, then the moves. A piece that takes no time is finished at once.
+		/// New pieces (each under a client id no other piece holds, within the town-hall level's limit, a free
+		/// builder for each that takes time) for their summed price, then the moves. A piece that takes no time is
+		/// finished at once.
 		/// </summary>
 		private TbMultiDevProcessContainer StartMultiBuild(PlayerState state, TbMultiDevProcessContainer request)
 		{
 			var prices = new Dictionary<ResourceTypes, int>();
 			var placed = new Dictionary<int, int>();
+			var ids = new HashSet<int>();
 			int builders = _players.FreeBuilders(state);
 			List<TBDevProccesContainer> pieces = request.TbDevProccesContainers ?? new List<TBDevProccesContainer>();
 			List<TBMoveContainer> moves = request.TBMoveContainers ?? new List<TBMoveContainer>();
@@ -95,7 +97,7 @@ namespace SollaRix.GameServer
 				TbCatalogItemContainer item = _design.GetCatalogItem(piece.TowerBuildingCatalogId);
 				if (item == null)
 					return Refused(state, request, "no catalog entry " + piece.TowerBuildingCatalogId);
-				if (state.GetFinished(piece.ClientId) != null || state.GetProgress(piece.ClientId) != null)
+				if (state.GetFinished(piece.ClientId) != null || state.GetProgress(piece.ClientId) != null || !ids.Add(piece.ClientId))
 					return Refused(state, request, "client id " + piece.ClientId + " is taken");
 
 				int firstLevelId = _players.FirstLevelId(item.TowerBuildingId);
