@@ -74,6 +74,9 @@ namespace SollaRix.Client.Network.Scenarios
 
 			ConnectionScenario.Instance.Connected -= OnConnectionStatusChanged;
 			_isAlreadyLogin = false;
+			// The champions are the session's (a training started here and refused is among them); the next login's
+			// repository brings them again, and the taverns and forges read them before it does.
+			PlayerChampions.Clear();
 
 			var identityHandler = NetworkLogic.Instance.Identity;
 			identityHandler.LoginResponse -= OnLoginResponse;
