@@ -45,6 +45,7 @@ namespace SollaRix.Client.Network.Scenarios
         void INetworkScenario.Stop()
         {
             NetworkLogic.Instance.ConnectionStatusChanged -= NetworkLogicOnConnectionStatusChanged;
+            NetworkLogic.Instance.Encryption.GetEncryptionConfigResponse -= OnGetEncryptionConfigResponse;
             NetworkLogic.Instance.Identity.LoginResponse -= OnLoginResponse;
 
             // Clearing the events drops every outside subscriber, so listeners must subscribe
