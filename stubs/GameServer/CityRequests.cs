@@ -159,7 +159,7 @@ namespace SollaRix.GameServer
 				}
 			}
 
-			Log("player {0}: {1} built, {2} moved; gold {3}, mana {4}, crystals {5}", state.Player.Id, pieces.Count, moves.Count, state.Player.Gold, state.Player.Mana, state.Player.Crystals);
+			Log("player {0}: {1} built, {2} moved; gold {3}, mana {4}, crystals {5}", state.Player.Id, pieces.Count, moves.Count, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana), state.Player.Crystals);
 			request.OpResult = OperationResult.Ok;
 			return request;
 		}
@@ -208,7 +208,7 @@ namespace SollaRix.GameServer
 				state.ProgressEnds[built.TowerBuildingClientId] = DateTime.UtcNow + next.BuildTime;
 			}
 
-			Log("player {0}: {1} {2} upgrading to level {3}; gold {4}, mana {5}", state.Player.Id, item.Title, request.ClientId, next.Level, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} upgrading to level {3}; gold {4}, mana {5}", state.Player.Id, item.Title, request.ClientId, next.Level, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.TowerBuildingCatalogId = next.TowerBuildingId;
 			request.OpResult = OperationResult.Ok;
 			return request;
@@ -256,7 +256,7 @@ namespace SollaRix.GameServer
 				_players.DispenseResources(state, previous.BuildPriceResourceType, item.BuildPrice / 2);
 			}
 
-			Log("player {0}: {1} {2} cancelled; gold {3}, mana {4}", state.Player.Id, item.Title, request.ClientId, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} cancelled; gold {3}, mana {4}", state.Player.Id, item.Title, request.ClientId, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.OpResult = OperationResult.Ok;
 			return request;
 		}
@@ -303,7 +303,7 @@ namespace SollaRix.GameServer
 			state.HarvestKept[mine.TowerBuildingClientId] = amount - collected;
 			state.Boosts.RemoveAll(b => b.ClientId == mine.TowerBuildingClientId && b.End <= now && b.FinishSent);
 
-			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.TowerBuildingId = item.TowerBuildingId;
 			request.Amount = amount - collected;
 			request.OpResult = OperationResult.Ok;
@@ -443,7 +443,7 @@ namespace SollaRix.GameServer
 				_players.DispenseResources(state, ResourceTypes.Gold, champion.GraveLoot.Gold);
 				_players.DispenseResources(state, ResourceTypes.Mana, champion.GraveLoot.Mana);
 				_players.DispenseResources(state, ResourceTypes.Gems, champion.GraveLoot.Gems);
-				Log("player {0}: grave {1} collected; gold {2}, mana {3}", state.Player.Id, id, state.Player.Gold, state.Player.Mana);
+				Log("player {0}: grave {1} collected; gold {2}, mana {3}", state.Player.Id, id, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			}
 
 			request.OpResult = OperationResult.Ok;

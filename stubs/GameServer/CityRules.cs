@@ -242,6 +242,14 @@ namespace SollaRix.GameServer
 			return storages;
 		}
 
+		/// <summary>
+		/// What the town hall and the storages hold of one resource together.
+		/// </summary>
+		public int Stored(PlayerState state, ResourceTypes resourceType)
+		{
+			return GatherStorageState(state, resourceType).Sum(s => s.Quantity);
+		}
+
 		public void ApplyStorageState(PlayerState state, IList<ResourceStorageState> storages, ResourceTypes resourceType)
 		{
 			foreach (ResourceStorageState storage in storages)

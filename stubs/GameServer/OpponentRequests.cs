@@ -148,8 +148,8 @@ namespace SollaRix.GameServer
 				PlayerLogin = state.Player.Login,
 				PlayerRating = state.Player.Rating,
 				PlayerLevel = state.Player.CurrentLevel,
-				MapGold = state.Player.Gold,
-				MapMana = state.Player.Mana,
+				MapGold = Stored(state, ResourceTypes.Gold),
+				MapMana = Stored(state, ResourceTypes.Mana),
 				CommonMap = GetCommonMap(state),
 				OpResult = OperationResult.Ok
 			};
@@ -217,7 +217,7 @@ namespace SollaRix.GameServer
 				.Take(_players.CommonProperty("OPPONENT_SELECT_MAX_OPPONENTS"))
 				.ToList();
 
-			Log("player {0} paid {1} gold to look for an opponent in {2}..{3}: {4} found; gold {5}", state.Player.Id, price, from, to, candidates.Count, state.Player.Gold);
+			Log("player {0} paid {1} gold to look for an opponent in {2}..{3}: {4} found; gold {5}", state.Player.Id, price, from, to, candidates.Count, _players.Stored(state, ResourceTypes.Gold));
 
 			if (candidates.Count == 0)
 				return new PlayerRaidMapContainer { OpResult = OperationResult.Error, DebugMessage = "No opponent found" };
@@ -333,7 +333,7 @@ namespace SollaRix.GameServer
 			EventItemContainer defence = _players.AddEvent(defender, RaidEvent(request, attackerInfo, defenderInfo, state, defender, gold, mana, true));
 
 			Log("player {0} raid {1} on player {2}: {3} stars, rating {4:+#;-#;0} (now {5} and {6}), {7} gold and {8} mana taken; defender has {9} gold, {10} mana",
-				state.Player.Id, request.RaidId, defender.Player.Id, stars, diff, state.Player.Rating, defender.Player.Rating, gold, mana, defender.Player.Gold, defender.Player.Mana);
+				state.Player.Id, request.RaidId, defender.Player.Id, stars, diff, state.Player.Rating, defender.Player.Rating, gold, mana, _players.Stored(defender, ResourceTypes.Gold), _players.Stored(defender, ResourceTypes.Mana));
 
 			foreach (NetConnection to in _server.Connections.Where(c => c.Status == NetConnectionStatus.Connected && c.Tag is Session && ((Session) c.Tag).Player == defender))
 			{

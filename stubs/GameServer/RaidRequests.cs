@@ -304,34 +304,14 @@ namespace SollaRix.GameServer
 				_players.OnPlayerDid(state, AchievementType.RaidAttackTakeStars, request.StarsAmount);
 			}
 
-			state.Player.Gold = Store(state, ResourceTypes.Gold, state.Player.Gold + gold);
-			state.Player.Mana = Store(state, ResourceTypes.Mana, state.Player.Mana + mana);
+			_players.DispenseResources(state, ResourceTypes.Gold, gold);
+			_players.DispenseResources(state, ResourceTypes.Mana, mana);
 
 			Log("player {0} raid {1} on {2} complete: {3} stars, {4} gold, {5} mana looted; player has {6} gold, {7} mana",
-				state.Player.Id, request.RaidId, request.PlayerId, request.StarsAmount, gold, mana, state.Player.Gold, state.Player.Mana);
+				state.Player.Id, request.RaidId, request.PlayerId, request.StarsAmount, gold, mana, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 
 			request.OpResult = OperationResult.Ok;
 			return request;
-		}
-
-		/// <summary>
-		/// The amount spread over the player's buildings that hold that resource, as much as they hold.
-		/// </summary>
-		private int Store(PlayerState state, ResourceTypes resourceType, int amount)
-		{
-			var storages = new List<ResourceStorageState>();
-
-			foreach (TbBuiltContainer built in state.Finished)
-			{
-				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
-				int capacity = resourceType == ResourceTypes.Gold ? item.GoldCapacity : item.ManaCapacity;
-
-				if (capacity > 0)
-					storages.Add(new ResourceStorageState { Id = built.TowerBuildingClientId, ResourceType = resourceType, Capacity = capacity });
-			}
-
-			storages.DispenseResources(amount);
-			return storages.Sum(s => s.Quantity);
 		}
 
 		#endregion

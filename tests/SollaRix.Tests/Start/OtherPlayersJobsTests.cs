@@ -11,10 +11,12 @@ using SollaRix.Client.Character;
 using SollaRix.Client.GameMap;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Raid;
+using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services.Algorithms.Rating;
 using SollaRix.Services.Containers.Events;
+using SollaRix.Services.Enums;
 using SollaRix.Scripts.UIScreens.Builder.Leaderboard;
 using SollaRix.Start;
 using UnityEngine;
@@ -170,7 +172,7 @@ namespace SollaRix.Tests.Start
 			int gold = int.Parse(raid.Groups[1].Value), mana = int.Parse(raid.Groups[2].Value);
 			Assert.Equal(new[] { 1000, 1000 }, new[] { gold + int.Parse(raid.Groups[3].Value), mana + int.Parse(raid.Groups[4].Value) });
 			Assert.InRange(gold, 1, 200);
-			Assert.Equal(900 + gold, PlayerIdentityScenario.Instance.Player.Gold);
+			Assert.Equal(900 + gold, PlayerModel.Instance.Resources.Get(ResourceTypes.Gold));
 			Assert.Equal(diff, PlayerIdentityScenario.Instance.Player.Rating);
 		}
 

@@ -8,6 +8,7 @@ using SollaRix.Client;
 using SollaRix.Client.Character;
 using SollaRix.Client.Mechanics.Buildings.Taverns;
 using SollaRix.Client.Mechanics.Raid;
+using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Services.Containers.Maps;
 using SollaRix.Client.UI;
@@ -145,7 +146,7 @@ namespace SollaRix.Tests.Start
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 15));
 			Assert.True(RunUntil(() => ServerLog.Contains("complete:"), 10), ServerLog);
 			Assert.Contains("player 1 PvE map 'PveMap01' sent (500 gold, 500 mana left)", ServerLog);
-			// The town hall's store of the map's gold and mana, into storages that held 1000 of 2500.
+			// The map's gold and mana, into the town hall and the storage that held 1000 of 2500.
 			Assert.Contains("raid 1001 on 1 complete: 3 stars, 500 gold, 500 mana looted; player has 1500 gold, 1500 mana", ServerLog);
 			// The next login's repository keeps the map as the raid left it.
 			PlayerIdentityScenario.Instance.Restart();
@@ -153,7 +154,7 @@ namespace SollaRix.Tests.Start
 			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), ServerLog);
 			MapGeneralInfoContainer map = PveMapsScenario.Instance.GetPveMap(1);
 			Assert.Equal(new[] { 0, 0, 3 }, new[] { map.Gold, map.Mana, map.StarsAmount });
-			Assert.Equal(1500, PlayerIdentityScenario.Instance.Player.Gold);
+			Assert.Equal(1500, PlayerModel.Instance.Resources.Get(ResourceTypes.Gold));
 		}
 
 		[Fact]
