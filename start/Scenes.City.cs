@@ -9,6 +9,7 @@ using Assets.Scripts.UIScreens.Builder.Buildings.Tavern.ChampionsPallete;
 using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers;
 using Assets.Scripts.UIScreens.Builder.ContextUI.SubControllers.Mines;
 using Assets.Scripts.UIScreens.Builder.Shop;
+using Assets.Scripts.UIScreens.Info;
 using SollaRix.Client.UI;
 using SollaRix.Client.UI.ContextUI;
 using SollaRix.Client.UI.ContextUI.SubControllers;
@@ -99,6 +100,20 @@ namespace SollaRix.Start
             };
             context.BuildersHut = new ContextUIController.BuildersHutControls { Container = Hidden<UIWidget>(contextUI, "BuildersHut") };
             context.EditMode = new ContextUIController.EditModeControls { Container = Hidden<UIWidget>(contextUI, "EditMode") };
+
+            // The info window (GameUI's, shown by itself): its upgrade block holds the upgrade button, so the button hides
+            // with the block when the town hall allows the building no higher level (InfoWindowsController.ShowUpgrade).
+            GameObject infoWindows = Child(uiRoot, "_infoWindowsController");
+            infoWindows.SetActive(false);
+            GameObject upgradeBlock = Child(infoWindows, "UpgradeControlsContainer");
+            SetField(infoWindows.AddComponent<InfoWindowsController>(), "_controls", new InfoWindowControls
+            {
+                UpgradeControls = new CommonUpgradeControls
+                {
+                    UpgradeControlsContainer = upgradeBlock.AddComponent<UIWidget>(),
+                    UpgardeButton = Child(upgradeBlock, "UpgardeButton").AddComponent<UIButtonController>()
+                }
+            });
         }
 
         private static T Hidden<T>(GameObject parent, string name) where T : Component
