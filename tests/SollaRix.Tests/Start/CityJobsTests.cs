@@ -8,6 +8,7 @@ using SollaRix.Client;
 using SollaRix.Client.CityBuilder;
 using SollaRix.Client.CityBuilder.Controllers;
 using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
+using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services;
 using SollaRix.Start;
@@ -121,18 +122,27 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J4_APlacedBuildingIsPaidAndKeptAMoveReachesTheServerADeletedPieceIsNot()
+		public void J4_PlacedPiecesArePaidAndKeptUnderTheirOwnIdsAMoveReachesTheServerADeletedPieceIsNot()
 		{
-			// A corridor piece taken from the shop and deleted again; a gold mine placed; both applied.
+			// A corridor piece taken from the shop and deleted again; a gold mine placed, the camera swiped off it and
+			// a corridor placed: the two new pieces applied at once.
 			Click("PlayerCastle/ShopButton");
 			Click("DefenceTab");
 			Click("RoadStraightItem");
 			Click("TileUI/RemoveButtonController");
 			Click("PlayerCastle/ShopButton");
 			Click("GoldMineItem");
+			EasyTouch.RaiseSwipe(new Vector2(300, 200), new Vector2(600, 300));
+			Wait(0.5);
+			Click("PlayerCastle/ShopButton");
+			Click("DefenceTab");
+			Click("RoadStraightItem");
 			Click("ApplyChangesButton");
-			// A level-1 gold mine costs 150 mana of the starting 1000; the corridor's 20 gold stay.
-			Assert.Contains("gold 1000, mana 850", ServerSays("1 built, 0 moved;[^\n]*").Value);
+			// A level-1 gold mine costs 150 mana of the starting 1000, the corridor 20 gold; the deleted one's stay.
+			Assert.Contains("gold 980, mana 850", ServerSays("2 built, 0 moved;[^\n]*").Value);
+			int mine = int.Parse(ServerSays("GoldMineTier1Building (\\d+) placed").Groups[1].Value);
+			int road = int.Parse(ServerSays("RoadTier1TileB (\\d+) placed").Groups[1].Value);
+			Assert.NotEqual(mine, road);
 			Assert.Equal("850", Label("ElixirLabel/Label"));
 
 			// A corridor turned in edit mode is sent after the debounce.
@@ -140,6 +150,13 @@ namespace SollaRix.Tests.Start
 			Click("ContextUI/Basic/_rotateButtonController");
 			Click("ApplyChangesButton");
 			ServerSays("0 built, 1 moved");
+
+			// The next login's city holds both new pieces under their ids.
+			PlayerIdentityScenario.Instance.Restart();
+			Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10));
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap) && PlayerMapLoader.Instance.MapContainer != null, 30), ServerLog);
+			Assert.NotNull(PlayerMapLoader.Instance.MapContainer.TileComponent(mine));
+			Assert.NotNull(PlayerMapLoader.Instance.MapContainer.TileComponent(road));
 		}
 
 		[Fact]
