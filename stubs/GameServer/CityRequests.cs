@@ -79,13 +79,15 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// New pieces (each within the town-hall level's limit, a free builder for each that takes time) for
-		/// their summed price, then the moves. A piece that takes no time is finished at once.
+		/// New pieces (each under a client id no other piece holds, within the town-hall level's limit, a free
+		/// builder for each that takes time) for their summed price, then the moves. A piece that takes no time is
+		/// finished at once.
 		/// </summary>
 		private TbMultiDevProcessContainer StartMultiBuild(PlayerState state, TbMultiDevProcessContainer request)
 		{
 			var prices = new Dictionary<ResourceTypes, int>();
 			var placed = new Dictionary<int, int>();
+			var ids = new HashSet<int>();
 			int builders = _players.FreeBuilders(state);
 			List<TBDevProccesContainer> pieces = request.TbDevProccesContainers ?? new List<TBDevProccesContainer>();
 			List<TBMoveContainer> moves = request.TBMoveContainers ?? new List<TBMoveContainer>();
@@ -95,7 +97,7 @@ namespace SollaRix.GameServer
 				TbCatalogItemContainer item = _design.GetCatalogItem(piece.TowerBuildingCatalogId);
 				if (item == null)
 					return Refused(state, request, "no catalog entry " + piece.TowerBuildingCatalogId);
-				if (state.GetFinished(piece.ClientId) != null || state.GetProgress(piece.ClientId) != null)
+				if (state.GetFinished(piece.ClientId) != null || state.GetProgress(piece.ClientId) != null || !ids.Add(piece.ClientId))
 					return Refused(state, request, "client id " + piece.ClientId + " is taken");
 
 				int firstLevelId = _players.FirstLevelId(item.TowerBuildingId);
@@ -157,7 +159,7 @@ namespace SollaRix.GameServer
 				}
 			}
 
-			Log("player {0}: {1} built, {2} moved; gold {3}, mana {4}, crystals {5}", state.Player.Id, pieces.Count, moves.Count, state.Player.Gold, state.Player.Mana, state.Player.Crystals);
+			Log("player {0}: {1} built, {2} moved; gold {3}, mana {4}, crystals {5}", state.Player.Id, pieces.Count, moves.Count, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana), state.Player.Crystals);
 			request.OpResult = OperationResult.Ok;
 			return request;
 		}
@@ -206,7 +208,7 @@ namespace SollaRix.GameServer
 				state.ProgressEnds[built.TowerBuildingClientId] = DateTime.UtcNow + next.BuildTime;
 			}
 
-			Log("player {0}: {1} {2} upgrading to level {3}; gold {4}, mana {5}", state.Player.Id, item.Title, request.ClientId, next.Level, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} upgrading to level {3}; gold {4}, mana {5}", state.Player.Id, item.Title, request.ClientId, next.Level, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.TowerBuildingCatalogId = next.TowerBuildingId;
 			request.OpResult = OperationResult.Ok;
 			return request;
@@ -254,7 +256,7 @@ namespace SollaRix.GameServer
 				_players.DispenseResources(state, previous.BuildPriceResourceType, item.BuildPrice / 2);
 			}
 
-			Log("player {0}: {1} {2} cancelled; gold {3}, mana {4}", state.Player.Id, item.Title, request.ClientId, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} cancelled; gold {3}, mana {4}", state.Player.Id, item.Title, request.ClientId, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.OpResult = OperationResult.Ok;
 			return request;
 		}
@@ -301,7 +303,7 @@ namespace SollaRix.GameServer
 			state.HarvestKept[mine.TowerBuildingClientId] = amount - collected;
 			state.Boosts.RemoveAll(b => b.ClientId == mine.TowerBuildingClientId && b.End <= now && b.FinishSent);
 
-			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, state.Player.Gold, state.Player.Mana);
+			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			request.TowerBuildingId = item.TowerBuildingId;
 			request.Amount = amount - collected;
 			request.OpResult = OperationResult.Ok;
@@ -441,7 +443,7 @@ namespace SollaRix.GameServer
 				_players.DispenseResources(state, ResourceTypes.Gold, champion.GraveLoot.Gold);
 				_players.DispenseResources(state, ResourceTypes.Mana, champion.GraveLoot.Mana);
 				_players.DispenseResources(state, ResourceTypes.Gems, champion.GraveLoot.Gems);
-				Log("player {0}: grave {1} collected; gold {2}, mana {3}", state.Player.Id, id, state.Player.Gold, state.Player.Mana);
+				Log("player {0}: grave {1} collected; gold {2}, mana {3}", state.Player.Id, id, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
 			}
 
 			request.OpResult = OperationResult.Ok;
