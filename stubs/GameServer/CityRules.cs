@@ -117,6 +117,10 @@ namespace SollaRix.GameServer
 		{
 			TbCatalogItemContainer item = _design.GetCatalogItem(progress.TowerBuildingId);
 
+			// Until the new town hall stands the energy counts at the one before (GemsRequests.cs).
+			if (item.TowerBuildingType == TbTypes.TownHall)
+				UpdateEnergy(state, at);
+
 			state.Progress.Remove(progress);
 			state.ProgressEnds.Remove(progress.ClientId);
 			state.Finished.Add(Built(item, progress));

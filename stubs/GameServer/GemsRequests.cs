@@ -4,9 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Lidgren.Network;
 using SollaRix.Services.Algorithms.Resources;
+using SollaRix.Services.Containers.Credentials;
 using SollaRix.Services.Containers.Gems;
 using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
+using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Gems;
 using SollaRix.Services.Enums.Network;
@@ -76,8 +78,8 @@ namespace SollaRix.GameServer
 				return;
 			}
 
-			TbCatalogItemContainer townHall = TownHall(state);
-			float missing = townHall.MaxEnergy - CurrentEnergy(state);
+			TbCatalogItemContainer townHall = _players.TownHall(state);
+			float missing = townHall.MaxEnergy - _players.UpdateEnergy(state, DateTime.UtcNow);
 			int gems = missing > 0 ? TimeSpan.FromSeconds(missing / townHall.EnergyRestoreSpeed).ConvertToGems(_players.GemsTimePriceLevels) : 0;
 
 			if (missing <= 0 || !_players.DiscardResources(state, ResourceTypes.Gems, gems, false))
@@ -97,25 +99,50 @@ namespace SollaRix.GameServer
 			Log("player {0} restored {1} energy for {2} gems: {3} {4}", state.Player.Id, missing, gems, request.OpResult, request.DebugMessage);
 			Send(connection, session, OperationTypes.Raid, (byte) opType, request);
 		}
+	}
 
-		private TbCatalogItemContainer TownHall(PlayerState state)
+	public sealed partial class Players
+	{
+		/// <summary>
+		/// The town hall's catalog item at its level (one being upgraded at the level before), as the client's
+		/// BuildingProcessScenario.GetTownHallCatalogItemContainer finds it.
+		/// </summary>
+		public TbCatalogItemContainer TownHall(PlayerState state)
 		{
-			return state.Finished.Select(b => _design.GetCatalogItem(b.TowerBuildingServerId)).First(i => i.TowerBuildingType == TbTypes.TownHall);
+			int level = TownHallLevel(state);
+			return Array.Find(_design.Design.Buildings, b => b.TowerBuildingType == TbTypes.TownHall && b.Level == level);
 		}
 
 		/// <summary>
-		/// The energy brought up to date: it comes back at the town hall's EnergyRestoreSpeed a
-		/// second, up to its MaxEnergy.
+		/// The energy brought up to that time as the client's PlayerEnergyRestoreActivity counts it: it comes
+		/// back at EnergyRestoreSpeed a second up to MaxEnergy of the town hall standing at each time (an upgrade
+		/// due by then from its end; Finish brings the energy up to date before a town hall changes).
 		/// </summary>
-		private float CurrentEnergy(PlayerState state)
+		public float UpdateEnergy(PlayerState state, DateTime to)
 		{
+			TBDevContainer upgrade = state.Progress.Find(p => _design.GetCatalogItem(p.TowerBuildingId).TowerBuildingType == TbTypes.TownHall);
 			TbCatalogItemContainer townHall = TownHall(state);
-			DateTime now = DateTime.UtcNow;
-			float restored = (float) (now - state.Player.LastEnergyUpdateTime).TotalSeconds * townHall.EnergyRestoreSpeed;
 
-			state.Player.Energy = Math.Min(townHall.MaxEnergy, state.Player.Energy + restored);
-			state.Player.LastEnergyUpdateTime = now;
+			if (upgrade != null && state.ProgressEnds[upgrade.ClientId] < to)
+			{
+				RestoreEnergy(state.Player, state.ProgressEnds[upgrade.ClientId], townHall);
+				townHall = _design.GetCatalogItem(upgrade.TowerBuildingId);
+			}
+
+			RestoreEnergy(state.Player, to, townHall);
 			return state.Player.Energy;
+		}
+
+		private static void RestoreEnergy(PlayerContainer player, DateTime to, TbCatalogItemContainer townHall)
+		{
+			if (to <= player.LastEnergyUpdateTime)
+				return;
+
+			// Energy above MaxEnergy is kept; none comes back until it is below.
+			if (player.Energy < townHall.MaxEnergy)
+				player.Energy = Math.Min(townHall.MaxEnergy, player.Energy + (float) (to - player.LastEnergyUpdateTime).TotalSeconds * townHall.EnergyRestoreSpeed);
+
+			player.LastEnergyUpdateTime = to;
 		}
 	}
 }

@@ -64,11 +64,12 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// The player with the figures that follow from the city brought up to date.
+		/// The player with the figures that follow from the city brought up to date, the energy as of now.
 		/// </summary>
 		public PlayerContainer GetPlayer(PlayerState state)
 		{
 			PlayerContainer player = state.Player;
+			UpdateEnergy(state, DateTime.UtcNow);
 
 			player.TowerHouseLevel = 0;
 			player.TowerHouseGoldCapacity = 0;

@@ -219,6 +219,7 @@ namespace SollaRix.GameServer
 				return NotLoggedIn(request);
 
 			PlayerState state = session.Player;
+			_players.UpdateEnergy(state, DateTime.UtcNow);
 			state.OpenRaid = new RaidStartContainer
 			{
 				RaidId = state.Player.Id * 1000 + ++state.LastRaidId,
@@ -233,7 +234,8 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// Takes the energy a raid burnt from the player's energy brought up to date; the answer
-		/// carries what is left.
+		/// carries what is left. None comes back while a raid runs (the client's
+		/// PlayerEnergyRestoreActivity waits while IsInRaid): it counts from the raid's start.
 		/// </summary>
 		private SpentEnergyContainer OnEnergySpent(Session session, SpentEnergyContainer request)
 		{
@@ -241,7 +243,9 @@ namespace SollaRix.GameServer
 				return NotLoggedIn(request);
 
 			PlayerState state = session.Player;
-			float energy = CurrentEnergy(state);
+			if (state.OpenRaid != null)
+				state.Player.LastEnergyUpdateTime = DateTime.UtcNow;
+			float energy = _players.UpdateEnergy(state, DateTime.UtcNow);
 			state.Player.Energy = Math.Max(0, energy - Math.Max(0, request.Energy));
 
 			Log("player {0} spent {1} energy, {2} left", state.Player.Id, request.Energy, state.Player.Energy);
