@@ -294,11 +294,13 @@ namespace SollaRix.GameServer
 				return Refused(state, request, "no finished mine " + request.ClientId);
 
 			DateTime now = DateTime.UtcNow;
-			int amount = _players.MineAmount(state, mine, now);
+			double stock = _players.MineStock(state, mine, now);
+			int amount = (int) stock;
 			int collected = _players.DispenseResources(state, item.ResourceType, amount);
 
 			state.LastHarvest[mine.TowerBuildingClientId] = now;
-			state.HarvestKept[mine.TowerBuildingClientId] = amount - collected;
+			// The part of a unit being made stays in the mine, as the client's count carries it over a collect.
+			state.HarvestKept[mine.TowerBuildingClientId] = stock - collected;
 			state.Boosts.RemoveAll(b => b.ClientId == mine.TowerBuildingClientId && b.End <= now && b.FinishSent);
 
 			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, state.Player.Gold, state.Player.Mana);

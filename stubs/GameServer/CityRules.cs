@@ -35,10 +35,11 @@ namespace SollaRix.GameServer
 		public readonly List<BuildingBoost> Boosts = new List<BuildingBoost>();
 
 		/// <summary>
-		/// Per mine (client id): when it was last collected (else the player's registration) and what it kept then.
+		/// Per mine (client id): when it was last collected (else the player's registration) and what it kept then,
+		/// with the part of a unit it was making.
 		/// </summary>
 		public readonly Dictionary<int, DateTime> LastHarvest = new Dictionary<int, DateTime>();
-		public readonly Dictionary<int, int> HarvestKept = new Dictionary<int, int>();
+		public readonly Dictionary<int, double> HarvestKept = new Dictionary<int, double>();
 
 		/// <summary>
 		/// Graves of champions fallen in the city (raids add them), collected for their loot.
@@ -172,9 +173,17 @@ namespace SollaRix.GameServer
 		/// </summary>
 		public int MineAmount(PlayerState state, TbBuiltContainer mine, DateTime now)
 		{
+			return (int) MineStock(state, mine, now);
+		}
+
+		/// <summary>
+		/// What a mine holds with the part of a unit it is making (none once it is full).
+		/// </summary>
+		public double MineStock(PlayerState state, TbBuiltContainer mine, DateTime now)
+		{
 			TbCatalogItemContainer item = _design.GetCatalogItem(mine.TowerBuildingServerId);
 			DateTime since;
-			int kept;
+			double kept;
 
 			if (!state.LastHarvest.TryGetValue(mine.TowerBuildingClientId, out since))
 				since = state.Player.RegistrationDate;
@@ -192,7 +201,7 @@ namespace SollaRix.GameServer
 					hours += (to - from).TotalHours * (BoostMultiplier - 1);
 			}
 
-			return (int) Math.Min(item.ResourceCapacity, kept + item.ResourceProductionRate * hours);
+			return Math.Min(item.ResourceCapacity, kept + item.ResourceProductionRate * hours);
 		}
 
 		public float BoostMultiplier

@@ -92,18 +92,24 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// Everything the client keeps about its own player, as LoadRepositoriesScenario asks for it.
-		/// Mines hold what they made since they were last collected (CityRules.cs).
+		/// Mines hold what they made since they were last collected (CityRules.cs); they count on from the
+		/// amount sent, as the client does (ResourceProductionBuildingComponent.LoadActualState).
 		/// </summary>
 		public InstanceDataRepositoryContainer GetInstanceRepository(PlayerState state)
 		{
 			Update(state);
+			DateTime now = DateTime.UtcNow;
 
 			foreach (TbBuiltContainer built in state.Finished)
 			{
 				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
 
 				if (item.ResourceProductionRate > 0)
-					built.Amount = MineAmount(state, built, DateTime.UtcNow);
+				{
+					built.Amount = MineAmount(state, built, now);
+					state.LastHarvest[built.TowerBuildingClientId] = now;
+					state.HarvestKept[built.TowerBuildingClientId] = built.Amount;
+				}
 			}
 
 			return new InstanceDataRepositoryContainer
