@@ -80,7 +80,8 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources.Production
         public bool Produce(float seconds)
         {
             if (ResourceAmount >= ResourceCapacity || ResourceProductionRate <= 0 ||
-                BuildingsManager.Instance.GetProcess(ClientId) != null)
+                BuildingsManager.Instance.GetProcess(ClientId) != null ||
+                BuildingsManager.Instance.GetFinished(ClientId) == null)
             {
                 _producedFraction = 0f;
                 return false;
