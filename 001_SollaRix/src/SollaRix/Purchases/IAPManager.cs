@@ -4,6 +4,7 @@ using System.Linq;
 using SollaRix.Client.Analytics;
 using SollaRix.Client.Extensions;
 using SollaRix.Client.Model;
+using SollaRix.Client.Network.Scenarios;
 using SollaRix.Scripts;
 using SollaRix.Services.Enums;
 using UnityEngine;
@@ -140,6 +141,7 @@ namespace SollaRix.Purchases
             }
 
             PlayerModel.Instance.Resources.Add(ResourceTypes.Gems, pack.Amount);
+            PlayerIdentityScenario.Instance.UpdatePlayerBill();
 
             var statistics = Statistics.Instance;
             if (statistics != null)

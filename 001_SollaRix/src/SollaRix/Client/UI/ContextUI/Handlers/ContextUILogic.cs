@@ -8,6 +8,7 @@ using SollaRix.Client.Mechanics.Bins.Tiles;
 using SollaRix.Client.Model;
 using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI.ContextUI.SubControllers;
+using SollaRix.Services.Enums;
 using static SollaRix.Client.UI.GameUI;
 using SollaRix.Services.Containers.TowerBuildings.Catalog;
 
@@ -153,6 +154,9 @@ namespace SollaRix.Client.UI.ContextUI.Handlers
 
       // The analytics event is sent only after the boost has been started.
       BoostProcessScenario.Instance.StartBoost(catalogId, tileComponent.Id);
+      // The boost box let it through for its price in gems: they are taken here, as the server takes them.
+      PlayerModel.Instance.Resources.Discard(ResourceTypes.Gems, catalogItem.BoostPrice);
+      PlayerIdentityScenario.Instance.UpdatePlayerBill();
       MusicManager.PlayObjectBoosted();
 
 			StatisticsArgValue.SendEvent(Statistics.Instance, StatisticsEvents.Crystals_spend, new System.Collections.Generic.Dictionary<string, string>
