@@ -12,6 +12,7 @@ using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
+using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Gems;
@@ -63,6 +64,9 @@ namespace SollaRix.GameServer
 				case TbDevelopOpTypes.FinishBuild:
 					var finish = ContainerSerializer.Read<TBDevProccesContainer>(msg);
 					Reply(connection, session, OperationTypes.BuildProcess, opType, state == null ? NotLoggedIn(finish) : FinishBuild(state, finish));
+					// A town hall finished brings the player new capacities (PushDueProfiles).
+					if (finish.OpResult == OperationResult.Ok && _design.GetCatalogItem(finish.TowerBuildingCatalogId).TowerBuildingType == TbTypes.TownHall)
+						session.ProfileDue = DateTime.UtcNow.AddSeconds(1);
 					return;
 
 				case TbDevelopOpTypes.Harvest:
@@ -308,6 +312,24 @@ namespace SollaRix.GameServer
 			request.Amount = amount - collected;
 			request.OpResult = OperationResult.Ok;
 			return request;
+		}
+
+		/// <summary>
+		/// The Profile of a player whose town hall was finished for gems (PlayerIdentityScenario takes it as the
+		/// player, with the new capacities), a second later: after the requests the client sent on with the finish
+		/// (the upgrade that waited for the builder), whose changes it holds already.
+		/// </summary>
+		private void PushDueProfiles()
+		{
+			foreach (KeyValuePair<Session, NetConnection> city in _cityConnections)
+			{
+				if (city.Key.ProfileDue == default(DateTime) || city.Key.ProfileDue > DateTime.UtcNow || city.Key.Player == null)
+					continue;
+
+				city.Key.ProfileDue = default(DateTime);
+				Send(city.Value, city.Key, OperationTypes.Identity, (byte) IdentityOpType.Profile, _players.GetPlayer(city.Key.Player));
+				Log("player {0}: profile sent; gold capacity {1}, mana capacity {2}", city.Key.Player.Player.Id, city.Key.Player.Player.TowerHouseGoldCapacity, city.Key.Player.Player.TowerHouseManaCapacity);
+			}
 		}
 
 		#endregion

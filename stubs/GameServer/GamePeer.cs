@@ -54,6 +54,7 @@ namespace SollaRix.GameServer
 		{
 			public string Key;
 			public PlayerState Player;
+			public DateTime ProfileDue;
 		}
 
 		public void Start()
@@ -90,6 +91,7 @@ namespace SollaRix.GameServer
 			}
 
 			PushEndedBoosts();
+			PushDueProfiles();
 			CheckShields();
 			return any;
 		}
