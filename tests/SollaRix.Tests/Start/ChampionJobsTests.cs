@@ -240,6 +240,10 @@ namespace SollaRix.Tests.Start
 					screen = Show(client, "PlayerCastle");
 					Assert.Equal(capacity, Label(screen, "GoldLabel/Label"));
 					Assert.Equal((Crystals - gems).ToString(), Label(screen, "CrystalsLabel/Label"));
+					// The crystal section opened again prices the gold the storages lack now: none.
+					client.Send("click BuyCrystalsButtonController");
+					client.Send("wait 1");
+					Assert.Equal("0", Label(Show(client, "CrystalSection"), "GoldFillItem/PriceLabel"));
 					client.Send("quit");
 				}
 				// The next login's player has them.
@@ -248,6 +252,53 @@ namespace SollaRix.Tests.Start
 					string screen = Show(client, "PlayerCastle");
 					Assert.Equal(Label(screen, "MaxGoldLabel"), Label(screen, "GoldLabel/Label"));
 					Assert.Equal((Crystals - gems).ToString(), Label(screen, "CrystalsLabel/Label"));
+					client.Send("quit");
+				}
+			}
+		}
+
+		[Fact]
+		public void EnergyRestoredAtALoginAfterARaidCostsTheClientTheGemsTheServerTakes()
+		{
+			using (Run server = StartJobsTests.Server())
+			{
+				using (Run client = LoggedIn())
+				{
+					// A knight, trained and finished at once for gems.
+					TrainKnight(client);
+					Reloaded(client, 2);
+					client.Send("tapcell 18 24");
+					client.Send("wait 1");
+					client.Send("click Tavern/TrainNormalContextUI/InstantTrainButtonController");
+					client.Send("wait 1");
+					client.Send("click PayWithCrystalsScenario/payWithCrystalsMessageBox/AcceptButtonController");
+					Reloaded(client, 3);
+					// The first campaign map's raid, run some seconds after it started: it burns about 14 energy, whose
+					// price in gems falls with the energy that comes back by the next login.
+					client.Send("click OpenBattleMapController");
+					client.Send("wait 2");
+					client.Send("click AttackButton");
+					client.Send("wait 3");
+					client.Send("click _pveView/_raidButtonController");
+					client.Send("wait 10");
+					client.Send("tap 640 360");
+					Assert.True(server.WaitFor("complete:", 40), server.Output);
+					client.Send("quit");
+				}
+				// A minute later the energy has come back in part, on the server as on the client it logs in.
+				Thread.Sleep(TimeSpan.FromSeconds(60));
+				using (Run client = LoggedIn())
+				{
+					int crystals = int.Parse(Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
+					client.Send("click RestoreEnergyButton");
+					client.Send("wait 1");
+					const string box = "RestoreEnergyScenario/payWithCrystalsScenario/payWithCrystalsMessageBox";
+					string price = Label(Show(client, box), box + "/AcceptButtonController/Label");
+					client.Send("click " + box + "/AcceptButtonController");
+					Match restored = server.Find("restored [\\d.]+ energy for (\\d+) gems: Ok", 15);
+					Assert.True(restored.Success, server.Output);
+					Assert.Equal(restored.Groups[1].Value, price);
+					Assert.Equal((crystals - int.Parse(price)).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
 					client.Send("quit");
 				}
 			}
