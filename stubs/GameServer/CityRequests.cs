@@ -12,6 +12,7 @@ using SollaRix.Services.Containers.TowerBuildings.Develop;
 using SollaRix.Services.Enums;
 using SollaRix.Services.Enums.Boost;
 using SollaRix.Services.Enums.Chars;
+using SollaRix.Services.Enums.Credentials;
 using SollaRix.Services.Enums.Network;
 using SollaRix.Services.Enums.TowerBuildings;
 using SollaRix.Services.Gems;
@@ -63,6 +64,9 @@ namespace SollaRix.GameServer
 				case TbDevelopOpTypes.FinishBuild:
 					var finish = ContainerSerializer.Read<TBDevProccesContainer>(msg);
 					Reply(connection, session, OperationTypes.BuildProcess, opType, state == null ? NotLoggedIn(finish) : FinishBuild(state, finish));
+					// A town hall finished brings the player new capacities (PushDueProfiles).
+					if (finish.OpResult == OperationResult.Ok && _design.GetCatalogItem(finish.TowerBuildingCatalogId).TowerBuildingType == TbTypes.TownHall)
+						session.ProfileDue = DateTime.UtcNow.AddSeconds(1);
 					return;
 
 				case TbDevelopOpTypes.Harvest:
@@ -296,11 +300,13 @@ namespace SollaRix.GameServer
 				return Refused(state, request, "no finished mine " + request.ClientId);
 
 			DateTime now = DateTime.UtcNow;
-			int amount = _players.MineAmount(state, mine, now);
+			double stock = _players.MineStock(state, mine, now);
+			int amount = (int) stock;
 			int collected = _players.DispenseResources(state, item.ResourceType, amount);
 
 			state.LastHarvest[mine.TowerBuildingClientId] = now;
-			state.HarvestKept[mine.TowerBuildingClientId] = amount - collected;
+			// The part of a unit being made stays in the mine, as the client's count carries it over a collect.
+			state.HarvestKept[mine.TowerBuildingClientId] = stock - collected;
 			state.Boosts.RemoveAll(b => b.ClientId == mine.TowerBuildingClientId && b.End <= now && b.FinishSent);
 
 			Log("player {0}: {1} {2} collected {3} {4}; gold {5}, mana {6}", state.Player.Id, item.Title, request.ClientId, collected, item.ResourceType, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));
@@ -308,6 +314,24 @@ namespace SollaRix.GameServer
 			request.Amount = amount - collected;
 			request.OpResult = OperationResult.Ok;
 			return request;
+		}
+
+		/// <summary>
+		/// The Profile of a player whose town hall was finished for gems (PlayerIdentityScenario takes it as the
+		/// player, with the new capacities), a second later: after the requests the client sent on with the finish
+		/// (the upgrade that waited for the builder), whose changes it holds already.
+		/// </summary>
+		private void PushDueProfiles()
+		{
+			foreach (KeyValuePair<Session, NetConnection> city in _cityConnections)
+			{
+				if (city.Key.ProfileDue == default(DateTime) || city.Key.ProfileDue > DateTime.UtcNow || city.Key.Player == null)
+					continue;
+
+				city.Key.ProfileDue = default(DateTime);
+				Send(city.Value, city.Key, OperationTypes.Identity, (byte) IdentityOpType.Profile, _players.GetPlayer(city.Key.Player));
+				Log("player {0}: profile sent; gold capacity {1}, mana capacity {2}", city.Key.Player.Player.Id, city.Key.Player.Player.TowerHouseGoldCapacity, city.Key.Player.Player.TowerHouseManaCapacity);
+			}
 		}
 
 		#endregion
