@@ -25,17 +25,8 @@ namespace SollaRix.Start
 
             // The shop window shows itself by activating its own object. Its crystal section (a tab of the shop's) builds
             // one item a pack from the hidden template in its grid.
-            ShopController shop = EngineHost.FindAll<ShopController>().FirstOrDefault();
-            if (shop == null)
-            {
-                GameObject window = Child(uiRoot, "Shop");
-                window.SetActive(false);
-                shop = window.AddComponent<ShopController>();
-                shop.uiObject = window;
-                shop.EconomySection = Child(window, "EconomySection").AddComponent<ShopSection>();
-                shop.DefenceSection = Child(window, "DefenceSection").AddComponent<ShopSection>();
-                shop.ShieldSection = Child(window, "ShieldSection").AddComponent<ShopSection>();
-            }
+            // (The shop itself: start/Scenes.City.cs.)
+            ShopController shop = EngineHost.FindAll<ShopController>().Single();
             GameObject crystals = Child(shop.gameObject, "CrystalSection");
             var crystalSection = crystals.AddComponent<CrystalsShopSection>();
             crystalSection.grid = Child(crystals, "Grid").AddComponent<UIGrid>();
