@@ -1,21 +1,47 @@
-// The host (not the engine): the main level's objects for purchases, analytics, support and the restart button
-// (jobs J22, J25, J28, J30), as the scene holds them.
+// The host (not the engine): the main level's objects for purchases, analytics, support and the restart button, and
+// the loading scene's error screens (jobs J22, J25, J28, J30), as the scenes hold them.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Assets.Scripts.UIControllers;
 using Assets.Scripts.UIControllers.Scenarios;
+using Assets.Scripts.UIScreens.ApplicationLoad;
 using Assets.Scripts.UIScreens.Builder.Shop;
 using SollaRix.Client.Analytics;
 using SollaRix.Client.UI;
 using SollaRix.DebugTools;
 using SollaRix.Purchases;
+using SollaRix.UIScreens;
+using SollaRix.UIScreens.LostServerConnection;
 using UnityEngine;
 
 namespace SollaRix.Start
 {
     public static partial class Scenes
     {
+        /// <summary>
+        /// The loading screen's prefabs of its error screens: the lost-connection screen, its retry button in the
+        /// container it shows; the maintenance panel, its notice holding the server's text and the restart button
+        /// (UIRestartButtonController) with which the player asks the server again once the maintenance is over.
+        /// </summary>
+        static partial void BuildServiceLoadingObjects(GameObject uiRoot)
+        {
+            var loadScreen = uiRoot.GetComponentInChildren<ApplicationLoadScreenController>();
+            var lost = EngineHost.NewPrefab("_lostServerConnectionScreenPrefab").AddComponent<LostServerConnectionScreenController>();
+            GameObject container = Child(lost.gameObject, "_container");
+            SetField(lost, "_container", container);
+            SetField(lost, "_retryButton", Button(container, "_retryButton", "Retry"));
+            SetField(loadScreen, "_lostServerConnectionScreenPrefab", lost);
+
+            var maintenance = EngineHost.NewPrefab("_serverMaintenancePanelControllerPrefab").AddComponent<ServerMaintenancePanelController>();
+            GameObject notice = Child(maintenance.gameObject, "_uiObject");
+            notice.SetActive(false);
+            SetField(maintenance, "_uiObject", notice);
+            SetField(maintenance, "_uiLabel", Child(notice, "_uiLabel").AddComponent<UILabel>());
+            Child(notice, "RestartButton").AddComponent<UIRestartButtonController>();
+            SetField(loadScreen, "_serverMaintenancePanelControllerPrefab", maintenance);
+        }
+
         static partial void BuildServiceObjects(GameObject uiRoot)
         {
             // The singletons the scene holds at its root: they keep their object across loads (DontDestroyOnLoad).

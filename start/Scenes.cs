@@ -50,6 +50,7 @@ namespace SollaRix.Start
             var uiRoot = new GameObject("UI Root (Loading)");
             Child(uiRoot, "ApplicationLoadScreen").AddComponent<ApplicationLoadScreenController>();
             new GameObject("ApplicationLoadingInitializer").AddComponent<ApplicationLoadingInitializer>();
+            BuildServiceLoadingObjects(uiRoot);
             BuildTutorialLoadingObjects(uiRoot);
         }
 
@@ -193,6 +194,7 @@ namespace SollaRix.Start
         static partial void BuildSocialObjects(GameObject uiRoot);
         static partial void BuildServiceObjects(GameObject uiRoot);
         static partial void BuildTutorialObjects(GameObject uiRoot);
+        static partial void BuildServiceLoadingObjects(GameObject uiRoot);
         static partial void BuildTutorialLoadingObjects(GameObject uiRoot);
         static partial void RegisterCharacterTestScene();
 

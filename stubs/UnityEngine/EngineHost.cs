@@ -63,6 +63,9 @@ namespace UnityEngine
             s_Scenes.Add(new Scene { Name = name, Index = index, Setup = setup });
         }
 
+        /// <summary>A prefab a scene references: not in the scene, no messages until it is instantiated; objects parented under it are part of it.</summary>
+        public static GameObject NewPrefab(string name) { return new GameObject(name, false); }
+
         /// <summary>Loads a registered scene at once, as the engine does at launch (no OnLevelWasLoaded).</summary>
         public static void LoadScene(int index) { LoadNow(FindScene(null, index), false, false); }
 

@@ -128,9 +128,9 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// B (a new player) leaves; A finds B from the battle map and raids B's city.
+		/// B (a new player) leaves; A finds B from the battle map and starts a raid on B's city.
 		/// </summary>
-		private void ARaidsB()
+		private void AStartsARaidOnB()
 		{
 			Play("B");
 			Leave();
@@ -146,6 +146,14 @@ namespace SollaRix.Tests.Start
 			Assert.True(RunUntil(() => Count("player 2 found opponent 1") == 2 && InContext(LocalContextType.CityBuilderPvP), 20), server.Output);
 			Wait(1);
 			Click("_pvpView/_raidButtonController");
+		}
+
+		/// <summary>
+		/// A raids B's city to the end.
+		/// </summary>
+		private void ARaidsB()
+		{
+			AStartsARaidOnB();
 			RunTheRaid(LocalContextType.RaidPvP);
 			Assert.True(RunUntil(() => server.Output.Contains("gold and"), 10), server.Output);
 		}
@@ -225,6 +233,29 @@ namespace SollaRix.Tests.Start
 			Click("InboxButton");
 			Wait(1);
 			Assert.False(Scenes.Find("DefenseLog/Row(Clone)/_revengeButton").activeSelf, "J14: no second revenge");
+		}
+
+		/// <summary>
+		/// J30: B logs in while A's raid on B runs (A's game closes during the raid, which holds B for the design's
+		/// PLAYER_RAID_TIME): the login is refused, B's loading screen waits the raid out, more than a minute, and B
+		/// reaches the city by itself, with no lost-connection screen on the way.
+		/// </summary>
+		[Fact]
+		public void J30_BLoggingInDuringARaidWaitsItOutAndReachesTheCity()
+		{
+			AStartsARaidOnB();
+			Assert.True(RunUntil(() => Count("player 2 raid 2001 on 1 started") == 1, 30), server.Output);
+			Leave();
+			using (Run b = Host(B, Path.Combine(dataDir, "B")))
+			{
+				Assert.True(b.WaitFor("[host] screen opened: UI Root (Loading)/ApplicationLoadScreen/_castleUnderAttackScreen", 30), b.Output);
+				var waited = Stopwatch.StartNew();
+				Assert.True(b.WaitFor("to CityBuilderPlayerMap", SingletonResourcesAsset<GameConst>.Instance.GameLoadingTimeout), b.Output + server.Output);
+				Assert.True(waited.Elapsed.TotalSeconds > 60, "the raid held B longer than a minute");
+				Assert.Contains("device '" + B + "' version '0.50' refused: PlayerUnderAttack", server.Output);
+				Assert.DoesNotContain("_lostServerConnectionScreenPrefab(Clone)/_container", b.Output);
+				b.Send("quit");
+			}
 		}
 
 		[Fact]

@@ -219,22 +219,31 @@ namespace SollaRix.Tests.Start
 
 		/// <summary>
 		/// J30: the server's MaintenanceText shows on the maintenance panel; the reconnects that
-		/// follow ask for the connection details again (no known host to connect to).
+		/// follow ask for the connection details again (no known host to connect to), then stop.
+		/// Once the server runs without the text, the panel's restart button logs in.
 		/// </summary>
 		[Fact]
-		public void TheMaintenancePanelShowsTheServersText()
+		public void TheMaintenancePanelShowsTheServersTextAndItsRestartLogsInOnceItIsOver()
 		{
-			using (Run server = Server("--maintenance-text", "Back at noon"))
 			using (Run client = Host(deviceId, dataDir))
 			{
-				int reconnects = SingletonResourcesAsset<GameConst>.Instance.MaxReconnectAttempts;
-				Assert.True(client.WaitFor("Server is on Maintenance: Back at noon", 20), client.Output);
-				for (int i = 0; i < 20 && Regex.Matches(server.Output, "GET /").Count <= reconnects; i++) Thread.Sleep(250);
-				client.Send("show UI Root (Loading)");
-				Assert.True(client.WaitFor("_uiLabel \"Back at noon\"", 5), client.Output);
-				client.Send("quit");
-				Assert.Equal(1 + reconnects, Regex.Matches(server.Output, "GET /").Count);
-				Assert.DoesNotContain("ArgumentNullException", client.Output);
+				using (Run server = Server("--maintenance-text", "Back at noon"))
+				{
+					int reconnects = SingletonResourcesAsset<GameConst>.Instance.MaxReconnectAttempts;
+					Assert.True(client.WaitFor("Server is on Maintenance: Back at noon", 20), client.Output);
+					for (int i = 0; i < 20 && Regex.Matches(server.Output, "GET /").Count <= reconnects; i++) Thread.Sleep(250);
+					client.Send("show UI Root (Loading)");
+					Assert.True(client.WaitFor("_uiLabel \"Back at noon\"", 5), client.Output);
+					Assert.Equal(1 + reconnects, Regex.Matches(server.Output, "GET /").Count);
+					Assert.DoesNotContain("ArgumentNullException", client.Output);
+				}
+				using (Run server = Server())
+				{
+					client.Send("click _uiObject/RestartButton");
+					Assert.True(server.WaitFor("device '" + deviceId + "' logged in", 30), client.Output + server.Output);
+					Assert.True(client.WaitFor("Changing context from LoadingContext to InitialContext", 20), client.Output);
+					client.Send("quit");
+				}
 			}
 		}
 
