@@ -254,6 +254,8 @@ namespace SollaRix.Tests.Start
 				Assert.True(waited.Elapsed.TotalSeconds > 60, "the raid held B longer than a minute");
 				Assert.Contains("device '" + B + "' version '0.50' refused: PlayerUnderAttack", server.Output);
 				Assert.DoesNotContain("_lostServerConnectionScreenPrefab(Clone)/_container", b.Output);
+				b.Send("show UI Root/_playerCastleUnderAttack");
+				Assert.True(b.WaitFor("[host] show UI Root/_playerCastleUnderAttack (inactive)", 5), b.Output);
 				b.Send("quit");
 			}
 		}

@@ -134,6 +134,8 @@ namespace SollaRix.Client.UI
 			_championTrainingProgressManagerPanel = GameUI.ChampionTrainingProgressManager;
 			_shop = GameUI.ShopController;
 			_playerCastleUnderAttack = GameUI.PlayerCastleUnderAttack;
+			// The main level loads before the first login, which hides what a refused one showed.
+			PlayerIdentityScenario.Instance.PlayerLogin += OnPlayerLogin;
 			_energyUpdateComponent = GetComponent<EnergyUpdateComponent>();
 			if (_energyUpdateComponent == null)
 			{
