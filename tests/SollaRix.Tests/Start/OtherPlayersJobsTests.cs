@@ -236,21 +236,22 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// J30: B logs in while A's raid on B runs (A's game closes during the raid, which holds B for the design's
-		/// PLAYER_RAID_TIME): the login is refused, B's loading screen waits the raid out, more than a minute, and B
-		/// reaches the city by itself, with no lost-connection screen on the way.
+		/// J30: B logs in while A's raid on B runs: the login is refused, B's loading screen waits the raid out (the
+		/// design's PLAYER_RAID_TIME from its start; A's raid ends sooner, when A's energy is spent, and sends no
+		/// Complete), more than a minute, and B reaches the city by itself, with no lost-connection screen on the way
+		/// and the under-attack panels hidden.
 		/// </summary>
 		[Fact]
 		public void J30_BLoggingInDuringARaidWaitsItOutAndReachesTheCity()
 		{
 			AStartsARaidOnB();
 			Assert.True(RunUntil(() => Count("player 2 raid 2001 on 1 started") == 1, 30), server.Output);
-			Leave();
 			using (Run b = Host(B, Path.Combine(dataDir, "B")))
 			{
-				Assert.True(b.WaitFor("[host] screen opened: UI Root (Loading)/ApplicationLoadScreen/_castleUnderAttackScreen", 30), b.Output);
+				// A's game goes on meanwhile.
+				Assert.True(RunUntil(() => b.Output.Contains("[host] screen opened: UI Root (Loading)/ApplicationLoadScreen/_castleUnderAttackScreen"), 30), b.Output);
 				var waited = Stopwatch.StartNew();
-				Assert.True(b.WaitFor("to CityBuilderPlayerMap", SingletonResourcesAsset<GameConst>.Instance.GameLoadingTimeout), b.Output + server.Output);
+				Assert.True(RunUntil(() => b.Output.Contains("to CityBuilderPlayerMap"), SingletonResourcesAsset<GameConst>.Instance.GameLoadingTimeout), b.Output + server.Output);
 				Assert.True(waited.Elapsed.TotalSeconds > 60, "the raid held B longer than a minute");
 				Assert.Contains("device '" + B + "' version '0.50' refused: PlayerUnderAttack", server.Output);
 				Assert.DoesNotContain("_lostServerConnectionScreenPrefab(Clone)/_container", b.Output);
@@ -258,6 +259,7 @@ namespace SollaRix.Tests.Start
 				Assert.True(b.WaitFor("[host] show UI Root/_playerCastleUnderAttack (inactive)", 5), b.Output);
 				b.Send("quit");
 			}
+			Assert.True(InContext(LocalContextType.CityBuilderPlayerMap), "A is back in the city\n" + server.Output);
 		}
 
 		[Fact]
