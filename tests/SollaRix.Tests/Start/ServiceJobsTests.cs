@@ -225,9 +225,10 @@ namespace SollaRix.Tests.Start
 		[Fact]
 		public void TheMaintenancePanelShowsTheServersTextAndItsRestartLogsInOnceItIsOver()
 		{
+			Run server = Server("--maintenance-text", "Back at noon");
 			using (Run client = Host(deviceId, dataDir))
 			{
-				using (Run server = Server("--maintenance-text", "Back at noon"))
+				try
 				{
 					int reconnects = SingletonResourcesAsset<GameConst>.Instance.MaxReconnectAttempts;
 					Assert.True(client.WaitFor("Server is on Maintenance: Back at noon", 20), client.Output);
@@ -237,7 +238,11 @@ namespace SollaRix.Tests.Start
 					Assert.Equal(1 + reconnects, Regex.Matches(server.Output, "GET /").Count);
 					Assert.DoesNotContain("ArgumentNullException", client.Output);
 				}
-				using (Run server = Server())
+				finally
+				{
+					server.Dispose();
+				}
+				using (server = Server())
 				{
 					client.Send("click _uiObject/RestartButton");
 					Assert.True(server.WaitFor("device '" + deviceId + "' logged in", 30), client.Output + server.Output);
