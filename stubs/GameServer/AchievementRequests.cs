@@ -12,8 +12,9 @@ using SollaRix.Services.Enums.Network;
 namespace SollaRix.GameServer
 {
 	/// <summary>
-	/// The player's achievements: an entry for each tier opened (the first tier of every chain from the start, the
-	/// next one when a tier is completed), the rewards not yet taken and the ids of those taken.
+	/// The player's achievements: an entry for every tier of every chain from the start (the client moves a row to its
+	/// next tier by reading that tier's entry in the list it holds, and asks for no new list at a completion), the
+	/// rewards not yet taken and the ids of those taken.
 	/// </summary>
 	public sealed partial class PlayerState
 	{
@@ -34,8 +35,8 @@ namespace SollaRix.GameServer
 	public sealed partial class Players
 	{
 		/// <summary>
-		/// What the client keeps of the player's achievements. A player seen for the first time gets the first tier
-		/// of every chain; a daily entry started on an earlier day (UTC) starts again today. Each entry tells how
+		/// What the client keeps of the player's achievements. A player seen for the first time gets every tier of
+		/// every chain; a daily entry started on an earlier day (UTC) starts again today. Each entry tells how
 		/// long is left of its day.
 		/// </summary>
 		public PlayerAchievementsContainer GetAchievements(PlayerState state)
@@ -45,8 +46,8 @@ namespace SollaRix.GameServer
 
 			if (state.Achievements.Count == 0)
 			{
-				foreach (AchievementEntryContainer head in design.Where(a => !design.Any(b => b.NextAchievementId == a.Id)))
-					OpenAchievement(state, head, 0);
+				foreach (AchievementEntryContainer tier in design)
+					OpenAchievement(state, tier);
 			}
 
 			foreach (PlayerAchievementEntryContainer entry in state.Achievements)
@@ -84,29 +85,22 @@ namespace SollaRix.GameServer
 		}
 
 		/// <summary>
-		/// Counts what the player did towards every open entry of that type (call it where the server does it: a
-		/// building finished, a raid won, ...). An entry that reaches its Count is completed: its reward waits to be
-		/// taken, the completion waits to be pushed to the player's client and the next tier opens with the progress
-		/// made so far (and may be completed by it at once).
+		/// Counts what the player did towards the open tier of each chain of that type, the first one not completed
+		/// (call it where the server does it: a building finished, a raid won, ...); the next tier counts from there on,
+		/// so the entry the client already holds for it stays right. An entry that reaches its Count is completed: its
+		/// reward waits to be taken and the completion waits to be pushed to the player's client.
 		/// </summary>
 		public void OnPlayerDid(PlayerState state, AchievementType type, int amount)
 		{
 			GetAchievements(state);
-			var open = new Queue<PlayerAchievementEntryContainer>();
-
-			foreach (PlayerAchievementEntryContainer entry in state.Achievements.Where(e => !e.Completed))
+			foreach (PlayerAchievementEntryContainer entry in state.Achievements.Where(e => !e.Completed && PreviousTiersCompleted(state, e)).ToList())
 			{
-				if (Achievement(entry.AchievementId).AchievementType != type)
+				AchievementEntryContainer design = Achievement(entry.AchievementId);
+
+				if (design.AchievementType != type)
 					continue;
 
 				entry.CurrentProgress += amount;
-				open.Enqueue(entry);
-			}
-
-			while (open.Count > 0)
-			{
-				PlayerAchievementEntryContainer entry = open.Dequeue();
-				AchievementEntryContainer design = Achievement(entry.AchievementId);
 
 				if (entry.CurrentProgress < design.Count)
 					continue;
@@ -124,9 +118,6 @@ namespace SollaRix.GameServer
 				state.AchievementRewards.Add(reward);
 
 				state.UnsentAchievements.Add(new AchievementCompletedContainer { Id = entry.Id, AchievementId = design.Id, RewardContainer = reward, OpResult = OperationResult.Ok });
-
-				if (design.NextAchievementId > 0)
-					open.Enqueue(OpenAchievement(state, Achievement(design.NextAchievementId), entry.CurrentProgress));
 			}
 		}
 
@@ -152,19 +143,24 @@ namespace SollaRix.GameServer
 			return Array.Find(_design.Design.Achievements, a => a.Id == id);
 		}
 
-		private static PlayerAchievementEntryContainer OpenAchievement(PlayerState state, AchievementEntryContainer design, int progress)
+		private bool PreviousTiersCompleted(PlayerState state, PlayerAchievementEntryContainer entry)
+		{
+			return _design.Design.Achievements.Where(a => a.NextAchievementId == entry.AchievementId)
+				.All(previous => state.Achievements.Exists(e => e.AchievementId == previous.Id && e.Completed));
+		}
+
+		private static void OpenAchievement(PlayerState state, AchievementEntryContainer design)
 		{
 			var entry = new PlayerAchievementEntryContainer
 			{
 				Id = ++state.LastAchievementEntryId,
 				AchievementId = design.Id,
-				CurrentProgress = progress,
+				CurrentProgress = 0,
 				StartedDatetime = DateTime.UtcNow,
 				OpResult = OperationResult.Ok
 			};
 
 			state.Achievements.Add(entry);
-			return entry;
 		}
 	}
 

@@ -97,10 +97,10 @@ namespace SollaRix.Tests.Start
 					Assert.True(RunUntil(() => !InContext(LocalContextType.CityBuilderPlayerMap), 10));
 					Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
 					int player = PlayerId(server, "achiever");
-					// The list opened and closed before the completion, as a player looks first.
+					// The list stays open through the completion, as a player watches it.
+					string title = achievement.GetProperty("Name").GetString();
 					UICamera.Click(Scenes.Find("AchievementsButton"));
-					Assert.True(RunUntil(() => RowProgress(achievement.GetProperty("Name").GetString()) == "0/1", 5));
-					UICamera.Click(Scenes.Find("AchievementsWindow/CloseButton"));
+					Assert.True(RunUntil(() => RowProgress(title) == "0/1", 5));
 
 					// The main hall upgraded and finished at once for gems, as its context panel does.
 					TbBuiltContainer hall = BuildingProcessScenario.Instance.Finished.First(b => b.TbType == TbTypes.TownHall);
@@ -111,21 +111,17 @@ namespace SollaRix.Tests.Start
 					string completed = "player " + player + " completed achievement " + achievement.GetProperty("Id").GetInt32();
 					Assert.True(RunUntil(() => server.Output.Contains(completed), 10), server.Output);
 
-					// The pushed completion shows on the sticker and the pop-up; the window's reward button claims it.
+					// The pushed completion shows on the sticker, the pop-up and the open list's row, whose reward button claims it.
 					Assert.True(RunUntil(() => Scenes.Find("Sticker").activeInHierarchy, 5));
 					Assert.Equal("1", Scenes.Find("Sticker/Count").GetComponent<UILabel>().text);
-					Assert.Equal(achievement.GetProperty("Name").GetString(), Scenes.Find("Popup/Title").GetComponent<UILabel>().text);
-					// Reopened, the list asks again: its rows know the next tier once the answer is in.
-					int next = achievement.GetProperty("NextAchievementId").GetInt32();
-					UICamera.Click(Scenes.Find("AchievementsButton"));
-					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy
-						&& Assets.Scripts.UIControllers.Achievements.AchievementsManager.Instance.PlayerAchievementsContainer.PlayerAchievements.Any(a => a.AchievementId == next), 5));
+					Assert.Equal(title, Scenes.Find("Popup/Title").GetComponent<UILabel>().text);
+					Assert.True(RunUntil(() => Scenes.Find("RewardButton").activeInHierarchy && RowProgress(title) == "1/1", 5), RowProgress(title));
 					int rewardId = AchievementsManagerRewardId();
 					UICamera.Click(Scenes.Find("RewardButton"));
 					Match taken = Match(server, "takes achievement reward " + rewardId + ": Success, crystals (\\d+) -> (\\d+)");
 					Assert.Equal(int.Parse(taken.Groups[1].Value) + reward, int.Parse(taken.Groups[2].Value));
-					// The row moves on to the next tier, without its reward button.
-					Assert.True(RunUntil(() => RowProgress(achievement.GetProperty("Name").GetString()) == "1/2", 5), RowProgress(achievement.GetProperty("Name").GetString()));
+					// The row moves on to the next tier, counted from here on, without its reward button.
+					Assert.True(RunUntil(() => RowProgress(title) == "0/2", 5), RowProgress(title));
 					Assert.False(Scenes.Find("RewardButton").activeInHierarchy);
 
 					// Claimed again, it adds nothing.
