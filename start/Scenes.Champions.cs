@@ -49,34 +49,39 @@ namespace SollaRix.Start
             if (EditorStart) return;
             ContextUIController context = uiRoot.GetComponentsInChildren<ContextUIController>(true).Single();
             ChampionInfoWindowController championInfo = context.Tavern.ChampionInfoWindow;
-            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo);
-            MagicForgeWindow(context.MagicForge.MainWindow, championInfo);
+            TavernPalette(context.Tavern.TavernPaletteWindow, championInfo, uiRoot);
+            MagicForgeWindow(context.MagicForge.MainWindow, championInfo, uiRoot);
             context.Tavern.UIInstantChampionTrainScenario = payWithCrystals;
         }
 
         /// <summary>
         /// The tavern's palette: one item a champion type, cloned from its template and named for the type
-        /// ("TavernPaletteWindow/Grid/Knight/_portraitButtonController" trains a knight).
+        /// ("TavernPaletteWindow/Grid/Knight/_portraitButtonController" trains a knight). Its payment's scenario stands in
+        /// the UI root, as the city's do, so its lack-of-gems box stays shown when the palette closes
+        /// ("TavernSpendResourceScenario/spendCrystalsScenario/crystalsLackMessageBox").
         /// </summary>
-        private static void TavernPalette(TavernPaletteWindow palette, ChampionInfoWindowController championInfo)
+        private static void TavernPalette(TavernPaletteWindow palette, ChampionInfoWindowController championInfo, GameObject uiRoot)
         {
             GameObject window = palette.gameObject;
             SetField(palette, "_paletteItemTemplate", Hidden<TavernPaletteItemController>(window, "TavernPaletteItem").gameObject);
             SetField(palette, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
             SetField(palette, "_championInfoWindowController", championInfo);
+            SetField(palette, "_spendResourceScenario", Child(uiRoot, "TavernSpendResourceScenario").AddComponent<UISpendResourceScenario>());
         }
 
         /// <summary>
         /// The magic forge's window: one item a champion type, cloned from its template in the order of the tavern's
-        /// types ("MainWindow/Grid/MagicForgeItem(Clone)/_mainButtonController#1" shows the first one's upgrade).
+        /// types ("MainWindow/Grid/MagicForgeItem(Clone)/_mainButtonController#1" shows the first one's upgrade). Its
+        /// payment's scenario stands in the UI root, as the tavern's ("MagicForgeSpendResourceScenario/...").
         /// </summary>
-        private static void MagicForgeWindow(MagicForgeWindowController forge, ChampionInfoWindowController championInfo)
+        private static void MagicForgeWindow(MagicForgeWindowController forge, ChampionInfoWindowController championInfo, GameObject uiRoot)
         {
             GameObject window = forge.gameObject;
             SetField(forge, "_itemTemplate", Hidden<MagicForgeItemController>(window, "MagicForgeItem").gameObject);
             SetField(forge, "_grid", Child(window, "Grid").AddComponent<UIGrid>());
             SetField(forge, "_itemsAmount", 2);
             SetField(forge, "_championInfoWindow", championInfo);
+            SetField(forge, "_spendResourceScenario", Child(uiRoot, "MagicForgeSpendResourceScenario").AddComponent<UISpendResourceScenario>());
         }
     }
 }

@@ -22,7 +22,8 @@ namespace SollaRix.Start
         /// <summary>
         /// The loading screen's prefabs of its error screens: the lost-connection screen, its retry button in the
         /// container it shows; the maintenance panel, its notice holding the server's text and the restart button
-        /// (UIRestartButtonController) with which the player asks the server again once the maintenance is over.
+        /// (UIRestartButtonController) with which the player asks the server again once the maintenance is over; the
+        /// outdated-client screen, its update button in the object it shows at the refusal.
         /// </summary>
         static partial void BuildServiceLoadingObjects(GameObject uiRoot)
         {
@@ -40,6 +41,13 @@ namespace SollaRix.Start
             SetField(maintenance, "_uiLabel", Child(notice, "_uiLabel").AddComponent<UILabel>());
             Child(notice, "RestartButton").AddComponent<UIRestartButtonController>();
             SetField(loadScreen, "_serverMaintenancePanelControllerPrefab", maintenance);
+
+            var version = Child(loadScreen.gameObject, "_incorrectClientVersionScreen").AddComponent<IncorrectClientVersionPanelController>();
+            GameObject refusal = Child(version.gameObject, "uiObject");
+            refusal.SetActive(false);
+            SetField(version, "uiObject", refusal);
+            SetField(version, "updateButton", Button(refusal, "updateButton", "Update"));
+            SetField(loadScreen, "_incorrectClientVersionScreen", version);
         }
 
         static partial void BuildServiceObjects(GameObject uiRoot)
