@@ -1,9 +1,13 @@
 // The host (not the engine): the objects of jobs J26 (tutorial), J2 (registration) and J31 (debug and developer tools)
 // as the scenes hold them: the tutorial screen's hero, balloon, input blocker and arrows, the registration screen of the
 // loading scene, the persistent debug tools and the city editor screen.
+using Assets.Scripts.Contexts.Input;
 using Assets.Scripts.UIControllers;
 using Assets.Scripts.UIScreens;
 using Assets.Scripts.UIScreens.ApplicationLoad;
+using SollaRix.Client.Camera;
+using SollaRix.Client.CityBuilder;
+using SollaRix.Client.GameMap.MapLoaders.PlayerCastle;
 using SollaRix.Client.Tutorial.UI;
 using SollaRix.Client.UI;
 using UnityEngine;
@@ -48,7 +52,7 @@ namespace SollaRix.Start
         /// GameUI's registration screen is the prefab it sets the layer of (a scene can't hold the loading scene's
         /// screen, which is the one shown); the tutorial screen's parts; the debug button that drops the first champion
         /// on the map; the city editor screen, whose list element (a button with its label) is cloned for each item
-        /// under the grid.
+        /// under the grid, and for the editor's start the camera over its field and the city's input.
         /// </summary>
         static partial void BuildTutorialObjects(GameObject uiRoot)
         {
@@ -101,6 +105,22 @@ namespace SollaRix.Start
                     GridElement = Button(grid.gameObject, "GridElement", string.Empty).gameObject
                 }
             };
+
+            // The editor's start has no loading scene, so no context (the normal game's PlayerMapContext) starts the city's
+            // input handler, and nothing frames the camera over the field: CityEditorComponent's field is empty, and the
+            // camera's shift to its castle centre (CameraController on OnMapLoaded) finds no piece to centre on and sends
+            // the camera far off the grid. The frame after the field loads, the camera is brought back over the grid as
+            // CityEditor.ReOpenScreen does (RestoreCameraOverGrid: "so that it knows the field's size"), the cell under it
+            // is taken again and the input starts.
+            if (EditorStart)
+            {
+                PlayerMapLoader.Instance.OnMapLoaded += () => GameLogic.Instance.NextFrame(() =>
+                {
+                    CameraController.Instance.RestoreCameraOverGrid();
+                    CityBuilderController.Instance.UpdateCameraCell();
+                    GameLogic.Instance.StartActivity(new CityBuilderInputHandler(CityBuilderController.Instance));
+                });
+            }
         }
 
         /// <summary>A button as NGUI's prefab holds it: the UIButton on the button's object, its text on a child label.</summary>
