@@ -300,8 +300,8 @@ namespace SollaRix.Tests.Start
 				using (Run client = Host(deviceId, dataDir))
 				{
 					Assert.True(server.WaitFor("device '" + deviceId + "' version '0.50' refused: IncorrectClientVersion", 20), server.Output);
-					// The panel keeps the address the refusal carried for its update button.
-					client.SendUntil("click _incorrectClientVersionScreen/updateButton", Regex.Escape(openUrl), 10);
+					// The panel shows its update button with the refusal and keeps the address the refusal carried for it.
+					client.SendUntil("click _incorrectClientVersionScreen/uiObject/updateButton", Regex.Escape(openUrl), 10);
 					Assert.Contains(openUrl, client.Output);
 					client.Send("quit");
 					Assert.DoesNotContain("to InitialContext", client.Output);
