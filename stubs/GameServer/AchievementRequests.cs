@@ -93,6 +93,7 @@ namespace SollaRix.GameServer
 		public void OnPlayerDid(PlayerState state, AchievementType type, int amount)
 		{
 			GetAchievements(state);
+
 			foreach (PlayerAchievementEntryContainer entry in state.Achievements.Where(e => !e.Completed && PreviousTiersCompleted(state, e)).ToList())
 			{
 				AchievementEntryContainer design = Achievement(entry.AchievementId);
@@ -155,7 +156,6 @@ namespace SollaRix.GameServer
 			{
 				Id = ++state.LastAchievementEntryId,
 				AchievementId = design.Id,
-				CurrentProgress = 0,
 				StartedDatetime = DateTime.UtcNow,
 				OpResult = OperationResult.Ok
 			};
