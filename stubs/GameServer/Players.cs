@@ -1,6 +1,7 @@
 // Stand-in for the game server (not the real server): the players it knows, kept in memory by device id.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using SollaRix.Services.Containers.Achievement;
 using SollaRix.Services.Containers.Boost;
 using SollaRix.Services.Containers.Champions;
@@ -75,10 +76,12 @@ namespace SollaRix.GameServer
 			player.TowerHouseGoldCapacity = 0;
 			player.TowerHouseManaCapacity = 0;
 
-			foreach (TbBuiltContainer built in state.Finished)
-			{
-				TbCatalogItemContainer item = _design.GetCatalogItem(built.TowerBuildingServerId);
+			// A building being upgraded counts at its previous level, as in GatherStorageState and TownHallLevel.
+			var items = state.Finished.Select(b => _design.GetCatalogItem(b.TowerBuildingServerId))
+				.Concat(state.Progress.Where(p => p.TbOperation == TbOperations.Upgrade).Select(p => PreviousLevel(_design.GetCatalogItem(p.TowerBuildingId))));
 
+			foreach (TbCatalogItemContainer item in items)
+			{
 				if (item.TowerBuildingType == TbTypes.TownHall)
 					player.TowerHouseLevel = item.Level;
 
