@@ -96,11 +96,23 @@ namespace SollaRix.Tests.Start
 				editor.Send("wait 1");
 				editor.Send("show CityEditor");
 				Assert.True(editor.WaitFor("UI Root/CityEditor/Panel/DisplayShopButton", 30), editor.Output);
-				// The shop lists the buildings; a click on one places it on the cell under the camera.
+				// A road, then a building from the shop, each on the cell under the camera; the building
+				// conflicts with the road, so it follows the next drag, which drops it on a free cell.
+				editor.Send("click ShowTilesListButton");
+				editor.Send("click GridElement(Clone)#1");
 				editor.Send("click DisplayShopButton");
 				editor.Send("click GridElement(Clone)#2");
-				editor.Send("show TileComponent");
-				Assert.True(editor.WaitFor(" cell ", 10), editor.Output);
+				editor.Send("show TileComponent#2");
+				Assert.True(editor.WaitFor("Building cell 9,9 ", 10), editor.Output);
+				editor.Send("swipe 640 406 1460 406");
+				editor.Send("wait 1");
+				editor.Send("show TileComponent#2");
+				Assert.True(editor.WaitFor("Building cell 11,7 ", 10), editor.Output);
+				// The valid drop closed the edit, so the raid button takes the click and closes the screen.
+				editor.Send("click RunCastleButton");
+				editor.Send("show UI Root/CityEditor/Panel");
+				Assert.True(editor.WaitFor("UI Root/CityEditor/Panel (inactive)", 10), editor.Output);
+				Assert.DoesNotContain("DefenceRatingManager", editor.Output);
 				editor.Send("quit");
 			}
 

@@ -10,14 +10,17 @@ namespace SollaRix.Client.CityBuilder.DevelopmentEditor
 {
     /// <summary>
     /// Developer city editor (developer mode, no server): put on the city builder's map object, it
-    /// opens an empty castle of the default size for the CityEditor screen to fill, and each
-    /// applied edit becomes the current map, which "run castle" then raids.
+    /// opens an empty castle of the default size for the CityEditor screen to fill. Edits stay in
+    /// the castle loader's container, which the editor shows: the editor starts no network, so it
+    /// has no catalog for the defence rating that MapManager.LoadMapChanged sums. The editor has
+    /// no Apply button: a drop that leaves every touched piece valid applies the edit, as
+    /// CityEditor applies a valid placement.
     /// </summary>
     public sealed class CityEditorComponent : MonoBehaviour
     {
         private void Start()
         {
-            EditController.Instance.Deactivated += OnEditDeactivated;
+            ObjectsDragController.Instance.DragStopped += OnDragStopped;
             if (PlayerMapLoader.Instance.MapContainer != null)
             {
                 return;
@@ -39,19 +42,15 @@ namespace SollaRix.Client.CityBuilder.DevelopmentEditor
 
         private void OnDestroy()
         {
-            EditController.Instance.Deactivated -= OnEditDeactivated;
+            ObjectsDragController.Instance.DragStopped -= OnDragStopped;
         }
 
-        private static void OnEditDeactivated(EditController editController, bool revertChanges)
+        private static void OnDragStopped(ObjectsDragController dragController, TileComponent tileComponent)
         {
-            if (revertChanges)
+            var editController = EditController.Instance;
+            if (editController.Active && editController.ChangesValid)
             {
-                return;
-            }
-            var map = MapConverter.Convert(PlayerMapLoader.Instance.MapContainer);
-            if (map != null)
-            {
-                MapManager.Instance.LoadMapChanged(map);
+                editController.Deactivate(false);
             }
         }
     }
