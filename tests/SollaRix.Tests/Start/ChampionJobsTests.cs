@@ -46,10 +46,16 @@ namespace SollaRix.Tests.Start
 		private static string Show(Run client, string name)
 		{
 			int before = client.Output.Length;
+			// Shown twice: the second listing starts only once the whole first one is out.
 			client.Send("show " + name);
-			Assert.True(client.WaitFor("[host] show", 10) && WaitUntil(() => client.Output.IndexOf("[host] show", before, StringComparison.Ordinal) >= 0, 10), client.Output);
-			Thread.Sleep(500);
-			return client.Output.Substring(before);
+			client.Send("show " + name);
+			int second = -1;
+			Assert.True(WaitUntil(() =>
+			{
+				int first = client.Output.IndexOf("[host] show", before, StringComparison.Ordinal);
+				return first >= 0 && (second = client.Output.IndexOf("[host] show", first + 1, StringComparison.Ordinal)) >= 0;
+			}, 10), client.Output);
+			return client.Output.Substring(before, second - before);
 		}
 
 		private static bool WaitUntil(Func<bool> condition, double seconds)
