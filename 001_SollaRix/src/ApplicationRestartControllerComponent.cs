@@ -41,7 +41,7 @@ public class ApplicationRestartControllerComponent : MonoBehaviour
             float restart = SingletonResourcesAsset<GameConst>.Instance.AutomaticRestartTimeInSeconds;
             // Strictly longer: with a 300-second limit, 301 seconds restarts and exactly 300 does
             // not.
-            if(!IntendedPause && time > restart)
+            if(!IntendedPause && _pauseStartTime != DateTime.MinValue && time > restart)
             {
                 ApplicationController.Instance.Restart();
             }
