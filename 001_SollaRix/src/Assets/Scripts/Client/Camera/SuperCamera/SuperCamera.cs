@@ -75,9 +75,9 @@ namespace Assets.Scripts.Client.Camera.SuperCamera
         /// <returns></returns>
         public float GetRayDistanceToMax()
         {
-            // Uses the camera pitch. Going from y = 20 to MaxHeight 50 at a 45° pitch gives 30 *
-            // 0.707 ≈ 21.2.
-            return (MaxHeight - transform.position.y) * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
+            // Uses the camera pitch. Going from y = 20 to MaxHeight 50 at a 45° pitch gives 30 /
+            // 0.707 ≈ 42.4.
+            return (MaxHeight - transform.position.y) / Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Assets.Scripts.Client.Camera.SuperCamera
         /// <returns></returns>
         public float GetRayDistanceToMin()
         {
-            return (MinHeight - transform.position.y) * Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
+            return (MinHeight - transform.position.y) / Mathf.Sin(transform.rotation.eulerAngles.x * Mathf.Deg2Rad);
         }
 
         /// <summary>
