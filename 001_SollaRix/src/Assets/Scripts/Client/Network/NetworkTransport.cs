@@ -63,13 +63,13 @@ namespace Assets.Scripts.Client.Network
 		{
 			try
 			{
-				// At most one queued message is read per SendIntervalMs, so ten messages arriving
-				// together take about a second to drain.
+				// Every queued message is read once per SendIntervalMs, so messages arriving
+				// together are drained in the same pass.
 				if (Environment.TickCount > _nextSendTickCount)
 				{
-					NetIncomingMessage inc = _client.ReadMessage();
+					NetIncomingMessage inc;
 
-					if (inc != null)
+					while ((inc = _client.ReadMessage()) != null)
 					{
 						OnOperationResponse(inc);
 					}
