@@ -51,8 +51,9 @@ namespace Assets.Scripts.Client.Network.Scenarios.MapLoadingScenarios
         {
             if (elapsed)
             {
-                // On timeout the subclass response handlers stay attached, so a late reply can
-                // still reach OnFinished and raise Finished again.
+                // On timeout the response handlers are detached, so a late reply cannot reach
+                // OnFinished and raise Finished again.
+                UnsubscribeFromEvents();
                 Finished.SafeInvoke(this, false, default(T));
             }
             else
