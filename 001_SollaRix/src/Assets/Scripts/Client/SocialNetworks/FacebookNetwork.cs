@@ -183,7 +183,7 @@ namespace Assets.Scripts.Client.SocialNetworks
             }
 
             // Any required permission not marked "granted" sends the flow to revoke all
-            // permissions and then re-check them. The list is parsed again for the log message.
+            // permissions and then end the login. The list is parsed again for the log message.
             if (_requiredPermissions.Except(DeserializeJSONPermissions(result.Text)).Any())
             {
                 FB.API("/me/permissions", HttpMethod.DELETE, OnRevokeAllPermissions);
@@ -228,10 +228,11 @@ namespace Assets.Scripts.Client.SocialNetworks
             // response may give either.
             if (data["success"].Equals(true) || data["success"].Equals("true"))
             {
-                Debug.Log("Trying to gain permissions again.");
-                // A successful revoke goes back to CheckPermissions, so the check can repeat for
-                // as long as a permission stays missing.
-                FB.API("/me/permissions", HttpMethod.GET, CheckPermissions);
+                // After a successful revoke the session is closed and the login reported as failed,
+                // so the next Login asks for the permissions again.
+                Logout(null);
+                Debug.LogError("Required permissions were declined.");
+                _onLoginOuterCallback.SafeInvoke(this, false);
             }
             else
             {
