@@ -47,9 +47,6 @@ namespace Assets.Scripts.Contexts.Input
 
             // The previous long-tap time is saved so Stop can restore it for other users of
             // EasyTouch.
-            _longTapTimeBackup = EasyTouch.instance.longTapTime;
-            EasyTouch.instance.longTapTime = LongTapTime;
-
             var touch = EasyTouch.instance;
             if (touch != null)
             {
