@@ -45,6 +45,7 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
         void IContextTransition.Stop()
         {
             _scenario.Finished -= LoadReplayMapOnFinished;
+            _mapManager.ReplayMapLoadComplete -= MapManagerOnReplayMapLoadComplete;
             Finished.SafeInvoke(this, false, null);
         }
 
