@@ -50,8 +50,7 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
         void IContextTransition.Stop()
         {
             _scenario.Finished -= LoadPvpMapScenarioOnFinished;
-            // Stop reports failure but leaves any map manager subscription that is already in
-            // place.
+            _mapManager.PreviewMapLoadComplete -= MapManagerOnPreviewMapLoadComplete;
             Finished.SafeInvoke(this, false, null);
         }
 

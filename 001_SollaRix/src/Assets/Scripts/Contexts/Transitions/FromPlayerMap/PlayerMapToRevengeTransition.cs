@@ -48,6 +48,7 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
         void IContextTransition.Stop()
         {
             _scenario.Finished -= LoadRevengeMapOnFinished;
+            _mapManager.PreviewMapLoadComplete -= MapManagerOnPreviewMapLoadComplete;
             Finished.SafeInvoke(this, false, null);
         }
 

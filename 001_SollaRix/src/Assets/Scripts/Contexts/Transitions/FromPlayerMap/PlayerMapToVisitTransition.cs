@@ -43,6 +43,7 @@ namespace Assets.Scripts.Contexts.Transitions.FromPlayerMap
 			// Stop does not raise Finished here, unlike the other transitions; it only detaches
 			// the scenario callback.
 			_scenario.Finished -= LoadVisitMapOnFinished;
+			_mapManager.PreviewMapLoadComplete -= MapManagerOnPreviewMapLoadComplete;
 		}
 
 		#region Load visit map scenario callback
