@@ -44,6 +44,7 @@ namespace Assets.Scripts.Contexts.Transitions
 		void IContextTransition.Stop()
 		{
 			_scenario.Finished -= LoadPvpMapScenarioOnFinished;
+			_mapManager.PreviewMapLoadComplete -= MapManagerOnPreviewMapLoadComplete;
 
 			// Cancelling reports failure once; the scenario callback is detached so it cannot
 			// report again.
