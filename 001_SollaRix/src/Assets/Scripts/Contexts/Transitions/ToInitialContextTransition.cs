@@ -89,8 +89,7 @@ namespace Assets.Scripts.Contexts.Transitions
 
         void IContextTransition.Stop()
         {
-            _networkLogic.ConnectionStatusChanged -= NetworkLogicOnConnectionStatusChanged;
-            Finished.SafeInvoke(this, false, null);
+            OnFinished(false, null);
         }
 
         float ILoadingModel.Progress
