@@ -55,6 +55,7 @@ namespace Assets.Scripts.Contexts.Transitions
 
         void IContextTransition.Stop()
         {
+            _applicationController.SceneLoaded -= DelayedContextActivation;
             Finished.SafeInvoke(this, false, null);
         }
 
