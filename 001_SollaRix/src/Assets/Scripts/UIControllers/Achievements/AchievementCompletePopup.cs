@@ -16,6 +16,7 @@ namespace Assets.Scripts.UIControllers.Achievements
     public class AchievementCompletePopup : MonoBehaviour
     {
         private Queue<AchievementEntryContainer> _achievementsQueue;
+        private bool _isShowing;
         [SerializeField] private Animation _animation;
         [SerializeField] private GameObject _popup;
         private AnimationState _animationState;
@@ -78,7 +79,7 @@ namespace Assets.Scripts.UIControllers.Achievements
 
             // Called with false, so a raid at this moment keeps the queue and waits for the
             // context change.
-            ShowNext(false);
+            if (!_isShowing) ShowNext(false);
         }
 
         private void GracefullyHidePopup()
@@ -98,16 +99,21 @@ namespace Assets.Scripts.UIControllers.Achievements
         /// </summary>
         private void ShowNext(bool breakQueue)
         {
+            _isShowing = false;
             if (_achievementsQueue.Count > 0)
             {
                 if (ContextManager.Instance.ActiveContextType.IsRaidType())
                 {
                     _popup.SetActive(false);
 
-                    // Every deferred call adds another ContextChanged subscription, and
-                    // OnContextChanged removes only one per call.
+                    // A deferred call replaces any earlier ContextChanged subscription, so
+                    // OnContextChanged runs once.
                     if (breakQueue) _achievementsQueue.Clear();
-                    else ContextManager.Instance.ContextChanged += OnContextChanged;
+                    else
+                    {
+                        ContextManager.Instance.ContextChanged -= OnContextChanged;
+                        ContextManager.Instance.ContextChanged += OnContextChanged;
+                    }
                 }
                 else
                 {
@@ -121,6 +127,7 @@ namespace Assets.Scripts.UIControllers.Achievements
                         _tierInfographics[i].Checked = achievementEntryContainer.Tier > i;
 
                     _popup.SetActive(true);
+                    _isShowing = true;
 
                     _animationState.speed = 1f;
                     _animationState.normalizedTime = 0f;
