@@ -118,8 +118,9 @@ namespace Assets.Scripts.UIControllers.Achievements
                 (byte) MessageTypes.RewardTakeRequest, new TakeAchievementRewardContainer {Ids = ids},
                 Channels.Main);
 
-            // Each call adds a subscription that is never removed until destroy, so one response
-            // can run the handler several times.
+            // The subscription is replaced rather than added, so one response runs the handler
+            // once; it is removed at destroy.
+            NetworkLogic.Instance.Events.AchievementRewardTakenResponse -= OnAchievementRewardTakenResponse;
             NetworkLogic.Instance.Events.AchievementRewardTakenResponse += OnAchievementRewardTakenResponse;
             RewardTaken.SafeInvoke();
         }
