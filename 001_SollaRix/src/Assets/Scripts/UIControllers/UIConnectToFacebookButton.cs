@@ -43,6 +43,7 @@ namespace Assets.Scripts.UIControllers
 			ApplicationController.Instance.ApplicationRestartController.IntendedPause = false;
 			if(success)
 			{
+				_bindScenario.BindScenarioEndedSuccessfully -= BindScenarioOnBindScenarioEndedSuccessfully;
 				_bindScenario.BindScenarioEndedSuccessfully += BindScenarioOnBindScenarioEndedSuccessfully;
 				_bindScenario.StartUIBindScenario();
 			}
