@@ -22,15 +22,14 @@ namespace Assets.Scripts.UIControllers
 		private ICounter counter;
 
 		/// <summary>
-		/// The mask dictionaries exist only after Start; setting mask values before that fails on a
-		/// null dictionary.
+		/// The mask dictionaries are created on first use or in Start, whichever comes first.
 		/// </summary>
 		protected override void Start()
 		{
 			base.Start();
 
-			_titleDictionary = CreateDictionary(titleMasks);
-			_messageDictionary = CreateDictionary(messageMasks);
+			_titleDictionary = _titleDictionary ?? CreateDictionary(titleMasks);
+			_messageDictionary = _messageDictionary ?? CreateDictionary(messageMasks);
 		}
 
 		/// <summary>
@@ -52,7 +51,7 @@ namespace Assets.Scripts.UIControllers
 
 		public Boolean SetTitleMaskValue(String mask, String value)
 		{
-			return SetExistingValue(_titleDictionary, mask, value);
+			return SetExistingValue(_titleDictionary ?? (_titleDictionary = CreateDictionary(titleMasks)), mask, value);
 		}
 
 		public Boolean SetTitleMaskValue(System.Object mask, System.Object value)
@@ -62,7 +61,7 @@ namespace Assets.Scripts.UIControllers
 
 		public Boolean SetMessageMaskValue(String mask, String value)
 		{
-			return SetExistingValue(_messageDictionary, mask, value);
+			return SetExistingValue(_messageDictionary ?? (_messageDictionary = CreateDictionary(messageMasks)), mask, value);
 		}
 
 		public Boolean SetMessageMaskValue(System.Object mask, System.Object value)
@@ -72,12 +71,12 @@ namespace Assets.Scripts.UIControllers
 
 		public void FormatMessageText()
 		{
-			Message = FormatText(Message, _messageDictionary);
+			Message = FormatText(Message, _messageDictionary ?? (_messageDictionary = CreateDictionary(messageMasks)));
 		}
 
 		public void FormatTitleText()
 		{
-			var titleTmp = FormatText(Title, _titleDictionary);
+			var titleTmp = FormatText(Title, _titleDictionary ?? (_titleDictionary = CreateDictionary(titleMasks)));
 			Title = titleCapitalized ? titleTmp.ToUpper() : titleTmp;
 		}
 
