@@ -20,6 +20,7 @@ namespace Assets.Scripts.UIControllers {
         }
 
         private void Update() {
+            Redraw();
         }
 
         /// <summary>
