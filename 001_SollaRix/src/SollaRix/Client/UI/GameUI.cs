@@ -204,9 +204,13 @@ namespace SollaRix.Client.UI
         _playerCastleUnderAttack.gameObject.SetLayer(gameObject.layer);
       }
       
-      // This event is never unsubscribed, so PlayerIdentityScenario keeps a reference to this
-      // object.
+      // Unsubscribed at destroy, so PlayerIdentityScenario keeps no reference to this object.
       PlayerIdentityScenario.Instance.PlayerCastleUnderAttack += OnPlayerCastleUnderAttack;
+    }
+
+    private void OnDestroy()
+    {
+      PlayerIdentityScenario.Instance.PlayerCastleUnderAttack -= OnPlayerCastleUnderAttack;
     }
 
     /// <summary>

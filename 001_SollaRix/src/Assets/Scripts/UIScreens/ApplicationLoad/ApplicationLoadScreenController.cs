@@ -133,6 +133,8 @@ namespace Assets.Scripts.UIScreens.ApplicationLoad {
         }
 
         private void OnDestroy() {
+            PlayerIdentityScenario.Instance.PlayerCastleUnderAttack -= OnPlayerCastleUnderAttack;
+            PlayerIdentityScenario.Instance.PlayerLogin -= OnPlayerLogin;
             _instance = null;
         }
 
