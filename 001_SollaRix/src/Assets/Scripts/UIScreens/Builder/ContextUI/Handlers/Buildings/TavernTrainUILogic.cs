@@ -86,7 +86,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                 boostableContextUiController.CancelTrainClick += OnCancelTrainClick;
                 // Unlike the free menu, boostInfo is dereferenced without a null check here.
                 boostableContextUiController.BoostRemains = boostInfo.RamainsTime.ToUIString();
-                // Neither relay is started in Handle. Only Cancel stops them.
+                // Either relay is started at the end of Handle. Cancel stops it.
                 _activity = new RelayActivity<TavernTrainUIController, ICounter>(boostableContextUiController, _counter)
                 {
                     Update = UpdateTimesBoosted
@@ -107,6 +107,7 @@ namespace Assets.Scripts.UIScreens.Builder.ContextUI.Handlers.Buildings
                     Update = UpdateTimesNotBoosted
                 };
             }
+            _activity.StartExecution();
         }
 
         public override void Cancel()
