@@ -101,6 +101,10 @@ namespace Assets.Scripts.UIScreens.Inbox.Journal.BattleLog
         {
             // Unsubscribed first so the handler runs once per click.
             ContextManager.Instance.TransitionFinished -= OnTransitionFinished;
+            if (_revengeDataLoadingContainer != null)
+            {
+                _revengeDataLoadingContainer.gameObject.SetActive(false);
+            }
             RevengeDataLoaded.SafeInvoke();
         }
     }
