@@ -55,7 +55,7 @@ namespace Assets.Scripts.UIScreens.Info
                     .ToList();
 
                 // Icons are pooled and only grown; surplus sprites from an earlier, larger list
-                // stay in the grid with their old icons.
+                // are hidden before the grid is laid out.
                 while (_sprites.Count < champions.Count)
                 {
                     var icon = Object.Instantiate(Controls.TemplateIcon);
@@ -70,6 +70,10 @@ namespace Assets.Scripts.UIScreens.Info
                     icon.gameObject.SetActive(true);
 
                     _sprites.Add(icon);
+                }
+                for (int i = 0; i < _sprites.Count; i++)
+                {
+                    _sprites[i].gameObject.SetActive(i < champions.Count);
                 }
                 // Repositions after all new icons are parented so the grid lays out the full set.
                 Controls.Grid.Reposition();

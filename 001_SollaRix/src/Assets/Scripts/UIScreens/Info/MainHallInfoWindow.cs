@@ -83,6 +83,11 @@ namespace Assets.Scripts.UIScreens.Info
                             .FirstOrDefault(tech => tech.CatalogId == unlockableTechnologies[i].CatalogId));
                 }
 
+                for (int i = unlockableTechnologies.Count; i < _technologies.Count; i++)
+                {
+                    _technologies[i].gameObject.SetActive(false);
+                }
+
                 // Inactive views, both those just hidden and any left from before, are destroyed
                 // so the pool only holds visible entries.
                 var disabledTechnologies = _technologies.Where(technology => !technology.gameObject.activeSelf).ToList();
