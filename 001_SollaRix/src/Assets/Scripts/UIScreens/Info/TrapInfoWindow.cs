@@ -450,12 +450,12 @@ namespace Assets.Scripts.UIScreens.Info
 
             if (showUpgradeInfo)
             {
-                // This block is never switched back on in this class. Once an upgrade view hides
-                // it, a later plain view writes its label but it stays hidden.
+                // An upgrade view hides this block; a later plain view switches it back on.
                 Controls.DefenceRatingContainer.gameObject.SetActive(false);
             }
             else
             {
+                Controls.DefenceRatingContainer.gameObject.SetActive(true);
                 Controls.DefenceRating.text = (DefenceRatingManager.CastleDerfenceRating).ToUIString(1);
 
                 // This lets NGUI read the [RRGGBB] color tag appended below.
