@@ -399,8 +399,8 @@ public sealed class InfoPanelController : MonoBehaviour
         Title = "Хранилище золота";
         Level = "Level " + level.ToString();
         SetPreview("GoldStorage", 1);
-        AddParameter("Elixir holds max");
-        this["Elixir holds max"] = "14 000";
+        AddParameter("Gold holds max");
+        this["Gold holds max"] = "14 000";
         Description = "Каждый разбойник мечтает побывать в этом здании! Улучшайте хранилище, чтобы увеличивать его вместимость, и не забывайте об охране!";
         Show();
     }
