@@ -25,7 +25,7 @@ public class LookAtConstraint : MonoBehaviour
 		// Array.Find returns null when no underscore-separated part matches.
 		if (Array.Find(name.Split('_'), suff => (suff == "constrained")) == null)
 		{
-			if (Array.Find(transform.parent.gameObject.name.Split('_'), suff => (suff == "origin")) == null)
+			if (transform.parent == null || Array.Find(transform.parent.gameObject.name.Split('_'), suff => (suff == "origin")) == null)
 			{
 				Setup();
 			}
@@ -65,7 +65,7 @@ public class LookAtConstraint : MonoBehaviour
 		transform.localPosition = Vector3.zero;
 		transform.localScale = Vector3.one;
 
-		var targetGO = Target ?? Camera.main.gameObject;
+		var targetGO = Target != null ? Target : (Camera.main != null ? Camera.main.gameObject : null);
 
 		if (targetGO != null)
 		{
@@ -92,7 +92,7 @@ public class LookAtConstraint : MonoBehaviour
 					break;
 			}
 		}
-		else if (Camera.main.gameObject == null)
+		else if (Camera.main == null)
 		{
 			Debug.Log("Target is missing, u must create MainCamera or select the Target");
 		}
