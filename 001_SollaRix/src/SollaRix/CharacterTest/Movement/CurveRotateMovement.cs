@@ -32,6 +32,7 @@ namespace SollaRix.CharacterTest.Movement
             _currentEulerAngles = transform.rotation.eulerAngles;
             _startAngle = _currentEulerAngles.y;
             _currentTime = 0;
+            IsElapsed = false;
         }
 
         void IMovement.Move(Transform transform, MovementArgs args)

@@ -37,6 +37,8 @@ namespace SollaRix.CharacterTest.Movement.Trajectories
             _totalDistance = QuaterChordLength(args.TurnRadius);
             _startDirection = transform.forward;
             _endDirection = rotation*_startDirection;
+            _distance = 0;
+            IsElapsed = false;
         }
 
         void IMovement.Move(Transform transform, MovementArgs args)
