@@ -55,7 +55,7 @@ namespace SollaRix.CharacterTest.Movement
                 // Защита от удалённых объектов в списке
                 if (movement != null)
                 {
-                    movement.Move(transform, _movementArgs);
+                    movement.Move(MovementTarget, _movementArgs);
                     // A movement is removed only after the Move call that set its elapsed flag.
                     if (movement.IsElapsed)
                     {
