@@ -27,7 +27,7 @@ namespace SollaRix.CharacterTest.Movement.StateMachineBehaviours
                 var rawAngle = Mathf.Clamp(animator.GetFloat(_turnAngleFloatName), -1, 1);
                 var angle = rawAngle * _angle;
 
-                movementController.StartMovement(new CurveRotateMovement(angle, AnimationCurve.Linear(0, 1, 0, 1)));
+                movementController.StartMovement(new CurveRotateMovement(angle, AnimationCurve.Linear(0, 0, 1, 1)));
             }
         }
     }
