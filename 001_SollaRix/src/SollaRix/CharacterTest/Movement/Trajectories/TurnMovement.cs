@@ -44,9 +44,9 @@ namespace SollaRix.CharacterTest.Movement.Trajectories
         void IMovement.Move(Transform transform, MovementArgs args)
         {
             _distance += args.ForwardSpeedDelta;
-            // Vector3.Lerp clamps the fraction to 1, so the direction stays at _endDirection once
+            // The fraction is clamped to 1, so the direction stays at _endDirection once
             // the distance is covered.
-            var dir = Vector3.Lerp(_startDirection, _endDirection, _distance / _totalDistance);
+            var dir = Quaternion.Euler(0, _turnAngle * Mathf.Clamp01(_distance / _totalDistance), 0) * _startDirection;
             transform.rotation = Quaternion.LookRotation(dir, transform.up);
 
             if (_distance >= _totalDistance)
