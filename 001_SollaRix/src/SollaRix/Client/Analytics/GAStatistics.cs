@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using GA;
 using UnityEngine;
@@ -31,7 +32,7 @@ namespace SollaRix.Client.Analytics
             // Stays 0 when parsing fails, so the business event is still sent, with zero value.
             int cents = 0;
             float parsedValue;
-            if (float.TryParse(price, out parsedValue))
+            if (float.TryParse(price, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedValue))
             {
                 // Price in cents, truncated: "4.99" gives 499, but float rounding can give one
                 // cent less for some prices.
