@@ -230,6 +230,8 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, c => c.m_Root == routine); }
 
+        public void StopCoroutine(Coroutine routine) { Coroutine.Stop(this, c => c == routine); }
+
         /// <summary>Stops the routines started by that name, and those running an iterator method of that name.</summary>
         public void StopCoroutine(string methodName) { Coroutine.Stop(this, c => c.IsNamed(methodName)); }
 

@@ -33,6 +33,10 @@ namespace SollaRix.Client.Camera
 
         private static CameraController _instance;
 
+        private Coroutine _zooming;
+        private Coroutine _damping;
+        private Coroutine _shifting;
+
         public static SuperCamera Camera
         {
             get
@@ -181,19 +185,19 @@ namespace SollaRix.Client.Camera
 
         public void ZoomCameraToBuilding()
         {
-            StopCoroutine("CameraZooming");
-            StartCoroutine(CameraZooming(SuperCamera.ZoomBuildingHeight));
+            if (_zooming != null) StopCoroutine(_zooming);
+            _zooming = StartCoroutine(CameraZooming(SuperCamera.ZoomBuildingHeight));
         }
 
         public void DampCamera()
         {
-            StopCoroutine("CameraDamping");
-            StartCoroutine(CameraDamping(SuperCamera.DampHeight));
+            if (_damping != null) StopCoroutine(_damping);
+            _damping = StartCoroutine(CameraDamping(SuperCamera.DampHeight));
         }
 
         public void Inscribe()
         {
-            StopCoroutine("CameraZooming");
+            if (_zooming != null) StopCoroutine(_zooming);
             if (PlayerMapLoader.Instance.MapContainer != null)
             {
                 Vector3 size = GetCastleRealSize();
@@ -203,7 +207,7 @@ namespace SollaRix.Client.Camera
                 // The size is first reset to MaxHeight, then zoomed down toward diag / (2 -
                 // InscribeFactor). For a 30 by 40 castle, diag is 50, and with InscribeFactor 0
                 // the target is 25.
-                StartCoroutine(CameraZooming(diag / (2.0f - InscribeFactor)));
+                _zooming = StartCoroutine(CameraZooming(diag / (2.0f - InscribeFactor)));
             }
             else
             {
@@ -213,7 +217,7 @@ namespace SollaRix.Client.Camera
 
         public void UnInscribe()
         {
-            StopCoroutine("CameraDamping");
+            if (_damping != null) StopCoroutine(_damping);
             if (PlayerMapLoader.Instance.MapContainer != null)
             {
                 Vector3 size = GetCastleRealSize();
@@ -223,7 +227,7 @@ namespace SollaRix.Client.Camera
                 // This uses the same target height as Inscribe, but CameraDamping adds the
                 // difference instead of subtracting it, so the view zooms out from the current
                 // size.
-                StartCoroutine(CameraDamping(diag / (2.0f - InscribeFactor)));
+                _damping = StartCoroutine(CameraDamping(diag / (2.0f - InscribeFactor)));
             }
             else
             {
@@ -345,9 +349,8 @@ namespace SollaRix.Client.Camera
 
         private void ShiftCameraToTile(Vector3 worldPos, bool zoom, bool immediatelly = false)
         {
-            // Stopping by name only halts coroutines that were started by name; the ones here are
-            // started from an IEnumerator.
-            StopCoroutine("CameraShifting");
+            // The running shift is stopped through its stored handle.
+            if (_shifting != null) StopCoroutine(_shifting);
 
             // The delta is measured from the grid point under the camera, not the camera position,
             // so a tilted camera lands with the tile at view centre.
@@ -361,7 +364,7 @@ namespace SollaRix.Client.Camera
             }
             else
             {
-                StartCoroutine(CameraShifting(deltaVector3, zoom));
+                _shifting = StartCoroutine(CameraShifting(deltaVector3, zoom));
             }
         }
 
