@@ -34,11 +34,10 @@ namespace SollaRix.Client.Camera
 
             // The dead zone is converted from tiles to metres using the X tile size only.
             float deadZoneMetresWidth = SingletonResourcesAsset<GameConst>.Instance.CameraDeadZoneInTiles * SingletonResourcesAsset<GameConst>.Instance.SizeTile.X;
-            Vector3 distanceExpander = new Vector3(deadZoneMetresWidth, deadZoneMetresWidth, 0.0f);
+            Vector3 distanceExpander = new Vector3(deadZoneMetresWidth, 0.0f, deadZoneMetresWidth);
 
             Bounds gridAbsoluteBounds = gridBounds;
-            // This grows the bounds by the dead zone on x and y; because the bounds lie in xz, the
-            // y growth does not widen the map's depth.
+            // This grows the bounds by the dead zone on x and z, because the bounds lie in xz.
             gridAbsoluteBounds.extents += distanceExpander;
 
             Vector3 gridBoundsMin = gridAbsoluteBounds.min;
