@@ -319,7 +319,7 @@ namespace SollaRix.Client.Character
             }
             _layers[_currentLayer].Transfer(state);
 
-            return false;
+            return true;
         }
 
         public void Tilting(float value)
