@@ -157,7 +157,10 @@ namespace SollaRix.Client.Character.Effects
         {
             MusicManager.StopCharacterBurningSound();
             _particleSystem.emissionRate = 0f;
-            _state = State.Fade;
+            if (_state != State.Diasbled)
+            {
+                _state = State.Fade;
+            }
         }
 
         /// <summary>

@@ -142,7 +142,10 @@ namespace SollaRix.Client.Character.Effects
 
         public void Disable()
         {
-            _state = State.Fade;
+            if (_state != State.Diasbled)
+            {
+                _state = State.Fade;
+            }
             if (!_controller.Death.IsActive)
             {
                 _controller.AnimatorController.SetState(AnimatorController.States.ElectroshockOut);
