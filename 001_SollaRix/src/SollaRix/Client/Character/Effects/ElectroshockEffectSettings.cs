@@ -186,7 +186,7 @@ namespace SollaRix.Client.Character.Effects
                         else
                         {
                             fadeoutAnimationDuration -= Time.deltaTime;
-                            _effectMaterial.SetVector(_intencitiesID, new Vector4(_intensitiesValue.x, _intensitiesValue.y, _intensitiesValue.z, Mathf.Clamp01(1f / fadeoutAnimationDuration)));
+                            _effectMaterial.SetVector(_intencitiesID, new Vector4(_intensitiesValue.x, _intensitiesValue.y, _intensitiesValue.z, Mathf.Clamp01(fadeoutAnimationDuration / Mathf.Min(_fadeoutAnimationClipLength, EffectFadeOutDuration))));
                         }
                         // The loop ends once the fade-out time has passed, and the final intensity
                         // is left as last written.
