@@ -15,6 +15,7 @@ namespace SollaRix.Client.Character.Effects
 
         private UnitController _unitController;
         private GameObject _idleEffect;
+        private Coroutine _delayedEffectRoutine;
 
         public void Initialize(UnitController unitController)
         {
@@ -67,15 +68,19 @@ namespace SollaRix.Client.Character.Effects
             }
 
             // The idle effect appears once the start effect's lifetime ends. If the ultimate ends
-            // before that, the idle effect is still created later and is not cleaned up by
-            // ShieldRushOnUltEffectEnded.
-            _unitController.StartCoroutine(PlayDelayedEffect());
+            // before that, ShieldRushOnUltEffectEnded stops the pending creation.
+            _delayedEffectRoutine = _unitController.StartCoroutine(PlayDelayedEffect());
 
         }
 
         private void ShieldRushOnUltEffectEnded()
         {
             // Destroying null is allowed, so ending without a start is harmless.
+            if (_delayedEffectRoutine != null && _unitController != null)
+            {
+                _unitController.StopCoroutine(_delayedEffectRoutine);
+            }
+            _delayedEffectRoutine = null;
             UnityEngine.Object.Destroy(_idleEffect);
             _idleEffect = null;
         }
