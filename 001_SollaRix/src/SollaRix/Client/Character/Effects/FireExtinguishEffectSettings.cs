@@ -41,6 +41,10 @@ namespace SollaRix.Client.Character.Effects
 
         private float _maxLifetime;
 
+        private Coroutine _delayedDisableCoroutine;
+
+        private Coroutine _delayedFinalizeCoroutine;
+
         public void Initialize(UnitController unitController)
         {
             if (Parent == null)
@@ -87,23 +91,23 @@ namespace SollaRix.Client.Character.Effects
             }
             if (_state == States.Disabling)
             {
-                unitController.StopCoroutine(DelayedDisableCoroutineName);
+                unitController.StopCoroutine(_delayedDisableCoroutine);
             }
             if (_state == States.Finalizing)
             {
-                unitController.StopCoroutine(DelayedFinalizeCoroutineName);
+                unitController.StopCoroutine(_delayedFinalizeCoroutine);
             }
             _effectGameObject.SetActive(true);
             Debug.Log("Fire Extinguish Enabled");
             _state = States.Disabling;
-            unitController.StartCoroutine(DelayedDisable(unitController, EffectLifetime));
+            _delayedDisableCoroutine = unitController.StartCoroutine(DelayedDisable(unitController, EffectLifetime));
         }
 
         public void Disable(UnitController unitController)
         {
             if (_state == States.Disabling)
             {
-                unitController.StopCoroutine(DelayedDisableCoroutineName);
+                unitController.StopCoroutine(_delayedDisableCoroutine);
             }
             // Disable from the idle state does nothing.
             if (_state != States.Enabled)
@@ -114,7 +118,7 @@ namespace SollaRix.Client.Character.Effects
                 }
                 Debug.Log("Fire Extinguish Fading");
                 _state = States.Finalizing;
-                unitController.StartCoroutine(DelayedFinalize(_maxLifetime));
+                _delayedFinalizeCoroutine = unitController.StartCoroutine(DelayedFinalize(_maxLifetime));
             }
         }
 
