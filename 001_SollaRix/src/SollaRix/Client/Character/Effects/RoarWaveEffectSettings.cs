@@ -51,6 +51,8 @@ namespace SollaRix.Client.Character.Effects
 
         private bool _moveSelf;
 
+        private int _enableVersion;
+
         public void Initialize(UnitController controller)
         {
             if (Parent == null)
@@ -90,6 +92,8 @@ namespace SollaRix.Client.Character.Effects
 
         public void Enable(UnitController controller)
         {
+            _enableVersion++;
+            _moveSelf = false;
             try
             {
                 _waveField.transform.parent = MapManager.Instance.MapTransform;
@@ -141,7 +145,12 @@ namespace SollaRix.Client.Character.Effects
 
         private IEnumerator DelayedDisable(float time)
         {
+            int version = _enableVersion;
             yield return new WaitForSeconds(time);
+            if (version != _enableVersion)
+            {
+                yield break;
+            }
             _moveSelf = false;
             _waveField.SetActive(false);
         }
