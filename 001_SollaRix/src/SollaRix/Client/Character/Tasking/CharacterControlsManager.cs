@@ -34,6 +34,7 @@ namespace SollaRix.Client.Character.Tasking {
 		/// </summary>
 		void IUnitControllerTask.Start(UnitController unitController) {
 			this._changes.Clear();
+			this._activeChange = null;
 
 			CharacterManager.Instance.ActiveInputHandlingPolicy = this._defaultInputHandlingPolicy;
 		}
@@ -55,6 +56,7 @@ namespace SollaRix.Client.Character.Tasking {
 
 		void IUnitControllerTask.Stop(UnitController unitController) {
 			this._changes.Clear();
+			this._activeChange = null;
 			CharacterManager.Instance.ActiveInputHandlingPolicy = this._defaultInputHandlingPolicy;
 		}
 
