@@ -112,11 +112,11 @@ namespace SollaRix.Client.Character.Tasking.Effects {
 
 
 		public void Discard<TEffect>() where TEffect : IUnitEffect {
-			// Discard removes at i, so i advances only past non-matching effects.
+			// Discard removes at i, so i advances only past effects that were not removed.
 			for(int i = 0; i < this._effects.Count;) {
 				IUnitEffect effect = this._effects[i];
 
-				if(effect is TEffect) { Discard(effect); }
+				if(effect is TEffect && Discard(effect)) { continue; }
 				else { i++; }
 			}
 		}
@@ -159,7 +159,7 @@ namespace SollaRix.Client.Character.Tasking.Effects {
 
 		public bool Any<TEffect>(Predicate<TEffect> filter = null) where TEffect : IUnitEffect {
 			if(filter == null) {
-				return this._effects.Count > 0;
+				return Have<TEffect>();
 			}
 
 			for(int i = 0, len = this._effects.Count; i < len; i++) {
