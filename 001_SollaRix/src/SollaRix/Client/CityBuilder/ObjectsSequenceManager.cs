@@ -220,9 +220,9 @@ namespace SollaRix.Client.CityBuilder
 				}
 			}
 
-			// NextTownHallLevel ends as the last later level in list order that raises the
-			// quantity, not the nearest one. For example, rows for levels 3 and 5 with quantities
-			// above the current total leave it at 5 if the level-5 row comes last. It stays -1
+			// NextTownHallLevel ends as the nearest later level that raises the quantity. For
+			// example, rows for levels 3 and 5 with quantities above the current total leave it
+			// at 3 whatever their order. It stays -1
 			// when no later level raises it.
 			for (int i = 0, count = binMembers.Count; i < count; i++)
 			{
@@ -233,7 +233,8 @@ namespace SollaRix.Client.CityBuilder
 				{
 					var container = containers[j];
 					
-					if (container.TowerBuildingId == binMember.CatalogId && container.TowerHouseLevel > townHallLevel && container.Quantity > binMember.TotalCount)
+					if (container.TowerBuildingId == binMember.CatalogId && container.TowerHouseLevel > townHallLevel && container.Quantity > binMember.TotalCount
+						&& (binMember.NextTownHallLevel < 0 || container.TowerHouseLevel < binMember.NextTownHallLevel))
 					{
 						binMember.NextTownHallLevel = container.TowerHouseLevel;
 					}
