@@ -29,7 +29,7 @@ namespace SollaRix.Client.Extensions
 
                 // Removing an element at a lower index also shrinks the list, so the handler at i
                 // runs a second time.
-                if (actions.Count >= count)
+                if (actions.Count >= count || (i < actions.Count && ReferenceEquals(actions[i], action)))
                     i++;
             }
         }
@@ -52,7 +52,7 @@ namespace SollaRix.Client.Extensions
 
                 action(arg0);
 
-                if (actions.Count >= count)
+                if (actions.Count >= count || (i < actions.Count && ReferenceEquals(actions[i], action)))
                     i++;
             }
         }
@@ -75,7 +75,7 @@ namespace SollaRix.Client.Extensions
 
                 action(arg0, arg1);
 
-                if (actions.Count >= count)
+                if (actions.Count >= count || (i < actions.Count && ReferenceEquals(actions[i], action)))
                     i++;
             }
         }
