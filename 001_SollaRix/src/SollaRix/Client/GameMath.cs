@@ -101,7 +101,7 @@ namespace SollaRix.Client
             return new IntVector2
             {
                 X = (x - x%sizeTile.X)/sizeTile.X,
-                Z = (z - z%sizeTile.Z)/sizeTile.X
+                Z = (z - z%sizeTile.Z)/sizeTile.Z
             };
         }
 
@@ -110,7 +110,7 @@ namespace SollaRix.Client
         /// </summary>
         public static byte GridRotation(Quaternion rotation)
         {
-            return (byte) Mathf.RoundToInt(rotation.eulerAngles.y/90);
+            return (byte) (Mathf.RoundToInt(rotation.eulerAngles.y/90) % 4);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace SollaRix.Client
 
         public static byte MapRotation(Vector3 eulerRotation)
         {
-            return (byte) Mathf.RoundToInt(eulerRotation.y/90);
+            return (byte) (Mathf.RoundToInt(eulerRotation.y/90) % 4);
         }
 
         public static byte MapRotation(Quaternion rotation)
