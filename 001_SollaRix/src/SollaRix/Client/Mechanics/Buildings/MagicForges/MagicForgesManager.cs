@@ -229,7 +229,7 @@ namespace SollaRix.Client.Mechanics.Buildings.MagicForges
                 Debug.LogError(string.Format("PrevLevel CatalogItem not found for {0}", tileComponent.CatalogId), tileComponent);
                 return;
             }
-            foreach (var magicForge in PlayerIdentityScenario.Instance.PlayerChampions.Where(c => c.PlayerTowerBuildingId == previous.TowerBuildingId))
+            foreach (var magicForge in PlayerIdentityScenario.Instance.PlayerChampions.Where(c => c.TowerBuildingId == previous.TowerBuildingId))
             {
                 magicForge.TowerBuildingId = tbCatalogItemContainer.TowerBuildingId;
             }
