@@ -79,7 +79,7 @@ namespace SollaRix.Client.Mechanics.Buildings.Resources.Storage
                 // Example: capacity 1000 with 4 objects gives 250 per level, so an amount of 600
                 // shows index 2.
                 int levelCapacity = ResourceCapacity / CapacityGameObjects.Length;
-                int level = ResourceAmount / levelCapacity;
+                int level = levelCapacity > 0 ? ResourceAmount / levelCapacity : CapacityGameObjects.Length - 1;
 
                 // Clamped for amounts above capacity or uneven division. With capacity 10 and 3
                 // objects, each level holds 3, and an amount of 9 gives level 3, which is clamped
