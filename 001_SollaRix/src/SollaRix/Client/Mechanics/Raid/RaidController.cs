@@ -71,6 +71,7 @@ namespace SollaRix.Client.Mechanics.Raid
         private int _manaCollectedStorages;
         private StorageRobberyLimitEntryContainer _storageRobberyLimit;
         private IEnergyBurnActivity _energyBurnActivity;
+        private TotalRaidContainer _stoppedRaidContainer;
         private AnimatorController.States _previousAnimationState = AnimatorController.States.Idle;
         private string _lastChampionType;
         private string _lastPvEMapName;
@@ -637,6 +638,7 @@ namespace SollaRix.Client.Mechanics.Raid
                 return;
             }
 
+            _energyBurnActivity = new EnergyBurnActivity(100, 100, 0);
             StartRaid(chmapionsColletion);
         }
 
@@ -1078,7 +1080,13 @@ namespace SollaRix.Client.Mechanics.Raid
         {
             // Ends a raid of any class: from the three-star timer, from the last champion's death
             // or from InterruptRaid. Analytics for PvE and PvP go out first, while the energy and
-            // champion states still hold their raid values.
+            // champion states still hold their raid values. A raid already stopped is not stopped again.
+            if (_totalRaidContainer == _stoppedRaidContainer)
+            {
+                return;
+            }
+            _stoppedRaidContainer = _totalRaidContainer;
+
             CharacterManager.Instance.UnloadResources();
 
             if (_raidClass == RaidClass.Pvp || _raidClass == RaidClass.Pve)
