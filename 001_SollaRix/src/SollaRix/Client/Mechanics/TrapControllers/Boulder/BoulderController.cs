@@ -18,6 +18,7 @@ namespace SollaRix.Client.Mechanics.TrapControllers.Boulder
 
         // Local
         private Vector3 _startLocalPosition;
+        private Transform _startParent;
         private bool _falling, _moving, _destroyed;
 
         /// <summary>
@@ -32,6 +33,7 @@ namespace SollaRix.Client.Mechanics.TrapControllers.Boulder
                 Debug.LogError("TrapController reference missing", gameObject);
 
             _startLocalPosition = transform.localPosition;
+            _startParent = transform.parent;
             var sphere = GetComponent<Collider>() as SphereCollider;
             if (sphere)
                 Radius = sphere.radius * transform.localScale.z;
@@ -49,6 +51,7 @@ namespace SollaRix.Client.Mechanics.TrapControllers.Boulder
         /// </summary>
         public override void ArmTrap()
         {
+            transform.parent = _startParent;
             transform.localPosition = _startLocalPosition;
             _falling = _moving = _destroyed = false;
             gameObject.SetActive(true);
