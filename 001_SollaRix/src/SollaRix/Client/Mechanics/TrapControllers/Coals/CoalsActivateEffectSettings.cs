@@ -95,9 +95,10 @@ namespace SollaRix.Client.Mechanics.TrapControllers.Coals
                     case State.Fading:
                         if (_systems != null)
                             Array.ForEach(_systems, sys => sys.emissionRate = 0.0f);
-                        // An Enable during this wait is overwritten when the wait ends, so the
-                        // sparks still get hidden.
+                        // An Enable during this wait keeps the sparks shown.
                         yield return new WaitForSeconds(_maxLifeTime);
+                        if (_state == State.Enabled)
+                            yield break;
                         if (_effectObj != null)
                             _effectObj.SetActive(false);
                         _state = State.Disabled; yield break;
