@@ -198,9 +198,9 @@ namespace SollaRix.Client.Mechanics.TrapEffects.Specific
 			var dest = _points[_pointIndex - 1];
 			var distance = Vector3.Distance(src.Position, dest.Position);
 
-			// Skips every segment the accumulated step has already passed; once the index reaches
-			// 0 the last segment is reused so the loop can end.
-			while (_deltaDistance >= distance) {
+			// Skips every segment the accumulated step has already passed, and stops once the
+			// index reaches 0.
+			while (_pointIndex > 0 && _deltaDistance >= distance) {
 				_deltaDistance -= distance;
 				--_pointIndex;
 
@@ -215,7 +215,7 @@ namespace SollaRix.Client.Mechanics.TrapEffects.Specific
 				distance = Vector3.Distance(src.Position, dest.Position);
 			}
 
-			var t = Mathf.Clamp01(_deltaDistance / distance);
+			var t = distance > 0.0f ? Mathf.Clamp01(_deltaDistance / distance) : 1.0f;
 
 			var unitTransform = unitController.Transform;
 			unitTransform.position = Vector3.Lerp(src.Position, dest.Position, t);
