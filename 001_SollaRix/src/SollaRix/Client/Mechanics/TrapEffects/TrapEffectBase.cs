@@ -51,8 +51,9 @@ namespace SollaRix.Client.Mechanics.TrapEffects
 		protected void OnElapsed(IUnitEffect effect)
 		{
 			// Count is read once, so handlers added during the callback are not called this time.
-			for (int i = 0, n = _elapsedActions.Count; i < n; i++) {
-				var elapsedAction = _elapsedActions[i];
+			var actions = _elapsedActions.ToArray();
+			for (int i = 0, n = actions.Length; i < n; i++) {
+				var elapsedAction = actions[i];
 				if (elapsedAction != null) {
 					elapsedAction(effect);
 				}
