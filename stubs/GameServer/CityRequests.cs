@@ -220,7 +220,7 @@ namespace SollaRix.GameServer
 
 		/// <summary>
 		/// A construction is dropped, an upgrade goes back to the level before, each refunding half the price of
-		/// the level being built as the client shows it (in the previous level's resource for an upgrade). A
+		/// the level being built, in that level's resource, as the client shows it. A
 		/// finished piece is removed from the city (the edit mode's delete).
 		/// </summary>
 		private TBDevProccesContainer Cancel(PlayerState state, TBDevProccesContainer request)
@@ -257,7 +257,7 @@ namespace SollaRix.GameServer
 				state.Finished.Add(Players.Built(previous, progress));
 				state.LastHarvest[progress.ClientId] = DateTime.UtcNow;
 				state.HarvestKept[progress.ClientId] = previous.ResourceProductionRate > 0 ? progress.Amount : 0;
-				_players.DispenseResources(state, previous.BuildPriceResourceType, item.BuildPrice / 2);
+				_players.DispenseResources(state, item.BuildPriceResourceType, item.BuildPrice / 2);
 			}
 
 			Log("player {0}: {1} {2} cancelled; gold {3}, mana {4}", state.Player.Id, item.Title, request.ClientId, _players.Stored(state, ResourceTypes.Gold), _players.Stored(state, ResourceTypes.Mana));

@@ -298,9 +298,9 @@ namespace SollaRix.Client.Network.Scenarios
                 TownHallLevel = catalog.Level;
                 TownHallLevelChanged.SafeInvoke();
             }
-            // This dereferences MapContainer with no null check, unlike the other map accesses in
-            // this class.
-            var tileComponent = PlayerMapLoader.Instance.MapContainer.TileComponent(finished.TowerBuildingClientId);
+            // The tile is only looked up when a map container is loaded.
+            var finishedMap = PlayerMapLoader.Instance.MapContainer;
+            var tileComponent = finishedMap != null ? finishedMap.TileComponent(finished.TowerBuildingClientId) : null;
             if (tileComponent != null)
                 BuildingFinished.SafeInvoke(tileComponent);
         }
@@ -408,9 +408,9 @@ namespace SollaRix.Client.Network.Scenarios
 
                 if (Resources != null)
                 {
-                    // The refund is paid in the previous level's resource type, but the amount is
+                    // The refund is paid in the cancelled level's resource type, and the amount is
                     // half the price of the cancelled level.
-                    Resources.Add(prevTB.BuildPriceResourceType, item.BuildPrice / 2);
+                    Resources.Add(item.BuildPriceResourceType, item.BuildPrice / 2);
                 }
 
                 Progress.Remove(tb);
