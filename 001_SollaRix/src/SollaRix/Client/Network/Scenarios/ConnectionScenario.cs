@@ -103,11 +103,13 @@ namespace SollaRix.Client.Network.Scenarios
 
                     // Connected is raised only after the encryption config answers, so listeners
                     // never see the link before the token is set.
+                    NetworkLogic.Instance.Encryption.GetEncryptionConfigResponse -= OnGetEncryptionConfigResponse;
                     NetworkLogic.Instance.Encryption.GetEncryptionConfigResponse += OnGetEncryptionConfigResponse;
                     NetworkLogic.Instance.Encryption.GetEncryptionConfig();
 
                     // Subscribed on every connect; the handler removes itself, so chat is joined
                     // once per login.
+                    NetworkLogic.Instance.Identity.LoginResponse -= OnLoginResponse;
                     NetworkLogic.Instance.Identity.LoginResponse += OnLoginResponse;
                     break;
 

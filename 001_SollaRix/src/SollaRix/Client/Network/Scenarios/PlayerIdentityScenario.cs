@@ -206,6 +206,7 @@ namespace SollaRix.Client.Network.Scenarios
 		/// </summary>
 		void TryLoginUser()
 		{
+			NetworkLogic.Instance.Identity.LoginResponse -= OnLoginResponse;
 			NetworkLogic.Instance.Identity.LoginResponse += OnLoginResponse;
 			NetworkLogic.Instance.Identity.Login(ApplicationInfoService.Provider.UniqueDeviceIdentifier);
 		}
