@@ -307,8 +307,9 @@ namespace SollaRix.Client.Network.Scenarios
 		/// <returns>Пустую строку, если запись не найдена.</returns>
 		public string GetChampionsCatalogType(string catalogId)
 		{
-			// The string overload is called, so the argument is matched against Type, not Id.
-			ChampionsCatalogEntryContainer item = GetChampionsCatalogEntry(catalogId);
+			// The argument is parsed as an entry id and matched against Id.
+			int id;
+			ChampionsCatalogEntryContainer item = int.TryParse(catalogId, out id) ? GetChampionsCatalogEntry(id) : null;
 			return item != null ? item.Type : string.Empty;
 		}
 
