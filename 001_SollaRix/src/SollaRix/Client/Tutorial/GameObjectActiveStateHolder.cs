@@ -37,9 +37,9 @@ namespace SollaRix.Client.Tutorial
 
                 if (gameObject != null)
                 {
-                    // Add throws if the same object is already stored, from a second call or two
-                    // markers sharing a target; remembered states are never cleared here.
-                    _remeberedStates.Add(gameObject, gameObject.activeSelf);
+                    // The same object may come again from a second call or two markers sharing
+                    // a target; its latest state is kept, remembered states are never cleared here.
+                    _remeberedStates[gameObject] = gameObject.activeSelf;
                 }
             }
         }
