@@ -97,7 +97,7 @@ namespace SollaRix.Client.Tutorial.UI
                 }
             }
             // The balloon hides at once, whether the hero is still sliding out or not.
-            _currentBaloon.SetActive(false);
+            if (_currentBaloon != null) _currentBaloon.SetActive(false);
         }
 
         void ITutorialScreenController.BlockInput(bool toTrue)
@@ -144,8 +144,8 @@ namespace SollaRix.Client.Tutorial.UI
         }
 
         /// <summary>
-        /// The rotation adds the requested direction to the default one the art points in; e.g.
-        /// default Left (90) with swipe Down (180) gives 270.
+        /// The rotation subtracts the default direction the art points in from the requested one; e.g.
+        /// default Left (90) with swipe Down (180) gives 90.
         /// </summary>
         void ITutorialScreenController.SetSwipeArrowActive(bool active, EasyTouch.SwipeDirection swipeType, float distance)
         {
@@ -160,7 +160,7 @@ namespace SollaRix.Client.Tutorial.UI
                 // Unlisted directions keep both ends at zero, so the arrow does not move.
                 Vector2 from = Vector2.zero;
                 Vector2 to = Vector2.zero;
-                float angle = GetDefaultAngle(SwipeArrowDefaultDirection) + GetDefaultAngle(swipeType);
+                float angle = GetDefaultAngle(swipeType) - GetDefaultAngle(SwipeArrowDefaultDirection);
 
                 switch (swipeType)
                 {
@@ -253,7 +253,7 @@ namespace SollaRix.Client.Tutorial.UI
         private void CallBackTweenFunctionOut()
         {
             // A fast hide can run before any show, and then _currentHero is still null here.
-            _currentHero.enabled = false;
+            if (_currentHero != null) _currentHero.enabled = false;
             if (_tweenerSubscribedHide != null) _tweenerSubscribedHide.onFinished.Clear();
             HeroMovementDone.SafeInvoke();
         }
