@@ -18,8 +18,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
         protected override void OnInitialize(ITutorialCommandLinks links)
         {
             base.OnInitialize(links);
-            // Null slots are skipped here, but Start, Update and Stop call every entry without a
-            // null check.
+            // Null slots are skipped here, as they are in Start, Update and Stop.
             foreach (var command in _commands)
             {
                 if (command != null)
@@ -39,6 +38,9 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
             {
                 // Each child is started in list order. A child that finishes during Start is not
                 // updated again.
+                if (command == null)
+                    continue;
+
                 command.Start();
                 if (!command.IsDone)
                 {
@@ -61,7 +63,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
             {
                 // Children that are already done are skipped, so each one is updated only until it
                 // finishes.
-                if (command.IsDone)
+                if (command == null || command.IsDone)
                     continue;
 
                 command.Update();
@@ -83,7 +85,10 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
             foreach (var command in _commands)
             {
                 // Stop goes to every child, including children that finished earlier.
-                command.Stop();
+                if (command != null)
+                {
+                    command.Stop();
+                }
             }
         }
 
