@@ -6,7 +6,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 {
     /// <summary>
     /// OR gate: every child runs, and the gate is done once any one of them is done. An empty list
-    /// counts as done.
+    /// counts as done, and so does a list of empty slots only.
     /// </summary>
     public sealed class LogicGateOrCommand : TutorialCommandBase, ITutorialCommandsCollection
     {
@@ -34,7 +34,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
             foreach (var command in _commands)
             {
-                command.Start();
+                if (command != null) command.Start();
             }
 
             UpdateStatus();
@@ -48,7 +48,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
             {
                 // Children keep being updated even after one has finished, until the gate itself
                 // is stopped.
-                command.Update();
+                if (command != null) command.Update();
             }
 
             UpdateStatus();
@@ -60,7 +60,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
             foreach (var command in _commands)
             {
-                command.Stop();
+                if (command != null) command.Stop();
             }
         }
 
@@ -80,7 +80,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
         private void UpdateStatus()
         {
             // Done as soon as any child is done, or when there are no children at all.
-            Status = (_commands.Count == 0 || _commands.Any(c => c.IsDone)) ? TutorialCommandStatus.Done : TutorialCommandStatus.Active;
+            Status = (_commands.All(c => c == null) || _commands.Any(c => c != null && c.IsDone)) ? TutorialCommandStatus.Done : TutorialCommandStatus.Active;
         }
     }
 }
