@@ -1,4 +1,5 @@
 using SollaRix.Client.CityBuilder;
+using UnityEngine;
 
 namespace SollaRix.Client.Tutorial._Ref.Impl
 {
@@ -8,6 +9,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 	public class SetCityEditingModeCommand : TutorialCommandBase
 	{
 		CityBuilderController _cityBuilderController;
+		[SerializeField]
 		bool _enabled;
 
 		protected override void OnInitialize( ITutorialCommandLinks links )
