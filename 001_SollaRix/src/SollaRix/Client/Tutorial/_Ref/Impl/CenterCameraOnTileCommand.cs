@@ -23,8 +23,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
         
         protected override void OnInitialize(ITutorialCommandLinks links)
         {
-            // Initialization runs the base start hook, not the base initialize hook.
-            base.OnStart();
+            base.OnInitialize(links);
 
             // Getting objects from context
             _playerMapLoader = links.PlayerMapLoader;

@@ -22,7 +22,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
 		protected override void OnUpdate()
 		{
-			base.OnStart();
+			base.OnUpdate();
 
 			float timeScale = Time.timeScale;
 			if ( _slow )

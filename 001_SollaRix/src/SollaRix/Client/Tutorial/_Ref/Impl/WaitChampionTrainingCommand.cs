@@ -27,7 +27,7 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
         protected override void OnUpdate()
         {
-            base.OnStart();
+            base.OnUpdate();
             string[] s = _tavernsManager.GetPreparedChampionTypes();
             string type = _championType;
             // Status is recomputed every update, so it returns to Active if the type is no longer
