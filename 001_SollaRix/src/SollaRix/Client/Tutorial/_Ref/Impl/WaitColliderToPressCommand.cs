@@ -77,10 +77,15 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
 
             _colliderToClick = _target.GetComponent<BoxCollider>();
 
-            // This runs after input was blocked; on failure the block stays until OnStop, which
-            // only calls Reset when a proxy exists.
+            // This runs after input was blocked; on failure the earlier block state is restored
+            // here, since OnStop only calls Reset when a proxy exists.
             if (_colliderToClick == null)
             {
+                if (_blockInput)
+                {
+                    _tutorialScreen.BlockInput(_lastBlockState);
+                }
+
                 Status = TutorialCommandStatus.Fail;
                 Debug.LogError("Null Ref");
                 return;
