@@ -29,10 +29,11 @@ namespace SollaRix.Client.Tutorial._Ref.Impl
         {
             base.OnStart();
 
-            // A listener kept from an earlier run is not subscribed again, which means a restart
-            // after OnStop adds no handler.
+            // A listener kept from an earlier run is subscribed again without a new lookup.
             if (_listener != null)
             {
+                _listener.Triggered -= CallBackFunc;
+                _listener.Triggered += CallBackFunc;
                 return;
             }
 
