@@ -3,6 +3,7 @@ namespace SollaRix.Client.Tutorial._Ref
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using UnityEngine;
 
     /// <summary>
     /// Wraps a list of commands so the ordered tutorial steps can be stored as one serializable
@@ -11,7 +12,8 @@ namespace SollaRix.Client.Tutorial._Ref
     [Serializable]
     public sealed class SerializableTutorialCommandsList : IList<TutorialCommandBase>
     {
-        private readonly List<TutorialCommandBase> _commands;
+        [SerializeField]
+        private List<TutorialCommandBase> _commands;
 
         public SerializableTutorialCommandsList()
         {
