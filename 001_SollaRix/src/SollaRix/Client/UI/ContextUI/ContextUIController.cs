@@ -280,7 +280,7 @@ namespace SollaRix.Client.UI.ContextUI
             if (editController.IsNew(tileComponent) && editController.Active)
                 return;
 
-            for (int i = 0, maxCount = _logics.Length; i < maxCount; i++)
+            for (int i = 0, maxCount = _logics != null ? _logics.Length : 0; i < maxCount; i++)
             {
                 var logic = _logics[i];
                 if (logic == null || !logic.CanHandle(tileComponent))
