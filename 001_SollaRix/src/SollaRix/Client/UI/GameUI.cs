@@ -298,9 +298,12 @@ namespace SollaRix.Client.UI
     {
       _raidScreen.CloseScreen();
 
-      // _backFromRaid is never assigned in this class, so this call throws unless something else
+      // _backFromRaid is never assigned in this class, so nothing is called unless something else
       // sets it.
-      _backFromRaid();
+      if (_backFromRaid != null)
+      {
+        _backFromRaid();
+      }
     }
 
     [Obsolete]
