@@ -263,6 +263,10 @@ namespace SollaRix.Client.UI
 			
 			BuildersManager.Instance.BuildersUpdate -= OnBuildersUpdate;
 			BuildingsManager.Instance.DataUpdated -= OnBuildingsDataUpdated;
+			PlayerIdentityScenario.Instance.PlayerUpdate -= OnPlayerDataUpdate;
+			Controls.BuyBuildersButtonController.Click -= BuyBuildersButtonControllerOnClick;
+			Controls.BuyCrystalsButtonController.Click -= BuyCrystalsButtonControllerOnClick;
+			Controls.BuyShieldButtonController.Click -= BuyShieldButtonControllerOnClick;
 
 			Controls.Panel.SetActive(false);
 			_buildingProgressManagerPanel.gameObject.SetActive(false);
