@@ -62,6 +62,7 @@ namespace SollaRix.Client.UI
             // The handler must be assigned before PrepareScreen, because PrepareScreen subscribes
             // OnRaidComplete, which dispatches through this field.
             RaidCompleteHandler = OnDefRaidComplete;
+            _isThatShittyBerserkerTutorialReplayRaid = false;
 
             PrepareScreen();
 
@@ -91,6 +92,7 @@ namespace SollaRix.Client.UI
         public void OpenScreenOwn()
         {
             RaidCompleteHandler = OnDefRaidComplete;
+            _isThatShittyBerserkerTutorialReplayRaid = false;
 
             PrepareScreen();
 
