@@ -274,8 +274,8 @@ namespace SollaRix.Client.UIScreens.Raid
 			{
 				get
 				{
-					// False only when all three flags are set at once.
-					return !(WallBouncing && DeadAnimation && ElectroShockStun);
+					// False when any of the three flags is set.
+					return !(WallBouncing || DeadAnimation || ElectroShockStun);
 				}
 			}
 
