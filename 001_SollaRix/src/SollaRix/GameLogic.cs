@@ -53,6 +53,11 @@ namespace SollaRix
 
         private void Start()
         {
+            if (_instance != this)
+            {
+                return;
+            }
+
             // Asset collections are loaded before the start scenario runs, because starting the
             // game may read them.
             Client.Collections.Syncronized.SyncAssetCollections.LoadFromAssets();
@@ -104,9 +109,12 @@ namespace SollaRix
 
         private void OnDestroy()
         {
-            // Map state is cleared when this object is destroyed, so it does not outlive the game
+            // Map state is cleared when the Instance object is destroyed, so it does not outlive the game
             // logic that owns it.
-            MapManager.Instance.Clear();
+            if (_instance == this)
+            {
+                MapManager.Instance.Clear();
+            }
             this.StopAllCoroutines();
         }
 
