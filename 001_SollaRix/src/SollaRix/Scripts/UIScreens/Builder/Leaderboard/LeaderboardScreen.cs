@@ -276,9 +276,14 @@ namespace SollaRix.Scripts.UIScreens.Builder.Leaderboard
 			// The index is read before the separator is moved into the same parent, since moving
 			// it can shift the row's index.
 			var index = view.transform.GetSiblingIndex();
+			if (_playerPositionSeparator.transform.parent == view.transform.parent &&
+				_playerPositionSeparator.transform.GetSiblingIndex() < index)
+			{
+				index--;
+			}
 			_playerPositionSeparator.gameObject.SetActive(true);
 			_playerPositionSeparator.transform.SetParent(view.transform.parent, false);
-			_playerPositionSeparator.transform.SetSiblingIndex(index - 1);
+			_playerPositionSeparator.transform.SetSiblingIndex(index);
 		}
 
 		private int _activeViewObjectsAmount;
