@@ -32,8 +32,8 @@ namespace SollaRix.UIControllers.Scenarios
             {
                 if (_confirmForceBindMessageBox != null)
                 {
-                    // Handlers are removed in CloseConfirmForceBindMessageBox, which only runs on
-                    // accept or destroy.
+                    // Handlers are removed in CloseConfirmForceBindMessageBox, which runs on
+                    // accept, discard, close or destroy.
                     _confirmForceBindMessageBox.Accepted += ConfirmForceBindMessageBoxOnAccepted;
                     // Discard and close share one handler that logs out of the social network,
                     // leaving the account unbound.
@@ -52,6 +52,7 @@ namespace SollaRix.UIControllers.Scenarios
 
         private void ConfirmForceBindMessageBoxOnClosed(UIMessageBoxController uiMessageBoxController)
         {
+            CloseConfirmForceBindMessageBox();
             SocialNetwork.Logout(null);
         }
 
