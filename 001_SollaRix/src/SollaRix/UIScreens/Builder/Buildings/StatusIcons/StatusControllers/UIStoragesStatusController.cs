@@ -47,6 +47,11 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
             ObjectsDragController.Instance.SelectedContainerChanged += OnSelectedContainerChanged;
 
             PlayerIdentityScenario.Instance.PlayerUpdate += InstanceOnPlayerUpdate;
+
+            if ( ContextManager.Instance != null && ContextManager.Instance.IsCityBuilderPlayerMapContextActive() )
+            {
+                OnPlayerMapLoadComplete();
+            }
         }
 
         private void OnDisable()
@@ -108,7 +113,10 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
         {
             // Subscribed per map load and removed on unload, so each load adds exactly one
             // handler.
+            ResourceStorageManager.Instance.StoragesUpdated -= OnStoragesUpdated;
             ResourceStorageManager.Instance.StoragesUpdated += OnStoragesUpdated;
+            BuildingsManager.Instance.DataUpdated -= OnDataUpdated;
+            BuildingsManager.Instance.DataUpdated += OnDataUpdated;
 
             StartCoroutine(AfterFrame(ResourceStorageManager.Instance.Storages));
         }
@@ -116,6 +124,7 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
         private void OnPlayerMapUnload()
         {
             ResourceStorageManager.Instance.StoragesUpdated -= OnStoragesUpdated;
+            BuildingsManager.Instance.DataUpdated -= OnDataUpdated;
 
             PushAll();
         }
