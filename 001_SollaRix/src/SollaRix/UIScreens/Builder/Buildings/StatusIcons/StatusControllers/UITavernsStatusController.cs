@@ -26,6 +26,11 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
 
             ObjectsDragController.Instance.SelectedContainerChanged += OnSelectedContainerChanged;
 
+            if ( PlayerMapLoader.Instance.MapContainer != null )
+            {
+                TavernsManager.Instance.TavernsListUpdated += OnTavernsListUpdated;
+            }
+
             // Builds labels at once in case the map was already loaded before the controller was
             // enabled.
             OnTavernsListUpdated();
@@ -40,6 +45,8 @@ namespace SollaRix.UIScreens.Builder.Buildings.StatusIcons.StatusControllers
             EditController.Instance.Deactivated -= EditOnDeactivated;
 
             ObjectsDragController.Instance.SelectedContainerChanged -= OnSelectedContainerChanged;
+
+            TavernsManager.Instance.TavernsListUpdated -= OnTavernsListUpdated;
 
             PushAll();
         }
