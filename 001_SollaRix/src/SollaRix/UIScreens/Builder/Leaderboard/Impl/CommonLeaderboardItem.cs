@@ -67,12 +67,13 @@ namespace SollaRix.UIScreens.Builder.Leaderboard.Impl
 		public event Action<IEnumerable<ILeaderboardItem>> OnDataLoaded;
 
 		/// <summary>
-		/// A handler is added on every call and never removed, so repeated loads answer each
-		/// response once per earlier call.
+		/// The handler is removed before it is added on every call, so each response is
+		/// answered once.
 		/// </summary>
 		void ILeaderboard.LoadDataAsync()
 		{
 			LeaderboardsHandler lb = NetworkLogic.Instance.Leaderboards;
+			lb.GetPlayersTopResponse -= OnGetPlayersTopResponse;
 			lb.GetPlayersTopResponse += OnGetPlayersTopResponse;
 			lb.GetPlayersTop();
 		}
