@@ -41,6 +41,8 @@ namespace SollaRix.UIScreens.Builder.Stickers.Shop
             // be ready otherwise.
             if (Assets.Scripts.Contexts.ContextManager.Instance != null && global::Assets.Scripts.Contexts.ContextManagerLegacyExtensions.IsCityBuilderPlayerMapContextActive(Assets.Scripts.Contexts.ContextManager.Instance))
             {
+                ShopController.OnUpdateCurrentResources -= ShopControllerOnPlacedOnMap;
+                ShopController.OnUpdateCurrentResources += ShopControllerOnPlacedOnMap;
                 UpdateStickerValue();
             }
         }
@@ -55,6 +57,7 @@ namespace SollaRix.UIScreens.Builder.Stickers.Shop
             EditController.Instance.Deactivated -= EditOnDeactivated;
             CityBuilderController.Instance.PlayerMapLoadComplete -= OnPlayerMapLoadComplete;
             CityBuilderController.Instance.PlayerMapUnload -= InstanceOnPlayerMapUnload;
+            ShopController.OnUpdateCurrentResources -= ShopControllerOnPlacedOnMap;
         }
 
         private void ShopControllerOnPlacedOnMap()
@@ -67,6 +70,7 @@ namespace SollaRix.UIScreens.Builder.Stickers.Shop
         /// </summary>
         private void OnPlayerMapLoadComplete()
         {
+            ShopController.OnUpdateCurrentResources -= ShopControllerOnPlacedOnMap;
             ShopController.OnUpdateCurrentResources += ShopControllerOnPlacedOnMap;
             // Deferred to the end of the frame, as for the upgrade stickers.
             GameLogic.Instance.EndOfFrame(UpdateStickerValue);
