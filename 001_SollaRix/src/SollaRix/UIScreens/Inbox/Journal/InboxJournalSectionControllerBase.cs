@@ -128,7 +128,7 @@ namespace SollaRix.UIScreens.Inbox.Journal
             for (int j = 0; j < eventItemContainers.Count; j++)
             {
                 var itemContainer = eventItemContainers[j];
-                var raidInfo = itemContainer.Content as EventRaidInfoContainer;
+                var raidInfo = itemContainer != null ? itemContainer.Content as EventRaidInfoContainer : null;
                 // Null entries and non-raid content are skipped, so SortComparison can cast
                 // safely.
                 if(itemContainer != null && raidInfo != null && IsValidRaid(raidInfo))
