@@ -39,6 +39,7 @@ namespace SollaRix.UIScreens.Replay {
             // Restarts the speed cycle at the first entry of ReplaySpeedTimescales, matching the
             // "1x" label set below.
             _timeScaleIndex = 0;
+            Time.timeScale = Controls.ReplaySpeedTimescales[_timeScaleIndex];
 
             // Kept so the defender's remaining loot can be derived as available minus collected in
             // OnResourceCollected.
@@ -107,6 +108,7 @@ namespace SollaRix.UIScreens.Replay {
 
         public void CloseScreen() {
             Controls.Panel.SetActive(false);
+            Time.timeScale = 1f;
             Controls.ExitButton.Click -= ExitButtonOnClick;
             Controls.SpeedButton.Click -= SpeedButtonOnClick;
 
