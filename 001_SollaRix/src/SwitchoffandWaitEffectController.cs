@@ -27,9 +27,9 @@ public class SwitchoffandWaitEffectController : MonoBehaviour, ITrapVisualEffect
 	}
 
 	/// <summary>
-	/// True only in the Disabled state, which is also the default value of _state.
+	/// True in any state other than Disabled, which is also the default value of _state.
 	/// </summary>
-	public bool IsEnabled { get { return _state == State.Disabled; } }
+	public bool IsEnabled { get { return _state != State.Disabled; } }
 
 	public void Initialize(TrapControllerBase controller)
 	{
