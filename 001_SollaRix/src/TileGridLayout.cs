@@ -345,8 +345,10 @@ public class TileGridLayout : MonoBehaviour
     /// </summary>
     public static TileGridLayout AttachTrapLayout(GameObject gameObject)
     {
-        var tgl = gameObject.GetComponent<TileGridLayout>() ?? gameObject.AddComponent<TileGridLayout>();
+        var tgl = gameObject.GetComponent<TileGridLayout>();
+        if (tgl == null) tgl = gameObject.AddComponent<TileGridLayout>();
         tgl.GenerateTrapLayout();
+        tgl.Awake();
         return tgl;
     }
 
