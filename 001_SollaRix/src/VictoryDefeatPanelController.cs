@@ -137,8 +137,9 @@ public class VictoryDefeatPanelController : MonoBehaviour {
 		}
 
 		if (Controls.ReturnButton != null) {
-			// The handler is added on every call, so a repeated RaidComplete adds it again and one
-			// click then invokes it more than once.
+			// The handler is removed before it is added, so a repeated RaidComplete keeps a single
+			// subscription and one click invokes it once.
+			Controls.ReturnButton.Click -= OnReturnClick;
 			Controls.ReturnButton.Click += OnReturnClick;
 		}
 	}
@@ -167,8 +168,9 @@ public class VictoryDefeatPanelController : MonoBehaviour {
 		}
 
 		foreach (var icon in Controls.ChampionIcons) {
-			if (icon != null && !icon.gameObject.activeSelf) {
-				icon.gameObject.SetActive(icon.name == championType);
+			if (icon != null && !icon.gameObject.activeSelf && icon.name == championType) {
+				icon.gameObject.SetActive(true);
+				break;
 			}
 		}
 	}
