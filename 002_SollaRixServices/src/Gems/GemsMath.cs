@@ -36,6 +36,11 @@ namespace SollaRix.Services.Gems
 			}
 
 			lowerIndex = levels.GetLowerIndex(timeSpan);
+			// A remainder below the first level costs the first level's price; no remainder costs nothing extra.
+			if(lowerIndex < 0)
+			{
+				return (int)(k*levels.Last().Price + (timeSpan > TimeSpan.Zero ? levels[0].Price : 0));
+			}
 			int upperIndex = levels.GetUpperIndex(timeSpan);
 
 			if(upperIndex < 0)
