@@ -38,6 +38,10 @@ namespace SollaRix.Services.Gems
 				resources -= div*levels.Last().Resources;
 				lowerIndex = levels.GetLowerIndex(resources);
 			}
+			if(lowerIndex < 0)
+			{
+				return div*levels.Last().Price + (resources > 0 ? levels[0].Price : 0);
+			}
 			var upperIndex = levels.GetUpperIndex(resources);
 			if(upperIndex < 0)
 			{
