@@ -106,6 +106,12 @@ namespace SollaRix.Tests.Start
 			return label.Groups[1].Value;
 		}
 
+		private GemsPriceLevel[] GemsLevels()
+		{
+			return design.GetProperty("Design").GetProperty("GemsToTimePriceLevels").EnumerateArray()
+				.Select(l => new GemsPriceLevel { TimeSpan = TimeSpan.Parse(l.GetProperty("TimeSpan").GetString()), Price = l.GetProperty("Gems").GetInt32() }).ToArray();
+		}
+
 		/// <summary>
 		/// The tavern (cell 18,24 of the starting city) opens its palette; the knight's portrait trains one.
 		/// </summary>
@@ -155,7 +161,10 @@ namespace SollaRix.Tests.Start
 					Assert.True(server.WaitFor("PreparationStart of 1 in building 6: Ok", 15), server.Output);
 					Reloaded(client, 2);
 					client.Send("tapcell 18 24");
-					Assert.Contains("[host] show UI Root/ContextUI/Tavern/TrainNormalContextUI:", Show(client, "Tavern/TrainNormalContextUI"));
+					string tavern = Show(client, "Tavern/TrainNormalContextUI");
+					Assert.Contains("[host] show UI Root/ContextUI/Tavern/TrainNormalContextUI:", tavern);
+					// Its instant training button offers the gems of the time left.
+					Assert.Equal(training.ConvertToGems(GemsLevels()).ToString(), Label(tavern, "TrainNormalContextUI/InstantTrainButtonController/Label"));
 					Assert.Equal((Crystals - knight.GetProperty("PreparationPrice").GetInt32()).ToString(), Label(Show(client, "PlayerCastle"), "CrystalsLabel/Label"));
 					// The server's clock is the real one.
 					Thread.Sleep(training);
@@ -189,8 +198,7 @@ namespace SollaRix.Tests.Start
 		{
 			JsonElement nextKnight = Champion(Champion(1).GetProperty("NextId").GetInt32());
 			TimeSpan upgrade = TimeSpan.Parse(nextKnight.GetProperty("UpgradeTime").GetString());
-			GemsPriceLevel[] levels = design.GetProperty("Design").GetProperty("GemsToTimePriceLevels").EnumerateArray()
-				.Select(l => new GemsPriceLevel { TimeSpan = TimeSpan.Parse(l.GetProperty("TimeSpan").GetString()), Price = l.GetProperty("Gems").GetInt32() }).ToArray();
+			GemsPriceLevel[] levels = GemsLevels();
 			int gems = upgrade.ConvertToGems(levels);
 			// The seconds the upgrade runs before it is finished don't change its price.
 			Assert.Equal(gems, (upgrade - TimeSpan.FromMinutes(1)).ConvertToGems(levels));

@@ -168,6 +168,25 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
+		public void J11_ARaidEndedByItsButtonWithinTheSecondAfterItsThirdStarIsPaidAndReportedOnce()
+		{
+			LogInWithAChampion();
+			Click("OpenBattleMapController");
+			Wait(2);
+			Click("AttackButton");
+			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPvE), 15), ServerLog);
+			Click("_pveView/_raidButtonController");
+			Assert.True(RunUntil(() => InContext(LocalContextType.RaidPvE) && CharacterManager.Character != null, 15), ServerLog);
+			TapToRun();
+			Assert.True(RunUntil(() => RaidController.Instance.EventsHandler.Stars == 3, 20), ServerLog);
+			Click("EndRaidButton");
+			Wait(2);
+			Assert.True(RunUntil(() => ServerLog.Contains("complete:"), 10), ServerLog);
+			Assert.DoesNotContain("that was not started", ServerLog);
+			Assert.Equal(1500, PlayerModel.Instance.Resources.Get(ResourceTypes.Gold));
+		}
+
+		[Fact]
 		public void J12_ATrapOnTheRoadHurtsTheChampionAndALootedTownHallAddsLootAndStars()
 		{
 			List<string> seen = RaidTheFirstPveMap();
