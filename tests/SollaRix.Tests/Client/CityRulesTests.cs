@@ -18,7 +18,7 @@ using Xunit;
 namespace SollaRix.Tests.Client
 {
 	/// <summary>
-	/// Issue 8: the city rules of the castle editor (placement, recorded edits) and of the mines
+	/// The city rules of the castle editor (placement, recorded edits) and of the mines
 	/// (production over time), through EditController and the production manager's activity.
 	/// </summary>
 	public class CityRulesTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace SollaRix.Tests.Client
 {
 	/// <summary>
-	/// Issue 9 (job J12, raid core): a champion from the characters catalog runs on the raid's fixed frames
+	/// Job J12, the raid core: a champion from the characters catalog runs on the raid's fixed frames
 	/// (RaidControllerComponent -> RaidProcessPolicy -> RaidCommandsMarshall.ApplyCommands -> UpdateMovement),
 	/// commands reach it through CharacterManager.SetCommand as a raid command does.
 	/// </summary>

@@ -11,7 +11,7 @@ using Run = SollaRix.Tests.Start.StartJobsTests.Run;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 16: jobs J7 (speed up with gems), J9 (champions in the tavern and the magic forge)
+	/// Jobs J7 (speed up with gems), J9 (champions in the tavern and the magic forge)
 	/// and J10 (the castle shield), through the host (start/) and the stand-in server as the README
 	/// runs them: the commands typed into the client, what `show` prints and what the server logs.
 	/// </summary>

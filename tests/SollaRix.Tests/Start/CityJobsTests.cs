@@ -19,7 +19,7 @@ using static SollaRix.Tests.Start.StartJobsTests;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 15: the city jobs J4 (build, move, delete), J5 (upgrade, cancel), J6 (collect a mine),
+	/// The city jobs J4 (build, move, delete), J5 (upgrade, cancel), J6 (collect a mine),
 	/// J8 (boost) and a request the server refuses, through the host's scenes in this process (the
 	/// clicks and taps the host's commands send) and the stand-in server as a process, whose log
 	/// tells what it took and gave. Each test plays a new player of its own.

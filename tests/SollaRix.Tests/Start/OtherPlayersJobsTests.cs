@@ -27,7 +27,7 @@ using static SollaRix.Tests.Start.StartJobsTests;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 18: the jobs with other players, in this process through the host's scenes against the stand-in
+	/// The jobs with other players, in this process through the host's scenes against the stand-in
 	/// server run from its built output. Two device ids (each with its own data folder) are two players; they
 	/// play in turn, as a raid is on a player who is not online: A raids B (J13), then B sees it in the inbox
 	/// (J20), watches it (J15) and takes revenge (J14); the leaderboard lists both (J18) and a visit shows the

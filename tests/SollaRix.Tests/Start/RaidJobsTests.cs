@@ -21,7 +21,7 @@ using Xunit.Abstractions;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 17: the raid jobs J16 (a test run of the own city), J11 (a PvE map from the battle
+	/// The raid jobs J16 (a test run of the own city), J11 (a PvE map from the battle
 	/// map) and J12's rules (traps, loot, stars), in this process through the host's scenes as
 	/// the host runs them (taps, clicks and keys as its commands send them) against the stand-in
 	/// server run from its built output. A raid needs a prepared champion: each test first trains

@@ -20,7 +20,7 @@ using static SollaRix.Tests.Start.StartJobsTests;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 20: jobs J22 (crystal purchase), J25 (analytics), J27 (sound and music settings),
+	/// Jobs J22 (crystal purchase), J25 (analytics), J27 (sound and music settings),
 	/// J28 (support) and J30 (lost connection, maintenance, restart after a long pause), through
 	/// the host (start/) and the stand-in server run from its built output, as StartJobsTests
 	/// does: the client as a process reading commands, or in this process through the host's

@@ -16,7 +16,7 @@ using static SollaRix.Tests.Start.StartJobsTests;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 19: jobs J19 (chat), J21 (achievements), J23 (social sign-in, binding and migration) and
+	/// Jobs J19 (chat), J21 (achievements), J23 (social sign-in, binding and migration) and
 	/// J24 (push token), through the host (start/) and the stand-in server as the README runs them:
 	/// clients as processes reading commands, or (J21) one client in this process. Each client has
 	/// a device id and a data folder of its own.
@@ -197,7 +197,7 @@ namespace SollaRix.Tests.Start
 		[Fact]
 		public void TheLeaderboardsFriendsTabListsTheFriendsWhoPlay()
 		{
-			// Issue 18 (J18): Bob's Facebook account is bound to his player, Zed's to none; another player is no friend.
+			// J18: Bob's Facebook account is bound to his player, Zed's to none; another player is no friend.
 			string bob = "fbB" + run, alice = "fbA" + run;
 			using (Run server = Server())
 			{

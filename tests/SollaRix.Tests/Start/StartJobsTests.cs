@@ -17,7 +17,7 @@ using Xunit;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 11: jobs J1 (from scene 0 to logged in with both repositories), J3 (the own city
+	/// Jobs J1 (from scene 0 to logged in with both repositories), J3 (the own city
 	/// shown) and a login the server refuses, through the host (start/) and the stand-in server
 	/// as the README starts them: the server from its built output, the client as a process
 	/// reading commands on standard input or, for J3, in this process through the host's scenes.

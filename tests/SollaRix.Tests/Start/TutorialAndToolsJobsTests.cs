@@ -7,7 +7,7 @@ using static SollaRix.Tests.Start.StartJobsTests;
 namespace SollaRix.Tests.Start
 {
 	/// <summary>
-	/// Issue 21: jobs J26 (the main tutorial), J2 (the nickname registration) and J31 (the debug
+	/// Jobs J26 (the main tutorial), J2 (the nickname registration) and J31 (the debug
 	/// and developer tools), through the host (start/) and the stand-in server as the README
 	/// starts them, the client as a process reading commands on standard input. Each run has a
 	/// device id and a data folder of its own.
