@@ -122,7 +122,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J4_PlacedPiecesArePaidAndKeptUnderTheirOwnIdsAMoveReachesTheServerADeletedPieceIsNot()
+		public void PlacedPiecesArePaidAndKeptUnderTheirOwnIdsAMoveReachesTheServerADeletedPieceIsNot()
 		{
 			// A corridor piece taken from the shop and deleted again; a gold mine placed, the camera swiped off it and
 			// a corridor placed: the two new pieces applied at once.
@@ -160,7 +160,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J5_AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalfAndGoesBack()
+		public void AnUpgradeTakesTheNextLevelsPriceACancelRefundsHalfAndGoesBack()
 		{
 			// The town hall's level 2 costs 1000 gold, the whole starting amount.
 			Tap(18, 18);
@@ -187,7 +187,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J6_AMinesProduceReachesTheStoragesAndItsTimeStartsOver()
+		public void AMinesProduceReachesTheStoragesAndItsTimeStartsOver()
 		{
 			// The level-1 gold mine makes 3600 gold an hour: a gold a second.
 			Wait(6);
@@ -203,7 +203,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J8_ABoostTakesItsGemsAndDoublesProductionWhileItLasts()
+		public void ABoostTakesItsGemsAndDoublesProductionWhileItLasts()
 		{
 			// The starting level-4 mana well makes 4 mana a second and boosts for 12 gems.
 			Tap(24, 18);

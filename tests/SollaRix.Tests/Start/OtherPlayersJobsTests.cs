@@ -167,7 +167,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J13_AFindsBRaidsAndCompletesBothRatingsMoveAndALootIsBLoss()
+		public void AFindsBRaidsAndCompletesBothRatingsMoveAndALootIsBLoss()
 		{
 			ARaidsB();
 			// Two lookups of 50 gold; one star on a player of the same rating: RatingMath with the design's factors.
@@ -185,7 +185,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J20_J15_J14_BSeesTheRaidInTheInboxWatchesItAndTakesRevenge()
+		public void BSeesTheRaidInTheInboxWatchesItAndTakesRevenge()
 		{
 			ARaidsB();
 			Leave();
@@ -242,7 +242,7 @@ namespace SollaRix.Tests.Start
 		/// and the under-attack panels hidden.
 		/// </summary>
 		[Fact]
-		public void J30_BLoggingInDuringARaidWaitsItOutAndReachesTheCity()
+		public void BLoggingInDuringARaidWaitsItOutAndReachesTheCity()
 		{
 			AStartsARaidOnB();
 			Assert.True(RunUntil(() => Count("player 2 raid 2001 on 1 started") == 1, 30), server.Output);
@@ -263,7 +263,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J18_J17_TheLeaderboardListsBothByRatingAndAVisitShowsTheOtherCity()
+		public void TheLeaderboardListsBothByRatingAndAVisitShowsTheOtherCity()
 		{
 			ARaidsB();
 			// J18: the castle screen's leaderboard button opens the top players' tab, which loads the top.

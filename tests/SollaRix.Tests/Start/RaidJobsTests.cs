@@ -99,7 +99,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J16_ATestRunOfTheOwnCityRunsAlongTheRoadsAndEndsOnTheResultPanel()
+		public void ATestRunOfTheOwnCityRunsAlongTheRoadsAndEndsOnTheResultPanel()
 		{
 			LogInWithAChampion();
 			Click("PlayPlayerMapButton");
@@ -137,7 +137,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J11_APveMapLoadedByNameIsRaidedItsLootReachesTheStoragesItsStarsAreKeptAndTheNextMapIsOffered()
+		public void APveMapLoadedByNameIsRaidedItsLootReachesTheStoragesItsStarsAreKeptAndTheNextMapIsOffered()
 		{
 			RaidTheFirstPveMap();
 			Assert.True(RunUntil(() => GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy, 10));
@@ -168,7 +168,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J11_ARaidEndedByItsButtonWithinTheSecondAfterItsThirdStarIsPaidAndReportedOnce()
+		public void ARaidEndedByItsButtonWithinTheSecondAfterItsThirdStarIsPaidAndReportedOnce()
 		{
 			LogInWithAChampion();
 			Click("OpenBattleMapController");
@@ -187,7 +187,7 @@ namespace SollaRix.Tests.Start
 		}
 
 		[Fact]
-		public void J12_ATrapOnTheRoadHurtsTheChampionAndALootedTownHallAddsLootAndStars()
+		public void ATrapOnTheRoadHurtsTheChampionAndALootedTownHallAddsLootAndStars()
 		{
 			List<string> seen = RaidTheFirstPveMap();
 			// The hidden spikes at 10,5 (reached from 10,4) take their 40 of the runner's 100; the town hall's door at
