@@ -216,16 +216,15 @@ namespace SollaRix.Client.UIScreens.Raid
 			}
 			Items[0].SetToggleEnabled(true);
 			selected = Items[0];
-			int num = TavernsManager.Instance.GetPreparedCharactersCollection().Count;
+			int count = TavernsManager.Instance.GetPreparedCharactersCollection().Count;
 			for (int i = 0; i < Items.Length; i++)
 			{
-				Items[i].gameObject.SetActive(i < num);
+				Items[i].gameObject.SetActive(i < count);
 				// Init is called for hidden buttons too, so each one has a state before any event
 				// can reach it.
 				Items[i].Init();
 			}
 			RaidChampionsCollection champions = RaidController.Instance.Champions;
-			int count = num;
 			// Assumes Items has at least as many elements as prepared characters; a larger count
 			// would index past the array.
 			for (int j = 0; j < count; j++)
