@@ -97,14 +97,14 @@ namespace SollaRix.Client.Character.Effects
                     throw new Exception("BurningEffectSettings: Cant find geometry object in character prefab");
                 }
                 Material[] sharedMaterials = gameObject.GetComponent<Renderer>().sharedMaterials;
-                int num = sharedMaterials.Length;
+                int materialCount = sharedMaterials.Length;
                 // Appends the effect material as one extra slot so it renders as an additional
                 // pass over the existing materials.
-                Material[] array = new Material[num + 1];
+                Material[] extendedMaterials = new Material[materialCount + 1];
                 Renderer component = gameObject.GetComponent<Renderer>();
-                component.sharedMaterials.CopyTo(array, 0);
-                array[num] = _effectMaterial;
-                component.sharedMaterials = array;
+                component.sharedMaterials.CopyTo(extendedMaterials, 0);
+                extendedMaterials[materialCount] = _effectMaterial;
+                component.sharedMaterials = extendedMaterials;
                 // Starting at zero keeps the layer invisible until Enable fades it in.
                 _intencityID = Shader.PropertyToID("_Intensities");
                 _effectMaterial.SetVector(_intencityID, Vector4.zero);

@@ -100,12 +100,12 @@ namespace SollaRix.Client.Character.Effects
                     throw new Exception("BurningEffectSettings: Cant find geometry object in character prefab");
                 }
                 Material[] sharedMaterials = gameObject.GetComponent<Renderer>().sharedMaterials;
-                int num = sharedMaterials.Length;
-                Material[] array = new Material[num + 1];
+                int materialCount = sharedMaterials.Length;
+                Material[] extendedMaterials = new Material[materialCount + 1];
                 Renderer component = gameObject.GetComponent<Renderer>();
-                component.sharedMaterials.CopyTo(array, 0);
-                array[num] = _effectMaterial;
-                component.sharedMaterials = array;
+                component.sharedMaterials.CopyTo(extendedMaterials, 0);
+                extendedMaterials[materialCount] = _effectMaterial;
+                component.sharedMaterials = extendedMaterials;
                 _state = State.Diasbled;
                 // Only the w component is animated. The xyz components keep the material's
                 // authored values.
