@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 
 /// <summary>
 /// Write and Read for the reference, sequence, shield and startup containers (keys 107 to 125), in the layout described in
-/// NetworkContainersSerializer.15.cs.
+/// NetworkContainersSerializer.ChatAndAchievements.cs.
 /// </summary>
 public sealed partial class NetworkContainersSerializer : TypeModel
 {

@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 
 /// <summary>
 /// Write and Read for the map formats, their structs and the enums (keys 164 to 178), in the layout described in
-/// NetworkContainersSerializer.15.cs.
+/// NetworkContainersSerializer.ChatAndAchievements.cs.
 /// </summary>
 public sealed partial class NetworkContainersSerializer : TypeModel
 {

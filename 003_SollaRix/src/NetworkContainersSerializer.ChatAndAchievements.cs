@@ -4,7 +4,9 @@ using ProtoBuf.Meta;
 
 /// <summary>
 /// Write and Read for the knownTypes entries that had none; this piece holds the replay commands,
-/// chat and achievement containers, and pieces .16 to .22 the rest. They follow the layout
+/// chat and achievement containers, and the pieces CredentialsAndDebug, RaidReplay,
+/// ReferencesAndStartup, TowerBuildings, Traps, Ultimates and MapFormatsAndEnums the rest.
+/// They follow the layout
 /// protobuf-net gives the 002 contracts: ImplicitFields.AllPublic numbers the public members in
 /// ordinal order from 1, AllFields numbers the auto-property fields the same way, ProtoMember keeps
 /// its tag, and a ProtoInclude marker comes before the base's own fields. As in the other pieces,

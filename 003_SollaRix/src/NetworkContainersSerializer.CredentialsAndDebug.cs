@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 
 /// <summary>
 /// Write and Read for the credentials, debug and empty containers (keys 43 to 63), in the layout described in
-/// NetworkContainersSerializer.15.cs.
+/// NetworkContainersSerializer.ChatAndAchievements.cs.
 /// </summary>
 public sealed partial class NetworkContainersSerializer : TypeModel
 {
