@@ -10,126 +10,126 @@ using SollaRix.Services.Enums.TowerBuildings;
 public sealed partial class NetworkContainersSerializer : TypeModel
 {
     // Static Methods
-    private static void Write(OperationTypes a, ProtoWriter b)
+    private static void Write(OperationTypes value, ProtoWriter writer)
     {
         // Every value goes out as field 1 with varint wire type, so the header byte is (1 << 3) |
         // 0 = 0x08. The numbers written below are the wire contract shared with the matching Read.
         // Renumbering or reusing one changes what the other side decodes.
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        if (a == OperationTypes.Ping)
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        if (value == OperationTypes.Ping)
         {
-            ProtoWriter.WriteInt32(0, b);
+            ProtoWriter.WriteInt32(0, writer);
             return;
         }
-        if (a == OperationTypes.Identity)
+        if (value == OperationTypes.Identity)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == OperationTypes.Map)
+        if (value == OperationTypes.Map)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == OperationTypes.OpponentElection)
+        if (value == OperationTypes.OpponentElection)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        if (a == OperationTypes.Chat)
+        if (value == OperationTypes.Chat)
         {
-            ProtoWriter.WriteInt32(4, b);
+            ProtoWriter.WriteInt32(4, writer);
             return;
         }
-        if (a == OperationTypes.Environment)
+        if (value == OperationTypes.Environment)
         {
-            ProtoWriter.WriteInt32(5, b);
+            ProtoWriter.WriteInt32(5, writer);
             return;
         }
-        if (a == OperationTypes.GetMinesTable)
+        if (value == OperationTypes.GetMinesTable)
         {
-            ProtoWriter.WriteInt32(6, b);
+            ProtoWriter.WriteInt32(6, writer);
             return;
         }
-        if (a == OperationTypes.BuildProcess)
+        if (value == OperationTypes.BuildProcess)
         {
-            ProtoWriter.WriteInt32(7, b);
+            ProtoWriter.WriteInt32(7, writer);
             return;
         }
-        if (a == OperationTypes.Sequences)
+        if (value == OperationTypes.Sequences)
         {
-            ProtoWriter.WriteInt32(8, b);
+            ProtoWriter.WriteInt32(8, writer);
             return;
         }
-        if (a == OperationTypes.Champions)
+        if (value == OperationTypes.Champions)
         {
-            ProtoWriter.WriteInt32(9, b);
+            ProtoWriter.WriteInt32(9, writer);
             return;
         }
-        if (a == OperationTypes.Raid)
+        if (value == OperationTypes.Raid)
         {
-            ProtoWriter.WriteInt32(10, b);
+            ProtoWriter.WriteInt32(10, writer);
             return;
         }
-        if (a == OperationTypes.BoostProcess)
+        if (value == OperationTypes.BoostProcess)
         {
-            ProtoWriter.WriteInt32(11, b);
+            ProtoWriter.WriteInt32(11, writer);
             return;
         }
-        if (a == OperationTypes.References)
+        if (value == OperationTypes.References)
         {
-            ProtoWriter.WriteInt32(12, b);
+            ProtoWriter.WriteInt32(12, writer);
             return;
         }
-        if (a == OperationTypes.Gems)
+        if (value == OperationTypes.Gems)
         {
-            ProtoWriter.WriteInt32(13, b);
+            ProtoWriter.WriteInt32(13, writer);
             return;
         }
-        if (a == OperationTypes.Shield)
+        if (value == OperationTypes.Shield)
         {
-            ProtoWriter.WriteInt32(14, b);
+            ProtoWriter.WriteInt32(14, writer);
             return;
         }
-        if (a == OperationTypes.LeaderBoards)
+        if (value == OperationTypes.LeaderBoards)
         {
-            ProtoWriter.WriteInt32(15, b);
+            ProtoWriter.WriteInt32(15, writer);
             return;
         }
-        if (a == OperationTypes.Events)
+        if (value == OperationTypes.Events)
         {
-            ProtoWriter.WriteInt32(16, b);
+            ProtoWriter.WriteInt32(16, writer);
             return;
         }
-        if (a == OperationTypes.Inapp)
+        if (value == OperationTypes.Inapp)
         {
-            ProtoWriter.WriteInt32(17, b);
+            ProtoWriter.WriteInt32(17, writer);
             return;
         }
-        if (a == OperationTypes.GetEncryptionConfig)
+        if (value == OperationTypes.GetEncryptionConfig)
         {
-            ProtoWriter.WriteInt32(18, b);
+            ProtoWriter.WriteInt32(18, writer);
             return;
         }
-        if (a == OperationTypes.GetRepository)
+        if (value == OperationTypes.GetRepository)
         {
-            ProtoWriter.WriteInt32(19, b);
+            ProtoWriter.WriteInt32(19, writer);
             return;
         }
-        if (a == OperationTypes.Debug)
+        if (value == OperationTypes.Debug)
         {
             // Debug sits apart at 255, leaving 20 to 254 unassigned. As a varint, 255
             // needs two bytes (0xFF 0x01), so this message is 0x08 0xFF 0x01. Codes 0 to 19 take
             // two bytes in total.
-            ProtoWriter.WriteInt32(255, b);
+            ProtoWriter.WriteInt32(255, writer);
             return;
         }
         // This is reached for any enum value without a mapping; the field header has already been
         // written when this throws.
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, value);
     }
 
-    private static OperationTypes Read(OperationTypes a, ProtoReader b)
+    private static OperationTypes Read(OperationTypes value, ProtoReader reader)
     {
         // The default value only satisfies definite assignment; the unknown-number branch throws
         // rather than returning it.
@@ -137,7 +137,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         // Only the exact numbers mapped below are accepted. Anything else ends in
         // ThrowEnumException, including a negative value or a number in the gap between 19 and
         // 255.
-        int num = b.ReadInt32();
+        int num = reader.ReadInt32();
         if (num == 0)
         {
             operationTypes = OperationTypes.Ping;
@@ -224,48 +224,48 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         else
         {
-            b.ThrowEnumException(typeof(OperationTypes), num);
+            reader.ThrowEnumException(typeof(OperationTypes), num);
         }
         return operationTypes;
     }
 
-    private static void Write(RaidClass a, ProtoWriter b)
+    private static void Write(RaidClass value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // The header is written even for Tutorial, so the zero value still costs two bytes (0x08 0x00)
         // rather than being omitted.
-        if (a == RaidClass.Tutorial)
+        if (value == RaidClass.Tutorial)
         {
-            ProtoWriter.WriteInt32(0, b);
+            ProtoWriter.WriteInt32(0, writer);
             return;
         }
-        if (a == RaidClass.Pvp)
+        if (value == RaidClass.Pvp)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == RaidClass.Pve)
+        if (value == RaidClass.Pve)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == RaidClass.Own)
+        if (value == RaidClass.Own)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        if (a == RaidClass.Replay)
+        if (value == RaidClass.Replay)
         {
-            ProtoWriter.WriteInt32(4, b);
+            ProtoWriter.WriteInt32(4, writer);
             return;
         }
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, value);
     }
 
-    private static RaidClass Read(RaidClass a, ProtoReader b)
+    private static RaidClass Read(RaidClass value, ProtoReader reader)
     {
         RaidClass raidClass = default;
-        int num = b.ReadInt32();
+        int num = reader.ReadInt32();
         if (num == 0)
         {
             raidClass = RaidClass.Tutorial;
@@ -288,92 +288,92 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         else
         {
-            b.ThrowEnumException(typeof(RaidClass), num);
+            reader.ThrowEnumException(typeof(RaidClass), num);
         }
         return raidClass;
     }
 
-    private static void Write(TbTypes a, ProtoWriter b)
+    private static void Write(TbTypes value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Tower building codes start at 1; no member is written as 0.
-        if (a == TbTypes.GoldMine)
+        if (value == TbTypes.GoldMine)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == TbTypes.ManaMine)
+        if (value == TbTypes.ManaMine)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == TbTypes.StraightTile)
+        if (value == TbTypes.StraightTile)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        if (a == TbTypes.GoldStorage)
+        if (value == TbTypes.GoldStorage)
         {
-            ProtoWriter.WriteInt32(4, b);
+            ProtoWriter.WriteInt32(4, writer);
             return;
         }
-        if (a == TbTypes.ManaStorage)
+        if (value == TbTypes.ManaStorage)
         {
-            ProtoWriter.WriteInt32(5, b);
+            ProtoWriter.WriteInt32(5, writer);
             return;
         }
-        if (a == TbTypes.Trap)
+        if (value == TbTypes.Trap)
         {
-            ProtoWriter.WriteInt32(6, b);
+            ProtoWriter.WriteInt32(6, writer);
             return;
         }
-        if (a == TbTypes.Building)
+        if (value == TbTypes.Building)
         {
-            ProtoWriter.WriteInt32(7, b);
+            ProtoWriter.WriteInt32(7, writer);
             return;
         }
-        if (a == TbTypes.TownHall)
+        if (value == TbTypes.TownHall)
         {
-            ProtoWriter.WriteInt32(8, b);
+            ProtoWriter.WriteInt32(8, writer);
             return;
         }
-        if (a == TbTypes.Forge)
+        if (value == TbTypes.Forge)
         {
-            ProtoWriter.WriteInt32(9, b);
+            ProtoWriter.WriteInt32(9, writer);
             return;
         }
-        if (a == TbTypes.Tavern)
+        if (value == TbTypes.Tavern)
         {
-            ProtoWriter.WriteInt32(10, b);
+            ProtoWriter.WriteInt32(10, writer);
             return;
         }
-        if (a == TbTypes.HutBuilder)
+        if (value == TbTypes.HutBuilder)
         {
-            ProtoWriter.WriteInt32(11, b);
+            ProtoWriter.WriteInt32(11, writer);
             return;
         }
-        if (a == TbTypes.Portal)
+        if (value == TbTypes.Portal)
         {
-            ProtoWriter.WriteInt32(12, b);
+            ProtoWriter.WriteInt32(12, writer);
             return;
         }
-        if (a == TbTypes.LTurnTile)
+        if (value == TbTypes.LTurnTile)
         {
-            ProtoWriter.WriteInt32(13, b);
+            ProtoWriter.WriteInt32(13, writer);
             return;
         }
-        if (a == TbTypes.TTurnTile)
+        if (value == TbTypes.TTurnTile)
         {
-            ProtoWriter.WriteInt32(14, b);
+            ProtoWriter.WriteInt32(14, writer);
             return;
         }
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, value);
     }
 
-    private static TbTypes Read(TbTypes a, ProtoReader b)
+    private static TbTypes Read(TbTypes value, ProtoReader reader)
     {
         TbTypes tbTypes = default;
-        int num = b.ReadInt32();
+        int num = reader.ReadInt32();
         // A 0 on the wire is rejected here, just like any number above 14.
         if (num == 1)
         {
@@ -433,37 +433,37 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         else
         {
-            b.ThrowEnumException(typeof(TbTypes), num);
+            reader.ThrowEnumException(typeof(TbTypes), num);
         }
         return tbTypes;
     }
 
-    private static void Write(TbOperations a, ProtoWriter b)
+    private static void Write(TbOperations value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Codes run 1 to 3, with 0 unmapped in both directions.
-        if (a == TbOperations.Construction)
+        if (value == TbOperations.Construction)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == TbOperations.Upgrade)
+        if (value == TbOperations.Upgrade)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == TbOperations.Nop)
+        if (value == TbOperations.Nop)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, value);
     }
 
-    private static TbOperations Read(TbOperations a, ProtoReader b)
+    private static TbOperations Read(TbOperations value, ProtoReader reader)
     {
         TbOperations tbOperations = default;
-        int num = b.ReadInt32();
+        int num = reader.ReadInt32();
         if (num == 1)
         {
             tbOperations = TbOperations.Construction;
@@ -478,52 +478,52 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         else
         {
-            b.ThrowEnumException(typeof(TbOperations), num);
+            reader.ThrowEnumException(typeof(TbOperations), num);
         }
         return tbOperations;
     }
 
-    private static void Write(TbDevelopResultTypes a, ProtoWriter b)
+    private static void Write(TbDevelopResultTypes value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Result codes run 1 to 6; 0 is not a valid result on the wire.
-        if (a == TbDevelopResultTypes.Success)
+        if (value == TbDevelopResultTypes.Success)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == TbDevelopResultTypes.NotEnoughResources)
+        if (value == TbDevelopResultTypes.NotEnoughResources)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == TbDevelopResultTypes.IdError)
+        if (value == TbDevelopResultTypes.IdError)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        if (a == TbDevelopResultTypes.NotEnoughHatBuilder)
+        if (value == TbDevelopResultTypes.NotEnoughHatBuilder)
         {
-            ProtoWriter.WriteInt32(4, b);
+            ProtoWriter.WriteInt32(4, writer);
             return;
         }
-        if (a == TbDevelopResultTypes.ThereAreNoAvailableStructuresInSequences)
+        if (value == TbDevelopResultTypes.ThereAreNoAvailableStructuresInSequences)
         {
-            ProtoWriter.WriteInt32(5, b);
+            ProtoWriter.WriteInt32(5, writer);
             return;
         }
-        if (a == TbDevelopResultTypes.Canceled)
+        if (value == TbDevelopResultTypes.Canceled)
         {
-            ProtoWriter.WriteInt32(6, b);
+            ProtoWriter.WriteInt32(6, writer);
             return;
         }
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, value);
     }
 
-    private static TbDevelopResultTypes Read(TbDevelopResultTypes a, ProtoReader b)
+    private static TbDevelopResultTypes Read(TbDevelopResultTypes value, ProtoReader reader)
     {
         TbDevelopResultTypes tbDevelopResultTypes = default;
-        int num = b.ReadInt32();
+        int num = reader.ReadInt32();
         if (num == 1)
         {
             tbDevelopResultTypes = TbDevelopResultTypes.Success;
@@ -550,84 +550,84 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         else
         {
-            b.ThrowEnumException(typeof(TbDevelopResultTypes), num);
+            reader.ThrowEnumException(typeof(TbDevelopResultTypes), num);
         }
         return tbDevelopResultTypes;
     }
 
-    private static void Write(ITrapDataContainer a, ProtoWriter b)
+    private static void Write(ITrapDataContainer obj, ProtoWriter writer)
     {
         // Nothing is written for this container. Only an instance whose runtime type is exactly
         // the declared interface passes; every other runtime type raises an unexpected-subtype
         // error. A null argument fails at GetType.
-        if (a.GetType() != typeof(ITrapDataContainer))
+        if (obj.GetType() != typeof(ITrapDataContainer))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(ITrapDataContainer), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(ITrapDataContainer), obj.GetType());
         }
     }
 
-    private static ITrapDataContainer Read(ITrapDataContainer a, ProtoReader b)
+    private static ITrapDataContainer Read(ITrapDataContainer obj, ProtoReader reader)
     {
         int num;
         // Every incoming field is skipped, so an existing instance comes back unchanged and the
         // field content is discarded.
-        while ((num = b.ReadFieldHeader()) > 0)
+        while ((num = reader.ReadFieldHeader()) > 0)
         {
             // With no instance supplied, none can be created for the interface type, so the first
             // field raises an error.
-            if (a == null)
+            if (obj == null)
             {
                 TypeModel.ThrowCannotCreateInstance(typeof(ITrapDataContainer));
-                a = null;
+                obj = null;
             }
-            b.SkipField();
+            reader.SkipField();
         }
         // This also covers an empty message, where the loop never runs: a null instance still
         // raises an error.
-        if (a == null)
+        if (obj == null)
         {
             TypeModel.ThrowCannotCreateInstance(typeof(ITrapDataContainer));
-            a = null;
+            obj = null;
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(IUltimateDataContainer a, ProtoWriter b)
+    private static void Write(IUltimateDataContainer obj, ProtoWriter writer)
     {
         // The same rule as the trap container applies: no fields are written, and the runtime type
         // must match the declared interface exactly.
-        if (a.GetType() != typeof(IUltimateDataContainer))
+        if (obj.GetType() != typeof(IUltimateDataContainer))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(IUltimateDataContainer), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(IUltimateDataContainer), obj.GetType());
         }
     }
 
-    private static IUltimateDataContainer Read(IUltimateDataContainer a, ProtoReader b)
+    private static IUltimateDataContainer Read(IUltimateDataContainer obj, ProtoReader reader)
     {
         int num;
         // As with the trap container read, fields are skipped and a null instance cannot be
         // created.
-        while ((num = b.ReadFieldHeader()) > 0)
+        while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (a == null)
+            if (obj == null)
             {
                 TypeModel.ThrowCannotCreateInstance(typeof(IUltimateDataContainer));
-                a = null;
+                obj = null;
             }
-            b.SkipField();
+            reader.SkipField();
         }
-        if (a == null)
+        if (obj == null)
         {
             TypeModel.ThrowCannotCreateInstance(typeof(IUltimateDataContainer));
-            a = null;
+            obj = null;
         }
-        return a;
+        return obj;
     }
 
-    protected override int GetKeyImpl(Type a)
+    protected override int GetKeyImpl(Type type)
     {
         int value;
-        if (knownTypes.TryGetValue(a, out value))
+        if (knownTypes.TryGetValue(type, out value))
         {
             return value;
         }

@@ -15,52 +15,52 @@ using SollaRix.Services.Containers.Raid.Revenge;
         /// Reads a replay player profile. Field numbers are 1 clan id, 2 debug message, 3 id, 4
         /// level, 5 login, 6 result and 7 rating.
         /// </summary>
-        private static ReplayPlayerInfoContainer Read(ReplayPlayerInfoContainer a, ProtoReader b)
+        private static ReplayPlayerInfoContainer Read(ReplayPlayerInfoContainer obj, ProtoReader reader)
         {
             OperationResult opResult = default(OperationResult);
             int fieldNumber;
             // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item,
             // which ends the loop.
-            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
                 switch (fieldNumber)
                 {
                     case 1:
                         // The object is created on the first field and registered with NoteObject
                         // so the reader can track the instance. The same guard repeats in every
                         // case because any field may arrive first.
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int clanId = b.ReadInt32();
-                        a.ClanId = clanId;
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int clanId = reader.ReadInt32();
+                        obj.ClanId = clanId;
                         break;
                     case 2:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string debugMessage = b.ReadString();
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string debugMessage = reader.ReadString();
                         if (debugMessage != null)
                         {
-                            a.DebugMessage = debugMessage;
+                            obj.DebugMessage = debugMessage;
                         }
                         break;
                     case 3:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int id = b.ReadInt32();
-                        a.Id = id;
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int id = reader.ReadInt32();
+                        obj.Id = id;
                         break;
                     case 4:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int level = b.ReadInt32();
-                        a.Level = level;
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int level = reader.ReadInt32();
+                        obj.Level = level;
                         break;
                     case 5:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string login = b.ReadString();
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string login = reader.ReadString();
                         if (login != null)
                         {
-                            a.Login = login;
+                            obj.Login = login;
                         }
                         break;
                     case 6:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int value = b.ReadInt32();
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int value = reader.ReadInt32();
                         // Wire values 0–3 map to OperationResult, and any other value throws
                         // instead of producing an undefined enum value. These numbers must match
                         // the ones the Write methods emit.
@@ -79,37 +79,37 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 opResult = OperationResult.Warning;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(OperationResult), value);
+                                reader.ThrowEnumException(typeof(OperationResult), value);
                                 break;
                         }
-                        a.OpResult = opResult;
+                        obj.OpResult = opResult;
                         break;
                     case 7:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int rating = b.ReadInt32();
-                        a.Rating = rating;
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int rating = reader.ReadInt32();
+                        obj.Rating = rating;
                         break;
                     // Unknown field numbers are skipped, so a message carrying fields this side
                     // does not know still decodes.
                     default:
-                        if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        b.SkipField();
+                        if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        reader.SkipField();
                         break;
                 }
             // An empty message still yields a new object, so Read never returns null. When a
             // non-null target is passed in, fields missing from the stream keep their current
             // values.
-            if (a == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, b); a = created; }
-            return a;
+            if (obj == null) { ReplayPlayerInfoContainer created = new ReplayPlayerInfoContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+            return obj;
         }
         /// <summary>
         /// Layout of a placed resource: 1 debug message, 2 layout type, 3 result, 4 owner catalog
         /// id, 5 owner client id, 6 position, 7 amount, 8 resource type, 9 rotation. Read must use
         /// the same numbers and wire types.
         /// </summary>
-        private static void Write(ReplayResourcesItemContainer a, ProtoWriter b)
+        private static void Write(ReplayResourcesItemContainer obj, ProtoWriter writer)
         {
-            string debugMessage = a.DebugMessage;
+            string debugMessage = obj.DebugMessage;
             // A null debug message is left out entirely, and the reader then keeps the existing
             // value.
             if (debugMessage == null)
@@ -119,158 +119,158 @@ using SollaRix.Services.Containers.Raid.Revenge;
             {
                 // The tag byte is (1 << 3) | 2 = 10. It is followed by the string's byte length
                 // and its UTF-8 bytes.
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(debugMessage, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(debugMessage, writer);
             }
-            string layoutType = a.LayoutType;
+            string layoutType = obj.LayoutType;
             if (layoutType == null)
             {
             }
             else
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(layoutType, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(layoutType, writer);
             }
-            OperationResult opResult = a.OpResult;
+            OperationResult opResult = obj.OpResult;
             // Nop is not written. A reader that sees no field 3 keeps its default for a new object,
             // or the previous value when merging into an existing one.
             if (opResult != OperationResult.Nop)
             {
                 // The tag for field 3 as a varint is (3 << 3) | 0 = 24, one byte.
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 switch (opResult)
                 {
                     case OperationResult.Nop:
-                        ProtoWriter.WriteInt32(0, b);
+                        ProtoWriter.WriteInt32(0, writer);
                         break;
                     case OperationResult.Ok:
-                        ProtoWriter.WriteInt32(1, b);
+                        ProtoWriter.WriteInt32(1, writer);
                         break;
                     case OperationResult.Error:
-                        ProtoWriter.WriteInt32(2, b);
+                        ProtoWriter.WriteInt32(2, writer);
                         break;
                     case OperationResult.Warning:
-                        ProtoWriter.WriteInt32(3, b);
+                        ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
                         // Values outside the four known results throw, so no undefined number
                         // reaches the wire.
-                        ProtoWriter.ThrowEnumException(b, opResult);
+                        ProtoWriter.ThrowEnumException(writer, opResult);
                         break;
                 }
             }
             else
             {
             }
-            int ownerCatalogId = a.OwnerCatalogId;
+            int ownerCatalogId = obj.OwnerCatalogId;
             // Zero is left out, and the reader then keeps the property as it was. A sent 0 and a
             // missing value therefore decode the same.
             if (ownerCatalogId != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 // WriteInt32 writes a plain varint: 300 takes 2 bytes, but any negative value
                 // takes 10.
-                ProtoWriter.WriteInt32(ownerCatalogId, b);
+                ProtoWriter.WriteInt32(ownerCatalogId, writer);
             }
             else
             {
             }
-            int ownerClientId = a.OwnerClientId;
+            int ownerClientId = obj.OwnerClientId;
             if (ownerClientId != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-                ProtoWriter.WriteInt32(ownerClientId, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(ownerClientId, writer);
             }
             else
             {
             }
             // Position is always written as a length-prefixed sub-message under field 6, even when
             // it holds its default.
-            IntVector2 position = a.Position;
-            ProtoWriter.WriteFieldHeader(6, WireType.String, b);
+            IntVector2 position = obj.Position;
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
             // No instance is passed, so the writer does no recursion check on this sub-item.
-            SubItemToken token = ProtoWriter.StartSubItem(null, b);
-            Write(position, b);
+            SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+            Write(position, writer);
             // Each StartSubItem must be closed by its matching EndSubItem before the next field is
             // written. This completes the length-prefixed sub-message.
-            ProtoWriter.EndSubItem(token, b);
-            int resourceAmount = a.ResourceAmount;
+            ProtoWriter.EndSubItem(token, writer);
+            int resourceAmount = obj.ResourceAmount;
             if (resourceAmount != 0)
             {
-                ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-                ProtoWriter.WriteInt32(resourceAmount, b);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(resourceAmount, writer);
             }
             else
             {
             }
-            ResourceTypes resourceType = a.ResourceType;
+            ResourceTypes resourceType = obj.ResourceType;
             // Zero, which names no member, is expressed by leaving field 8 out. The wire values
             // 1–4 below must match the reader.
             if (resourceType != default(ResourceTypes))
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
                 switch (resourceType)
                 {
                     case ResourceTypes.Gold:
-                        ProtoWriter.WriteInt32(1, b);
+                        ProtoWriter.WriteInt32(1, writer);
                         break;
                     case ResourceTypes.Mana:
-                        ProtoWriter.WriteInt32(2, b);
+                        ProtoWriter.WriteInt32(2, writer);
                         break;
                     case ResourceTypes.Gems:
-                        ProtoWriter.WriteInt32(3, b);
+                        ProtoWriter.WriteInt32(3, writer);
                         break;
                     case ResourceTypes.Unknown:
-                        ProtoWriter.WriteInt32(4, b);
+                        ProtoWriter.WriteInt32(4, writer);
                         break;
                     default:
-                        ProtoWriter.ThrowEnumException(b, resourceType);
+                        ProtoWriter.ThrowEnumException(writer, resourceType);
                         break;
                 }
             }
             else
             {
             }
-            byte rotation = a.Rotation;
+            byte rotation = obj.Rotation;
             // Rotation goes out as a varint of the byte value. A value of 0 is left out and reads
             // back unchanged.
             if (rotation != 0)
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
-                ProtoWriter.WriteByte(rotation, b);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+                ProtoWriter.WriteByte(rotation, writer);
             }
             else
             {
             }
         }
 
-        private static  ReplayResourcesItemContainer Read(ReplayResourcesItemContainer a, ProtoReader b)
+        private static  ReplayResourcesItemContainer Read(ReplayResourcesItemContainer obj, ProtoReader reader)
         {
             int fieldNumber;
             OperationResult opResult = default(OperationResult);
             ResourceTypes resourceType = default(ResourceTypes);
-            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
                 switch (fieldNumber)
                 {
                     case 1:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string debugMessage = b.ReadString();
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string debugMessage = reader.ReadString();
                         if (debugMessage != null)
                         {
-                            a.DebugMessage = debugMessage;
+                            obj.DebugMessage = debugMessage;
                         }
                         break;
                     case 2:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string layoutType = b.ReadString();
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string layoutType = reader.ReadString();
                         if (layoutType != null)
                         {
-                            a.LayoutType = layoutType;
+                            obj.LayoutType = layoutType;
                         }
                         break;
                     case 3:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int opValue = b.ReadInt32();
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int opValue = reader.ReadInt32();
                         switch (opValue)
                         {
                             case 0:
@@ -286,42 +286,42 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 opResult = OperationResult.Warning;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(OperationResult), opValue);
+                                reader.ThrowEnumException(typeof(OperationResult), opValue);
                                 break;
                         }
-                        a.OpResult = opResult;
+                        obj.OpResult = opResult;
                         break;
                     case 4:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int ownerCatalogId = b.ReadInt32();
-                        a.OwnerCatalogId = ownerCatalogId;
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int ownerCatalogId = reader.ReadInt32();
+                        obj.OwnerCatalogId = ownerCatalogId;
                         break;
                     case 5:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int ownerClientId = b.ReadInt32();
-                        a.OwnerClientId = ownerClientId;
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int ownerClientId = reader.ReadInt32();
+                        obj.OwnerClientId = ownerClientId;
                         break;
                     case 6:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
                         // The current position is passed in so the sub-message merges onto it. The
                         // returned value is then assigned back to the property.
-                        IntVector2 position = a.Position;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        IntVector2 readPosition = Read(position, b);
+                        IntVector2 position = obj.Position;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        IntVector2 readPosition = Read(position, reader);
                         // This returns the reader to the enclosing message's bounds, so the loop
                         // continues after the position.
-                        ProtoReader.EndSubItem(token, b);
+                        ProtoReader.EndSubItem(token, reader);
                         IntVector2 newPosition = readPosition;
-                        a.Position = newPosition;
+                        obj.Position = newPosition;
                         break;
                     case 7:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int resourceAmount = b.ReadInt32();
-                        a.ResourceAmount = resourceAmount;
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int resourceAmount = reader.ReadInt32();
+                        obj.ResourceAmount = resourceAmount;
                         break;
                     case 8:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int resourceValue = b.ReadInt32();
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int resourceValue = reader.ReadInt32();
                         // Only 1–4 are accepted. Zero is never written, so an explicit 0 here
                         // throws.
                         switch (resourceValue)
@@ -339,42 +339,42 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 resourceType = ResourceTypes.Unknown;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(ResourceTypes), resourceValue);
+                                reader.ThrowEnumException(typeof(ResourceTypes), resourceValue);
                                 break;
                         }
-                        a.ResourceType = resourceType;
+                        obj.ResourceType = resourceType;
                         break;
                     case 9:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
                         // ReadByte reads the varint that WriteByte produced, so both sides must
                         // keep the byte type for field 9.
-                        byte rotation = b.ReadByte();
-                        a.Rotation = rotation;
+                        byte rotation = reader.ReadByte();
+                        obj.Rotation = rotation;
                         break;
                     default:
-                        if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        b.SkipField();
+                        if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        reader.SkipField();
                         break;
                 }
-            if (a == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, b); a = created; }
-            return a;
+            if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+            return obj;
         }
         /// <summary>
         /// Items go out as repeated field 2 between the debug message and the result. The reader
         /// accepts them at any position and in several runs.
         /// </summary>
-        private static void Write(ReplayResourcesListContainer a, ProtoWriter b)
+        private static void Write(ReplayResourcesListContainer obj, ProtoWriter writer)
         {
-            string debugMessage = a.DebugMessage;
+            string debugMessage = obj.DebugMessage;
             if (debugMessage == null)
             {
             }
             else
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(debugMessage, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(debugMessage, writer);
             }
-            ReplayResourcesItemContainer[] items = a.Items;
+            ReplayResourcesItemContainer[] items = obj.Items;
             if (items == null)
             {
             }
@@ -389,34 +389,34 @@ using SollaRix.Services.Containers.Raid.Revenge;
                     // written. If the array is empty or all null, field 2 is absent and the reader
                     // leaves Items as it was.
                     if (item == null) continue;
-                    ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                     // The item is passed so the writer can detect an object that ends up
                     // containing itself.
-                    SubItemToken token = ProtoWriter.StartSubItem(item, b);
-                    Write(item, b);
-                    ProtoWriter.EndSubItem(token, b);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                    Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
-            OperationResult opResult = a.OpResult;
+            OperationResult opResult = obj.OpResult;
             if (opResult != OperationResult.Nop)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 switch (opResult)
                 {
                     case OperationResult.Nop:
-                        ProtoWriter.WriteInt32(0, b);
+                        ProtoWriter.WriteInt32(0, writer);
                         break;
                     case OperationResult.Ok:
-                        ProtoWriter.WriteInt32(1, b);
+                        ProtoWriter.WriteInt32(1, writer);
                         break;
                     case OperationResult.Error:
-                        ProtoWriter.WriteInt32(2, b);
+                        ProtoWriter.WriteInt32(2, writer);
                         break;
                     case OperationResult.Warning:
-                        ProtoWriter.WriteInt32(3, b);
+                        ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
-                        ProtoWriter.ThrowEnumException(b, opResult);
+                        ProtoWriter.ThrowEnumException(writer, opResult);
                         break;
                 }
             }
@@ -425,30 +425,30 @@ using SollaRix.Services.Containers.Raid.Revenge;
             }
         }
 
-        private static  ReplayResourcesListContainer Read(ReplayResourcesListContainer a, ProtoReader b)
+        private static  ReplayResourcesListContainer Read(ReplayResourcesListContainer obj, ProtoReader reader)
         {
             int fieldNumber;
             OperationResult opResult = default(OperationResult);
-            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
                 switch (fieldNumber)
                 {
                     case 1:
-                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string debugMessage = b.ReadString();
+                        if (obj == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string debugMessage = reader.ReadString();
                         if (debugMessage != null)
                         {
-                            a.DebugMessage = debugMessage;
+                            obj.DebugMessage = debugMessage;
                         }
                         break;
                     case 2:
-                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        ReplayResourcesItemContainer[] items = a.Items;
+                        if (obj == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        ReplayResourcesItemContainer[] items = obj.Items;
                         // Elements from this run of field 2 are first collected here, then added
                         // after whatever array the object already holds. A field 2 that shows up
                         // again later in the stream, or a target that already has items, therefore
                         // extends the items instead of replacing them.
                         List<ReplayResourcesItemContainer> oldItems = new List<ReplayResourcesItemContainer>();
-                        int givenFieldNumber = b.FieldNumber;
+                        int givenFieldNumber = reader.FieldNumber;
                         // Repeated field 2 is not packed, so each element is its own
                         // length-prefixed entry. TryReadFieldHeader consumes the next header only
                         // when it is field 2 again. The loop therefore reads one unbroken run and
@@ -456,13 +456,13 @@ using SollaRix.Services.Containers.Raid.Revenge;
                         do
                         {
                             List<ReplayResourcesItemContainer> list = oldItems;
-                            SubItemToken token = ProtoReader.StartSubItem(b);
+                            SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Null is passed so that every element is a new object instead of
                             // being merged into an existing one.
-                            ReplayResourcesItemContainer item = NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, b);
-                            ProtoReader.EndSubItem(token, b);
+                            ReplayResourcesItemContainer item = NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, reader);
+                            ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
-                        } while (b.TryReadFieldHeader(givenFieldNumber));
+                        } while (reader.TryReadFieldHeader(givenFieldNumber));
                         ReplayResourcesItemContainer[] old = items;
                         int oldLen = old == null ? 0 : old.Length;
                         // From here on this variable holds the old array length, not a field
@@ -479,12 +479,12 @@ using SollaRix.Services.Containers.Raid.Revenge;
                         items = oldArr;
                         if (items != null)
                         {
-                            a.Items = items;
+                            obj.Items = items;
                         }
                         break;
                     case 3:
-                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int  value = b.ReadInt32();
+                        if (obj == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int  value = reader.ReadInt32();
                         switch (value)
                         {
                             case 0:
@@ -500,54 +500,54 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 opResult = OperationResult.Warning;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(OperationResult), value);
+                                reader.ThrowEnumException(typeof(OperationResult), value);
                                 break;
                         }
-                        a.OpResult = opResult;
+                        obj.OpResult = opResult;
                         break;
                     default:
-                        if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        b.SkipField();
+                        if (obj == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        reader.SkipField();
                         break;
                 }
-            if (a == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, b); a = created; }
-            return a;
+            if (obj == null) { ReplayResourcesListContainer created = new ReplayResourcesListContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+            return obj;
         }
         /// <summary>
         /// Revenge request fields are 1 debug message, 2 result and 3 raid id. Read must use the
         /// same numbers.
         /// </summary>
-        private static void Write(CommitRevengeRequestContainer a, ProtoWriter b)
+        private static void Write(CommitRevengeRequestContainer obj, ProtoWriter writer)
         {
-            string debugMessage = a.DebugMessage;
+            string debugMessage = obj.DebugMessage;
             if (debugMessage == null)
             {
             }
             else
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(debugMessage, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(debugMessage, writer);
             }
-            OperationResult opResult = a.OpResult;
+            OperationResult opResult = obj.OpResult;
             if (opResult != OperationResult.Nop)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 switch (opResult)
                 {
                     case OperationResult.Nop:
-                        ProtoWriter.WriteInt32(0, b);
+                        ProtoWriter.WriteInt32(0, writer);
                         break;
                     case OperationResult.Ok:
-                        ProtoWriter.WriteInt32(1, b);
+                        ProtoWriter.WriteInt32(1, writer);
                         break;
                     case OperationResult.Error:
-                        ProtoWriter.WriteInt32(2, b);
+                        ProtoWriter.WriteInt32(2, writer);
                         break;
                     case OperationResult.Warning:
-                        ProtoWriter.WriteInt32(3, b);
+                        ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
-                        ProtoWriter.ThrowEnumException(b, opResult);
+                        ProtoWriter.ThrowEnumException(writer, opResult);
                         break;
                 }
             }
@@ -556,35 +556,35 @@ using SollaRix.Services.Containers.Raid.Revenge;
             }
             // A RaidId of 0 is not sent, so a request with no raid id and one with 0 decode the
             // same.
-            int raidId = a.RaidId;
+            int raidId = obj.RaidId;
             if (raidId != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-                ProtoWriter.WriteInt32(raidId, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(raidId, writer);
             }
             else
             {
             }
         }
 
-        private static  CommitRevengeRequestContainer Read(CommitRevengeRequestContainer a, ProtoReader b)
+        private static  CommitRevengeRequestContainer Read(CommitRevengeRequestContainer obj, ProtoReader reader)
         {
             int fieldNumber;
             OperationResult opResult = default(OperationResult);
-            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
                 switch (fieldNumber)
                 {
                     case 1:
-                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string debugMessage = b.ReadString();
+                        if (obj == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string debugMessage = reader.ReadString();
                         if (debugMessage != null)
                         {
-                            a.DebugMessage = debugMessage;
+                            obj.DebugMessage = debugMessage;
                         }
                         break;
                     case 2:
-                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int  value = b.ReadInt32();
+                        if (obj == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int  value = reader.ReadInt32();
                         switch (value)
                         {
                             case 0:
@@ -600,59 +600,59 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 opResult = OperationResult.Warning;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(OperationResult), value);
+                                reader.ThrowEnumException(typeof(OperationResult), value);
                                 break;
                         }
-                        a.OpResult = opResult;
+                        obj.OpResult = opResult;
                         break;
                     case 3:
-                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int raidId = b.ReadInt32();
-                        a.RaidId = raidId;
+                        if (obj == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int raidId = reader.ReadInt32();
+                        obj.RaidId = raidId;
                         break;
                     default:
-                        if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        b.SkipField();
+                        if (obj == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        reader.SkipField();
                         break;
                 }
-            if (a == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, b); a = created; }
-            return a;
+            if (obj == null) { CommitRevengeRequestContainer created = new CommitRevengeRequestContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+            return obj;
         }
         /// <summary>
         /// The response carries only a debug message and a result. A Nop response with no message
         /// is written as zero bytes.
         /// </summary>
-        private static void Write(CommitRevengeResponseContainer a, ProtoWriter b)
+        private static void Write(CommitRevengeResponseContainer obj, ProtoWriter writer)
         {
-            string debugMessage = a.DebugMessage;
+            string debugMessage = obj.DebugMessage;
             if (debugMessage == null)
             {
             }
             else
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(debugMessage, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(debugMessage, writer);
             }
-            OperationResult opResult = a.OpResult;
+            OperationResult opResult = obj.OpResult;
             if (opResult != OperationResult.Nop)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 switch (opResult)
                 {
                     case OperationResult.Nop:
-                        ProtoWriter.WriteInt32(0, b);
+                        ProtoWriter.WriteInt32(0, writer);
                         break;
                     case OperationResult.Ok:
-                        ProtoWriter.WriteInt32(1, b);
+                        ProtoWriter.WriteInt32(1, writer);
                         break;
                     case OperationResult.Error:
-                        ProtoWriter.WriteInt32(2, b);
+                        ProtoWriter.WriteInt32(2, writer);
                         break;
                     case OperationResult.Warning:
-                        ProtoWriter.WriteInt32(3, b);
+                        ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
-                        ProtoWriter.ThrowEnumException(b, opResult);
+                        ProtoWriter.ThrowEnumException(writer, opResult);
                         break;
                 }
             }
@@ -665,24 +665,24 @@ using SollaRix.Services.Containers.Raid.Revenge;
         /// An empty payload, which is what a Nop response with no message produces, still returns a
         /// new object with OpResult at its default.
         /// </summary>
-        private static  CommitRevengeResponseContainer Read(CommitRevengeResponseContainer a, ProtoReader b)
+        private static  CommitRevengeResponseContainer Read(CommitRevengeResponseContainer obj, ProtoReader reader)
         {
             int fieldNumber;
             OperationResult opResult = default(OperationResult);
-            while ((fieldNumber = b.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
                 switch (fieldNumber)
                 {
                     case 1:
-                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        string debugMessage = b.ReadString();
+                        if (obj == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        string debugMessage = reader.ReadString();
                         if (debugMessage != null)
                         {
-                            a.DebugMessage = debugMessage;
+                            obj.DebugMessage = debugMessage;
                         }
                         break;
                     case 2:
-                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        int  value = b.ReadInt32();
+                        if (obj == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        int  value = reader.ReadInt32();
                         switch (value)
                         {
                             case 0:
@@ -698,17 +698,17 @@ using SollaRix.Services.Containers.Raid.Revenge;
                                 opResult = OperationResult.Warning;
                                 break;
                             default:
-                                b.ThrowEnumException(typeof(OperationResult), value);
+                                reader.ThrowEnumException(typeof(OperationResult), value);
                                 break;
                         }
-                        a.OpResult = opResult;
+                        obj.OpResult = opResult;
                         break;
                     default:
-                        if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
-                        b.SkipField();
+                        if (obj == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+                        reader.SkipField();
                         break;
                 }
-            if (a == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, b); a = created; }
-            return a;
+            if (obj == null) { CommitRevengeResponseContainer created = new CommitRevengeResponseContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
+            return obj;
         }
     }
