@@ -20,20 +20,20 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			// Zero is never written, so the case for 0 in the switch below can never be reached
 			// from here; it only keeps the mapping complete. Removing this check would put an
 			// explicit 0 on the wire, which older readers still accept.
-			if(val != (SollaRix.Services.Enums.Network.OperationResult)0) {
+			if(val != SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0:
+					case SollaRix.Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1:
+					case SollaRix.Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2:
+					case SollaRix.Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3:
+					case SollaRix.Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					// Any value outside 0..3, for example an enum cast from an int such as 7,
@@ -49,26 +49,26 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 			SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult val = instance.Result;
 			// As with the operation result, a reward result of 0 is omitted and reads back as 0
 			// because the reader starts from the default.
-			if(val != (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)0) {
+			if(val != SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.None) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)0:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.None:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)1:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.Success:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)2:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorAchievementNotFound:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)3:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorAchievementNotCompleted:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)4:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorRewardAlreadyTaken:
 						ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 						break;
-					case (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)5:
+					case SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorUnknown:
 						ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 						break;
 					// Reward results are limited to 0..5; adding a member to the enum requires a
@@ -109,16 +109,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)0;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)1;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)2;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)3;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							// An unknown number on the wire fails the whole read rather than
@@ -136,22 +136,22 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)0;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.None;
 							break;
 						case 1:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)1;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.Success;
 							break;
 						case 2:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)2;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorAchievementNotFound;
 							break;
 						case 3:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)3;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorAchievementNotCompleted;
 							break;
 						case 4:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)4;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorRewardAlreadyTaken;
 							break;
 						case 5:
-							val_Result = (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult)5;
+							val_Result = SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult.ErrorUnknown;
 							break;
 						default:
 							source.ThrowEnumException(typeof (SollaRix.Services.Containers.Achievement.TakeAchievementRewardResult), val);
@@ -186,20 +186,20 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 		}
 		{
 			SollaRix.Services.Enums.Network.OperationResult val = instance.OpResult;
-			if(val != (SollaRix.Services.Enums.Network.OperationResult)0) {
+			if(val != SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0:
+					case SollaRix.Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1:
+					case SollaRix.Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2:
+					case SollaRix.Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3:
+					case SollaRix.Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
@@ -233,16 +233,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)0;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)1;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)2;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)3;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							source.ThrowEnumException(typeof (SollaRix.Services.Enums.Network.OperationResult), val);
@@ -276,20 +276,20 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 		}
 		{
 			SollaRix.Services.Enums.Network.OperationResult val = instance.OpResult;
-			if(val != (SollaRix.Services.Enums.Network.OperationResult)0) {
+			if(val != SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0:
+					case SollaRix.Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1:
+					case SollaRix.Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2:
+					case SollaRix.Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3:
+					case SollaRix.Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
@@ -334,16 +334,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)0;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)1;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)2;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)3;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							source.ThrowEnumException(typeof (SollaRix.Services.Enums.Network.OperationResult), val);
@@ -384,20 +384,20 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 		}
 		{
 			SollaRix.Services.Enums.Network.OperationResult val = instance.OpResult;
-			if(val != (SollaRix.Services.Enums.Network.OperationResult)0) {
+			if(val != SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0:
+					case SollaRix.Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1:
+					case SollaRix.Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2:
+					case SollaRix.Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3:
+					case SollaRix.Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
@@ -442,16 +442,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)0;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)1;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)2;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)3;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							source.ThrowEnumException(typeof (SollaRix.Services.Enums.Network.OperationResult), val);
@@ -522,20 +522,20 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 		}
 		{
 			SollaRix.Services.Enums.Network.OperationResult val = instance.OpResult;
-			if(val != (SollaRix.Services.Enums.Network.OperationResult)0) {
+			if(val != SollaRix.Services.Enums.Network.OperationResult.Nop) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				switch (val)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0:
+					case SollaRix.Services.Enums.Network.OperationResult.Nop:
 						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1:
+					case SollaRix.Services.Enums.Network.OperationResult.Ok:
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2:
+					case SollaRix.Services.Enums.Network.OperationResult.Error:
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3:
+					case SollaRix.Services.Enums.Network.OperationResult.Warning:
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
@@ -595,16 +595,16 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					switch (val)
 					{
 						case 0:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)0;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Nop;
 							break;
 						case 1:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)1;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Ok;
 							break;
 						case 2:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)2;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Error;
 							break;
 						case 3:
-							val_OpResult = (SollaRix.Services.Enums.Network.OperationResult)3;
+							val_OpResult = SollaRix.Services.Enums.Network.OperationResult.Warning;
 							break;
 						default:
 							source.ThrowEnumException(typeof (SollaRix.Services.Enums.Network.OperationResult), val);

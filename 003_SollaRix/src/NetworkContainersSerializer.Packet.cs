@@ -15,18 +15,18 @@
 			SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
 			// A zero result is never written, so the reader leaves OpResult at whatever the new or
 			// passed-in object already holds. Values outside 0 to 3 throw instead of being sent.
-			if (opResult != (SollaRix.Services.Enums.Network.OperationResult)0)
+			if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 				switch (opResult)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, opResult);
 						break;
@@ -82,13 +82,13 @@
 						int enumValue = reader.ReadInt32();
 						switch (enumValue)
 						{
-							case 0: opResult=(SollaRix.Services.Enums.Network.OperationResult)0;
+							case 0: opResult=SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
-							case 1: opResult=(SollaRix.Services.Enums.Network.OperationResult)1;
+							case 1: opResult=SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
-							case 2: opResult=(SollaRix.Services.Enums.Network.OperationResult)2;
+							case 2: opResult=SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
-							case 3: opResult=(SollaRix.Services.Enums.Network.OperationResult)3;
+							case 3: opResult=SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 							// Values outside 0 to 3 throw here instead of producing an undefined
 							// enum value.
@@ -170,18 +170,18 @@
 				ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 			}
 			SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != (SollaRix.Services.Enums.Network.OperationResult)0)
+			if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 				switch (opResult)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, opResult);
 						break;
@@ -190,54 +190,54 @@
 			SollaRix.Services.Enums.Network.OperationTypes operationType = obj.OperationType;
 			// A zero operation type is omitted. Only 0 to 19 and 255 are accepted; any other value
 			// throws, so adding a member to OperationTypes requires a new case here and in Read.
-			if (operationType != (SollaRix.Services.Enums.Network.OperationTypes)0)
+			if (operationType != SollaRix.Services.Enums.Network.OperationTypes.Ping)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 				switch (operationType)
 				{
-					case (SollaRix.Services.Enums.Network.OperationTypes)0: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Ping: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)1: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Identity: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)2: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Map: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)3: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.OpponentElection: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)4: ProtoBuf.ProtoWriter.WriteInt32(4, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Chat: ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)5: ProtoBuf.ProtoWriter.WriteInt32(5, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Environment: ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)6: ProtoBuf.ProtoWriter.WriteInt32(6, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.GetMinesTable: ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)7: ProtoBuf.ProtoWriter.WriteInt32(7, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.BuildProcess: ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)8: ProtoBuf.ProtoWriter.WriteInt32(8, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Sequences: ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)9: ProtoBuf.ProtoWriter.WriteInt32(9, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Champions: ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)10: ProtoBuf.ProtoWriter.WriteInt32(10, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Raid: ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)11: ProtoBuf.ProtoWriter.WriteInt32(11, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.BoostProcess: ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)12: ProtoBuf.ProtoWriter.WriteInt32(12, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.References: ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)13: ProtoBuf.ProtoWriter.WriteInt32(13, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Gems: ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)14: ProtoBuf.ProtoWriter.WriteInt32(14, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Shield: ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)15: ProtoBuf.ProtoWriter.WriteInt32(15, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.LeaderBoards: ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)16: ProtoBuf.ProtoWriter.WriteInt32(16, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Events: ProtoBuf.ProtoWriter.WriteInt32(16, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)17: ProtoBuf.ProtoWriter.WriteInt32(17, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Inapp: ProtoBuf.ProtoWriter.WriteInt32(17, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)18: ProtoBuf.ProtoWriter.WriteInt32(18, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.GetEncryptionConfig: ProtoBuf.ProtoWriter.WriteInt32(18, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationTypes)19: ProtoBuf.ProtoWriter.WriteInt32(19, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.GetRepository: ProtoBuf.ProtoWriter.WriteInt32(19, writer);
 						break;
 					// 255 exceeds the single-byte varint range, so this value takes two bytes on
 					// the wire.
-					case (SollaRix.Services.Enums.Network.OperationTypes)255: ProtoBuf.ProtoWriter.WriteInt32(255, writer);
+					case SollaRix.Services.Enums.Network.OperationTypes.Debug: ProtoBuf.ProtoWriter.WriteInt32(255, writer);
 						break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, operationType);
 						break;
@@ -289,13 +289,13 @@
 						int enumValue = reader.ReadInt32();
 						switch (enumValue)
 						{
-							case 0: opResult=(SollaRix.Services.Enums.Network.OperationResult)0;
+							case 0: opResult=SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
-							case 1: opResult=(SollaRix.Services.Enums.Network.OperationResult)1;
+							case 1: opResult=SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
-							case 2: opResult=(SollaRix.Services.Enums.Network.OperationResult)2;
+							case 2: opResult=SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
-							case 3: opResult=(SollaRix.Services.Enums.Network.OperationResult)3;
+							case 3: opResult=SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), enumValue);
 								break;
@@ -310,47 +310,47 @@
 						int enumValue = reader.ReadInt32();
 						switch (enumValue)
 						{
-							case 0: operationType=(SollaRix.Services.Enums.Network.OperationTypes)0;
+							case 0: operationType=SollaRix.Services.Enums.Network.OperationTypes.Ping;
 								break;
-							case 1: operationType=(SollaRix.Services.Enums.Network.OperationTypes)1;
+							case 1: operationType=SollaRix.Services.Enums.Network.OperationTypes.Identity;
 								break;
-							case 2: operationType=(SollaRix.Services.Enums.Network.OperationTypes)2;
+							case 2: operationType=SollaRix.Services.Enums.Network.OperationTypes.Map;
 								break;
-							case 3: operationType=(SollaRix.Services.Enums.Network.OperationTypes)3;
+							case 3: operationType=SollaRix.Services.Enums.Network.OperationTypes.OpponentElection;
 								break;
-							case 4: operationType=(SollaRix.Services.Enums.Network.OperationTypes)4;
+							case 4: operationType=SollaRix.Services.Enums.Network.OperationTypes.Chat;
 								break;
-							case 5: operationType=(SollaRix.Services.Enums.Network.OperationTypes)5;
+							case 5: operationType=SollaRix.Services.Enums.Network.OperationTypes.Environment;
 								break;
-							case 6: operationType=(SollaRix.Services.Enums.Network.OperationTypes)6;
+							case 6: operationType=SollaRix.Services.Enums.Network.OperationTypes.GetMinesTable;
 								break;
-							case 7: operationType=(SollaRix.Services.Enums.Network.OperationTypes)7;
+							case 7: operationType=SollaRix.Services.Enums.Network.OperationTypes.BuildProcess;
 								break;
-							case 8: operationType=(SollaRix.Services.Enums.Network.OperationTypes)8;
+							case 8: operationType=SollaRix.Services.Enums.Network.OperationTypes.Sequences;
 								break;
-							case 9: operationType=(SollaRix.Services.Enums.Network.OperationTypes)9;
+							case 9: operationType=SollaRix.Services.Enums.Network.OperationTypes.Champions;
 								break;
-							case 10: operationType=(SollaRix.Services.Enums.Network.OperationTypes)10;
+							case 10: operationType=SollaRix.Services.Enums.Network.OperationTypes.Raid;
 								break;
-							case 11: operationType=(SollaRix.Services.Enums.Network.OperationTypes)11;
+							case 11: operationType=SollaRix.Services.Enums.Network.OperationTypes.BoostProcess;
 								break;
-							case 12: operationType=(SollaRix.Services.Enums.Network.OperationTypes)12;
+							case 12: operationType=SollaRix.Services.Enums.Network.OperationTypes.References;
 								break;
-							case 13: operationType=(SollaRix.Services.Enums.Network.OperationTypes)13;
+							case 13: operationType=SollaRix.Services.Enums.Network.OperationTypes.Gems;
 								break;
-							case 14: operationType=(SollaRix.Services.Enums.Network.OperationTypes)14;
+							case 14: operationType=SollaRix.Services.Enums.Network.OperationTypes.Shield;
 								break;
-							case 15: operationType=(SollaRix.Services.Enums.Network.OperationTypes)15;
+							case 15: operationType=SollaRix.Services.Enums.Network.OperationTypes.LeaderBoards;
 								break;
-							case 16: operationType=(SollaRix.Services.Enums.Network.OperationTypes)16;
+							case 16: operationType=SollaRix.Services.Enums.Network.OperationTypes.Events;
 								break;
-							case 17: operationType=(SollaRix.Services.Enums.Network.OperationTypes)17;
+							case 17: operationType=SollaRix.Services.Enums.Network.OperationTypes.Inapp;
 								break;
-							case 18: operationType=(SollaRix.Services.Enums.Network.OperationTypes)18;
+							case 18: operationType=SollaRix.Services.Enums.Network.OperationTypes.GetEncryptionConfig;
 								break;
-							case 19: operationType=(SollaRix.Services.Enums.Network.OperationTypes)19;
+							case 19: operationType=SollaRix.Services.Enums.Network.OperationTypes.GetRepository;
 								break;
-							case 255: operationType=(SollaRix.Services.Enums.Network.OperationTypes)255;
+							case 255: operationType=SollaRix.Services.Enums.Network.OperationTypes.Debug;
 								break;
 							// An unknown number throws rather than being cast, so a peer with
 							// newer operation types cannot be read by this code.
@@ -397,18 +397,18 @@
 				ProtoBuf.ProtoWriter.WriteInt32(id, writer);
 			}
 			SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != (SollaRix.Services.Enums.Network.OperationResult)0)
+			if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 				switch (opResult)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, opResult);
 						break;
@@ -464,13 +464,13 @@
 						int enumValue = reader.ReadInt32();
 						switch (enumValue)
 						{
-							case 0: opResult=(SollaRix.Services.Enums.Network.OperationResult)0;
+							case 0: opResult=SollaRix.Services.Enums.Network.OperationResult.Nop;
 								break;
-							case 1: opResult=(SollaRix.Services.Enums.Network.OperationResult)1;
+							case 1: opResult=SollaRix.Services.Enums.Network.OperationResult.Ok;
 								break;
-							case 2: opResult=(SollaRix.Services.Enums.Network.OperationResult)2;
+							case 2: opResult=SollaRix.Services.Enums.Network.OperationResult.Error;
 								break;
-							case 3: opResult=(SollaRix.Services.Enums.Network.OperationResult)3;
+							case 3: opResult=SollaRix.Services.Enums.Network.OperationResult.Warning;
 								break;
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), enumValue);
 								break;
@@ -538,18 +538,18 @@
 				ProtoBuf.ProtoWriter.WriteInt32(gems, writer);
 			}
 			SollaRix.Services.Enums.Network.OperationResult opResult = obj.OpResult;
-			if (opResult != (SollaRix.Services.Enums.Network.OperationResult)0)
+			if (opResult != SollaRix.Services.Enums.Network.OperationResult.Nop)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 				switch (opResult)
 				{
-					case (SollaRix.Services.Enums.Network.OperationResult)0: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)1: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)2: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 						break;
-					case (SollaRix.Services.Enums.Network.OperationResult)3: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					case SollaRix.Services.Enums.Network.OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						break;
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, opResult);
 						break;
