@@ -19,15 +19,15 @@ using Services = SollaRix.Services;
 						}
 			// DebugMessage is field 1 in this type but field 2 in the other containers, so field
 			// numbers cannot be assumed to match across these types.
-			string debugMessage = (string) (instance.DebugMessage);
+			string debugMessage = instance.DebugMessage;
 			if (debugMessage != null) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString((string) (debugMessage), dest);
+				ProtoBuf.ProtoWriter.WriteString(debugMessage, dest);
 			};
-			Enums.Network.OperationResult opResult = (Enums.Network.OperationResult) (instance.OpResult);
+			Enums.Network.OperationResult opResult = instance.OpResult;
 			// The enum's default value is never written. The reader then leaves OpResult as the
 			// new instance holds it.
-			if (opResult != (Enums.Network.OperationResult)(default(Enums.Network.OperationResult))) {
+			if (opResult != default(Enums.Network.OperationResult)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				// Wire numbers 0 to 3 are the enum's own numeric values, as protobuf-net writes
 				// them. A new enum member needs a case here and in Read, otherwise writing it
@@ -35,33 +35,33 @@ using Services = SollaRix.Services;
 				switch (opResult)
 				{
 					case Services.Enums.Network.OperationResult.Nop:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Ok:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Warning:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
 						ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance.OpResult);
 						break;
 				}
 			};
-			string title = (string) (instance.Title);
+			string title = instance.Title;
 			if (title != null) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString((string) (title), dest);
+				ProtoBuf.ProtoWriter.WriteString(title, dest);
 			};
 			int typeId = instance.TypeId;
 			// A zero TypeId is not written, so after a round trip the property keeps whatever
 			// value the new instance starts with.
 			if (typeId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.TypeId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.TypeId, dest);
 			}
 		}
 		/// <summary>
@@ -80,19 +80,19 @@ using Services = SollaRix.Services;
 						{
 							// NoteObject registers the new instance with the reader before any
 							// field of it is assigned.
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 							}
 							string debugMessage;
-							if ((string) (debugMessage = source.ReadString()) != null) {
+							if ((debugMessage = source.ReadString()) != null) {
 								instance.DebugMessage = debugMessage;
 							}
 						}
 						break;
 					case 2:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 							}
 							int value = source.ReadInt32();
 							// Any number outside 0 to 3, such as one from a peer with more enum
@@ -111,39 +111,38 @@ using Services = SollaRix.Services;
 									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
-									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
+									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							OpResult = (Enums.Network.OperationResult) (OpResult);
-							instance.OpResult = (Enums.Network.OperationResult) (OpResult);
+							instance.OpResult = OpResult;
 						}
 						break;
 					case 3:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 							}
 							string title;
-							if ((string) (title = source.ReadString()) != null) {
+							if ((title = source.ReadString()) != null) {
 								instance.Title = title;
 							}
 						}
 						break;
 					case 4:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 							}
 							int typeId = source.ReadInt32();
-							instance.TypeId = (int) (typeId);
+							instance.TypeId = typeId;
 						}
 						break;
 					// Unknown field numbers are skipped, so messages carrying extra fields still
 					// parse.
 					default:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 							}
 							source.SkipField();
 						}
@@ -151,10 +150,10 @@ using Services = SollaRix.Services;
 				}
 			}
 			// An empty message still yields a new instance, never null.
-			if ((object)instance == null) {
-				ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypeContainer()), source);
+			if (instance == null) {
+				ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypeContainer(), source);
 			}
-			return (Containers.Champions.ChampionTypeContainer)instance;
+			return instance;
 		}
 		/// <summary>
 		/// ChampionTypes goes out as field 1, with one length-prefixed sub-message per element,
@@ -177,32 +176,32 @@ using Services = SollaRix.Services;
 					ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
 					// StartSubItem and EndSubItem must stay paired around the nested Write, or the
 					// length prefix and everything after it are wrong.
-					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)subItem, (ProtoBuf.ProtoWriter)dest);
-					Write(subItem, (ProtoBuf.ProtoWriter)dest);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(subItem, dest);
+					Write(subItem, dest);
 					ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
-			string debugMessage = (string) (instance.DebugMessage);
+			string debugMessage = instance.DebugMessage;
 			if (debugMessage != null) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString((string) (debugMessage), dest);
+				ProtoBuf.ProtoWriter.WriteString(debugMessage, dest);
 			};
-			Enums.Network.OperationResult opResult = (Enums.Network.OperationResult) (instance.OpResult);
-			if (opResult != (Enums.Network.OperationResult)(default(Enums.Network.OperationResult))) {
+			Enums.Network.OperationResult opResult = instance.OpResult;
+			if (opResult != default(Enums.Network.OperationResult)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
 					case Services.Enums.Network.OperationResult.Nop:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Ok:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Warning:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
 						ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance.OpResult);
@@ -222,14 +221,14 @@ using Services = SollaRix.Services;
 				switch (num) {
 					case 1:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypesListContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypesListContainer(), source);
 							}
 							Containers.Champions.ChampionTypeContainer[] currentItems;
 							// Existing elements are kept and the ones read here go after them.
 							// With 2 types already present and 3 in the message, the result holds
 							// 5.
-							Containers.Champions.ChampionTypeContainer[] newValue = ((Containers.Champions.ChampionTypeContainer[]) (currentItems = ((Containers.Champions.ChampionTypeContainer[]) (instance.ChampionTypes))));
+							Containers.Champions.ChampionTypeContainer[] newValue = currentItems = instance.ChampionTypes;
 							System.Collections.Generic.List<Containers.Champions.ChampionTypeContainer> items;
 							items = new global::System.Collections.Generic.List<Services.Containers.Champions.ChampionTypeContainer>();
 							int lastFieldNumber = source.FieldNumber;
@@ -238,10 +237,10 @@ using Services = SollaRix.Services;
 							// first different header for the outer loop.
 							do {
 								System.Collections.Generic.List<Containers.Champions.ChampionTypeContainer> list = items;
-								ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem((ProtoBuf.ProtoReader)source);
+								ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 								// Passing null makes the nested Read create a fresh element, even
 								// for an empty sub-message.
-								Containers.Champions.ChampionTypeContainer item = Read((Containers.Champions.ChampionTypeContainer)null, (ProtoBuf.ProtoReader)source);
+								Containers.Champions.ChampionTypeContainer item = Read((Containers.Champions.ChampionTypeContainer)null, source);
 								ProtoBuf.ProtoReader.EndSubItem(token, source);
 								list.Add(item);
 							}
@@ -265,7 +264,7 @@ using Services = SollaRix.Services;
 							}
 							items.CopyTo(newValue, lastFieldNumber);
 							Containers.Champions.ChampionTypeContainer[] merged;
-							Containers.Champions.ChampionTypeContainer[] mergedValue = ((Containers.Champions.ChampionTypeContainer[]) (merged = ((Containers.Champions.ChampionTypeContainer[]) (newValue))));
+							Containers.Champions.ChampionTypeContainer[] mergedValue = merged = newValue;
 							if (mergedValue != null) {
 								instance.ChampionTypes = merged;
 							}
@@ -273,19 +272,19 @@ using Services = SollaRix.Services;
 						break;
 					case 2:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypesListContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypesListContainer(), source);
 							}
 							string debugMessage;
-							if ((string) (debugMessage = source.ReadString()) != null) {
+							if ((debugMessage = source.ReadString()) != null) {
 								instance.DebugMessage = debugMessage;
 							}
 						}
 						break;
 					case 3:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypesListContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypesListContainer(), source);
 							}
 							int value = source.ReadInt32();
 							switch (value) {
@@ -302,27 +301,26 @@ using Services = SollaRix.Services;
 									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
-									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
+									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							OpResult = (Enums.Network.OperationResult) (OpResult);
-							instance.OpResult = (Enums.Network.OperationResult) (OpResult);
+							instance.OpResult = OpResult;
 						}
 						break;
 					default:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypesListContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypesListContainer(), source);
 							}
 							source.SkipField();
 						}
 						break;
 				}
 			}
-			if ((object)instance == null) {
-				ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.ChampionTypesListContainer()), source);
+			if (instance == null) {
+				ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.ChampionTypesListContainer(), source);
 			}
-			return (Containers.Champions.ChampionTypesListContainer)instance;
+			return instance;
 		}
 		/// <summary>
 		/// Fields 1 and 4 to 6 are ids, left out when zero. DebugMessage and OpResult take fields 2
@@ -338,29 +336,29 @@ using Services = SollaRix.Services;
 			// WriteInt32 writes a negative id as a ten-byte varint. A zero id is left out.
 			if (charId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.CharId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.CharId, dest);
 			};
-			string debugMessage = (string) (instance.DebugMessage);
+			string debugMessage = instance.DebugMessage;
 			if (debugMessage != null) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString((string) (debugMessage), dest);
+				ProtoBuf.ProtoWriter.WriteString(debugMessage, dest);
 			};
-			Enums.Network.OperationResult opResult = (Enums.Network.OperationResult) (instance.OpResult);
-			if (opResult != (Enums.Network.OperationResult)(default(Enums.Network.OperationResult))) {
+			Enums.Network.OperationResult opResult = instance.OpResult;
+			if (opResult != default(Enums.Network.OperationResult)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
 					case Services.Enums.Network.OperationResult.Nop:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Ok:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Warning:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
 						ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance.OpResult);
@@ -370,17 +368,17 @@ using Services = SollaRix.Services;
 			int playerTbClientId = instance.PlayerTbClientId;
 			if (playerTbClientId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.PlayerTbClientId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerTbClientId, dest);
 			};
 			int playerTbId = instance.PlayerTbId;
 			if (playerTbId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.PlayerTbId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerTbId, dest);
 			};
 			int tbCatalogId = instance.TbCatalogId;
 			if (tbCatalogId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.TbCatalogId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.TbCatalogId, dest);
 			}
 		}
 		/// <summary>
@@ -394,28 +392,28 @@ using Services = SollaRix.Services;
 				switch (num) {
 					case 1:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							int charId = source.ReadInt32();
-							instance.CharId = (int) (charId);
+							instance.CharId = charId;
 						}
 						break;
 					case 2:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							string debugMessage;
-							if ((string) (debugMessage = source.ReadString()) != null) {
+							if ((debugMessage = source.ReadString()) != null) {
 								instance.DebugMessage = debugMessage;
 							}
 						}
 						break;
 					case 3:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							int value = source.ReadInt32();
 							switch (value) {
@@ -432,71 +430,70 @@ using Services = SollaRix.Services;
 									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
-									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
+									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							OpResult = (Enums.Network.OperationResult) (OpResult);
-							instance.OpResult = (Enums.Network.OperationResult) (OpResult);
+							instance.OpResult = OpResult;
 						}
 						break;
 					case 4:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							int playerTbClientId = source.ReadInt32();
-							instance.PlayerTbClientId = (int) (playerTbClientId);
+							instance.PlayerTbClientId = playerTbClientId;
 						}
 						break;
 					case 5:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							int playerTbId = source.ReadInt32();
-							instance.PlayerTbId = (int) (playerTbId);
+							instance.PlayerTbId = playerTbId;
 						}
 						break;
 					case 6:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							int tbCatalogId = source.ReadInt32();
-							instance.TbCatalogId = (int) (tbCatalogId);
+							instance.TbCatalogId = tbCatalogId;
 						}
 						break;
 					default:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 							}
 							source.SkipField();
 						}
 						break;
 				}
 			}
-			if ((object)instance == null) {
-				ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionBuildingContainer()), source);
+			if (instance == null) {
+				ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionBuildingContainer(), source);
 			}
-			return (Containers.Champions.PlayerChampionBuildingContainer)instance;
+			return instance;
 		}
 		private static void Write(PlayerChampionContainer instance, ProtoBuf.ProtoWriter dest)
 		{
 			int catalogId = instance.CatalogId;
 			if (catalogId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.CatalogId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.CatalogId, dest);
 			};
-			string debugMessage = (string) (instance.DebugMessage);
+			string debugMessage = instance.DebugMessage;
 			if (debugMessage != null) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString((string) (debugMessage), dest);
+				ProtoBuf.ProtoWriter.WriteString(debugMessage, dest);
 			};
 			int id = instance.Id;
 			if (id != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.Id), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.Id, dest);
 			};
 			bool instantlyReady = instance.InstantlyReady;
 			// False is never written, so the reader keeps the new instance's own value for this
@@ -504,24 +501,24 @@ using Services = SollaRix.Services;
 			if (instantlyReady)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteBoolean((bool)instantlyReady, dest);
+				ProtoBuf.ProtoWriter.WriteBoolean(instantlyReady, dest);
 			};
-			Enums.Network.OperationResult opResult = (Enums.Network.OperationResult) (instance.OpResult);
-			if (opResult != (Enums.Network.OperationResult)(default(Enums.Network.OperationResult))) {
+			Enums.Network.OperationResult opResult = instance.OpResult;
+			if (opResult != default(Enums.Network.OperationResult)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 				switch (opResult)
 				{
 					case Services.Enums.Network.OperationResult.Nop:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)0), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Ok:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)1), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Error:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)2), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						break;
 					case Services.Enums.Network.OperationResult.Warning:
-						ProtoBuf.ProtoWriter.WriteInt32(((int)3), dest);
+						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 						break;
 					default:
 						ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance.OpResult);
@@ -531,56 +528,56 @@ using Services = SollaRix.Services;
 			int playerTowerBuildingId = instance.PlayerTowerBuildingId;
 			if (playerTowerBuildingId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.PlayerTowerBuildingId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerTowerBuildingId, dest);
 			};
 			bool preparationFinished = instance.PreparationFinished;
 			if (preparationFinished)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteBoolean((bool)preparationFinished, dest);
+				ProtoBuf.ProtoWriter.WriteBoolean(preparationFinished, dest);
 			};
 			// Unlike every other field, PreparationStart is written even when it holds the default
 			// DateTime, so field 8 is always present on the wire.
-			System.DateTime preparationStart = (System.DateTime) (instance.PreparationStart);
+			System.DateTime preparationStart = instance.PreparationStart;
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
 				// DateTime, TimeSpan and Guid go out as length-delimited nested messages in
 				// protobuf-net's own layout, which is why their header uses WireType.String.
-				ProtoBuf.BclHelpers.WriteDateTime((System.DateTime)(preparationStart), dest);
+				ProtoBuf.BclHelpers.WriteDateTime(preparationStart, dest);
 			};
 			int preparationTavern = instance.PreparationTavern;
 			if (preparationTavern != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.PreparationTavern), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.PreparationTavern, dest);
 			};
-			System.TimeSpan preparationTimeElapsed = (System.TimeSpan) (instance.PreparationTimeElapsed);
+			System.TimeSpan preparationTimeElapsed = instance.PreparationTimeElapsed;
 			// A zero TimeSpan is left out. The same holds for PreparationTimeRemains.
 			if (preparationTimeElapsed != default(global::System.TimeSpan)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-				ProtoBuf.BclHelpers.WriteTimeSpan((System.TimeSpan)(preparationTimeElapsed), dest);
+				ProtoBuf.BclHelpers.WriteTimeSpan(preparationTimeElapsed, dest);
 			};
-			System.TimeSpan preparationTimeRemains = (System.TimeSpan) (instance.PreparationTimeRemains);
+			System.TimeSpan preparationTimeRemains = instance.PreparationTimeRemains;
 			if (preparationTimeRemains != default(global::System.TimeSpan)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-				ProtoBuf.BclHelpers.WriteTimeSpan((System.TimeSpan)(preparationTimeRemains), dest);
+				ProtoBuf.BclHelpers.WriteTimeSpan(preparationTimeRemains, dest);
 			};
 			bool topUpMissingResources = instance.TopUpMissingResources;
 			if (topUpMissingResources)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteBoolean((bool)topUpMissingResources, dest);
+				ProtoBuf.ProtoWriter.WriteBoolean(topUpMissingResources, dest);
 			};
 			int towerBuildingId = instance.TowerBuildingId;
 			if (towerBuildingId != default(int)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
-				ProtoBuf.ProtoWriter.WriteInt32((int) (instance.TowerBuildingId), dest);
+				ProtoBuf.ProtoWriter.WriteInt32(instance.TowerBuildingId, dest);
 			};
-			System.Guid transactionId = (System.Guid) (instance.TransactionId);
+			System.Guid transactionId = instance.TransactionId;
 			// Guid.Empty is left out, so a missing TransactionId and an empty one read back the
 			// same.
 			if (transactionId != default(global::System.Guid)) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, dest);
-				ProtoBuf.BclHelpers.WriteGuid((System.Guid)(transactionId), dest);
+				ProtoBuf.BclHelpers.WriteGuid(transactionId, dest);
 			}
 		}
 		/// <summary>
@@ -595,46 +592,46 @@ using Services = SollaRix.Services;
 				switch (num) {
 					case 1:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int catalogId = source.ReadInt32();
-							instance.CatalogId = (int) (catalogId);
+							instance.CatalogId = catalogId;
 						}
 						break;
 					case 2:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							string debugMessage;
-							if ((string) (debugMessage = source.ReadString()) != null) {
+							if ((debugMessage = source.ReadString()) != null) {
 								instance.DebugMessage = debugMessage;
 							}
 						}
 						break;
 					case 3:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int id = source.ReadInt32();
-							instance.Id = (int) (id);
+							instance.Id = id;
 						}
 						break;
 					case 4:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							bool instantlyReady = source.ReadBoolean();
-							instance.InstantlyReady = (bool) (instantlyReady);
+							instance.InstantlyReady = instantlyReady;
 						}
 						break;
 					case 5:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int value = source.ReadInt32();
 							switch (value) {
@@ -651,109 +648,108 @@ using Services = SollaRix.Services;
 									OpResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
-									source.ThrowEnumException(typeof(Enums.Network.OperationResult), (int)(value));
+									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							OpResult = (Enums.Network.OperationResult) (OpResult);
-							instance.OpResult = (Enums.Network.OperationResult) (OpResult);
+							instance.OpResult = OpResult;
 						}
 						break;
 					case 6:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int playerTowerBuildingId = source.ReadInt32();
-							instance.PlayerTowerBuildingId = (int) (playerTowerBuildingId);
+							instance.PlayerTowerBuildingId = playerTowerBuildingId;
 						}
 						break;
 					case 7:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							bool preparationFinished = source.ReadBoolean();
-							instance.PreparationFinished = (bool) (preparationFinished);
+							instance.PreparationFinished = preparationFinished;
 						}
 						break;
 					case 8:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							// ReadDateTime consumes the nested message written by WriteDateTime.
 							// Its kind and precision are whatever that format keeps.
-							System.DateTime preparationStart = ProtoBuf.BclHelpers.ReadDateTime((ProtoBuf.ProtoReader)source);
-							instance.PreparationStart = (System.DateTime) (preparationStart);
+							System.DateTime preparationStart = ProtoBuf.BclHelpers.ReadDateTime(source);
+							instance.PreparationStart = preparationStart;
 						}
 						break;
 					case 9:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int preparationTavern = source.ReadInt32();
-							instance.PreparationTavern = (int) (preparationTavern);
+							instance.PreparationTavern = preparationTavern;
 						}
 						break;
 					case 10:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
-							System.TimeSpan preparationTimeElapsed = ProtoBuf.BclHelpers.ReadTimeSpan((ProtoBuf.ProtoReader)source);
-							instance.PreparationTimeElapsed = (System.TimeSpan) (preparationTimeElapsed);
+							System.TimeSpan preparationTimeElapsed = ProtoBuf.BclHelpers.ReadTimeSpan(source);
+							instance.PreparationTimeElapsed = preparationTimeElapsed;
 						}
 						break;
 					case 11:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
-							System.TimeSpan preparationTimeRemains = ProtoBuf.BclHelpers.ReadTimeSpan((ProtoBuf.ProtoReader)source);
-							instance.PreparationTimeRemains = (System.TimeSpan) (preparationTimeRemains);
+							System.TimeSpan preparationTimeRemains = ProtoBuf.BclHelpers.ReadTimeSpan(source);
+							instance.PreparationTimeRemains = preparationTimeRemains;
 						}
 						break;
 					case 12:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							bool topUpMissingResources = source.ReadBoolean();
-							instance.TopUpMissingResources = (bool) (topUpMissingResources);
+							instance.TopUpMissingResources = topUpMissingResources;
 						}
 						break;
 					case 13:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							int towerBuildingId = source.ReadInt32();
-							instance.TowerBuildingId = (int) (towerBuildingId);
+							instance.TowerBuildingId = towerBuildingId;
 						}
 						break;
 					case 14:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
-							System.Guid transactionId = ProtoBuf.BclHelpers.ReadGuid((ProtoBuf.ProtoReader)source);
-							instance.TransactionId = (System.Guid) (transactionId);
+							System.Guid transactionId = ProtoBuf.BclHelpers.ReadGuid(source);
+							instance.TransactionId = transactionId;
 						}
 						break;
 					default:
 						{
-							if ((object)instance == null) {
-								ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+							if (instance == null) {
+								ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 							}
 							source.SkipField();
 						}
 						break;
 				}
 			}
-			if ((object)instance == null) {
-				ProtoBuf.ProtoReader.NoteObject((object)(instance = new Containers.Champions.PlayerChampionContainer()), source);
+			if (instance == null) {
+				ProtoBuf.ProtoReader.NoteObject(instance = new Containers.Champions.PlayerChampionContainer(), source);
 			}
-			return (Containers.Champions.PlayerChampionContainer)instance;
+			return instance;
 		}
     }

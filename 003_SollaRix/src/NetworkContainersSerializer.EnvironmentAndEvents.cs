@@ -4,7 +4,7 @@ using SollaRix.Services.Enums.Network;
 
     ///<summary>Protobuf serializer structure.</summary>
     public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeModel {
-        private static void Write(SollaRix.Services.Containers.Environment.EnvironmentContainer obj, ProtoBuf.ProtoWriter writer) { if (((object)obj).GetType() != typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer), ((object)obj).GetType()); {
+        private static void Write(SollaRix.Services.Containers.Environment.EnvironmentContainer obj, ProtoBuf.ProtoWriter writer) { if (obj.GetType() != typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Environment.EnvironmentContainer), obj.GetType()); {
                 var value = obj.ClientDateTime;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.BclHelpers.WriteDateTime(value, writer);
@@ -19,10 +19,10 @@ using SollaRix.Services.Enums.Network;
             } if (obj.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 switch (obj.OpResult) {
-                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.OpResult); break;
                 }
             } {
@@ -79,7 +79,7 @@ using SollaRix.Services.Enums.Network;
             return obj;
         }
 
-        private static void Write(SollaRix.Services.Containers.Events.CheckViewedEventsContainer obj, ProtoBuf.ProtoWriter writer) { if (((object)obj).GetType() != typeof(SollaRix.Services.Containers.Events.CheckViewedEventsContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.CheckViewedEventsContainer), ((object)obj).GetType()); if (obj.DebugMessage != null) {
+        private static void Write(SollaRix.Services.Containers.Events.CheckViewedEventsContainer obj, ProtoBuf.ProtoWriter writer) { if (obj.GetType() != typeof(SollaRix.Services.Containers.Events.CheckViewedEventsContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.CheckViewedEventsContainer), obj.GetType()); if (obj.DebugMessage != null) {
                 var value = obj.DebugMessage;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value, writer);
@@ -90,10 +90,10 @@ using SollaRix.Services.Enums.Network;
                 } if (obj.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 switch (obj.OpResult) {
-                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.OpResult); break;
                 }
             }
@@ -128,10 +128,10 @@ using SollaRix.Services.Enums.Network;
             return obj;
         }
 
-        private static void Write(SollaRix.Services.Containers.Events.EventItemContainer obj, ProtoBuf.ProtoWriter writer) { if (((object)obj).GetType() != typeof(SollaRix.Services.Containers.Events.EventItemContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.EventItemContainer), ((object)obj).GetType()); { var value = obj.Id; if (value != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(value, writer); } } if (obj.EventType != default(EventTypes)) {
+        private static void Write(SollaRix.Services.Containers.Events.EventItemContainer obj, ProtoBuf.ProtoWriter writer) { if (obj.GetType() != typeof(SollaRix.Services.Containers.Events.EventItemContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.EventItemContainer), obj.GetType()); { var value = obj.Id; if (value != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(value, writer); } } if (obj.EventType != default(EventTypes)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 switch (obj.EventType) {
-                    case EventTypes.Raid: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                    case EventTypes.Raid: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.EventType); break;
                 }
             } { var value = obj.Viewed; if (value) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean(value, writer); } } {
@@ -149,10 +149,10 @@ using SollaRix.Services.Enums.Network;
             } if (obj.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 switch (obj.OpResult) {
-                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.OpResult); break;
                 }
             }
@@ -201,7 +201,7 @@ using SollaRix.Services.Enums.Network;
             return obj;
         }
 
-        private static void Write(SollaRix.Services.Containers.Events.EventListContainer obj, ProtoBuf.ProtoWriter writer) { if (((object)obj).GetType() != typeof(SollaRix.Services.Containers.Events.EventListContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.EventListContainer), ((object)obj).GetType()); if (obj.DebugMessage != null) {
+        private static void Write(SollaRix.Services.Containers.Events.EventListContainer obj, ProtoBuf.ProtoWriter writer) { if (obj.GetType() != typeof(SollaRix.Services.Containers.Events.EventListContainer)) ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Events.EventListContainer), obj.GetType()); if (obj.DebugMessage != null) {
                 var value = obj.DebugMessage;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value, writer);
@@ -214,10 +214,10 @@ using SollaRix.Services.Enums.Network;
                 } if (obj.OpResult != OperationResult.Nop) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 switch (obj.OpResult) {
-                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                    case OperationResult.Nop: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                    case OperationResult.Ok: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case OperationResult.Error: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                    case OperationResult.Warning: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.OpResult); break;
                 }
             }
@@ -233,7 +233,7 @@ using SollaRix.Services.Enums.Network;
                                 obj.DebugMessage = value;
                         } break;
                     case 2: if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new SollaRix.Services.Containers.Events.EventListContainer(), reader); }
-                        { var current = obj.EventItemContainers; if (current == null) { current = new System.Collections.Generic.List<SollaRix.Services.Containers.Events.EventItemContainer>(); } var fieldNumber = reader.FieldNumber; do { var tok = ProtoBuf.ProtoReader.StartSubItem(reader); var item = Read((SollaRix.Services.Containers.Events.EventItemContainer)null, reader); ProtoBuf.ProtoReader.EndSubItem(tok, reader); current.Add(item); } while (reader.TryReadFieldHeader(fieldNumber)); if ((object)obj.EventItemContainers != (object)current) obj.EventItemContainers = current; } break;
+                        { var current = obj.EventItemContainers; if (current == null) { current = new System.Collections.Generic.List<SollaRix.Services.Containers.Events.EventItemContainer>(); } var fieldNumber = reader.FieldNumber; do { var tok = ProtoBuf.ProtoReader.StartSubItem(reader); var item = Read((SollaRix.Services.Containers.Events.EventItemContainer)null, reader); ProtoBuf.ProtoReader.EndSubItem(tok, reader); current.Add(item); } while (reader.TryReadFieldHeader(fieldNumber)); if (obj.EventItemContainers != current) obj.EventItemContainers = current; } break;
                     case 3: if (obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new SollaRix.Services.Containers.Events.EventListContainer(), reader); }
                         {
                             var value = reader.ReadInt32();

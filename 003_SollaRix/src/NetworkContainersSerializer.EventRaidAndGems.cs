@@ -15,7 +15,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     {
         // Only the exact type is accepted and a derived instance throws. Members declared on a
         // subtype would otherwise be left off the wire without notice.
-        if ((object)obj.GetType() != (object)typeof(global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer))
+        if (obj.GetType() != typeof(global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer))
             ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer), obj.GetType());
         var attackerClanName = obj.AttackerClanName;
         if (attackerClanName != null)
@@ -253,7 +253,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             switch (field)
             {
                 case 1:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -265,7 +265,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.AttackerClanName = text;
                     break;
                 case 2:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -275,7 +275,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerEnergy = single;
                     break;
                 case 3:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -285,7 +285,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerId = number;
                     break;
                 case 4:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -295,7 +295,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerLevel = number;
                     break;
                 case 5:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -305,7 +305,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerMaxEnergy = single;
                     break;
                 case 6:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -316,7 +316,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.AttackerNickname = text;
                     break;
                 case 7:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -326,7 +326,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerRating = number;
                     break;
                 case 8:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -336,7 +336,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerRatingDiff = number;
                     break;
                 case 9:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -346,7 +346,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerStars = number;
                     break;
                 case 10:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -356,7 +356,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.AttackerTownHallLevel = number;
                     break;
                 case 11:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -366,7 +366,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.CanRevenge = flag;
                     break;
                 case 12:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -406,11 +406,11 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     }
                     // Only a newly created list is assigned back. An existing list was already
                     // filled in place.
-                    if ((object)originalDamagedBuildings != (object)damagedBuildings)
+                    if (originalDamagedBuildings != damagedBuildings)
                         obj.DamagedBuildingsClientIds = damagedBuildings;
                     break;
                 case 13:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -421,7 +421,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.DebugMessage = text;
                     break;
                 case 14:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -432,7 +432,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.DefenderClanName = text;
                     break;
                 case 15:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -442,7 +442,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.DefenderId = number;
                     break;
                 case 16:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -452,7 +452,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.DefenderLevel = number;
                     break;
                 case 17:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -463,7 +463,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.DefenderNickname = text;
                     break;
                 case 18:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -473,7 +473,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.DefenderRating = number;
                     break;
                 case 19:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -483,7 +483,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.DefenderRatingDiff = number;
                     break;
                 case 20:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -493,7 +493,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.MinedGold = number;
                     break;
                 case 21:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -503,7 +503,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.MinedMana = number;
                     break;
                 case 22:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -533,7 +533,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.OpResult = opResult;
                     break;
                 case 23:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -543,7 +543,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.RaidDateTime = raidDateTime;
                     break;
                 case 24:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -553,7 +553,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.RaidEndElapsedDateTime = raidEndElapsed;
                     break;
                 case 25:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -563,7 +563,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.RaidId = number;
                     break;
                 case 26:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -573,7 +573,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.Revenged = flag;
                     break;
                 case 27:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -583,7 +583,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.SpentTime = spentTime;
                     break;
                 case 28:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -630,7 +630,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
                 // Unknown field numbers are skipped, so messages carrying extra fields still read.
                 default:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -642,7 +642,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         }
         // Reached when the message had no fields, so an empty message yields a new instance rather
         // than null.
-        if ((object)obj == null)
+        if (obj == null)
         {
             var value = new global::SollaRix.Services.Containers.Events.Raid.EventRaidInfoContainer();
             ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -657,7 +657,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     private static void Write(global::SollaRix.Services.Containers.Gems.GemsOperationContainer obj, ProtoBuf.ProtoWriter writer)
     {
         // Exact type only; a derived instance throws rather than being written as this type.
-        if ((object)obj.GetType() != (object)typeof(global::SollaRix.Services.Containers.Gems.GemsOperationContainer))
+        if (obj.GetType() != typeof(global::SollaRix.Services.Containers.Gems.GemsOperationContainer))
             ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Gems.GemsOperationContainer), obj.GetType());
         var debugMessage = obj.DebugMessage;
         if (debugMessage != null)
@@ -711,7 +711,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             switch (field)
             {
                 case 1:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Gems.GemsOperationContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -722,7 +722,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                         obj.DebugMessage = text;
                     break;
                 case 2:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Gems.GemsOperationContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -752,7 +752,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.OpResult = opResult;
                     break;
                 case 3:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Gems.GemsOperationContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -762,7 +762,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     obj.ToDeposit = number;
                     break;
                 default:
-                    if ((object)obj == null)
+                    if (obj == null)
                     {
                         var value = new global::SollaRix.Services.Containers.Gems.GemsOperationContainer();
                         ProtoBuf.ProtoReader.NoteObject(value, reader);
@@ -772,7 +772,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
             }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             var value = new global::SollaRix.Services.Containers.Gems.GemsOperationContainer();
             ProtoBuf.ProtoReader.NoteObject(value, reader);

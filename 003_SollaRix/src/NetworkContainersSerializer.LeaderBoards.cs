@@ -17,8 +17,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     {
         // Only the exact type is accepted, because this writer emits only PlayerItemContainer's
         // own fields and a subclass would lose its extra data silently.
-        if (((object)instance).GetType() != typeof(PlayerItemContainer))
-            ThrowUnexpectedSubtype(typeof(PlayerItemContainer), ((object)instance).GetType());
+        if (instance.GetType() != typeof(PlayerItemContainer))
+            ThrowUnexpectedSubtype(typeof(PlayerItemContainer), instance.GetType());
 
         // Null strings, zero numbers and Nop are left off the wire, so the reader sees them as
         // absent and keeps the new container's defaults; a real 0 can't be told apart from a
@@ -215,8 +215,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     /// </summary>
     private static void Write(PlayersListContainer instance, ProtoWriter dest)
     {
-        if (((object)instance).GetType() != typeof(PlayersListContainer))
-            ThrowUnexpectedSubtype(typeof(PlayersListContainer), ((object)instance).GetType());
+        if (instance.GetType() != typeof(PlayersListContainer))
+            ThrowUnexpectedSubtype(typeof(PlayersListContainer), instance.GetType());
 
         if (instance.DebugMessage != null)
         {
@@ -346,8 +346,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     /// </summary>
     private static void Write(PlayerToViewRequestContainer instance, ProtoWriter dest)
     {
-        if (((object)instance).GetType() != typeof(PlayerToViewRequestContainer))
-            ThrowUnexpectedSubtype(typeof(PlayerToViewRequestContainer), ((object)instance).GetType());
+        if (instance.GetType() != typeof(PlayerToViewRequestContainer))
+            ThrowUnexpectedSubtype(typeof(PlayerToViewRequestContainer), instance.GetType());
 
         if (instance.DebugMessage != null)
         {

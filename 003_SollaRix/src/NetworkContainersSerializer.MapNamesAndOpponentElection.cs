@@ -40,7 +40,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 // With 2 existing maps and 3 read here, merged has 5 entries: the old ones at
                 // indexes 0–1 and the new ones at 2–4. A later, non-adjacent run of field 2 comes
                 // back through this case and appends again.
-                var existingCount = (object)existing == null ? 0 : existing.Length;
+                var existingCount = existing == null ? 0 : existing.Length;
                 var merged = new SollaRix.Services.Containers.Maps.MapContainer[existingCount + items.Count];
                 if (existingCount != 0) {
                     existing.CopyTo(merged, 0);
@@ -106,8 +106,8 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
     private static void Write(SollaRix.Services.Containers.Maps.MapNamesListContainer value, ProtoBuf.ProtoWriter writer) {
         // Only the exact type is accepted. An instance of a derived type throws here instead of
         // being written as its base type.
-        if(((object)value).GetType() != typeof(SollaRix.Services.Containers.Maps.MapNamesListContainer)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Maps.MapNamesListContainer), ((object)value).GetType());
+        if(value.GetType() != typeof(SollaRix.Services.Containers.Maps.MapNamesListContainer)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Maps.MapNamesListContainer), value.GetType());
         }
         var debugMessage = value.DebugMessage;
         // A null DebugMessage writes nothing. Read also ignores a null string, so the property
@@ -194,7 +194,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                     items.Add(Read((SollaRix.Services.Containers.Maps.MapGeneralInfoContainer)null, reader));
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                 } while (reader.TryReadFieldHeader(fieldNumber));
-                var existingCount = (object)existing == null ? 0 : existing.Length;
+                var existingCount = existing == null ? 0 : existing.Length;
                 var merged = new SollaRix.Services.Containers.Maps.MapGeneralInfoContainer[existingCount + items.Count];
                 if (existingCount != 0) {
                     existing.CopyTo(merged, 0);
@@ -563,8 +563,8 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
     /// ReplenishResources.
     /// </summary>
     private static void Write(SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer value, ProtoBuf.ProtoWriter writer) {
-        if(((object)value).GetType() != typeof(SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer), ((object)value).GetType());
+        if(value.GetType() != typeof(SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.OpponentElection.OpponentQueryContainer), value.GetType());
         }
         var debugMessage = value.DebugMessage;
         if(debugMessage != null) {

@@ -17,7 +17,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     // previous value.
     while ((num = reader.ReadFieldHeader()) > 0)
     {
-      if ((object)obj == null)
+      if (obj == null)
       {
         global::SollaRix.Services.Containers.Maps.CommonMapContainer cmcA1 = new global::SollaRix.Services.Containers.Maps.CommonMapContainer();
         global::ProtoBuf.ProtoReader.NoteObject(cmcA1, reader);
@@ -247,7 +247,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     }
 
     // A message with no fields at all still yields a new, registered instance.
-    if ((object)obj == null)
+    if (obj == null)
     {
       global::SollaRix.Services.Containers.Maps.CommonMapContainer cmcA2 = new global::SollaRix.Services.Containers.Maps.CommonMapContainer();
       global::ProtoBuf.ProtoReader.NoteObject(cmcA2, reader);
@@ -266,9 +266,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
   {
     // Only the exact MapContainer type is accepted. An instance of any derived type throws here,
     // since only MapContainer's own members are written below.
-    if ((object)((object)obj).GetType() != typeof(global::SollaRix.Services.Containers.Maps.MapContainer))
+    if (obj.GetType() != typeof(global::SollaRix.Services.Containers.Maps.MapContainer))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Maps.MapContainer), ((object)obj).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Maps.MapContainer), obj.GetType());
     }
     // Null strings and null sub-messages are left out entirely, and a reader then keeps its own
     // value for that member.
@@ -289,7 +289,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     global::SollaRix.Services.MapFormats.v4.Map map = obj.Map;
     // Map goes out as a length-delimited sub-message. StartSubItem receives the object itself and
     // must be paired with EndSubItem around the nested Write.
-    if ((object)map != null)
+    if (map != null)
     {
       ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
       global::ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(map, writer);
@@ -353,7 +353,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       {
         case 1:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA12 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA12, reader);
@@ -368,7 +368,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 2:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA13 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA13, reader);
@@ -380,7 +380,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 3:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA14 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA14, reader);
@@ -393,7 +393,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             global::SollaRix.Services.MapFormats.v4.Map mapR15 = Read(map, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(st, reader);
             global::SollaRix.Services.MapFormats.v4.Map map2 = mapR15;
-            if ((object)map2 != null)
+            if (map2 != null)
             {
               obj.Map = map2;
             }
@@ -401,7 +401,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 4:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA16 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA16, reader);
@@ -416,7 +416,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 5:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA17 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA17, reader);
@@ -446,7 +446,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 6:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA18 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA18, reader);
@@ -458,7 +458,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         default:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA19 = new global::SollaRix.Services.Containers.Maps.MapContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mapContainerA19, reader);
@@ -469,7 +469,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
       }
     }
-    if ((object)obj == null)
+    if (obj == null)
     {
       global::SollaRix.Services.Containers.Maps.MapContainer mapContainerA20 = new global::SollaRix.Services.Containers.Maps.MapContainer();
       global::ProtoBuf.ProtoReader.NoteObject(mapContainerA20, reader);
@@ -566,7 +566,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       {
         case 1:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA3 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA3, reader);
@@ -578,7 +578,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 2:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA4 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA4, reader);
@@ -593,7 +593,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 3:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA5 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA5, reader);
@@ -605,7 +605,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 4:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA6 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA6, reader);
@@ -617,7 +617,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 5:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA7 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA7, reader);
@@ -629,7 +629,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 6:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA8 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA8, reader);
@@ -644,7 +644,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 7:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA9 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA9, reader);
@@ -674,7 +674,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         case 8:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA10 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA10, reader);
@@ -686,7 +686,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
         default:
           {
-            if ((object)obj == null)
+            if (obj == null)
             {
               global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA11 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
               global::ProtoBuf.ProtoReader.NoteObject(mgiA11, reader);
@@ -697,7 +697,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           }
       }
     }
-    if ((object)obj == null)
+    if (obj == null)
     {
       global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer mgiA12 = new global::SollaRix.Services.Containers.Maps.MapGeneralInfoContainer();
       global::ProtoBuf.ProtoReader.NoteObject(mgiA12, reader);
@@ -713,9 +713,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
   private static void Write(global::SollaRix.Services.Containers.Maps.MapListContainer obj, ProtoBuf.ProtoWriter writer)
   {
     // An instance of a derived type throws, as in the MapContainer Write.
-    if ((object)((object)obj).GetType() != typeof(global::SollaRix.Services.Containers.Maps.MapListContainer))
+    if (obj.GetType() != typeof(global::SollaRix.Services.Containers.Maps.MapListContainer))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Maps.MapListContainer), ((object)obj).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(global::SollaRix.Services.Containers.Maps.MapListContainer), obj.GetType());
     }
     string debugMessage = obj.DebugMessage;
     if (debugMessage != null)
@@ -733,7 +733,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
       {
         // Null elements get no entry, so an array [A, null, B] produces only two field 2 entries
         // and B's position is not kept.
-        if ((object)val != null)
+        if (val != null)
         {
           ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
           global::ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(val, writer);

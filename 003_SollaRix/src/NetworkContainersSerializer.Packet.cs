@@ -5,7 +5,7 @@
 			 // Only the exact Packet type is accepted. A subclass instance throws, because the
 			 // wire format carries no subtype marker and the reader would always rebuild a plain
 			 // Packet.
-			 if ((object)obj.GetType() != (object)typeof(SollaRix.Services.Containers.Packet)){ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Packet), obj.GetType());}
+			 if (obj.GetType() != typeof(SollaRix.Services.Containers.Packet)){ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Packet), obj.GetType());}
 			string debugMessage = obj.DebugMessage;
 			if (debugMessage != null)
 			{
@@ -145,7 +145,7 @@
 		{
 			 // Only the exact PacketCmdItem type is accepted. A subclass throws, since Read always
 			 // rebuilds the base type.
-			 if ((object)obj.GetType() != (object)typeof(SollaRix.Services.Containers.PacketCmdItem)){ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.PacketCmdItem), obj.GetType());}
+			 if (obj.GetType() != typeof(SollaRix.Services.Containers.PacketCmdItem)){ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.PacketCmdItem), obj.GetType());}
 			SollaRix.Services.Interfaces.IContainer container = obj.Container;
 			if (container != null)
 			{
@@ -158,7 +158,7 @@
 			}
 			byte controlByte = obj.ControlByte;
 			// A zero control byte is omitted and reads back as the object's default.
-			if (controlByte != (byte)0)
+			if (controlByte != 0)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteByte(controlByte, writer);
@@ -379,7 +379,7 @@
 		private static void Write(SollaRix.Services.Containers.Raid.ChampionGraveContainer obj, ProtoBuf.ProtoWriter writer)
 		{
 			int catalogId = obj.ChampionsCatalogId;
-			if (catalogId != (int)0)
+			if (catalogId != 0)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(catalogId, writer);
@@ -391,7 +391,7 @@
 				ProtoBuf.ProtoWriter.WriteString(debugMessage, writer);
 			}
 			int id = obj.Id;
-			if (id != (int)0)
+			if (id != 0)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(id, writer);
@@ -423,7 +423,7 @@
 			ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			byte rotation = obj.Rotation;
 			// A rotation of zero is not written and reads back as the default.
-			if (rotation != (byte)0)
+			if (rotation != 0)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteByte(rotation, writer);
@@ -524,7 +524,7 @@
 			float energy = obj.Energy;
 			// Negative zero compares equal to zero and is omitted too, while NaN is not equal to
 			// zero and is written.
-			if (energy != (float)0)
+			if (energy != 0)
 			{
 				// Energy uses a fixed four-byte float rather than a varint.
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, writer);
@@ -532,7 +532,7 @@
 			}
 			int gems = obj.Gems;
 			// Negative gem counts are legal, but as a varint an Int32 below zero takes ten bytes.
-			if (gems != (int)0)
+			if (gems != 0)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(gems, writer);

@@ -50,7 +50,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
                 case 3:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new InstantEnergyRestoreContainer(), reader);
-                    obj.Gems = (int)reader.ReadInt32();
+                    obj.Gems = reader.ReadInt32();
                     break;
                 case 4:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new InstantEnergyRestoreContainer(), reader);
@@ -161,7 +161,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         // This keeps "no clan id" (field absent) distinct from an id of 0.
         if (tmp5.HasValue)
         {
-            int tmp6 = (int)tmp5.GetValueOrDefault();
+            int tmp6 = tmp5.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(tmp6, writer);
         }
@@ -223,11 +223,11 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
                 case 3:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
-                    obj.MapGold = (int)reader.ReadInt32();
+                    obj.MapGold = reader.ReadInt32();
                     break;
                 case 4:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
-                    obj.MapMana = (int)reader.ReadInt32();
+                    obj.MapMana = reader.ReadInt32();
                     break;
                 case 5:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
@@ -258,16 +258,16 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
                     // A present field always yields a value, even 0. An absent field leaves
                     // PlayerClanId untouched, null on a fresh object.
-                    System.Nullable<int> playerClanId = (int)reader.ReadInt32();
+                    System.Nullable<int> playerClanId = reader.ReadInt32();
                     obj.PlayerClanId = playerClanId;
                     break;
                 case 7:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
-                    obj.PlayerId = (int)reader.ReadInt32();
+                    obj.PlayerId = reader.ReadInt32();
                     break;
                 case 8:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
-                    obj.PlayerLevel = (int)reader.ReadInt32();
+                    obj.PlayerLevel = reader.ReadInt32();
                     break;
                 case 9:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
@@ -276,7 +276,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
                 case 10:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PlayerRaidMapContainer(), reader);
-                    obj.PlayerRating = (int)reader.ReadInt32();
+                    obj.PlayerRating = reader.ReadInt32();
                     break;
             }
         }
@@ -412,15 +412,15 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     break;
                 case 5:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PveRaidMapContainer(), reader);
-                    obj.MapGold = (int)reader.ReadInt32();
+                    obj.MapGold = reader.ReadInt32();
                     break;
                 case 6:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PveRaidMapContainer(), reader);
-                    obj.MapId = (int)reader.ReadInt32();
+                    obj.MapId = reader.ReadInt32();
                     break;
                 case 7:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PveRaidMapContainer(), reader);
-                    obj.MapMana = (int)reader.ReadInt32();
+                    obj.MapMana = reader.ReadInt32();
                     break;
                 case 8:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PveRaidMapContainer(), reader);

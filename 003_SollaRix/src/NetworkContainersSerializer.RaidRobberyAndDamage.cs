@@ -139,9 +139,9 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 	{
 		// Only the exact type is accepted; a subclass throws instead of being written without its
 		// extra members.
-		if (((System.Object)(value)).GetType() != typeof(SollaRix.Services.Containers.Raid.RobberryContainer))
+		if (value.GetType() != typeof(SollaRix.Services.Containers.Raid.RobberryContainer))
 		{
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Raid.RobberryContainer), ((System.Object)(value)).GetType());
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Raid.RobberryContainer), value.GetType());
 		}
 		string debugMessage = value.DebugMessage;
 		if (debugMessage != null)
@@ -358,9 +358,9 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 	{
 		// Only the exact type is accepted; a subclass throws instead of being written without its
 		// extra members.
-		if (((System.Object)(value)).GetType() != typeof(SollaRix.Services.Containers.Raid.SpentEnergyContainer))
+		if (value.GetType() != typeof(SollaRix.Services.Containers.Raid.SpentEnergyContainer))
 		{
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Raid.SpentEnergyContainer), ((System.Object)(value)).GetType());
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SollaRix.Services.Containers.Raid.SpentEnergyContainer), value.GetType());
 		}
 		string debugMessage = value.DebugMessage;
 		if (debugMessage != null)
