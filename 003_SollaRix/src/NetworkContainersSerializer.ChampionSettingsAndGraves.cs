@@ -47,9 +47,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel {
 			ChampionsCatalogEntryContainer[] tmp = instance.Entries;
 			if (tmp != null) {
 				ChampionsCatalogEntryContainer loc = default(ChampionsCatalogEntryContainer);
-				ChampionsCatalogEntryContainer[] values = tmp;
-				for (var index = 0; index < values.Length; index++) {
-					loc = values[index];
+				for (var index = 0; index < tmp.Length; index++) {
+					loc = tmp[index];
 					// Null entries are skipped rather than written, so an array holding nulls
 					// comes back shorter after a round trip. For example, three entries with one
 					// null read back as two.

@@ -236,13 +236,12 @@ using Services = SollaRix.Services;
 							// while the next header repeats the same field number, and leaves the
 							// first different header for the outer loop.
 							do {
-								System.Collections.Generic.List<Containers.Champions.ChampionTypeContainer> list = items;
 								ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 								// Passing null makes the nested Read create a fresh element, even
 								// for an empty sub-message.
 								Containers.Champions.ChampionTypeContainer item = Read((Containers.Champions.ChampionTypeContainer)null, source);
 								ProtoBuf.ProtoReader.EndSubItem(token, source);
-								list.Add(item);
+								items.Add(item);
 							}
 							while (source.TryReadFieldHeader(lastFieldNumber));
 							Containers.Champions.ChampionTypeContainer[] existing;

@@ -10,14 +10,13 @@
             global::SollaRix.Services.Containers.Achievement.AchievementEntryContainer[] typedObj = obj.Achievements;
             if (((typedObj != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Achievement.AchievementEntryContainer[] arrayValue = typedObj;
                 int i = 0;
                 // The length is read once before the loop, and elements are fetched by index. The
                 // array must not be replaced or resized by other code while the message is being
                 // written.
-                int j = arrayValue.Length;
+                int j = typedObj.Length;
                 for (; (i < j); i = (i + 1)) {
-                    global::SollaRix.Services.Containers.Achievement.AchievementEntryContainer item = arrayValue[i];
+                    global::SollaRix.Services.Containers.Achievement.AchievementEntryContainer item = typedObj[i];
                     // Null elements are skipped silently. The reader then receives fewer entries
                     // than the array holds, and the positions of all later entries shift down by
                     // one for each skipped null.
@@ -43,11 +42,10 @@
             global::SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemContainer[] typedObj0 = obj.Buildings;
             if (((typedObj0 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemContainer[] arrayValue0 = typedObj0;
                 int i0 = 0;
-                int j0 = arrayValue0.Length;
+                int j0 = typedObj0.Length;
                 for (; (i0 < j0); i0 = (i0 + 1)) {
-                    global::SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemContainer item0 = arrayValue0[i0];
+                    global::SollaRix.Services.Containers.TowerBuildings.Catalog.TbCatalogItemContainer item0 = typedObj0[i0];
                     if (((item0 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
@@ -60,11 +58,10 @@
             global::SollaRix.Services.Containers.References.Chars.TowerBuildingCharItemContainer[] typedObj1 = obj.ChampionToBuildingItems;
             if (((typedObj1 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.References.Chars.TowerBuildingCharItemContainer[] arrayValue1 = typedObj1;
                 int i1 = 0;
-                int j1 = arrayValue1.Length;
+                int j1 = typedObj1.Length;
                 for (; (i1 < j1); i1 = (i1 + 1)) {
-                    global::SollaRix.Services.Containers.References.Chars.TowerBuildingCharItemContainer item1 = arrayValue1[i1];
+                    global::SollaRix.Services.Containers.References.Chars.TowerBuildingCharItemContainer item1 = typedObj1[i1];
                     if (((item1 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
@@ -77,11 +74,10 @@
             global::SollaRix.Services.Containers.Champions.ChampionTypeContainer[] typedObj2 = obj.ChampionTypes;
             if (((typedObj2 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Champions.ChampionTypeContainer[] arrayValue2 = typedObj2;
                 int i2 = 0;
-                int j2 = arrayValue2.Length;
+                int j2 = typedObj2.Length;
                 for (; (i2 < j2); i2 = (i2 + 1)) {
-                    global::SollaRix.Services.Containers.Champions.ChampionTypeContainer item2 = arrayValue2[i2];
+                    global::SollaRix.Services.Containers.Champions.ChampionTypeContainer item2 = typedObj2[i2];
                     if (((item2 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
@@ -94,11 +90,10 @@
             global::SollaRix.Services.Containers.Champions.ChampionsCatalogEntryContainer[] typedObj3 = obj.Champions;
             if (((typedObj3 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Champions.ChampionsCatalogEntryContainer[] arrayValue3 = typedObj3;
                 int i3 = 0;
-                int j3 = arrayValue3.Length;
+                int j3 = typedObj3.Length;
                 for (; (i3 < j3); i3 = (i3 + 1)) {
-                    global::SollaRix.Services.Containers.Champions.ChampionsCatalogEntryContainer item3 = arrayValue3[i3];
+                    global::SollaRix.Services.Containers.Champions.ChampionsCatalogEntryContainer item3 = typedObj3[i3];
                     if (((item3 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
@@ -131,11 +126,10 @@
             global::SollaRix.Services.Containers.References.Gems.GemResSigmentItemContainer[] typedObj6 = obj.GemsResourcesPriceLevels;
             if (((typedObj6 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.References.Gems.GemResSigmentItemContainer[] arrayValue4 = typedObj6;
                 int i4 = 0;
-                int j4 = arrayValue4.Length;
+                int j4 = typedObj6.Length;
                 for (; (i4 < j4); i4 = (i4 + 1)) {
-                    global::SollaRix.Services.Containers.References.Gems.GemResSigmentItemContainer item4 = arrayValue4[i4];
+                    global::SollaRix.Services.Containers.References.Gems.GemResSigmentItemContainer item4 = typedObj6[i4];
                     if (((item4 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
@@ -148,11 +142,10 @@
             global::SollaRix.Services.Containers.References.Gems.GemTimeSigmentItemContainer[] typedObj7 = obj.GemsToTimePriceLevels;
             if (((typedObj7 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.References.Gems.GemTimeSigmentItemContainer[] arrayValue5 = typedObj7;
                 int i5 = 0;
-                int j5 = arrayValue5.Length;
+                int j5 = typedObj7.Length;
                 for (; (i5 < j5); i5 = (i5 + 1)) {
-                    global::SollaRix.Services.Containers.References.Gems.GemTimeSigmentItemContainer item5 = arrayValue5[i5];
+                    global::SollaRix.Services.Containers.References.Gems.GemTimeSigmentItemContainer item5 = typedObj7[i5];
                     if (((item5 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
@@ -165,11 +158,10 @@
             global::System.Collections.Generic.List<global::SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceEntryContainer> typedObj8 = obj.LevelsExperienceEntryContainers;
             if (((typedObj8 != null) 
                         && (true == true))) {
-                global::System.Collections.Generic.List<global::SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceEntryContainer> arrayValue6 = typedObj8;
                 // This catalogue is a List rather than an array, so it is walked with an
                 // enumerator. The enumerator is disposed in the finally block, so it is released
                 // even when a nested write throws.
-                global::System.Collections.Generic.IEnumerator<global::SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceEntryContainer> enumerator = arrayValue6.GetEnumerator();
+                global::System.Collections.Generic.IEnumerator<global::SollaRix.Services.Containers.References.LevelsExperience.LevelsExperienceEntryContainer> enumerator = typedObj8.GetEnumerator();
                 try {
                     for (; enumerator.MoveNext(); ) {
                         // This loop has no null check on items, unlike the array loops. Every list
@@ -197,11 +189,10 @@
                 // The enum is written as a varint under field 11. It therefore takes one byte for
                 // the values 0 to 3.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
-                global::SollaRix.Services.Enums.Network.OperationResult enumValue = typedObj9;
                 // The wire values 0 to 3 are fixed here explicitly, so they do not follow the
                 // enum's declared order. Reordering or renumbering the enum members has no effect
                 // on the encoding unless this switch is changed to match.
-                switch (enumValue) {
+                switch (typedObj9) {
                     // This case is never reached, because the guard above already excludes
                     // Nop. It keeps the mapping complete all the same.
                     case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
@@ -221,18 +212,17 @@
                     // than sent with a value the reader does not know. A new enum member needs its
                     // own case and wire value added here.
                     default:
-                        global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, enumValue);
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, typedObj9);
                         break;
                 }
             }
             global::SollaRix.Services.Containers.References.Shield.ShieldEntryContainer[] typedObj10 = obj.Shields;
             if (((typedObj10 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.References.Shield.ShieldEntryContainer[] arrayValue7 = typedObj10;
                 int i6 = 0;
-                int j6 = arrayValue7.Length;
+                int j6 = typedObj10.Length;
                 for (; (i6 < j6); i6 = (i6 + 1)) {
-                    global::SollaRix.Services.Containers.References.Shield.ShieldEntryContainer item7 = arrayValue7[i6];
+                    global::SollaRix.Services.Containers.References.Shield.ShieldEntryContainer item7 = typedObj10[i6];
                     if (((item7 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
@@ -245,11 +235,10 @@
             global::SollaRix.Services.Containers.References.Raid.StorageRobberyLimitEntryContainer[] typedObj11 = obj.StorageRobberyLimits;
             if (((typedObj11 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.References.Raid.StorageRobberyLimitEntryContainer[] arrayValue8 = typedObj11;
                 int i7 = 0;
-                int j7 = arrayValue8.Length;
+                int j7 = typedObj11.Length;
                 for (; (i7 < j7); i7 = (i7 + 1)) {
-                    global::SollaRix.Services.Containers.References.Raid.StorageRobberyLimitEntryContainer item8 = arrayValue8[i7];
+                    global::SollaRix.Services.Containers.References.Raid.StorageRobberyLimitEntryContainer item8 = typedObj11[i7];
                     if (((item8 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
@@ -262,11 +251,10 @@
             global::SollaRix.Services.Containers.Sequences.SequenceItemContainer[] typedObj12 = obj.TilesSequenceItems;
             if (((typedObj12 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Sequences.SequenceItemContainer[] arrayValue9 = typedObj12;
                 int i8 = 0;
-                int j8 = arrayValue9.Length;
+                int j8 = typedObj12.Length;
                 for (; (i8 < j8); i8 = (i8 + 1)) {
-                    global::SollaRix.Services.Containers.Sequences.SequenceItemContainer item9 = arrayValue9[i8];
+                    global::SollaRix.Services.Containers.Sequences.SequenceItemContainer item9 = typedObj12[i8];
                     if (((item9 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, writer);
@@ -279,11 +267,10 @@
             global::SollaRix.Services.Containers.Traps.TrapsDataCatalogEntryContainer[] typedObj13 = obj.TrapsData;
             if (((typedObj13 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Traps.TrapsDataCatalogEntryContainer[] arrayValue10 = typedObj13;
                 int i9 = 0;
-                int j9 = arrayValue10.Length;
+                int j9 = typedObj13.Length;
                 for (; (i9 < j9); i9 = (i9 + 1)) {
-                    global::SollaRix.Services.Containers.Traps.TrapsDataCatalogEntryContainer item10 = arrayValue10[i9];
+                    global::SollaRix.Services.Containers.Traps.TrapsDataCatalogEntryContainer item10 = typedObj13[i9];
                     if (((item10 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
@@ -296,11 +283,10 @@
             global::SollaRix.Services.Containers.Ultimates.UltimatesDataCatalogEntryContainer[] typedObj14 = obj.UltimatesData;
             if (((typedObj14 != null) 
                         && (true == true))) {
-                global::SollaRix.Services.Containers.Ultimates.UltimatesDataCatalogEntryContainer[] arrayValue11 = typedObj14;
                 int i10 = 0;
-                int j10 = arrayValue11.Length;
+                int j10 = typedObj14.Length;
                 for (; (i10 < j10); i10 = (i10 + 1)) {
-                    global::SollaRix.Services.Containers.Ultimates.UltimatesDataCatalogEntryContainer item11 = arrayValue11[i10];
+                    global::SollaRix.Services.Containers.Ultimates.UltimatesDataCatalogEntryContainer item11 = typedObj14[i10];
                     if (((item11 != null) 
                                 && (true == true))) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, writer);

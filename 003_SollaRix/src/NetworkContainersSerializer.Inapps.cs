@@ -728,10 +728,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     var value = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                     SollaRix.Services.Containers.Inapps.InappDataContainerBase inappDataContainerBase = Read(inappData, reader);
                     global::ProtoBuf.ProtoReader.EndSubItem(value, reader);
-                    SollaRix.Services.Containers.Inapps.InappDataContainerBase readInappData = inappDataContainerBase;
-                    if (readInappData != null)
+                    if (inappDataContainerBase != null)
                     {
-                        container.InappData = readInappData;
+                        container.InappData = inappDataContainerBase;
                     }
                     continue;
                 case 3:

@@ -472,10 +472,9 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
                 var token = ProtoBuf.ProtoReader.StartSubItem(reader);
                 var readMap = Read(existingMap, reader);
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                var map = readMap;
                 // A null result leaves the previous Map in place.
-                if(map != null) {
-                    value.Map = map;
+                if(readMap != null) {
+                    value.Map = readMap;
                 }
                 continue;
             }

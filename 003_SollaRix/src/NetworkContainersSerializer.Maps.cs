@@ -47,8 +47,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
               bcL3.Add(tbbR4);
             }
             while (reader.TryReadFieldHeader(fieldNumber));
-            global::SollaRix.Services.Containers.TowerBuildings.Completed.TbBuiltContainer[] bcR2 = bcA2;
-            int count = ((bcR2 != null) ? bcR2.Length : 0);
+            int count = ((bcA2 != null) ? bcA2.Length : 0);
             // Existing items stay first and the new ones follow. With 2 buildings already present
             // and 3 read, the new array holds 5: the old ones at 0–1 and the new ones at 2–4. A
             // run is never empty, because the do loop always reads at least one element.
@@ -78,8 +77,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
               cgL9.Add(clcR10);
             }
             while (reader.TryReadFieldHeader(num2));
-            global::SollaRix.Services.Containers.Champions.ChampionGraveLocationContainer[] clcR8 = clcA8;
-            int count2 = ((clcR8 != null) ? clcR8.Length : 0);
+            int count2 = ((clcA8 != null) ? clcA8.Length : 0);
             global::SollaRix.Services.Containers.Champions.ChampionGraveLocationContainer[] cgCa12 = new global::SollaRix.Services.Containers.Champions.ChampionGraveLocationContainer[count2 + cgL9.Count];
             if (count2 != 0)
             {
@@ -119,8 +117,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
               }
               global::ProtoBuf.ProtoReader.EndSubItem(st3, reader);
             }
-            int[] iR13 = iA13;
-            int count3 = ((iR13 != null) ? iR13.Length : 0);
+            int count3 = ((iA13 != null) ? iA13.Length : 0);
             int[] iA15 = new int[count3 + iL14.Count];
             if (count3 != 0)
             {
@@ -158,8 +155,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
               tbdcL18.Add(tbdcR19);
             }
             while (reader.TryReadFieldHeader(num4));
-            global::SollaRix.Services.Containers.TowerBuildings.Develop.TBDevContainer[] tbdcR17 = tbdcA17;
-            int count4 = ((tbdcR17 != null) ? tbdcR17.Length : 0);
+            int count4 = ((tbdcA17 != null) ? tbdcA17.Length : 0);
             global::SollaRix.Services.Containers.TowerBuildings.Develop.TBDevContainer[] tbdcA20 = new global::SollaRix.Services.Containers.TowerBuildings.Develop.TBDevContainer[count4 + tbdcL18.Count];
             if (count4 != 0)
             {
@@ -224,8 +220,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             global::ProtoBuf.SubItemToken st5 = ProtoBuf.ProtoReader.StartSubItem(reader);
             global::SollaRix.Services.IntVector2 intVector2R21 = Read(val2, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(st5, reader);
-            global::SollaRix.Services.IntVector2 intVector2R20 = intVector2R21;
-            obj.Size = intVector2R20;
+            obj.Size = intVector2R21;
             break;
           }
         case 10:
@@ -309,8 +304,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     if (opResult != 0)
     {
       ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-      global::SollaRix.Services.Enums.Network.OperationResult val = opResult;
-      switch (val)
+      switch (opResult)
       {
         case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
@@ -325,7 +319,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
-          ProtoWriter.ThrowEnumException(writer, val);
+          ProtoWriter.ThrowEnumException(writer, opResult);
           break;
       }
     }
@@ -392,10 +386,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
             st = ProtoBuf.ProtoReader.StartSubItem(reader);
             global::SollaRix.Services.MapFormats.v4.Map mapR15 = Read(map, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(st, reader);
-            global::SollaRix.Services.MapFormats.v4.Map map2 = mapR15;
-            if (map2 != null)
+            if (mapR15 != null)
             {
-              obj.Map = map2;
+              obj.Map = mapR15;
             }
             break;
           }
@@ -524,8 +517,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     if (opResult != 0)
     {
       ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-      global::SollaRix.Services.Enums.Network.OperationResult val = opResult;
-      switch (val)
+      switch (opResult)
       {
         case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
@@ -540,7 +532,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
-          ProtoWriter.ThrowEnumException(writer, val);
+          ProtoWriter.ThrowEnumException(writer, opResult);
           break;
       }
     }
@@ -728,8 +720,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     // array.
     if (maps != null)
     {
-      global::SollaRix.Services.Containers.Maps.MapContainer[] array = maps;
-      foreach (global::SollaRix.Services.Containers.Maps.MapContainer val in array)
+      foreach (global::SollaRix.Services.Containers.Maps.MapContainer val in maps)
       {
         // Null elements get no entry, so an array [A, null, B] produces only two field 2 entries
         // and B's position is not kept.
@@ -746,8 +737,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
     if (opResult != 0)
     {
       ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-      global::SollaRix.Services.Enums.Network.OperationResult val2 = opResult;
-      switch (val2)
+      switch (opResult)
       {
         case global::SollaRix.Services.Enums.Network.OperationResult.Nop:
           ProtoWriter.WriteInt32(0, writer);
@@ -762,7 +752,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
           ProtoWriter.WriteInt32(3, writer);
           break;
         default:
-          ProtoWriter.ThrowEnumException(writer, val2);
+          ProtoWriter.ThrowEnumException(writer, opResult);
           break;
       }
     }

@@ -95,8 +95,7 @@
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), enumValue);
 								break;
 						}
-						SollaRix.Services.Enums.Network.OperationResult readResult = opResult;
-						obj.OpResult = readResult;
+						obj.OpResult = opResult;
 						break;
 					}
 					case 3:
@@ -111,10 +110,9 @@
                     	field=reader.FieldNumber;
 						do{ System.Collections.Generic.List<SollaRix.Services.Containers.PacketCmdItem> list = itemList;ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);SollaRix.Services.Containers.PacketCmdItem item = NetworkContainersSerializer.Read((SollaRix.Services.Containers.PacketCmdItem)null, reader);ProtoBuf.ProtoReader.EndSubItem(token, reader);list.Add(item);}
 						while (reader.TryReadFieldHeader(field));
-						SollaRix.Services.Containers.PacketCmdItem[] oldItemsCopy = oldItems;
 						int oldLength;
 						if (oldItems==null) oldLength=0;
-						else oldLength=oldItemsCopy.Length;
+						else oldLength=oldItems.Length;
 						// The field variable is reused here as the copy offset. New items are
 						// appended after any items already on the object, so repeated field-3 runs
 						// separated by other fields accumulate. For example, 2 existing items plus
@@ -123,10 +121,9 @@
 						newItems = new SollaRix.Services.Containers.PacketCmdItem[oldLength + itemList.Count];
 						if (field!=0)oldItems.CopyTo(newItems, 0);
 						itemList.CopyTo(newItems,field);
-						SollaRix.Services.Containers.PacketCmdItem[] items = newItems;
 						// newItems is always allocated above, so the array is always replaced once
 						// field 3 has been seen.
-						if (items != null){obj.PacketCmdItems = items;}
+						if (newItems != null){obj.PacketCmdItems = newItems;}
 						break;
 					}
 					// Unknown field numbers are skipped rather than rejected, so extra fields from
@@ -262,9 +259,8 @@
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						SollaRix.Services.Interfaces.IContainer readContainer = NetworkContainersSerializer.Read(oldContainer, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
-						SollaRix.Services.Interfaces.IContainer container = readContainer;
 						// A null result leaves the current container untouched.
-						if (container != null){obj.Container = container;}
+						if (readContainer != null){obj.Container = readContainer;}
 						break;
 					}
 					case 2:
@@ -300,8 +296,7 @@
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), enumValue);
 								break;
 						}
-						SollaRix.Services.Enums.Network.OperationResult readResult = opResult;
-						obj.OpResult = readResult;
+						obj.OpResult = opResult;
 						break;
 					}
 					case 5:
@@ -357,8 +352,7 @@
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationTypes), enumValue);
 								break;
 						}
-						SollaRix.Services.Enums.Network.OperationTypes readType = operationType;
-						obj.OperationType = readType;
+						obj.OperationType = operationType;
 						break;
 					}
 					default:
@@ -475,8 +469,7 @@
 							default: reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), enumValue);
 								break;
 						}
-						SollaRix.Services.Enums.Network.OperationResult readResult = opResult;
-						obj.OpResult = readResult;
+						obj.OpResult = opResult;
 						break;
 					}
 					case 5:
@@ -488,8 +481,7 @@
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						SollaRix.Services.IntVector2 readPosition = NetworkContainersSerializer.Read(oldPosition, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
-						SollaRix.Services.IntVector2 position = readPosition;
-						obj.Position = position;
+						obj.Position = readPosition;
 						break;
 					}
 					case 6:

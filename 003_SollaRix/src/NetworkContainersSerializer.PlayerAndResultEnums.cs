@@ -776,16 +776,15 @@ using SollaRix.Services.Interfaces;
             if (opResult != OperationResult.Nop)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-                OperationResult operationResult = opResult;
-                if (operationResult != OperationResult.Nop)
+                if (opResult != OperationResult.Nop)
                 {
-                    if (operationResult != OperationResult.Ok)
+                    if (opResult != OperationResult.Ok)
                     {
-                        if (operationResult != OperationResult.Error)
+                        if (opResult != OperationResult.Error)
                         {
-                            if (operationResult != OperationResult.Warning)
+                            if (opResult != OperationResult.Warning)
                             {
-                                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, operationResult);
+                                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, opResult);
                             }
                             else
                             {

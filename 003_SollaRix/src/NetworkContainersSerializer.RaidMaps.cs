@@ -527,10 +527,9 @@ public sealed partial class NetworkContainersSerializer : TypeModel
         System.Collections.Generic.List<RobberryContainer> tmp17 = obj.LootedBuildings;
         if (tmp17 != null)
         {
-            System.Collections.Generic.List<RobberryContainer> tmp18 = tmp17;
             // Each looted building becomes a separate field 9 sub-message, in list order. An empty
             // list writes nothing, the same as null.
-            foreach (RobberryContainer tmp19 in tmp18)
+            foreach (RobberryContainer tmp19 in tmp17)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, writer);
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(tmp19, writer);

@@ -99,8 +99,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
 					break;
 				}
-				SollaRix.Services.Enums.Network.OperationResult readOpResult = opResult;
-				value.OpResult = readOpResult;
+				value.OpResult = opResult;
 				break;
 			case 3:
 				if (value == null)
@@ -280,8 +279,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
 					break;
 				}
-				SollaRix.Services.Enums.Network.OperationResult readOpResult = opResult;
-				value.OpResult = readOpResult;
+				value.OpResult = opResult;
 				break;
 			case 4:
 				if (value == null)
@@ -321,8 +319,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.ResourceTypes), rawResourceType);
 					break;
 				}
-				SollaRix.Services.Enums.ResourceTypes readResourceType = resourceType;
-				value.ResourceType = readResourceType;
+				value.ResourceType = resourceType;
 				break;
 			case 6:
 				if (value == null)
@@ -457,8 +454,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
 					break;
 				}
-				SollaRix.Services.Enums.Network.OperationResult readOpResult = opResult;
-				value.OpResult = readOpResult;
+				value.OpResult = opResult;
 				break;
 			default:
 				if (value == null)
@@ -594,8 +590,7 @@ public sealed partial class NetworkContainersSerializer : ProtoBuf.Meta.TypeMode
 					reader.ThrowEnumException(typeof(SollaRix.Services.Enums.Network.OperationResult), rawOpResult);
 					break;
 				}
-				SollaRix.Services.Enums.Network.OperationResult readOpResult = opResult;
-				value.OpResult = readOpResult;
+				value.OpResult = opResult;
 				break;
 			default:
 				if (value == null)

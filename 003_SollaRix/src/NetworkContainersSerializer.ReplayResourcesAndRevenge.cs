@@ -311,8 +311,7 @@ using SollaRix.Services.Containers.Raid.Revenge;
                         // This returns the reader to the enclosing message's bounds, so the loop
                         // continues after the position.
                         ProtoReader.EndSubItem(token, reader);
-                        IntVector2 newPosition = readPosition;
-                        obj.Position = newPosition;
+                        obj.Position = readPosition;
                         break;
                     case 7:
                         if (obj == null) { ReplayResourcesItemContainer created = new ReplayResourcesItemContainer(); ProtoReader.NoteObject(created, reader); obj = created; }
@@ -380,11 +379,10 @@ using SollaRix.Services.Containers.Raid.Revenge;
             }
             else
             {
-                ReplayResourcesItemContainer[] array = items;
-                int length = array.Length;
+                int length = items.Length;
                 for (int i = 0; i < length; i++)
                 {
-                    ReplayResourcesItemContainer item = array[i];
+                    ReplayResourcesItemContainer item = items[i];
                     // Null elements are dropped, so a list read back can be shorter than the array
                     // written. If the array is empty or all null, field 2 is absent and the reader
                     // leaves Items as it was.
@@ -455,16 +453,14 @@ using SollaRix.Services.Containers.Raid.Revenge;
                         // leaves any other field to the outer loop.
                         do
                         {
-                            List<ReplayResourcesItemContainer> list = oldItems;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Null is passed so that every element is a new object instead of
                             // being merged into an existing one.
                             ReplayResourcesItemContainer item = NetworkContainersSerializer.Read((ReplayResourcesItemContainer)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            list.Add(item);
+                            oldItems.Add(item);
                         } while (reader.TryReadFieldHeader(givenFieldNumber));
-                        ReplayResourcesItemContainer[] old = items;
-                        int oldLen = old == null ? 0 : old.Length;
+                        int oldLen = items == null ? 0 : items.Length;
                         // From here on this variable holds the old array length, not a field
                         // number. It is the offset where the new elements are copied.
                         givenFieldNumber = oldLen;

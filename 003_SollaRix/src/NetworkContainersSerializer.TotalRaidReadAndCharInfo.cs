@@ -66,8 +66,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     // Arrays can't grow in place, so a new array is built with the existing
                     // elements first and the new ones after. For example, 3 existing champions and
                     // 2 read now give a 5-element array.
-                    var old = ___available;
-                    var oldCount = old == null ? 0 : old.Length;
+                    var oldCount = ___available == null ? 0 : ___available.Length;
                     var arrN = new int[oldCount + dyn.Count];
                     if (oldCount != 0)
                         raidInfoContainer.AvailableChampions.CopyTo(arrN, 0);
@@ -91,13 +90,12 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     var num2 = reader.FieldNumber;
                     do
                     {
-                        var val = dyn0;
                         var token = ProtoReader.StartSubItem(reader);
                         // Each grave is read from null, so every element is a fresh instance and
                         // never merges into an earlier one.
                         var val2 = Read((ChampionGraveContainer)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        val.Add(val2);
+                        dyn0.Add(val2);
                     } while (reader.TryReadFieldHeader(num2));
                     // An existing list was filled in place and needs no setter call. The property
                     // is assigned only when a new list had to be created.
@@ -112,9 +110,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     // The property is assigned only when Read returns a non-null result.
                     var val3 = Read(val2a, reader);
                     ProtoReader.EndSubItem(token1, reader);
-                    var val4 = val3;
-                    if (val4 != null)
-                        raidInfoContainer.Commands = val4;
+                    if (val3 != null)
+                        raidInfoContainer.Commands = val3;
                     continue;
                 case 10:
                     var val4a = raidInfoContainer.CommonMap;
@@ -122,9 +119,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     // CommonMap is merged the same way as Commands.
                     var val5 = Read(val4a, reader);
                     ProtoReader.EndSubItem(token2, reader);
-                    var val6 = val5;
-                    if (val6 != null)
-                        raidInfoContainer.CommonMap = val6;
+                    if (val5 != null)
+                        raidInfoContainer.CommonMap = val5;
                     continue;
                 case 11:
                     var dyn1 = raidInfoContainer.DamagedBuildingsClientIds;
@@ -177,11 +173,10 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     var num3 = reader.FieldNumber;
                     do
                     {
-                        var val13 = dyn2;
                         var token3 = ProtoReader.StartSubItem(reader);
                         var val14 = Read((RobberryContainer)null, reader);
                         ProtoReader.EndSubItem(token3, reader);
-                        val13.Add(val14);
+                        dyn2.Add(val14);
                     } while (reader.TryReadFieldHeader(num3));
                     val12 = val12 == dyn2 ? null : dyn2;
                     if (val12 != null)
@@ -261,9 +256,8 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     // Resources is merged the same way as Commands.
                     var val15 = Read(val14a, reader);
                     ProtoReader.EndSubItem(token4, reader);
-                    var val16 = val15;
-                    if (val16 != null)
-                        raidInfoContainer.Resources = val16;
+                    if (val15 != null)
+                        raidInfoContainer.Resources = val15;
                     continue;
                 case 23:
                     var val17 = raidInfoContainer.RoadblockTiles;
@@ -273,16 +267,14 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     // They are appended after any tiles already present.
                     do
                     {
-                        var val18 = dyn3;
                         Tile _default = default(Tile);
                         var val19 = _default;
                         var token5 = ProtoReader.StartSubItem(reader);
                         var val20 = Read(val19, reader);
                         ProtoReader.EndSubItem(token5, reader);
-                        val18.Add(val20);
+                        dyn3.Add(val20);
                     } while (reader.TryReadFieldHeader(num4));
-                    var old0 = val17;
-                    var oldCount0 = old0 == null ? 0 : old0.Length;
+                    var oldCount0 = val17 == null ? 0 : val17.Length;
                     var arrN0 = new Tile[oldCount0 + dyn3.Count];
                     if (oldCount0 != 0)
                         val17.CopyTo(arrN0, 0);
@@ -321,8 +313,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                             dyn4.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(num));
                     }
-                    var old1 = ___used;
-                    var oldCount1 = old1 == null ? 0 : old1.Length;
+                    var oldCount1 = ___used == null ? 0 : ___used.Length;
                     var arrN1 = new int[oldCount1 + dyn4.Count];
                     if (oldCount1 != 0)
                         raidInfoContainer.UsedChampions.CopyTo(arrN1, 0);
@@ -468,8 +459,7 @@ public sealed partial class NetworkContainersSerializer : TypeModel
                     } while (reader.TryReadFieldHeader(last));
                     // Items already in the array stay first and new items follow. For example, 2
                     // existing and 3 read give 5.
-                    var old = towerBuildingCharItemContainers;
-                    var oldCount = old == null ? 0 : old.Length;
+                    var oldCount = towerBuildingCharItemContainers == null ? 0 : towerBuildingCharItemContainers.Length;
                     var arr = new TowerBuildingCharItemContainer[oldCount + dyn.Count];
                     if (oldCount != 0)
                         towerBuildingCharItemContainers.CopyTo(arr, 0);
