@@ -70,7 +70,7 @@ using Services = SollaRix.Services;
 		/// </summary>
 		private static Containers.Champions.ChampionTypeContainer Read(Containers.Champions.ChampionTypeContainer instance, ProtoBuf.ProtoReader source)
 		{
-			Enums.Network.OperationResult OpResult = default(Enums.Network.OperationResult);
+			Enums.Network.OperationResult opResult = default(Enums.Network.OperationResult);
 			int num;
 			// ReadFieldHeader yields 0 at the end of the message or of the enclosing sub-item,
 			// which ends the loop.
@@ -99,22 +99,22 @@ using Services = SollaRix.Services;
 							// members, throws rather than being kept or skipped.
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Nop;
+									opResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Ok;
+									opResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
-									OpResult = Services.Enums.Network.OperationResult.Error;
+									opResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									opResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							instance.OpResult = OpResult;
+							instance.OpResult = opResult;
 						}
 						break;
 					case 3:
@@ -215,7 +215,7 @@ using Services = SollaRix.Services;
 		/// </summary>
 		private static Containers.Champions.ChampionTypesListContainer Read(Containers.Champions.ChampionTypesListContainer instance, ProtoBuf.ProtoReader source)
 		{
-			Enums.Network.OperationResult OpResult = default(Enums.Network.OperationResult);
+			Enums.Network.OperationResult opResult = default(Enums.Network.OperationResult);
 			int num;
 			while ((num = source.ReadFieldHeader()) > 0) {
 				switch (num) {
@@ -288,22 +288,22 @@ using Services = SollaRix.Services;
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Nop;
+									opResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Ok;
+									opResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
-									OpResult = Services.Enums.Network.OperationResult.Error;
+									opResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									opResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							instance.OpResult = OpResult;
+							instance.OpResult = opResult;
 						}
 						break;
 					default:
@@ -385,7 +385,7 @@ using Services = SollaRix.Services;
 		/// </summary>
 		private static Containers.Champions.PlayerChampionBuildingContainer Read(Containers.Champions.PlayerChampionBuildingContainer instance, ProtoBuf.ProtoReader source)
 		{
-			Enums.Network.OperationResult OpResult = default(Enums.Network.OperationResult);
+			Enums.Network.OperationResult opResult = default(Enums.Network.OperationResult);
 			int num;
 			while ((num = source.ReadFieldHeader()) > 0) {
 				switch (num) {
@@ -417,22 +417,22 @@ using Services = SollaRix.Services;
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Nop;
+									opResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Ok;
+									opResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
-									OpResult = Services.Enums.Network.OperationResult.Error;
+									opResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									opResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							instance.OpResult = OpResult;
+							instance.OpResult = opResult;
 						}
 						break;
 					case 4:
@@ -585,7 +585,7 @@ using Services = SollaRix.Services;
 		/// </summary>
 		private static Containers.Champions.PlayerChampionContainer Read(Containers.Champions.PlayerChampionContainer instance, ProtoBuf.ProtoReader source)
 		{
-			Enums.Network.OperationResult OpResult = default(Enums.Network.OperationResult);
+			Enums.Network.OperationResult opResult = default(Enums.Network.OperationResult);
 			int num;
 			while ((num = source.ReadFieldHeader()) > 0) {
 				switch (num) {
@@ -635,22 +635,22 @@ using Services = SollaRix.Services;
 							int value = source.ReadInt32();
 							switch (value) {
 								case 0 :
-									OpResult = Services.Enums.Network.OperationResult.Nop;
+									opResult = Services.Enums.Network.OperationResult.Nop;
 									break;
 								case 1 :
-									OpResult = Services.Enums.Network.OperationResult.Ok;
+									opResult = Services.Enums.Network.OperationResult.Ok;
 									break;
 								case 2 :
-									OpResult = Services.Enums.Network.OperationResult.Error;
+									opResult = Services.Enums.Network.OperationResult.Error;
 									break;
 								case 3 :
-									OpResult = Services.Enums.Network.OperationResult.Warning;
+									opResult = Services.Enums.Network.OperationResult.Warning;
 									break;
 								default:
 									source.ThrowEnumException(typeof(Enums.Network.OperationResult), value);
 									break;
 							};
-							instance.OpResult = OpResult;
+							instance.OpResult = opResult;
 						}
 						break;
 					case 6:
