@@ -124,6 +124,15 @@ namespace SollaRix.Tests.Start
 		/// </summary>
 		private List<string> RaidTheFirstPveMap()
 		{
+			StartTheFirstPveMapRaid();
+			return RunTheRaid(20);
+		}
+
+		/// <summary>
+		/// The first campaign map's raid from the battle map, its run started.
+		/// </summary>
+		private void StartTheFirstPveMapRaid()
+		{
 			LogInWithAChampion();
 			Click("OpenBattleMapController");
 			Wait(2);
@@ -133,7 +142,6 @@ namespace SollaRix.Tests.Start
 			Click("_pveView/_raidButtonController");
 			Assert.True(RunUntil(() => InContext(LocalContextType.RaidPvE) && CharacterManager.Character != null, 15), ServerLog);
 			TapToRun();
-			return RunTheRaid(20);
 		}
 
 		[Fact]
@@ -170,14 +178,7 @@ namespace SollaRix.Tests.Start
 		[Fact]
 		public void ARaidEndedByItsButtonWithinTheSecondAfterItsThirdStarIsPaidAndReportedOnce()
 		{
-			LogInWithAChampion();
-			Click("OpenBattleMapController");
-			Wait(2);
-			Click("AttackButton");
-			Assert.True(RunUntil(() => InContext(LocalContextType.CityBuilderPvE), 15), ServerLog);
-			Click("_pveView/_raidButtonController");
-			Assert.True(RunUntil(() => InContext(LocalContextType.RaidPvE) && CharacterManager.Character != null, 15), ServerLog);
-			TapToRun();
+			StartTheFirstPveMapRaid();
 			Assert.True(RunUntil(() => RaidController.Instance.EventsHandler.Stars == 3, 20), ServerLog);
 			Click("EndRaidButton");
 			Wait(2);
