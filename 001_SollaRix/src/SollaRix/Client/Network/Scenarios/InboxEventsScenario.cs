@@ -22,7 +22,7 @@ namespace SollaRix.Client.Network.Scenarios
         
         void INetworkScenario.Start()
         {
-            //Feature(#20682) states that the client load events collection from the login container in Startup
+            //The client loads the events collection from the login container in Startup
             //This had been done instead of the initial request of the events from the ExternalEvents controller
             EventItems = new List<EventItemContainer>();
 
