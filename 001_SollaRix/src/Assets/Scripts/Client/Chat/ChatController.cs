@@ -205,7 +205,7 @@ namespace Assets.Scripts.Client.Chat
                 last.Value.transform.SetAsFirstSibling();
                 last.Value.SetData(newMessageData.Value);
                 _table.Reposition();
-                _scrollView.MoveRelative(Vector3.up * view.Height);
+                _scrollView.MoveRelative(Vector3.up * last.Value.Height);
             }
         }
 
@@ -294,8 +294,8 @@ namespace Assets.Scripts.Client.Chat
 
         private void LoginOnResponseReceived(ChatLoginResponseContainer chatLoginResponseContainer)
         {
-            // The handler is one-shot. For ErrorAlreadyExist it resends a login but is no
-            // longer subscribed, so the second response is not handled here.
+            // The handler is one-shot. For ErrorAlreadyExist it resends a login and subscribes
+            // again for that login's response.
             ChatLogic.Instance.Login.ResponseReceived -= LoginOnResponseReceived;
             switch (chatLoginResponseContainer.Result)
             {
@@ -305,6 +305,7 @@ namespace Assets.Scripts.Client.Chat
                     break;
                 case ChatLoginResult.ErrorAlreadyExist:
                     Debug.LogWarning("Player already exists. Trying to reconnect again.");
+                    ChatLogic.Instance.Login.ResponseReceived += LoginOnResponseReceived;
                     ChatLogic.Instance.Login.Send(new ChatLoginRequestContainer
                     {
                         DeviceId = ClientApplication.DeviceId,    
