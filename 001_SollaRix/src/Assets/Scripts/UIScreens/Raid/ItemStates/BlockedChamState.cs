@@ -1,3 +1,4 @@
+using SollaRix.Client.Character;
 using SollaRix.Client.UIScreens.Raid;
 using UnityEngine;
 
@@ -35,11 +36,13 @@ namespace Assets.Scripts.UIScreens.Raid.ItemStates
 		}
 
 		/// <summary>
-		/// Only the end time is recorded; the cooldown length stays at its previous value.
+		/// The end time and cooldown are recorded, so unblocking picks cooling or normal from this
+		/// ultimate's timing.
 		/// </summary>
 		void IChamButtonState.ChampionStartedCooling()
 		{
 			_context.SetUltimateEndOccur(Time.timeSinceLevelLoad);
+			_context.SetUltimateCooldown(CharacterManager.Instance.GetUltimateTotalCooldownTime);
 		}
 
 		void IChamButtonState.ChampionBorn()
