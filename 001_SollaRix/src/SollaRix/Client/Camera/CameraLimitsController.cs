@@ -77,8 +77,9 @@ namespace SollaRix.Client.Camera
             Vector3 projectedRight = cameraProjection.ProjectedRight;
 
             // This picks which camera axis runs along the grid's first edge, so the rectangle
-            // corners pair with the matching grid edges.
-            if (Vector3.Dot(Vector3.Cross(moveUp, projectedRight), Vector3.up) > 0.0f && Vector3.Dot(moveUp, projectedRight) > 0.0f)
+            // corners pair with the matching grid edges. Only the axis's line counts, so a right
+            // axis and its mirror (both signs flipped) pick the same pairing.
+            if (Vector3.Dot(Vector3.Cross(moveUp, projectedRight), Vector3.up) * Vector3.Dot(moveUp, projectedRight) > 0.0f)
             {
                 moveUp = cameraProjection.ProjectedUp;
             }
