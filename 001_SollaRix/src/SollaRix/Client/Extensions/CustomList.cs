@@ -30,20 +30,17 @@ namespace SollaRix.Client.Extensions
             base.Add(item);
         }
         /// <summary>
-        /// Removal only works while the cursor is on a valid index, so outside an Invoke it returns
-        /// false and leaves the list unchanged.
+        /// Removes the item wherever the cursor stands; an item not in the list changes nothing.
         /// </summary>
         public new bool Remove(T item)
         {
-            //We are in invoke section, need to change _current
-            if (_current > -1 && _current < Count)
+            int index = IndexOf(item);
+            if (index > -1)
             {
-                // Count is decremented before the base removal, so it also drops when the item is
-                // not in the list.
                 Count--;
-                // Stepping the cursor back when the current item is removed keeps the next
-                // MoveNext from skipping the element that shifts into its slot.
-                if (this[_current].Equals(item))
+                // Stepping the cursor back when the current item or one before it is removed keeps
+                // the next MoveNext from skipping the element that shifts into its slot.
+                if (index <= _current)
                     _current--;
                 return base.Remove(item);
             }
