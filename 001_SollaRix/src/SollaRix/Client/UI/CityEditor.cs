@@ -83,16 +83,16 @@ namespace SollaRix.Client.UI
     }
 
     /// <summary>
-    /// Camera state is restored before OpenScreen so the map shown by OpenScreen is framed over the
-    /// grid and centred.
+    /// Camera state is restored after OpenScreen, so it is framed over the grid of the map that
+    /// OpenScreen shows and centred.
     /// </summary>
     public void ReOpenScreen()
     {
+      OpenScreen();
       // важно восстановить камеру после открытия, чтобы она знала размеры поля
       CameraController.Instance.RestoreCameraOverGrid();
       // вернем камеру в центра карты
       CameraController.Instance.CityBuilder.ShiftToCenter();
-      OpenScreen();
     }
 
     private void EditControllerOnActivated(EditController editController, GameMap.MapLoaders.PlayerCastle.MapContainer mapContainer)
