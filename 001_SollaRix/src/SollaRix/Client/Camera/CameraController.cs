@@ -305,9 +305,9 @@ namespace SollaRix.Client.Camera
         IEnumerator CameraZooming(float zoomHeight)
         {
             float startHeight = SuperCamera.OrthographicSize;
-            // Only the distance is kept, so this coroutine always decreases the size; a target
-            // above the start height still zooms in by the gap.
-            float deltaHeight = Mathf.Abs(startHeight - zoomHeight);
+            // The signed gap ends the zoom on the target, whether it lies below or above the
+            // start height.
+            float deltaHeight = startHeight - zoomHeight;
 
             float lastValue = ZoomAnimationCurve.keys.Last().value;
             float currTime = 0;
