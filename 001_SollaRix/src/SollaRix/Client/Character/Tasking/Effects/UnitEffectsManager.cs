@@ -20,6 +20,11 @@ namespace SollaRix.Client.Character.Tasking.Effects {
 
 		private readonly List<Type> _blockedEffects = new List<Type>();
 
+		/// <summary>
+		/// Raised when Apply adds an effect to the list.
+		/// </summary>
+		public event Action<IUnitEffect> Applied;
+
 
 
 		void IUnitControllerTask.Start(UnitController unitController) {
@@ -65,6 +70,8 @@ namespace SollaRix.Client.Character.Tasking.Effects {
 			if(!this._effects.Contains(effect)) {
 				this._effects.Add(effect);
 				effect.Elapsed += EffectOnElapsed;
+
+				if(this.Applied != null) { this.Applied(effect); }
 			}
 		}
 

@@ -39,11 +39,13 @@ namespace SollaRix.Client.Mechanics.TrapEffects.Specific
 					Interrupt(_unitController);
 				}
 
-				// Blocking effects already present re-trigger a jump attempt when they elapse.
+				// Blocking effects already present, and those applied later, re-trigger a jump
+				// attempt when they elapse.
 				var effects = unitController.Effects.Enumerate<TrapEffectBase>(IsBlockingEffect);
 				foreach (var effect in effects) {
 					effect.Elapsed += BlockingJumpsEffectOnElapsed;
 				}
+				unitController.Effects.Applied += OnEffectApplied;
 
 				_unitController = unitController;
 			}
@@ -131,6 +133,7 @@ namespace SollaRix.Client.Mechanics.TrapEffects.Specific
 
 			unitController.JumpIn.Complete -= OnJumpComplete;
 			unitController.JumpOut.Complete -= OnJumpComplete;
+			unitController.Effects.Applied -= OnEffectApplied;
 
 			var effects = unitController.Effects.Enumerate<TrapEffectBase>(IsBlockingEffect);
 			foreach (var effect in effects) {
