@@ -16,6 +16,7 @@ using SollaRix.Client.Network.Scenarios;
 using SollaRix.Client.UI;
 using SollaRix.Services.Algorithms.Rating;
 using SollaRix.Services.Containers.Events;
+using SollaRix.Services.Containers.Raid;
 using SollaRix.Services.Enums;
 using SollaRix.Scripts.UIScreens.Builder.Leaderboard;
 using SollaRix.Start;
@@ -109,7 +110,8 @@ namespace SollaRix.Tests.Start
 		}
 
 		/// <summary>
-		/// A tap starts the run; the champion runs to the town hall, then the raid is ended and the result panel left.
+		/// A tap starts the run; the champion runs to the town hall, then the raid is ended: the result panel shows and the
+		/// player is loaded again.
 		/// </summary>
 		private void RunTheRaid(LocalContextType raid)
 		{
@@ -118,11 +120,17 @@ namespace SollaRix.Tests.Start
 			Assert.True(RunUntil(() => !RaidController.Instance.IsRaidPaused, 5));
 			// Along the roads to the town hall's door, its star taken; then the raid is ended.
 			Assert.True(RunUntil(() => RaidController.Instance.EventsHandler.Stars > 0, 20));
-			Click("EndRaidButton");
-			Assert.True(RunUntil(() => GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy, 10), server.Output);
-			// Back in the city, the client loads the player again.
+			// The result panel shows as the raid completes. With fewer than three stars the client releases the
+			// champion and loads the player again once the release is answered, which may close the panel within
+			// the same frame, so the panel is looked at when the raid completes.
+			bool panelShown = false;
+			Action<TotalRaidContainer> complete = c => panelShown = GameUI.VictoryDefeatPanelController.gameObject.activeInHierarchy;
+			RaidController.Instance.RaidComplete += complete;
 			int logins = Count("instance repository of player");
-			Click("ReturnButton");
+			Click("EndRaidButton");
+			Assert.True(RunUntil(() => panelShown, 10), server.Output);
+			RaidController.Instance.RaidComplete -= complete;
+			// Back in the city, the client loads the player again.
 			Assert.True(RunUntil(() => Count("instance repository of player") > logins && InContext(LocalContextType.CityBuilderPlayerMap), 30), server.Output);
 			Wait(1);
 		}
