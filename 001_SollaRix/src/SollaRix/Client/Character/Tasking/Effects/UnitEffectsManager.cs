@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
+using SollaRix.Client.Extensions;
 using SollaRix.Client.Mechanics.TrapEffects.General;
 
 
@@ -71,7 +72,7 @@ namespace SollaRix.Client.Character.Tasking.Effects {
 				this._effects.Add(effect);
 				effect.Elapsed += EffectOnElapsed;
 
-				if(this.Applied != null) { this.Applied(effect); }
+				this.Applied.SafeInvoke(effect);
 			}
 		}
 
