@@ -46,16 +46,17 @@ namespace SollaRix.Tests.Start
 		private static string Show(Run client, string name)
 		{
 			int before = client.Output.Length;
-			// Shown twice: the second listing starts only once the whole first one is out.
+			// Shown twice: the second listing starts only once the whole first one is out. The first starts at its own
+			// header, since the end of the last call's second listing may still come in after `before`.
 			client.Send("show " + name);
 			client.Send("show " + name);
-			int second = -1;
+			int first = -1, second = -1;
 			Assert.True(WaitUntil(() =>
 			{
-				int first = client.Output.IndexOf("[host] show", before, StringComparison.Ordinal);
+				first = client.Output.IndexOf("[host] show", before, StringComparison.Ordinal);
 				return first >= 0 && (second = client.Output.IndexOf("[host] show", first + 1, StringComparison.Ordinal)) >= 0;
 			}, 10), client.Output);
-			return client.Output.Substring(before, second - before);
+			return client.Output.Substring(first, second - first);
 		}
 
 		private static bool WaitUntil(Func<bool> condition, double seconds)
